@@ -1,0 +1,1546 @@
+namespace BayesNet.Interop {
+    using System.Collections.Generic;
+    using Callbacks;
+    using Callbacks.Constants;
+    
+    
+    /// <summary>
+    /// Static bridge between managed callers and the native inference engine. Handles cross the
+    /// boundary as untyped void pointers, and each method casts them to the native record type its
+    /// entry point expects. Passing a handle of the wrong kind is not detected here. Managed enums
+    /// are cast to and from their native counterparts by value, so each pair must keep identical
+    /// numeric members. Every string or node list converted for a call is released before the
+    /// method returns. Pointers that the engine returns are passed back unchanged unless a method
+    /// says otherwise.
+    /// </summary>
+    internal class NativeBridge {
+        /// <summary>
+        /// Releases a native block with the engine's free routine. This is the same free used for
+        /// node arrays and returned label buffers in this class.
+        /// </summary>
+        public static unsafe void FreeHandle(void* handle) {
+            NativeMethods.free(handle);
+        }
+        public static unsafe void* AllocateHandle() {
+            return NativeMethods.AllocateHandle();
+        }
+        /// <summary>
+        /// The native token is cast straight to the managed enum, which relies on matching numeric
+        /// values.
+        /// </summary>
+        public static TokenKind CreateBlankHandle() {
+            return ((TokenKind)(NativeMethods.CreateBlankHandle()));
+        }
+        /// <summary>
+        /// The returned native string is only converted here. This wrapper never frees it, unlike
+        /// the label and description getters further down.
+        /// </summary>
+        public static unsafe string GetHandleName(TokenKind token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetHandleName(((NativeTokenKind)(token))));
+        }
+        public static unsafe string GetHandleLabel(TokenKind token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetHandleLabel(((NativeTokenKind)(token))));
+        }
+        /// <summary>
+        /// Most SymbolKind results are native token values cast across. Their meaning is whatever
+        /// the shared enum defines.
+        /// </summary>
+        public static unsafe SymbolKind GetModelOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe void* AllocateModel() {
+            return NativeMethods.AllocateModel();
+        }
+        public static unsafe SymbolKind GetGroupOutcome(void* group) {
+            return ((SymbolKind)(NativeMethods.GetGroupOutcome(((NativeRecord48A*)(group)))));
+        }
+        public static unsafe void* GetGroupHandle(void* group) {
+            return NativeMethods.GetGroupHandle(((NativeRecord48A*)(group)));
+        }
+        public static unsafe SymbolKind GetTableOutcome(void* table) {
+            return ((SymbolKind)(NativeMethods.GetTableOutcome(((NativeBlock2112*)(table)))));
+        }
+        public static unsafe void* GetTableHandle(void* table) {
+            return NativeMethods.GetTableHandle(((NativeBlock2112*)(table)));
+        }
+        public static unsafe SymbolKind GetNodeOutcome(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeOutcome(((NativeRecord576*)(node)))));
+        }
+        /// <summary>
+        /// The name string exists only while the engine call runs. It is freed before the result is
+        /// cast back to the managed enum.
+        /// </summary>
+        public static unsafe SymbolKind GetNodeOutcomeByName(void* node, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.GetNodeOutcomeByName(((NativeRecord576*)(node)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe string GetNodeName(void* node) {
+            return NativeMethods.FromNativeString(NativeMethods.GetNodeName(((NativeRecord576*)(node))));
+        }
+        public static unsafe void* CreateNodeOfKind(void* domain, ModeKind mode, ResultKind kind, StatusCode status, int option) {
+            return NativeMethods.CreateNodeOfKind(((NativeRecord2112*)(domain)), ((NativeModeKind)(mode)), ((NativeResultKind)(kind)), ((NativeStatusCode)(status)), option);
+        }
+        public static unsafe void* GetModelRootHandle(void* domain) {
+            return NativeMethods.GetModelRootHandle(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe void* GetNodeParentHandle(void* node) {
+            return NativeMethods.GetNodeParentHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe ModeKind GetNodeCategory(void* node) {
+            return ((ModeKind)(NativeMethods.GetNodeCategory(((NativeRecord576*)(node)))));
+        }
+        public static unsafe ResultKind GetNodeKind(void* node) {
+            return ((ResultKind)(NativeMethods.GetNodeKind(((NativeRecord576*)(node)))));
+        }
+        public static unsafe StatusCode GetNodeSubtype(void* node) {
+            return ((StatusCode)(NativeMethods.GetNodeSubtype(((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind ConnectModelNodes(void* domain, void* other) {
+            return ((SymbolKind)(NativeMethods.ConnectModelNodes(((NativeRecord2112*)(domain)), other)));
+        }
+        public static unsafe SymbolKind ConnectGroupNodes(void* group, void* other) {
+            return ((SymbolKind)(NativeMethods.ConnectGroupNodes(((NativeRecord48A*)(group)), other)));
+        }
+        public static unsafe void* GetModelFirstChild(void* domain) {
+            return NativeMethods.GetModelFirstChild(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe void* GetGroupFirstChild(void* group) {
+            return NativeMethods.GetGroupFirstChild(((NativeRecord48A*)(group)));
+        }
+        public static unsafe void* GetTableFirstChild(void* table) {
+            return NativeMethods.GetTableFirstChild(((NativeBlock2112*)(table)));
+        }
+        public static unsafe SymbolKind FindTableChild(void* table, void* other) {
+            return ((SymbolKind)(NativeMethods.FindTableChild(((NativeBlock2112*)(table)), other)));
+        }
+        /// <summary>
+        /// The Select*At methods pair with the Get*Count methods. Indexes are forwarded without a
+        /// range check, so callers should keep them between 0 and the count minus 1.
+        /// </summary>
+        public static unsafe void SelectModelAt(void* dom, int index) {
+            NativeMethods.SelectModelAt(((NativeRecord2112*)(dom)), index);
+        }
+        public static unsafe int GetModelCount(void* dom) {
+            return NativeMethods.GetModelCount(((NativeRecord2112*)(dom)));
+        }
+        public static unsafe void SelectGroupAt(void* group, int index) {
+            NativeMethods.SelectGroupAt(((NativeRecord48A*)(group)), index);
+        }
+        public static unsafe int GetGroupCount(void* group) {
+            return NativeMethods.GetGroupCount(((NativeRecord48A*)(group)));
+        }
+        public static unsafe void SelectNodeStateAt(void* node, int index) {
+            NativeMethods.SelectNodeStateAt(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe int GetNodeStateCount(void* node) {
+            return NativeMethods.GetNodeStateCount(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetTableIntersection(void* table, void* other) {
+            return NativeMethods.GetTableIntersection(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
+        }
+        public static unsafe SymbolKind AddParentNode(void* child, void* parent) {
+            return ((SymbolKind)(NativeMethods.AddParentNode(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
+        }
+        public static unsafe SymbolKind GetNodeParents(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeParents(((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind GetNodeChildrenOutcome(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeChildrenOutcome(((NativeRecord576*)(node)))));
+        }
+        public static unsafe void* GetNodeNextSibling(void* node) {
+            return NativeMethods.GetNodeNextSibling(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeParentCount(void* node) {
+            return NativeMethods.GetNodeParentCount(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeChildCount(void* node) {
+            return NativeMethods.GetNodeChildCount(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeDimension(void* node) {
+            return NativeMethods.GetNodeDimension(((NativeRecord576*)(node)));
+        }
+        public static unsafe string GetAnnotationName(void* attribute) {
+            return NativeMethods.FromNativeString(NativeMethods.GetAnnotationName(((NativeRecord24D*)(attribute))));
+        }
+        public static unsafe string GetAnnotationValue(void* attribute) {
+            return NativeMethods.FromNativeString(NativeMethods.GetAnnotationValue(((NativeRecord24D*)(attribute))));
+        }
+        public static unsafe void* GetAnnotationNext(void* attribute) {
+            return NativeMethods.GetAnnotationNext(((NativeRecord24D*)(attribute)));
+        }
+        public static unsafe void* GetNodeDefinition(void* node) {
+            return NativeMethods.GetNodeDefinition(((NativeRecord576*)(node)));
+        }
+        /// <summary>
+        /// The key is converted for the lookup and freed as soon as the call returns. The returned
+        /// value is then converted, and it is not freed here.
+        /// </summary>
+        public static unsafe string GetNodePropertyValue(void* node, string key) {
+            sbyte* nativeKey = NativeMethods.ToNativeString(key);
+            sbyte* value = NativeMethods.GetNodePropertyValue(((NativeRecord576*)(node)), nativeKey);
+            NativeMethods.FreeNativeString(nativeKey);
+            // The value pointer is read after the key is freed, so it must not depend on the key's
+            // memory.
+            return NativeMethods.FromNativeString(value);
+        }
+        /// <summary>
+        /// The parameter is named node, but it is cast to the model record type, so a model handle
+        /// is expected.
+        /// </summary>
+        public static unsafe string GetModelPropertyValue(void* node, string key) {
+            sbyte* nativeKey = NativeMethods.ToNativeString(key);
+            // This follows the same key lifetime as GetNodePropertyValue. The key is freed before
+            // the value is read, and the value itself is never freed here.
+            sbyte* value = NativeMethods.GetModelPropertyValue(((NativeRecord2112*)(node)), nativeKey);
+            NativeMethods.FreeNativeString(nativeKey);
+            return NativeMethods.FromNativeString(value);
+        }
+        public static unsafe void* GetNodeAttributeHandle(void* node) {
+            return NativeMethods.GetNodeAttributeHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe LevelKind CompareNodes(void* node_a, void* node_b) {
+            return ((LevelKind)(NativeMethods.CompareNodes(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
+        }
+        public static unsafe void* GetNodeLinkHandle(void* node) {
+            return NativeMethods.GetNodeLinkHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetNodeTablePointer(void* node) {
+            return NativeMethods.GetNodeTablePointer(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetNodeBeliefHandle(void* node) {
+            return NativeMethods.GetNodeBeliefHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe void SelectSampleAt(void* dom, int index) {
+            NativeMethods.SelectSampleAt(((NativeRecord232*)(dom)), index);
+        }
+        public static unsafe int GetSampleCount(void* dom) {
+            return NativeMethods.GetSampleCount(((NativeRecord232*)(dom)));
+        }
+        public static unsafe void* GetNodeTableHandle(void* node) {
+            return NativeMethods.GetNodeTableHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe string GetNodeDescription(void* node) {
+            return NativeMethods.FromNativeString(NativeMethods.GetNodeDescription(((NativeRecord576*)(node))));
+        }
+        public static unsafe void* GetNodeMetadataHandle(void* node) {
+            return NativeMethods.GetNodeMetadataHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetNodeEvidenceHandle(void* node) {
+            return NativeMethods.GetNodeEvidenceHandle(((NativeRecord576*)(node)));
+        }
+        /// <summary>
+        /// first and second are output slots written by the engine. Both must point to writable int
+        /// storage.
+        /// </summary>
+        public static unsafe SymbolKind GetNodeIndexPair(void* node, int* first, int* second) {
+            return ((SymbolKind)(NativeMethods.GetNodeIndexPair(((NativeRecord576*)(node)), first, second)));
+        }
+        public static unsafe SymbolKind FindNodeByIndexPair(void* node, int first, int second) {
+            return ((SymbolKind)(NativeMethods.FindNodeByIndexPair(((NativeRecord576*)(node)), first, second)));
+        }
+        public static unsafe void* GetNodeValueHandle(void* node) {
+            return NativeMethods.GetNodeValueHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeValueCount(void* node) {
+            return NativeMethods.GetNodeValueCount(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeStateTotal(void* node) {
+            return NativeMethods.GetNodeStateTotal(((NativeRecord576*)(node)));
+        }
+        public static unsafe SymbolKind GetNodeParentOutcome(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeParentOutcome(((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind GetNodeChildOutcome(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeChildOutcome(((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind SetNodeDependency(void* node, void* other) {
+            return ((SymbolKind)(NativeMethods.SetNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        }
+        public static unsafe SymbolKind AddNodeDependency(void* node, void* other) {
+            return ((SymbolKind)(NativeMethods.AddNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        }
+        /// <summary>
+        /// A null value is passed to the engine as a null pointer instead of being converted, so
+        /// callers can omit it. The name is always converted.
+        /// </summary>
+        public static unsafe SymbolKind LookupNodeStateByName(void* node, string name, string value) {
+            sbyte* nativeValue;
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            if ((value == null)) {
+                nativeValue = null;
+            }
+            else {
+                nativeValue = NativeMethods.ToNativeString(value);
+            }
+            NativeTokenKind result = NativeMethods.LookupNodeStateByName(((NativeRecord576*)(node)), nativeName, nativeValue);
+            // The value is released only when it was converted. This test must stay in step with
+            // the null check above, so that a null pointer is never freed and a converted string
+            // always is.
+            if ((value != null)) {
+                NativeMethods.FreeNativeString(nativeValue);
+            }
+            // The name is freed last, after the native call has returned, because the engine reads
+            // it during the call.
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind AddNodeRelation(void* node, void* other, LevelKind level) {
+            return ((SymbolKind)(NativeMethods.AddNodeRelation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeLevelKind)(level)))));
+        }
+        /// <summary>
+        /// The name is freed right after the lookup, so the engine must not keep the pointer.
+        /// </summary>
+        public static unsafe SymbolKind FindNodeByName(void* node, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.FindNodeByName(((NativeRecord576*)(node)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind ConnectNodesWithin(void* node, void* first, void* second) {
+            return ((SymbolKind)(NativeMethods.ConnectNodesWithin(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        }
+        public static unsafe int GetStateIndex(void* node, ulong index) {
+            return NativeMethods.GetStateIndex(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe SymbolKind SetNodeStateWeight(void* node, ulong index, double value) {
+            return ((SymbolKind)(NativeMethods.SetNodeStateWeight(((NativeRecord576*)(node)), index, value)));
+        }
+        public static unsafe SymbolKind GetNodeDefaultOutcome(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeDefaultOutcome(((NativeRecord576*)(node)))));
+        }
+        public static unsafe double GetNodeStateValue(void* node, ulong index) {
+            return NativeMethods.GetNodeStateValue(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe long GetNodeStateOrdinal(void* node, ulong index) {
+            return NativeMethods.GetNodeStateOrdinal(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeStateScore(void* node, ulong index) {
+            return NativeMethods.GetNodeStateScore(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeTotalScore(void* node) {
+            return NativeMethods.GetNodeTotalScore(((NativeRecord576*)(node)));
+        }
+        public static unsafe void SelectMatrixRowAt(void* table, int index) {
+            NativeMethods.SelectMatrixRowAt(((NativeBlock128*)(table)), index);
+        }
+        public static unsafe int GetMatrixRowCount(void* table) {
+            return NativeMethods.GetMatrixRowCount(((NativeBlock128*)(table)));
+        }
+        public static unsafe void* GetTableHeaderHandle(void* node) {
+            return NativeMethods.GetTableHeaderHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetTableFooterHandle(void* node) {
+            return NativeMethods.GetTableFooterHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeDistance(void* node, void* other) {
+            return NativeMethods.GetNodeDistance(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
+        }
+        public static unsafe long GetNodeSize(void* node) {
+            return NativeMethods.GetNodeSize(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeValueScore(void* node, ulong index) {
+            return NativeMethods.GetNodeValueScore(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe long GetNodeOrderKey(void* node) {
+            return NativeMethods.GetNodeOrderKey(((NativeRecord576*)(node)));
+        }
+        /// <summary>
+        /// The converted name is freed before returning the engine's numeric result.
+        /// </summary>
+        public static unsafe long GetNodeIdByName(void* node, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            long result = NativeMethods.GetNodeIdByName(((NativeRecord576*)(node)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return result;
+        }
+        public static unsafe string GetNodeStateLabel(void* node, ulong index) {
+            return NativeMethods.FromNativeString(NativeMethods.GetNodeStateLabel(((NativeRecord576*)(node)), index));
+        }
+        public static unsafe void* GetNodeOwnerHandle(void* node) {
+            return NativeMethods.GetNodeOwnerHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeIndexInOwner(void* node) {
+            return NativeMethods.GetNodeIndexInOwner(((NativeRecord576*)(node)));
+        }
+        public static unsafe int GetNodeTypeCode(void* node) {
+            return NativeMethods.GetNodeTypeCode(((NativeRecord576*)(node)));
+        }
+        public static unsafe SymbolKind GetNodeNextOutcome(void* node) {
+            return ((SymbolKind)(NativeMethods.GetNodeNextOutcome(((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind SetNodeOutcomeAt(void* node, ulong index) {
+            return ((SymbolKind)(NativeMethods.SetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        }
+        public static unsafe SymbolKind SetNodeOutcomeRange(void* node, ulong first, ulong second) {
+            return ((SymbolKind)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
+        }
+        public static unsafe SymbolKind GetNodeOutcomeAt(void* node, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        }
+        /// <summary>
+        /// The index is passed through unchanged. Only the name string needs converting and
+        /// freeing.
+        /// </summary>
+        public static unsafe SymbolKind FindNodeOutcomeByName(void* node, ulong index, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.FindNodeOutcomeByName(((NativeRecord576*)(node)), index, nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind GetNodeOutcomeOf(void* node, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetNodeOutcomeOf(((NativeRecord576*)(node)), index)));
+        }
+        public static unsafe double GetNodeOutcomeScore(void* node, ulong index) {
+            return NativeMethods.GetNodeOutcomeScore(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeMinScore(void* node) {
+            return NativeMethods.GetNodeMinScore(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeMaxScore(void* node) {
+            return NativeMethods.GetNodeMaxScore(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeMeanScore(void* node) {
+            return NativeMethods.GetNodeMeanScore(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeStateSpread(void* node, ulong index) {
+            return NativeMethods.GetNodeStateSpread(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe long GetNodeStateForScore(void* node, double value) {
+            return NativeMethods.GetNodeStateForScore(((NativeRecord576*)(node)), value);
+        }
+        public static unsafe SymbolKind SetNodeStateScore(void* node, ulong index, double value) {
+            return ((SymbolKind)(NativeMethods.SetNodeStateScore(((NativeRecord576*)(node)), index, value)));
+        }
+        public static unsafe SymbolKind SetNodeScore(void* node, double value) {
+            return ((SymbolKind)(NativeMethods.SetNodeScore(((NativeRecord576*)(node)), value)));
+        }
+        public static unsafe double GetNodeStateProbability(void* node, ulong index) {
+            return NativeMethods.GetNodeStateProbability(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeMutualInformation(void* node, void* other, ulong index) {
+            return NativeMethods.GetNodeMutualInformation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), index);
+        }
+        public static unsafe double GetNodeConditionalProbability(void* node, ulong index) {
+            return NativeMethods.GetNodeConditionalProbability(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeTotalProbability(void* node) {
+            return NativeMethods.GetNodeTotalProbability(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeLogProbability(void* node, ulong index) {
+            return NativeMethods.GetNodeLogProbability(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe SymbolKind SetNodeStateProbability(void* node, ulong index, double value) {
+            return ((SymbolKind)(NativeMethods.SetNodeStateProbability(((NativeRecord576*)(node)), index, value)));
+        }
+        public static unsafe SymbolKind SetNodeProbabilityAt(void* node, double value, ulong index) {
+            return ((SymbolKind)(NativeMethods.SetNodeProbabilityAt(((NativeRecord576*)(node)), value, index)));
+        }
+        public static unsafe SymbolKind SetNodeConditionalProbability(void* node, double value, void* other, ulong index) {
+            return ((SymbolKind)(NativeMethods.SetNodeConditionalProbability(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
+        }
+        public static unsafe SymbolKind SetNodeScoreAt(void* node, double value, ulong index) {
+            return ((SymbolKind)(NativeMethods.SetNodeScoreAt(((NativeRecord576*)(node)), value, index)));
+        }
+        public static unsafe void* GetNodeDistributionHandle(void* node) {
+            return NativeMethods.GetNodeDistributionHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeMeanValue(void* node) {
+            return NativeMethods.GetNodeMeanValue(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeMedianValue(void* node) {
+            return NativeMethods.GetNodeMedianValue(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeVarianceValue(void* node) {
+            return NativeMethods.GetNodeVarianceValue(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeDeviation(void* node) {
+            return NativeMethods.GetNodeDeviation(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* EvaluateNodeWithInput(void* instance, void* input) {
+            return NativeMethods.EvaluateNodeWithInput(((NativeRecord576*)(instance)), ((NativeRecord576*)(input)));
+        }
+        public static unsafe void* GetNodeInstanceHandle(void* instance) {
+            return NativeMethods.GetNodeInstanceHandle(((NativeRecord576*)(instance)));
+        }
+        public static unsafe void* GetNodeSharedHandle(void* node, void* other) {
+            return NativeMethods.GetNodeSharedHandle(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
+        }
+        public static unsafe void* GetTableBaseHandle(void* table) {
+            return NativeMethods.GetTableBaseHandle(((NativeBlock2112*)(table)));
+        }
+        public static unsafe SymbolKind AddNodeWithEvidence(void* node, void* first, void* second) {
+            return ((SymbolKind)(NativeMethods.AddNodeWithEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        }
+        public static unsafe SymbolKind SetTableEvidence(void* node, void* table) {
+            return ((SymbolKind)(NativeMethods.SetTableEvidence(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
+        }
+        public static unsafe SymbolKind SetNodeEvidence(void* node, void* other) {
+            return ((SymbolKind)(NativeMethods.SetNodeEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        }
+        public static unsafe void* GetTableNextHandle(void* table) {
+            return NativeMethods.GetTableNextHandle(((NativeBlock2112*)(table)));
+        }
+        public static unsafe void* GetTablePreviousHandle(void* table) {
+            return NativeMethods.GetTablePreviousHandle(((NativeBlock2112*)(table)));
+        }
+        public static unsafe void* GetTableParentHandle(void* table) {
+            return NativeMethods.GetTableParentHandle(((NativeBlock2112*)(table)));
+        }
+        public static unsafe string GetTableName(void* table) {
+            return NativeMethods.FromNativeString(NativeMethods.GetTableName(((NativeBlock2112*)(table))));
+        }
+        /// <summary>
+        /// The name lives in native memory only for the lookup.
+        /// </summary>
+        public static unsafe SymbolKind FindTableByName(void* table, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.FindTableByName(((NativeBlock2112*)(table)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe void ResetModel(void* domain) {
+            NativeMethods.ResetModel(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelStatus(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelStatus(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe void* GetModelHandle(void* domain) {
+            return NativeMethods.GetModelHandle(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe string GetModelName(void* domain) {
+            return NativeMethods.FromNativeString(NativeMethods.GetModelName(((NativeRecord2112*)(domain))));
+        }
+        /// <summary>
+        /// The name is freed before returning, and the child pointer from the engine is returned
+        /// unchanged.
+        /// </summary>
+        public static unsafe void* GetModelChildByName(void* domain, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeRecord576* child = NativeMethods.GetModelChildByName(((NativeRecord2112*)(domain)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((void*)(child));
+        }
+        /// <summary>
+        /// Both pointers receive values from the engine and must point to writable ulong storage.
+        /// </summary>
+        public static unsafe SymbolKind GetModelCoordinates(void* domain, ulong* first, ulong* second) {
+            return ((SymbolKind)(NativeMethods.GetModelCoordinates(((NativeRecord2112*)(domain)), first, second)));
+        }
+        public static unsafe SymbolKind CreateModelGrid(void* domain, ulong width, ulong height) {
+            return ((SymbolKind)(NativeMethods.CreateModelGrid(((NativeRecord2112*)(domain)), width, height)));
+        }
+        /// <summary>
+        /// Returns double.MaxValue directly, with no native call involved.
+        /// </summary>
+        public static double GetMaxDoubleValue() {
+            return double.MaxValue;
+        }
+        /// <summary>
+        /// Treats a null value the same way LookupNodeStateByName does. A null string becomes a
+        /// null native pointer and is skipped when freeing.
+        /// </summary>
+        public static unsafe SymbolKind LookupModelProperty(void* domain, string name, string value) {
+            sbyte* nativeValue;
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            if ((value == null)) {
+                nativeValue = null;
+            }
+            else {
+                nativeValue = NativeMethods.ToNativeString(value);
+            }
+            NativeTokenKind result = NativeMethods.LookupModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+            // This mirrors the conversion condition above. Changing one without the other would
+            // leak a string or free a null pointer.
+            if ((value != null)) {
+                NativeMethods.FreeNativeString(nativeValue);
+            }
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// The converted name is released as soon as the engine returns.
+        /// </summary>
+        public static unsafe SymbolKind FindModelByName(void* domain, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.FindModelByName(((NativeRecord2112*)(domain)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// The lookup returns a table block pointer, which is handed back untyped. The name is
+        /// freed first.
+        /// </summary>
+        public static unsafe void* FindGroupByName(void* group, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeBlock2112* table = NativeMethods.FindGroupByName(((NativeRecord48A*)(group)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((void*)(table));
+        }
+        public static unsafe void* GetGroupNextHandle(void* group) {
+            return NativeMethods.GetGroupNextHandle(((NativeRecord48A*)(group)));
+        }
+        /// <summary>
+        /// The name is freed right after the engine call.
+        /// </summary>
+        public static unsafe SymbolKind FindGroupOutcomeByName(void* group, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.FindGroupOutcomeByName(((NativeRecord48A*)(group)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind GetModelFollowingOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelFollowingOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe double SetModelScore(void* domain, double value) {
+            return NativeMethods.SetModelScore(((NativeRecord2112*)(domain)), value);
+        }
+        public static unsafe int GetModelNodeCount(void* domain) {
+            return NativeMethods.GetModelNodeCount(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe void* GetModelTableHandle(void* domain) {
+            return NativeMethods.GetModelTableHandle(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelCurrentOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelCurrentOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind ApplyModelPolicy(void* domain, FlagKind flag) {
+            return ((SymbolKind)(NativeMethods.ApplyModelPolicy(((NativeRecord2112*)(domain)), ((NativeFlagKind)(flag)))));
+        }
+        /// <summary>
+        /// The handle list is converted to a native node-pointer array that lives only for this
+        /// call.
+        /// </summary>
+        public static unsafe SymbolKind FindModelByNodes(void* domain, List<ObjectHandle> nodes) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.FindModelByNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            // The array is released with free once the engine returns. It is not kept beyond the
+            // call.
+            NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe double GetModelRatio(void* domain) {
+            return NativeMethods.GetModelRatio(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelCaseOutcome(void* domain, ulong case_index) {
+            return ((SymbolKind)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
+        }
+        public static unsafe int GetModelEquilibriumIndex(void* domain, PhaseKind equilibrium) {
+            return NativeMethods.GetModelEquilibriumIndex(((NativeRecord2112*)(domain)), ((NativePhaseKind)(equilibrium)));
+        }
+        public static unsafe int GetModelDomainSize(void* domain) {
+            return NativeMethods.GetModelDomainSize(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe int GetModelKindCount(void* domain, OptionKind option) {
+            return NativeMethods.GetModelKindCount(((NativeRecord2112*)(domain)), ((NativeOptionKind)(option)));
+        }
+        public static unsafe int GetModelDimension(void* domain) {
+            return NativeMethods.GetModelDimension(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelLogLikelihood(void* domain) {
+            return NativeMethods.GetModelLogLikelihood(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelEntropyValue(void* domain) {
+            return NativeMethods.GetModelEntropyValue(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelAverageValue(void* domain) {
+            return NativeMethods.GetModelAverageValue(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelWeightAt(void* domain, ulong index) {
+            return NativeMethods.GetModelWeightAt(((NativeRecord2112*)(domain)), index);
+        }
+        public static unsafe long GetModelCountLong(void* domain) {
+            return NativeMethods.GetModelCountLong(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe long GetModelSize(void* domain) {
+            return NativeMethods.GetModelSize(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelTotalWeight(void* domain) {
+            return NativeMethods.GetModelTotalWeight(((NativeRecord2112*)(domain)));
+        }
+        /// <summary>
+        /// Each of the three lists becomes its own native array. All three must stay alive until
+        /// the engine call below has returned.
+        /// </summary>
+        public static unsafe void* ComputeModelIntersection(void* domain, List<ObjectHandle> first, List<ObjectHandle> second, List<ObjectHandle> third) {
+            NativeRecord576** thirdNodes;
+            NativeRecord576** secondNodes;
+            NativeRecord576** firstNodes = NativeMethods.ToNativeNodeArray(first);
+            secondNodes = NativeMethods.ToNativeNodeArray(second);
+            thirdNodes = NativeMethods.ToNativeNodeArray(third);
+            // The pointer the engine returns is handed back as-is. This method never frees it,
+            // only the three input arrays.
+            NativeRecord576** result = NativeMethods.ComputeModelIntersection(((NativeRecord2112*)(domain)), firstNodes, secondNodes, thirdNodes);
+            // The input arrays are released in reverse order of creation.
+            NativeMethods.free(thirdNodes);
+            NativeMethods.free(secondNodes);
+            NativeMethods.free(firstNodes);
+            return ((void*)(result));
+        }
+        /// <summary>
+        /// This has the same conversion and release pattern as ComputeModelIntersection. The
+        /// returned array is passed back unfreed.
+        /// </summary>
+        public static unsafe void* ComputeModelUnion(void* domain, List<ObjectHandle> first, List<ObjectHandle> second, List<ObjectHandle> third) {
+            NativeRecord576** thirdNodes;
+            NativeRecord576** secondNodes;
+            NativeRecord576** firstNodes = NativeMethods.ToNativeNodeArray(first);
+            secondNodes = NativeMethods.ToNativeNodeArray(second);
+            thirdNodes = NativeMethods.ToNativeNodeArray(third);
+            NativeRecord576** result = NativeMethods.ComputeModelUnion(((NativeRecord2112*)(domain)), firstNodes, secondNodes, thirdNodes);
+            NativeMethods.free(thirdNodes);
+            NativeMethods.free(secondNodes);
+            NativeMethods.free(firstNodes);
+            return ((void*)(result));
+        }
+        public static unsafe void* GetModelLastHandle(void* domain) {
+            return NativeMethods.GetModelLastHandle(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe long GetModelStamp(void* domain) {
+            return NativeMethods.GetModelStamp(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe void* GetModelFirstNodeHandle(void* domain) {
+            return NativeMethods.GetModelFirstNodeHandle(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe void* GetSampleHandle(void* sample) {
+            return NativeMethods.GetSampleHandle(((NativeRecord232*)(sample)));
+        }
+        public static unsafe double GetModelMinValue(void* domain) {
+            return NativeMethods.GetModelMinValue(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelMaxValue(void* domain) {
+            return NativeMethods.GetModelMaxValue(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelSpread(void* domain) {
+            return NativeMethods.GetModelSpread(((NativeRecord2112*)(domain)));
+        }
+        /// <summary>
+        /// The node list is converted to a native array, freed after the lookup, and the matrix
+        /// pointer the engine found is returned.
+        /// </summary>
+        public static unsafe void* FindModelMatrix(void* domain, List<ObjectHandle> nodes) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeBlock128* matrix = NativeMethods.FindModelMatrix(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeMethods.free(nativeNodes);
+            return ((void*)(matrix));
+        }
+        public static unsafe long GetModelOrdinal(void* domain) {
+            return NativeMethods.GetModelOrdinal(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe long GetModelRank(void* domain) {
+            return NativeMethods.GetModelRank(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelRangeScore(void* domain, double low, double high) {
+            return NativeMethods.GetModelRangeScore(((NativeRecord2112*)(domain)), low, high);
+        }
+        public static unsafe double GetModelNormalizedValue(void* domain) {
+            return NativeMethods.GetModelNormalizedValue(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe long GetModelIdentifier(void* domain) {
+            return NativeMethods.GetModelIdentifier(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelPrecision(void* domain) {
+            return NativeMethods.GetModelPrecision(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe double GetModelRecall(void* domain) {
+            return NativeMethods.GetModelRecall(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelFollowingOutcomeItem(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelFollowingOutcomeItem(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe int GetModelOrder(void* domain) {
+            return NativeMethods.GetModelOrder(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe int GetModelChildCount(void* domain) {
+            return NativeMethods.GetModelChildCount(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelEvidenceOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelEvidenceOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind GetModelBeliefOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelBeliefOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind LinkModelNodes(void* domain, void* first, void* second) {
+            return ((SymbolKind)(NativeMethods.LinkModelNodes(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        }
+        public static unsafe SymbolKind AddModelNode(void* domain, void* node) {
+            return ((SymbolKind)(NativeMethods.AddModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind RemoveModelNode(void* domain, void* node) {
+            return ((SymbolKind)(NativeMethods.RemoveModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        }
+        public static unsafe SymbolKind SetModelThreshold(void* domain, double value) {
+            return ((SymbolKind)(NativeMethods.SetModelThreshold(((NativeRecord2112*)(domain)), value)));
+        }
+        public static unsafe double GetModelThreshold(void* domain) {
+            return NativeMethods.GetModelThreshold(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelAt(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelAt(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe long GetModelOffset(void* domain) {
+            return NativeMethods.GetModelOffset(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelDefault(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelDefault(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe int GetModelFlags(void* domain) {
+            return NativeMethods.GetModelFlags(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe long GetModelStride(void* domain) {
+            return NativeMethods.GetModelStride(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind SetModelKindOf(void* domain, PhaseKind phase, OptionKind option) {
+            return ((SymbolKind)(NativeMethods.SetModelKindOf(((NativeRecord2112*)(domain)), ((NativePhaseKind)(phase)), ((NativeOptionKind)(option)))));
+        }
+        public static unsafe SymbolKind GetModelDefaultOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelDefaultOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind GetModelPreviousOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelPreviousOutcome(((NativeRecord2112*)(domain)))));
+        }
+        /// <summary>
+        /// The value string is converted to native memory even when useValue is false. That way the
+        /// single free below always has a matching allocation, whichever branch runs.
+        /// </summary>
+        public static unsafe SymbolKind InsertModelProperty(void* domain, string name, string value, bool useValue) {
+            bool expected = true;
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            sbyte* nativeValue = NativeMethods.ToNativeString(value);
+            NativeTokenKind result;
+            // Comparing with expected, which is always true, is the same as testing useValue
+            // directly.
+            if ((useValue == expected)) {
+                result = NativeMethods.InsertModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+            }
+            else {
+                // When useValue is false, a null pointer is passed in place of the value. The
+                // converted copy goes unused but is still released below.
+                result = NativeMethods.InsertModelProperty(((NativeRecord2112*)(domain)), nativeName, ((sbyte*)(0)));
+            }
+            // Both strings are released after the native call and in reverse order of conversion.
+            // Neither pointer may be used after this point.
+            NativeMethods.FreeNativeString(nativeValue);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// The property name is converted and freed around the lookup.
+        /// </summary>
+        public static unsafe SymbolKind FindModelProperty(void* domain, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.FindModelProperty(((NativeRecord2112*)(domain)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// Three strings and a node array are converted before the import call and released
+        /// afterwards. The indices and count arguments are passed straight through and are not
+        /// checked against the node list here.
+        /// </summary>
+        public static unsafe SymbolKind ImportModelRecords(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
+            NativeRecord576** nativeNodes;
+            sbyte* nativeSecondOption;
+            sbyte* nativeFirstOption;
+            sbyte* nativeSource = NativeMethods.ToNativeString(source);
+            nativeFirstOption = NativeMethods.ToNativeString(firstOption);
+            nativeSecondOption = NativeMethods.ToNativeString(secondOption);
+            nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.ImportModelRecords(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
+            // The node array is released first, then the strings in reverse order of conversion.
+            NativeMethods.free(nativeNodes);
+            NativeMethods.FreeNativeString(nativeSecondOption);
+            NativeMethods.FreeNativeString(nativeFirstOption);
+            NativeMethods.FreeNativeString(nativeSource);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind GetModelFirstOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelFirstOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind SetModelFlags(void* domain, uint flags) {
+            return ((SymbolKind)(NativeMethods.SetModelFlags(((NativeRecord2112*)(domain)), flags)));
+        }
+        public static unsafe SymbolKind SetModelStateScore(void* domain, ulong index, double value) {
+            return ((SymbolKind)(NativeMethods.SetModelStateScore(((NativeRecord2112*)(domain)), index, value)));
+        }
+        public static unsafe SymbolKind GetModelStateHandle(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelStateHandle(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind GetModelStateOutcome(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelStateOutcome(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind GetModelStateValueHandle(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelStateValueHandle(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind FindModelByScore(void* domain, double value) {
+            return ((SymbolKind)(NativeMethods.FindModelByScore(((NativeRecord2112*)(domain)), value)));
+        }
+        public static unsafe SymbolKind GetModelNodeAt(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelNodeAt(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind GetModelNodeOutcome(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelNodeOutcome(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind GetModelNodeHandle(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelNodeHandle(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind SetModelNodeScore(void* domain, double value) {
+            return ((SymbolKind)(NativeMethods.SetModelNodeScore(((NativeRecord2112*)(domain)), value)));
+        }
+        public static unsafe SymbolKind GetModelNodeDefault(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelNodeDefault(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe int GetModelEdgeCount(void* domain) {
+            return NativeMethods.GetModelEdgeCount(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelEdgeOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelEdgeOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe int GetSampleSize(void* sample) {
+            return NativeMethods.GetSampleSize(((NativeRecord232*)(sample)));
+        }
+        public static unsafe int GetSampleIndexOf(void* sample, PhaseKind phase) {
+            return NativeMethods.GetSampleIndexOf(((NativeRecord232*)(sample)), ((NativePhaseKind)(phase)));
+        }
+        public static unsafe int GetSampleTotal(void* sample) {
+            return NativeMethods.GetSampleTotal(((NativeRecord232*)(sample)));
+        }
+        public static unsafe int GetSampleKindCount(void* sample, OptionKind option) {
+            return NativeMethods.GetSampleKindCount(((NativeRecord232*)(sample)), ((NativeOptionKind)(option)));
+        }
+        public static unsafe int GetSampleDimension(void* sample) {
+            return NativeMethods.GetSampleDimension(((NativeRecord232*)(sample)));
+        }
+        public static unsafe void SelectCliqueAt(void* clique, int index) {
+            NativeMethods.SelectCliqueAt(((NativeBlock120*)(clique)), index);
+        }
+        public static unsafe int GetCliqueCount(void* clique) {
+            return NativeMethods.GetCliqueCount(((NativeBlock120*)(clique)));
+        }
+        public static unsafe void* GetCliqueHandle(void* clique) {
+            return NativeMethods.GetCliqueHandle(((NativeBlock120*)(clique)));
+        }
+        public static unsafe void* GetCliqueNextHandle(void* clique) {
+            return NativeMethods.GetCliqueNextHandle(((NativeBlock120*)(clique)));
+        }
+        public static unsafe void* GetCliqueParentHandle(void* clique) {
+            return NativeMethods.GetCliqueParentHandle(((NativeBlock120*)(clique)));
+        }
+        public static unsafe void* GetSampleFirstHandle(void* sample) {
+            return NativeMethods.GetSampleFirstHandle(((NativeRecord232*)(sample)));
+        }
+        public static unsafe double GetSampleScore(void* sample) {
+            return NativeMethods.GetSampleScore(((NativeRecord232*)(sample)));
+        }
+        public static unsafe void* GetSampleNextHandle(void* sample) {
+            return NativeMethods.GetSampleNextHandle(((NativeRecord232*)(sample)));
+        }
+        public static unsafe int GetSampleIndex(void* sample) {
+            return NativeMethods.GetSampleIndex(((NativeRecord232*)(sample)));
+        }
+        public static unsafe SymbolKind SetSampleKindOf(void* sample, PhaseKind phase, OptionKind option) {
+            return ((SymbolKind)(NativeMethods.SetSampleKindOf(((NativeRecord232*)(sample)), ((NativePhaseKind)(phase)), ((NativeOptionKind)(option)))));
+        }
+        public static unsafe int GetSampleOrder(void* sample) {
+            return NativeMethods.GetSampleOrder(((NativeRecord232*)(sample)));
+        }
+        /// <summary>
+        /// Both path strings must stay converted until the engine has built the model. They are
+        /// freed only after the model pointer is returned.
+        /// </summary>
+        public static unsafe void* CreateModelFromPaths(string first, string second) {
+            sbyte* nativeSecond;
+            sbyte* nativeFirst = NativeMethods.ToNativeString(first);
+            nativeSecond = NativeMethods.ToNativeString(second);
+            NativeRecord2112* domain = NativeMethods.CreateModelFromPaths(nativeFirst, nativeSecond);
+            NativeMethods.FreeNativeString(nativeSecond);
+            NativeMethods.FreeNativeString(nativeFirst);
+            return ((void*)(domain));
+        }
+        public static unsafe SymbolKind GetMatrixStateOutcome(void* matrix) {
+            return ((SymbolKind)(NativeMethods.GetMatrixStateOutcome(((NativeBlock128*)(matrix)))));
+        }
+        public static unsafe double GetMatrixEntryScore(void* matrix, ulong index, void* first, void* second) {
+            return NativeMethods.GetMatrixEntryScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(first)), ((NativeRecord576*)(second)));
+        }
+        /// <summary>
+        /// The returned pointer refers to engine-side storage. It is not copied or freed here.
+        /// </summary>
+        public static unsafe double* GetMatrixValues(void* matrix) {
+            return NativeMethods.GetMatrixValues(((NativeBlock128*)(matrix)));
+        }
+        public static unsafe void ClearMatrix(void* matrix) {
+            NativeMethods.ClearMatrix(((NativeBlock128*)(matrix)));
+        }
+        public static unsafe ulong GetMatrixSize(void* matrix) {
+            return NativeMethods.GetMatrixSize(((NativeBlock128*)(matrix)));
+        }
+        public static unsafe double GetMatrixCellValue(void* matrix, ulong index, void* node) {
+            return NativeMethods.GetMatrixCellValue(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetMatrixNextRow(void* matrix) {
+            return NativeMethods.GetMatrixNextRow(((NativeBlock128*)(matrix)));
+        }
+        public static unsafe double GetMatrixCellScore(void* matrix, ulong index, void* node) {
+            return NativeMethods.GetMatrixCellScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetMatrixInterpolation(void* matrix, double first, double second) {
+            return NativeMethods.GetMatrixInterpolation(((NativeBlock128*)(matrix)), first, second);
+        }
+        public static unsafe double GetNodeTableScore(void* node, double value) {
+            return NativeMethods.GetNodeTableScore(((NativeRecord576*)(node)), value);
+        }
+        /// <summary>
+        /// The node list is converted to a native array only for the duration of the lookup.
+        /// </summary>
+        public static unsafe SymbolKind FindMatrixByNodes(void* matrix, List<ObjectHandle> nodes) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.FindMatrixByNodes(((NativeBlock128*)(matrix)), nativeNodes);
+            NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe void SelectClusterAt(void* cluster, int index) {
+            NativeMethods.SelectClusterAt(((NativeRecord64*)(cluster)), index);
+        }
+        public static unsafe int GetClusterCount(void* cluster) {
+            return NativeMethods.GetClusterCount(((NativeRecord64*)(cluster)));
+        }
+        /// <summary>
+        /// The first argument is cast to a node record, not a cluster. The node array is freed
+        /// after the lookup, and the cluster pointer is returned.
+        /// </summary>
+        public static unsafe void* FindClusterByNodes(void* node, List<ObjectHandle> nodes) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeRecord64* cluster = NativeMethods.FindClusterByNodes(((NativeRecord576*)(node)), nativeNodes);
+            NativeMethods.free(nativeNodes);
+            return ((void*)(cluster));
+        }
+        public static unsafe SymbolKind GetClusterOutcome(void* cluster) {
+            return ((SymbolKind)(NativeMethods.GetClusterOutcome(((NativeRecord64*)(cluster)))));
+        }
+        public static unsafe void* GetClusterHandle(void* cluster) {
+            return NativeMethods.GetClusterHandle(((NativeRecord64*)(cluster)));
+        }
+        public static unsafe void* GetNodeClusterHandle(void* node) {
+            return NativeMethods.GetNodeClusterHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe ulong GetClusterSize(void* cluster) {
+            return NativeMethods.GetClusterSize(((NativeRecord64*)(cluster)));
+        }
+        public static unsafe SymbolKind GetClusterItemOutcome(void* cluster, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetClusterItemOutcome(((NativeRecord64*)(cluster)), index)));
+        }
+        public static unsafe long GetClusterOrder(void* cluster) {
+            return NativeMethods.GetClusterOrder(((NativeRecord64*)(cluster)));
+        }
+        /// <summary>
+        /// The label buffer comes from the engine and is released here with free once it has been
+        /// copied into a managed string. The copy must happen before the free, because the text is
+        /// read from that buffer.
+        /// </summary>
+        public static unsafe string GetPropertyLabel(void* property) {
+            sbyte* label = NativeMethods.GetPropertyLabel(((NativeRecord24C*)(property)));
+            string text = NativeMethods.FromNativeString(label);
+            // The pointer is dead after this line. Only the managed copy returned below remains
+            // valid.
+            NativeMethods.free(label);
+            return text;
+        }
+        /// <summary>
+        /// The column name is copied to a managed string and then the native buffer is released
+        /// with free, the same as GetPropertyLabel.
+        /// </summary>
+        public static unsafe string GetDataSetColumnName(void* data_set, int index) {
+            sbyte* name = NativeMethods.GetDataSetColumnName(((NativeBlock80*)(data_set)), index);
+            string text = NativeMethods.FromNativeString(name);
+            NativeMethods.free(name);
+            return text;
+        }
+        /// <summary>
+        /// The description buffer is released with free after conversion. The same copy-then-free
+        /// order applies.
+        /// </summary>
+        public static unsafe string GetModelDescription(void* domain) {
+            sbyte* description = NativeMethods.GetModelDescription(((NativeRecord2112*)(domain)));
+            string text = NativeMethods.FromNativeString(description);
+            NativeMethods.free(description);
+            return text;
+        }
+        /// <summary>
+        /// The group label is copied before its native buffer is freed.
+        /// </summary>
+        public static unsafe string GetGroupLabel(void* group) {
+            sbyte* label = NativeMethods.GetGroupLabel(((NativeRecord48A*)(group)));
+            string text = NativeMethods.FromNativeString(label);
+            NativeMethods.free(label);
+            return text;
+        }
+        public static unsafe void* GetNodeLastChild(void* node) {
+            return NativeMethods.GetNodeLastChild(((NativeRecord576*)(node)));
+        }
+        public static unsafe CommandKind GetPropertyKind(void* property) {
+            return ((CommandKind)(NativeMethods.GetPropertyKind(((NativeRecord24C*)(property)))));
+        }
+        public static unsafe int GetPropertyCount(void* property) {
+            return NativeMethods.GetPropertyCount(((NativeRecord24C*)(property)));
+        }
+        public static unsafe void* GetPropertyHandle(void* property) {
+            return NativeMethods.GetPropertyHandle(((NativeRecord24C*)(property)));
+        }
+        public static unsafe void* GetPropertyNextHandle(void* property) {
+            return NativeMethods.GetPropertyNextHandle(((NativeRecord24C*)(property)));
+        }
+        public static unsafe void* AllocateBuffer(int size) {
+            return NativeMethods.AllocateBuffer(size);
+        }
+        public static unsafe int GetPropertyIndex(void* property) {
+            return NativeMethods.GetPropertyIndex(((NativeRecord24C*)(property)));
+        }
+        /// <summary>
+        /// The name string is freed after the property is created. The property pointer is returned
+        /// to the caller.
+        /// </summary>
+        public static unsafe void* CreatePropertyNamed(string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeRecord24C* property = NativeMethods.CreatePropertyNamed(nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((void*)(property));
+        }
+        public static unsafe void* CreateScoreHandle(double value) {
+            return NativeMethods.CreateScoreHandle(value);
+        }
+        /// <summary>
+        /// Allocates room for count eight-byte elements and returns the engine's pointer. The int
+        /// is widened to ulong first, so a negative count becomes a huge unsigned length rather
+        /// than a negative size.
+        /// </summary>
+        public static unsafe void* AllocateArray(int count) {
+            ulong length = ((ulong)(count));
+            long size;
+            // Guards the multiplication by 8 against overflow. For count 10 the size is 80 bytes.
+            // For count -1 the length is 18446744073709551615, which is over ulong.MaxValue / 8,
+            // so the size becomes -1.
+            if ((length > (ulong.MaxValue / 8))) {
+                size = -1;
+            }
+            else {
+                size = ((long)(length)) * 8;
+            }
+            // A size of -1 cast back to ulong is ulong.MaxValue. An impossible request therefore
+            // reaches the allocator as the largest possible size instead of a wrapped small number
+            // that might succeed.
+            return NativeMethods.AllocateMemory(((ulong)(size)));
+        }
+        /// <summary>
+        /// Memory from AllocateBuffer or AllocateArray can be returned through this method, which
+        /// uses the same free routine.
+        /// </summary>
+        public static unsafe void ReleaseBuffer(void* buffer) {
+            NativeMethods.free(buffer);
+        }
+        /// <summary>
+        /// The untyped properties pointer is reinterpreted as an array of property record pointers.
+        /// </summary>
+        public static unsafe void* AssignPropertyKind(CommandKind kind, void* properties) {
+            return NativeMethods.AssignPropertyKind(((NativeCommandKind)(kind)), ((NativeRecord24C**)(properties)));
+        }
+        public static unsafe SymbolKind GetPropertyOutcome(void* property) {
+            return ((SymbolKind)(NativeMethods.GetPropertyOutcome(((NativeRecord24C*)(property)))));
+        }
+        public static unsafe void* GetClusterEntry(void* cluster, ulong index) {
+            return NativeMethods.GetClusterEntry(((NativeRecord64*)(cluster)), index);
+        }
+        public static unsafe SymbolKind SetClusterProperty(void* cluster, ulong index, void* property) {
+            return ((SymbolKind)(NativeMethods.SetClusterProperty(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
+        }
+        public static unsafe string GetPropertyName(void* property) {
+            return NativeMethods.FromNativeString(NativeMethods.GetPropertyName(((NativeRecord24C*)(property))));
+        }
+        public static unsafe double GetPropertyScore(void* property) {
+            return NativeMethods.GetPropertyScore(((NativeRecord24C*)(property)));
+        }
+        /// <summary>
+        /// indices is forwarded as a raw pointer. Its length is not checked here.
+        /// </summary>
+        public static unsafe SymbolKind GetMatrixRowOutcome(void* table, ulong* indices, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetMatrixRowOutcome(((NativeBlock128*)(table)), indices, index)));
+        }
+        public static unsafe ulong GetMatrixRowIndex(void* matrix, ulong* indices) {
+            return NativeMethods.GetMatrixRowIndex(((NativeBlock128*)(matrix)), indices);
+        }
+        public static unsafe int GetModelLevel(void* domain) {
+            return NativeMethods.GetModelLevel(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe int GetModelDepth(void* domain) {
+            return NativeMethods.GetModelDepth(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe ulong GetSampleCapacity(void* sample) {
+            return NativeMethods.GetSampleCapacity(((NativeRecord232*)(sample)));
+        }
+        public static unsafe ulong GetSampleMaximum(void* sample) {
+            return NativeMethods.GetSampleMaximum(((NativeRecord232*)(sample)));
+        }
+        public static unsafe ulong GetMatrixCapacity(void* matrix) {
+            return NativeMethods.GetMatrixCapacity(((NativeBlock128*)(matrix)));
+        }
+        public static unsafe SymbolKind GetNodeValueOutcome(void* node, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetNodeValueOutcome(((NativeRecord576*)(node)), index)));
+        }
+        /// <summary>
+        /// The four double pointers are output slots, and each must point to writable storage.
+        /// </summary>
+        public static unsafe SymbolKind ComputeNodeStatistics(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
+            return ((SymbolKind)(NativeMethods.ComputeNodeStatistics(((NativeRecord576*)(node)), index, first, second, third, fourth)));
+        }
+        public static unsafe void* GetModelAuxHandle(void* domain) {
+            return NativeMethods.GetModelAuxHandle(((NativeRecord2112*)(domain)));
+        }
+        /// <summary>
+        /// The states pointer is forwarded untouched. The node array is built for the call and
+        /// freed afterwards.
+        /// </summary>
+        public static unsafe SymbolKind QueryModelStates(void* domain, List<ObjectHandle> nodes, ulong* states) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.QueryModelStates(((NativeRecord2112*)(domain)), nativeNodes, states);
+            NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// The four result pointers are written by the engine and must be valid for the call.
+        /// </summary>
+        public static unsafe SymbolKind QueryNodeStatistics(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
+            return ((SymbolKind)(NativeMethods.QueryNodeStatistics(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
+        }
+        public static unsafe void* GetModelItemHandle(void* domain, ulong index) {
+            return NativeMethods.GetModelItemHandle(((NativeRecord2112*)(domain)), index);
+        }
+        public static unsafe double GetModelStatistic(void* domain) {
+            return NativeMethods.GetModelStatistic(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind GetModelSummaryOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelSummaryOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe void* GetNodeSummaryHandle(void* node) {
+            return NativeMethods.GetNodeSummaryHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe long GetModelRevision(void* domain) {
+            return NativeMethods.GetModelRevision(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe ulong* GetModelDataPointer(void* domain, ulong index) {
+            return NativeMethods.GetModelDataPointer(((NativeRecord2112*)(domain)), index);
+        }
+        public static unsafe double GetModelItemScore(void* domain, ulong index) {
+            return NativeMethods.GetModelItemScore(((NativeRecord2112*)(domain)), index);
+        }
+        /// <summary>
+        /// The node list lives in native memory only while the weighted lookup runs.
+        /// </summary>
+        public static unsafe SymbolKind FindModelByWeight(void* domain, List<ObjectHandle> nodes, double value) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.FindModelByWeight(((NativeRecord2112*)(domain)), nativeNodes, value);
+            NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe double GetNodeWeight(void* node) {
+            return NativeMethods.GetNodeWeight(((NativeRecord576*)(node)));
+        }
+        public static unsafe double GetNodeCost(void* node) {
+            return NativeMethods.GetNodeCost(((NativeRecord576*)(node)));
+        }
+        public static unsafe SymbolKind AddNodeOfKind(void* node, ModeKind category, StatusCode subtype) {
+            return ((SymbolKind)(NativeMethods.AddNodeOfKind(((NativeRecord576*)(node)), ((NativeModeKind)(category)), ((NativeStatusCode)(subtype)))));
+        }
+        public static unsafe void* GetNodeNextHandle(void* node) {
+            return NativeMethods.GetNodeNextHandle(((NativeRecord576*)(node)));
+        }
+        /// <summary>
+        /// The node array is created for the reduction and freed as soon as it returns.
+        /// </summary>
+        public static unsafe SymbolKind ReduceModelToNodes(void* domain, List<ObjectHandle> nodes) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.ReduceModelToNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind GetModelOutcomeAt(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelOutcomeAt(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe long GetModelCompactCount(void* domain) {
+            return NativeMethods.GetModelCompactCount(((NativeRecord2112*)(domain)));
+        }
+        /// <summary>
+        /// X and Y are node handles, and x and y are their matching indexes.
+        /// </summary>
+        public static unsafe SymbolKind GetNodePairOutcome(void* X, ulong x, void* Y, ulong y, ulong count) {
+            return ((SymbolKind)(NativeMethods.GetNodePairOutcome(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
+        }
+        public static unsafe long GetModelRevisionCount(void* domain) {
+            return NativeMethods.GetModelRevisionCount(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe void* GetModelHandleAt(void* domain, ulong index) {
+            return NativeMethods.GetModelHandleAt(((NativeRecord2112*)(domain)), index);
+        }
+        public static unsafe double GetModelValueAt(void* domain, ulong index) {
+            return NativeMethods.GetModelValueAt(((NativeRecord2112*)(domain)), index);
+        }
+        /// <summary>
+        /// The state names are converted into a native string array for the duration of the call.
+        /// </summary>
+        public static unsafe SymbolKind SetNodeStates(void* node, string[] states) {
+            sbyte** nativeStates = NativeMethods.ToNativeStringArray(states);
+            NativeTokenKind result = NativeMethods.SetNodeStates(((NativeRecord576*)(node)), nativeStates);
+            // The array is freed only when conversion produced one. A null array pointer is still
+            // forwarded to the engine unchanged.
+            if ((nativeStates != null)) {
+                NativeMethods.FreeNativeStringArray(nativeStates);
+            }
+            return ((SymbolKind)(result));
+        }
+        public static unsafe void* GetTableEntryHandle(void* table, ulong index) {
+            return NativeMethods.GetTableEntryHandle(((NativeBlock2112*)(table)), index);
+        }
+        public static unsafe void* GetNodeBackHandle(void* node) {
+            return NativeMethods.GetNodeBackHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetNodeFrontHandle(void* node) {
+            return NativeMethods.GetNodeFrontHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe void* GetNodeLinkedHandle(void* node) {
+            return NativeMethods.GetNodeLinkedHandle(((NativeRecord576*)(node)));
+        }
+        public static unsafe SymbolKind RemoveModelPolicy(void* domain, FlagKind flag) {
+            return ((SymbolKind)(NativeMethods.RemoveModelPolicy(((NativeRecord2112*)(domain)), ((NativeFlagKind)(flag)))));
+        }
+        public static unsafe SymbolKind CheckModelPolicy(void* domain, FlagKind flag) {
+            return ((SymbolKind)(NativeMethods.CheckModelPolicy(((NativeRecord2112*)(domain)), ((NativeFlagKind)(flag)))));
+        }
+        public static unsafe long GetModelLastIndex(void* domain) {
+            return NativeMethods.GetModelLastIndex(((NativeRecord2112*)(domain)));
+        }
+        public static unsafe SymbolKind SetModelStateAt(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.SetModelStateAt(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe SymbolKind GetModelStateDefault(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelStateDefault(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind GetModelStateByIndex(void* domain, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetModelStateByIndex(((NativeRecord2112*)(domain)), index)));
+        }
+        public static unsafe double GetNodeStateRatio(void* node, ulong first, ulong second) {
+            return NativeMethods.GetNodeStateRatio(((NativeRecord576*)(node)), first, second);
+        }
+        public static unsafe double GetNodeStateWeight(void* node, ulong index) {
+            return NativeMethods.GetNodeStateWeight(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeStateDensity(void* node, ulong index) {
+            return NativeMethods.GetNodeStateDensity(((NativeRecord576*)(node)), index);
+        }
+        public static unsafe double GetNodeStateOffset(void* node, ulong index) {
+            return NativeMethods.GetNodeStateOffset(((NativeRecord576*)(node)), index);
+        }
+        /// <summary>
+        /// The two name strings are converted for the group constructor and freed after it returns.
+        /// The group pointer is passed back.
+        /// </summary>
+        public static unsafe void* CreateGroupFromNames(string first, string second) {
+            sbyte* nativeSecond;
+            sbyte* nativeFirst = NativeMethods.ToNativeString(first);
+            nativeSecond = NativeMethods.ToNativeString(second);
+            NativeRecord48A* group = NativeMethods.CreateGroupFromNames(nativeFirst, nativeSecond);
+            NativeMethods.FreeNativeString(nativeSecond);
+            NativeMethods.FreeNativeString(nativeFirst);
+            return ((void*)(group));
+        }
+        /// <summary>
+        /// Follows the same pattern as InsertModelProperty, but targets a group. The value is
+        /// always converted, and it is forwarded only when useValue is true.
+        /// </summary>
+        public static unsafe SymbolKind AddGroupProperty(void* group, string name, string value, bool useValue) {
+            bool expected = true;
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            sbyte* nativeValue = NativeMethods.ToNativeString(value);
+            NativeTokenKind result;
+            if ((useValue == expected)) {
+                result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, nativeValue);
+            }
+            else {
+                // A null value pointer is sent when useValue is false. The converted value string
+                // is still freed below.
+                result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, ((sbyte*)(0)));
+            }
+            NativeMethods.FreeNativeString(nativeValue);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe void* CreateDataSetHandle() {
+            return NativeMethods.CreateDataSetHandle();
+        }
+        public static unsafe SymbolKind GetDataSetOutcome(void* data_set) {
+            return ((SymbolKind)(NativeMethods.GetDataSetOutcome(((NativeBlock80*)(data_set)))));
+        }
+        public static unsafe void SelectDataSetAt(void* ds, int index) {
+            NativeMethods.SelectDataSetAt(((NativeBlock80*)(ds)), index);
+        }
+        public static unsafe int GetDataSetCount(void* ds) {
+            return NativeMethods.GetDataSetCount(((NativeBlock80*)(ds)));
+        }
+        public static unsafe long GetDataSetSize(void* data_set) {
+            return NativeMethods.GetDataSetSize(((NativeBlock80*)(data_set)));
+        }
+        public static unsafe long GetDataSetRows(void* data_set) {
+            return NativeMethods.GetDataSetRows(((NativeBlock80*)(data_set)));
+        }
+        public static unsafe long GetDataSetColumns(void* data_set) {
+            return NativeMethods.GetDataSetColumns(((NativeBlock80*)(data_set)));
+        }
+        /// <summary>
+        /// The column name is converted for the lookup and freed before the index is returned.
+        /// </summary>
+        public static unsafe long GetDataSetColumnIndex(void* data_set, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            long result = NativeMethods.GetDataSetColumnIndex(((NativeBlock80*)(data_set)), nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return result;
+        }
+        public static unsafe SymbolKind GetDataSetCellOutcome(void* data_set, ulong first, ulong second) {
+            return ((SymbolKind)(NativeMethods.GetDataSetCellOutcome(((NativeBlock80*)(data_set)), first, second)));
+        }
+        public static unsafe SymbolKind GetDataSetRowOutcome(void* data_set, ulong first, ulong second) {
+            return ((SymbolKind)(NativeMethods.GetDataSetRowOutcome(((NativeBlock80*)(data_set)), first, second)));
+        }
+        public static unsafe SymbolKind GetDataSetRowAt(void* data_set, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetDataSetRowAt(((NativeBlock80*)(data_set)), index)));
+        }
+        public static unsafe SymbolKind GetDataSetColumnAt(void* data_set, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetDataSetColumnAt(((NativeBlock80*)(data_set)), index)));
+        }
+        /// <summary>
+        /// The cell text is copied to native memory for the call and freed afterwards.
+        /// </summary>
+        public static unsafe SymbolKind SetDataSetCell(void* data_set, ulong first, ulong second, string text) {
+            sbyte* nativeText = NativeMethods.ToNativeString(text);
+            NativeTokenKind result = NativeMethods.SetDataSetCell(((NativeBlock80*)(data_set)), first, second, nativeText);
+            NativeMethods.FreeNativeString(nativeText);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe string GetDataSetCellText(void* data_set, ulong first, ulong second) {
+            return NativeMethods.FromNativeString(NativeMethods.GetDataSetCellText(((NativeBlock80*)(data_set)), first, second));
+        }
+        /// <summary>
+        /// The search text is converted and freed around the call.
+        /// </summary>
+        public static unsafe long FindDataSetCellIndex(void* data_set, ulong index, string text) {
+            sbyte* nativeText = NativeMethods.ToNativeString(text);
+            long result = NativeMethods.FindDataSetCellIndex(((NativeBlock80*)(data_set)), index, nativeText);
+            NativeMethods.FreeNativeString(nativeText);
+            return result;
+        }
+        /// <summary>
+        /// This follows the same text lifetime as FindDataSetCellIndex, with two position
+        /// arguments.
+        /// </summary>
+        public static unsafe long FindDataSetCellIndexAt(void* data_set, ulong first, ulong second, string text) {
+            sbyte* nativeText = NativeMethods.ToNativeString(text);
+            long result = NativeMethods.FindDataSetCellIndexAt(((NativeBlock80*)(data_set)), first, second, nativeText);
+            NativeMethods.FreeNativeString(nativeText);
+            return result;
+        }
+        public static unsafe int GetDataSetRowCount(void* data_set, ulong index) {
+            return NativeMethods.GetDataSetRowCount(((NativeBlock80*)(data_set)), index);
+        }
+        public static unsafe int GetDataSetColumnCount(void* data_set, ulong index) {
+            return NativeMethods.GetDataSetColumnCount(((NativeBlock80*)(data_set)), index);
+        }
+        public static unsafe int GetDataSetStateCount(void* data_set, ulong index) {
+            return NativeMethods.GetDataSetStateCount(((NativeBlock80*)(data_set)), index);
+        }
+        public static unsafe string GetDataSetColumnLabel(void* data_set, ulong index) {
+            return NativeMethods.FromNativeString(NativeMethods.GetDataSetColumnLabel(((NativeBlock80*)(data_set)), index));
+        }
+        /// <summary>
+        /// The column name is freed once the engine has added the column.
+        /// </summary>
+        public static unsafe SymbolKind AddDataSetColumn(void* data_set, ulong index, string name) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.AddDataSetColumn(((NativeBlock80*)(data_set)), index, nativeName);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// The native array of names is turned into a managed string array, and then the array
+        /// block itself is released with free. After this, nativeNames must not be used.
+        /// </summary>
+        public static unsafe string[] GetDataSetColumnNames(void* data_set, ulong index) {
+            sbyte** nativeNames = NativeMethods.GetDataSetColumnNames(((NativeBlock80*)(data_set)), index);
+            string[] names = NativeMethods.FromNativeStringArray(nativeNames);
+            NativeMethods.free(nativeNames);
+            return names;
+        }
+        /// <summary>
+        /// count is an output pointer. The values pointer refers to engine memory and is not freed
+        /// here.
+        /// </summary>
+        public static unsafe double* GetDataSetValues(void* data_set, ulong first, ulong second, ulong* count) {
+            return NativeMethods.GetDataSetValues(((NativeBlock80*)(data_set)), first, second, count);
+        }
+        public static unsafe double* SetDataSetValues(void* data_set, ulong index, double value) {
+            return NativeMethods.SetDataSetValues(((NativeBlock80*)(data_set)), index, value);
+        }
+        public static unsafe double* GetDataSetValuePointer(void* data_set, ulong first, ulong second) {
+            return NativeMethods.GetDataSetValuePointer(((NativeBlock80*)(data_set)), first, second);
+        }
+        /// <summary>
+        /// values must hold at least count doubles. Neither is validated on this side.
+        /// </summary>
+        public static unsafe SymbolKind SetDataSetRow(void* data_set, ulong index, double* values, ulong count) {
+            return ((SymbolKind)(NativeMethods.SetDataSetRow(((NativeBlock80*)(data_set)), index, values, count)));
+        }
+        /// <summary>
+        /// Both the old and the new value are converted. They are freed in reverse order after the
+        /// replacement.
+        /// </summary>
+        public static unsafe SymbolKind ReplaceDataSetValue(void* data_set, ulong column, string value, string new_value) {
+            sbyte* nativeNewValue;
+            sbyte* nativeValue = NativeMethods.ToNativeString(value);
+            nativeNewValue = NativeMethods.ToNativeString(new_value);
+            NativeTokenKind result = NativeMethods.ReplaceDataSetValue(((NativeBlock80*)(data_set)), column, nativeValue, nativeNewValue);
+            NativeMethods.FreeNativeString(nativeNewValue);
+            NativeMethods.FreeNativeString(nativeValue);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind GetDataSetRecordOutcome(void* data_set, ulong index) {
+            return ((SymbolKind)(NativeMethods.GetDataSetRecordOutcome(((NativeBlock80*)(data_set)), index)));
+        }
+        public static unsafe void* GetModelColumnHandle(void* domain, void* data_set, ulong column) {
+            return NativeMethods.GetModelColumnHandle(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), column);
+        }
+        public static unsafe SymbolKind GetModelRowOutcome(void* domain, void* data_set, ulong first_row, ulong row_count) {
+            return ((SymbolKind)(NativeMethods.GetModelRowOutcome(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
+        }
+        /// <summary>
+        /// The name is converted for the call. The int value is passed by value.
+        /// </summary>
+        public static unsafe SymbolKind AddDataSetValue(void* data_set, string name, int value) {
+            sbyte* nativeName = NativeMethods.ToNativeString(name);
+            NativeTokenKind result = NativeMethods.AddDataSetValue(((NativeBlock80*)(data_set)), nativeName, value);
+            NativeMethods.FreeNativeString(nativeName);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind GetModelDataOutcome(void* domain) {
+            return ((SymbolKind)(NativeMethods.GetModelDataOutcome(((NativeRecord2112*)(domain)))));
+        }
+        public static unsafe SymbolKind SetModelDataScore(void* domain, double value) {
+            return ((SymbolKind)(NativeMethods.SetModelDataScore(((NativeRecord2112*)(domain)), value)));
+        }
+        /// <summary>
+        /// The node list is converted for the call and released with free right after it.
+        /// </summary>
+        public static unsafe SymbolKind FindModelByDataNodes(void* domain, List<ObjectHandle> nodes) {
+            NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
+            NativeTokenKind result = NativeMethods.FindModelByDataNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using BayesNet.Interop;
+
+#pragma warning disable 1591
+
+namespace HAPI {
+	/// <summary>
+	/// Discrete chance nodes; each constructor fixes the category to ModeKind.Value7, the chance
+	/// category.
+	/// </summary>
+	[System.Runtime.InteropServices.Guid("afb8b524-8c57-a5e8-23c1-e874371259c8")]
+	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
+	public abstract class DiscreteChanceNode : DiscreteNode {
+
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal DiscreteChanceNode (NetworkModel m, Callbacks.Constants.StatusCode s) 
+		: base (m, Callbacks.Constants.ModeKind.Value7, s) {}
+
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal unsafe DiscreteChanceNode (void* hPtr) : base (hPtr) {}
+		
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal DiscreteChanceNode(Callbacks.ObjectHandle hn, Callbacks.Constants.StatusCode s) : base(hn, Callbacks.Constants.ModeKind.Value7, s) { }
+
+		// <methods>
+		public override Node.Category GetCategory () {
+			return Category.H_CATEGORY_CHANCE;
+		}
+
+		// HasExperienceTable
+		// =====================================================================
+		public unsafe bool HasExperienceTable () {
+			// CheckBoolean turns the native integer flag into a bool or raises the native error.
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeIndexInOwner (GetNativeHandle ()));
+			return result;
+		}
+		
+		// GetExperienceTable
+		// =====================================================================
+		public unsafe Table GetExperienceTable () {
+			// Table.GetOrWrap is used here and for the fading table, so every accessor goes
+			// through the same lookup.
+			Table table = Table.GetOrWrap (NativeBridge.GetTableHeaderHandle (GetNativeHandle ()));
+			return table;
+		}
+
+		// HasFadingTable
+		// =====================================================================
+		public unsafe bool HasFadingTable () {
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeTypeCode (GetNativeHandle ()));
+			return result;
+		}
+		
+		// GetFadingTable
+		// =====================================================================
+		public unsafe Table GetFadingTable () {
+			Table table = Table.GetOrWrap (NativeBridge.GetTableFooterHandle (GetNativeHandle ()));
+			return table;
+		}
+
+		public unsafe void ComputeSensitivityData (long state) {
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeValueOutcome (GetNativeHandle (), IntegerConverter.prune (state)));
+		}
+		// </methods>
+	}
+}
+
+#pragma warning restore 1591

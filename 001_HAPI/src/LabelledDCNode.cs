@@ -1,0 +1,39 @@
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// A discrete chance node with string state labels.
+    /// </summary>
+    [GuidAttribute("A26C18FF-346F-9C20-80F9-4AAFA323C17B")]
+    [ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
+    public class LabelledDCNode : DiscreteChanceNode
+    {
+        /// <summary>
+        /// Creates a native labelled chance node; the constant selects the labelled subtype.
+        /// </summary>
+        internal LabelledDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+        {
+        }
+        /// <summary>
+        /// Reuses an existing handle as a labelled node.
+        /// </summary>
+        internal LabelledDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+        {
+        }
+        internal unsafe LabelledDCNode(void* pointer) : base(pointer)
+        {
+        }
+        /// <summary>
+        /// order lists the labels in the new order. Only a null array is rejected here; the native
+        /// call checks the labels.
+        /// </summary>
+        public void ReorderStates(string[] order)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull((object) order);
+            unsafe {
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// A discrete function node with string state labels.
+    /// </summary>
+    [GuidAttribute("D0D1129A-7B6E-A67C-0C02-1656690593CA")]
+    [ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
+    public class LabelledDFNode : DiscreteFunctionNode
+    {
+        /// <summary>
+        /// Creates a native labelled function node.
+        /// </summary>
+        internal LabelledDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+        {
+        }
+        /// <summary>
+        /// Reuses the handle of an existing function node.
+        /// </summary>
+        internal LabelledDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+        {
+        }
+        internal unsafe LabelledDFNode(void* pointer) : base(pointer)
+        {
+        }
+        /// <summary>
+        /// A null order array is rejected here; label errors come back as a native status.
+        /// </summary>
+        public void ReorderStates(string[] order)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull((object) order);
+            unsafe {
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
+            }
+        }
+    }
+}

@@ -1,0 +1,585 @@
+using HAPI;
+
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using BayesNet.Interop;
+
+#pragma warning disable 1591
+
+namespace HAPI {
+	/// <summary>
+	/// Base of every managed node wrapper; each instance owns one Handle that ties it to a native
+	/// node, and most members fail once that handle is no longer alive.
+	/// </summary>
+	[Guid ("14733449-ae81-860a-6a4d-bb825a6e8e4c")]
+	[ClassInterface(ClassInterfaceType.AutoDual)]
+	public abstract class Node : ICloneable {
+		// Category enum
+		// =====================================================================
+		public enum Category {
+			/// <summary>
+			/// These values match the category switch in FromNativeHandle, where Value5 to Value9
+			/// pick the function, instance, chance, decision and utility wrappers.
+			/// </summary>
+			H_CATEGORY_FUNCTION = 5,
+			H_CATEGORY_INSTANCE = 6,
+			H_CATEGORY_CHANCE   = 7,
+			H_CATEGORY_DECISION = 8,
+			H_CATEGORY_UTILITY  = 9
+		}
+
+		// H_Kind enum
+		// =====================================================================
+		public enum Kind {
+			/// <summary>
+			/// Discrete nodes report H_KIND_DISCRETE; GetKind is abstract, so each subclass picks
+			/// one of these.
+			/// </summary>
+			H_KIND_DISCRETE   = 0,
+			H_KIND_CONTINUOUS = 1,
+			H_KIND_OTHER      = -1
+		}
+
+		/// <summary>
+		/// Set by Init or taken over by the ObjectHandle constructor; every native call goes
+		/// through it via GetNativeHandle.
+		/// </summary>
+		internal Callbacks.ObjectHandle Handle;
+		
+		// <methods>
+
+		public abstract Category GetCategory();
+
+		public abstract Kind GetKind();
+		
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal Node () {}
+
+		/// <summary>
+		/// Every native call funnels through here, so a dead handle surfaces as
+		/// ExceptionObjectNotAlive rather than a stale pointer reaching the native side.
+		/// </summary>
+		internal unsafe void* GetNativeHandle() {
+			if (!IsAlive ()) throw new ExceptionObjectNotAlive();
+			return Handle.GetPtr();
+		}
+		
+		// Native handle getter (without exceptions, returns null if argument is null)
+		// =====================================================================
+		internal unsafe static void* NativeHandleOrZero (Node node) {
+			// Passing null yields a null pointer, for native calls whose node argument is
+			// optional.
+			return (node == null) ? null : (void*)(node.GetNativeHandle());
+		}
+
+		// Native handle getter (with exceptions)
+		// =====================================================================
+		internal unsafe static void* RequireNativeHandle (Node node) {
+			// Null throws here; a node that is not alive throws inside GetNativeHandle.
+			ExceptionIxsazo.ThrowArgumentIsNull (node);
+			void* hnode = node.GetNativeHandle ();
+			return hnode;
+		}
+		public bool IsAlive () {
+			return Handle.IsAlive();
+		}
+
+
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal unsafe Node (NetworkModel m, Callbacks.Constants.ModeKind c, Callbacks.Constants.ResultKind k, Callbacks.Constants.StatusCode sk) {
+			// The model must be non-null and alive before the native node is created inside it.
+			ExceptionIxsazo.ThrowArgumentIsNull (m);
+			ExceptionIxsazo.ThrowArgumentNotAlive (! m.IsAlive ());
+			void* hPtr = NativeBridge.CreateNodeOfKind ((void*) m.GetNativeHandle (), 
+				c,
+				k,
+				sk,
+				0);
+			// Init throws if creation returned null, so no wrapper is left without a native node.
+			Init (this, hPtr);
+		}
+		
+		// Initializer used by the constructor and by Clone.
+		// =====================================================================
+		private static unsafe void Init (Node node, void* hNode) {
+			// Order matters: the handle must exist before GetNativeHandle is called on the next
+			// lines, and a null native pointer is rejected first.
+			ExceptionIxsazo.ThrowIfNull (hNode);
+			node.Handle = new Callbacks.ObjectHandle (node, hNode);
+			// Stores the registry key on the native node so FromNativeHandle can later find this
+			// same wrapper instead of building a second one.
+			NativeBridge.SelectNodeStateAt ((void*) node.GetNativeHandle (), Callbacks.HandleRegistry.Register (node.Handle));
+		}
+
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal unsafe Node (void* hNode ) {
+			Init (this, hNode);
+		}
+
+		//Constructor only available to MyClass
+		// =====================================================================
+		internal unsafe Node (Callbacks.ObjectHandle hn) {
+			// Takes over the handle from its current owner, for example when a discrete node is
+			// rewrapped as a boolean node.
+			Node n = (Node) hn.GetOwner();
+			// The following line is needed in order to have a dummy empty handle
+			// which throws ExceptionObjectnotAlive when called
+			// If we accidentally succeed to create a Node without an API node
+			// behind it, IXSAZO will crash.
+			n.Handle = new Callbacks.ObjectHandle(n, (void*) 0);
+			// After this step the old wrapper holds a null handle and this object owns the native
+			// node.
+			Handle = hn;
+			Handle.SetOwner (this);
+		}
+
+		public unsafe void Delete () {
+			// The native outcome is passed to ThrowException, so a failed delete raises an
+			// exception.
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcome (GetNativeHandle ()));
+		}
+
+		// Node factory. Creates a .NET node from a Ixsazo node.
+		// =====================================================================
+		internal unsafe static Node FromNativeHandle (void* hNode) {
+			// A null native node is reported through the pending native error before anything is
+			// looked up.
+			if ((UInt64) hNode == 0) {
+				ExceptionIxsazo.ThrowException ();
+				return null;
+			}
+			Node node;
+			Callbacks.Constants.ResultKind sk;
+			Callbacks.Constants.StatusCode k;
+			// -1 means no wrapper is registered yet; any other value is a registry key written by
+			// Init.
+			int userData = NativeBridge.GetNodeStateCount (hNode);
+			if (userData != -1) {
+				// Use the .NET node referenced by the UserData.
+				node = (Node) Callbacks.HandleRegistry.Lookup (userData).GetOwner ();
+				return node;
+			} else {
+				// Unregistered node: picks the concrete wrapper from category, then kind, then
+				// subtype; each constructor registers itself through Init.
+				Callbacks.Constants.ModeKind c = NativeBridge.GetNodeCategory (hNode);
+				switch (c) {
+					case Callbacks.Constants.ModeKind.Value5: // H_CATEGORY_FUNCTION:
+						sk = NativeBridge.GetNodeKind (hNode);
+						switch (sk) {
+							case Callbacks.Constants.ResultKind.ValueMinus1: // H_SUBKIND_FUNCTION:
+								node = new FunctionNode (hNode);
+								break;
+							case Callbacks.Constants.ResultKind.Value0: // H_SUBKIND_DISCRETE:
+								k = NativeBridge.GetNodeSubtype (hNode);
+								// Subtypes 30 to 33 select labelled, boolean, numbered and
+								// interval wrappers; the same mapping recurs for chance and
+								// decision nodes.
+								if (k == Callbacks.Constants.StatusCode.Value30) node	= new LabelledDFNode (hNode);
+								else if (k == Callbacks.Constants.StatusCode.Value31) node = new BooleanDFNode (hNode);
+								else if (k == Callbacks.Constants.StatusCode.Value32) node = new NumberedDFNode (hNode);
+								else if (k == Callbacks.Constants.StatusCode.Value33) node = new IntervalDFNode (hNode);
+								else {
+									// ThrowException raises any pending native error;
+									// ExceptionError covers the case where none was set.
+									ExceptionIxsazo.ThrowException();
+									throw new ExceptionError();
+								}
+								break;
+							default:
+								ExceptionIxsazo.ThrowException ();
+								throw new ExceptionError ();
+						}
+						break;
+					case Callbacks.Constants.ModeKind.Value6: // H_CATEGORY_INSTANCE:
+						node = new InstanceNode (hNode);
+						break;
+					case Callbacks.Constants.ModeKind.Value7: // H_CATEGORY_CHANCE:
+						sk = NativeBridge.GetNodeKind (hNode);
+						switch (sk) {
+							case Callbacks.Constants.ResultKind.Value0: // H_SUBKIND_DISCRETE:
+								k = NativeBridge.GetNodeSubtype (hNode);
+								if (k == Callbacks.Constants.StatusCode.Value30)	node = new LabelledDCNode (hNode);
+								else if (k == Callbacks.Constants.StatusCode.Value31) node = new BooleanDCNode (hNode);
+								else if (k == Callbacks.Constants.StatusCode.Value32) node = new NumberedDCNode (hNode);
+								else if (k == Callbacks.Constants.StatusCode.Value33) node = new IntervalDCNode (hNode);
+								else {
+									ExceptionIxsazo.ThrowException();
+									throw new ExceptionError();
+								}
+								break;
+							case Callbacks.Constants.ResultKind.Value1: // H_SUBKIND_CONTINUOUS:
+								node = new ContinuousChanceNode (hNode);
+								break;
+							default:
+								ExceptionIxsazo.ThrowException ();
+								throw new ExceptionError ();
+						}
+						break;
+					case Callbacks.Constants.ModeKind.Value8: // H_CATEGORY_DECISION :
+						sk = NativeBridge.GetNodeKind (hNode);
+						// Decision nodes are accepted only with discrete kind; anything else is an
+						// error.
+						if (sk != Callbacks.Constants.ResultKind.Value0) {
+							ExceptionIxsazo.ThrowException();
+							throw new ExceptionError();
+						}
+						k = NativeBridge.GetNodeSubtype (hNode);
+						if (k == Callbacks.Constants.StatusCode.Value30)	node = new LabelledDDNode (hNode);
+						else if (k == Callbacks.Constants.StatusCode.Value31) node = new BooleanDDNode (hNode);
+						else if (k == Callbacks.Constants.StatusCode.Value32) node = new NumberedDDNode (hNode);
+						else if (k == Callbacks.Constants.StatusCode.Value33) node = new IntervalDDNode (hNode);
+						else {
+							ExceptionIxsazo.ThrowException();
+							throw new ExceptionError();
+						}
+						break;
+					case Callbacks.Constants.ModeKind.Value9: // H_CATEGORY_UTILITY:
+						node = new UtilityNode (hNode);
+						break;
+					// Category not handled here; raise the native error, or a generic one if none
+					// is pending.
+					default: // Should not happen
+						ExceptionIxsazo.ThrowException ();
+						throw new ExceptionError ();
+				}
+			}
+			return node;
+		}
+		
+		// </methods>
+
+		// <simpleMethods>
+
+		// SetName
+		// =====================================================================
+		public unsafe void SetName (System.String name) {
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcomeByName (GetNativeHandle (), name));
+		}
+
+		// GetName
+		// =====================================================================
+		public unsafe System.String GetName () {
+			System.String result = ExceptionIxsazo.CheckString(NativeBridge.GetNodeName (GetNativeHandle ()));
+			return result;
+		}
+
+		// AddParent
+		// =====================================================================
+		public unsafe void AddParent (Node newParent) {
+			ExceptionIxsazo.ThrowArgumentIsNull (newParent);
+			ExceptionIxsazo.ThrowArgumentNotAlive (! newParent.IsAlive ());
+			ExceptionIxsazo.ThrowException (NativeBridge.AddParentNode (GetNativeHandle (), newParent.GetNativeHandle ()));
+		}
+
+		// AddToInputs
+		// =====================================================================
+		public unsafe void AddToInputs () {
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeParents (GetNativeHandle ()));
+		}
+
+		// AddToOutputs
+		// =====================================================================
+		public unsafe void AddToOutputs () {
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeChildrenOutcome (GetNativeHandle ()));
+		}
+
+		// Clone
+		// =====================================================================
+		public unsafe System.Object Clone () {
+			// MemberwiseClone copies Handle too; Init replaces it so the clone gets its own native
+			// node and registry entry.
+			Node result =  (Node) MemberwiseClone ();
+			void* hNode = NativeBridge.GetNodeNextSibling (GetNativeHandle ());
+			Init (result, hNode);
+			return result;
+		}
+
+		// EvidenceIsEntered
+		// =====================================================================
+		public unsafe bool EvidenceIsEntered () {
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeParentCount (GetNativeHandle ()));
+			return result;
+		}
+		
+		// EvidenceIsPropagated
+		// =====================================================================
+		public unsafe bool EvidenceIsPropagated () {
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount (GetNativeHandle ()));
+			return result;
+		}
+
+		// EvidenceToPropagate
+		// =====================================================================
+		public unsafe bool EvidenceToPropagate () {
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeDimension (GetNativeHandle ()));
+			return result;
+		}
+		
+		// GetAttribute
+		// =====================================================================
+		public unsafe System.String GetAttribute (System.String key) {
+			ExceptionIxsazo.ThrowArgumentIsNull (key);
+			System.String result = ExceptionIxsazo.CheckString(NativeBridge.GetNodePropertyValue (GetNativeHandle (), key));
+			return result;
+		}
+		
+		// GetAttributes
+		// =====================================================================
+		public unsafe ExceptionState.IAttributeList GetAttributes () {
+			ExceptionState.AttributeList attributes = new ExceptionState.AttributeList ();
+			void* node = GetNativeHandle ();
+			attributes.AddRange (Attribute.GetArray (NativeBridge.GetNodeDefinition(node)));
+			return attributes;
+		}
+		
+		// GetChildren
+		// =====================================================================
+		public unsafe NodeList GetChildren () {
+			NodeList childrenList = new NodeList (NativeBridge.GetNodeAttributeHandle (GetNativeHandle ()));
+			return childrenList;
+		}
+		
+		// GetEdgeConstraint
+		// =====================================================================
+		public unsafe NetworkModel.Constraint GetEdgeConstraint (Node node) {
+			ExceptionIxsazo.ThrowArgumentIsNull (node);
+			ExceptionIxsazo.ThrowArgumentNotAlive (!node.IsAlive());
+			// The native result is cast straight to the managed enum, so both must keep the same
+			// numeric values.
+			NetworkModel.Constraint constraint = (NetworkModel.Constraint) NativeBridge.CompareNodes (GetNativeHandle (), node.GetNativeHandle ());
+			// Checks for a pending native error after the call, since the return value alone
+			// carries no error.
+			ExceptionIxsazo.ThrowException ();
+			return constraint;
+		}
+
+		// GetHome
+		// =====================================================================
+		public unsafe NetworkModel GetHome () {
+			void* d = NativeBridge.GetNodeTablePointer (GetNativeHandle ());
+			// Tries the class container first, then the domain; if neither is set, ExceptionError
+			// is thrown.
+			if ((UInt64) d != 0) {
+				return (NetworkModel) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+			}
+			d = NativeBridge.GetNodeLinkHandle (GetNativeHandle ());
+			if ((UInt64) d != 0) {
+				return (NetworkModel) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+			}
+			throw new ExceptionError();
+		}
+
+		// GetHomeClass
+		// =====================================================================
+		public unsafe Class GetHomeClass () {
+			void* d = NativeBridge.GetNodeTablePointer (GetNativeHandle ());
+			if ((UInt64) d != 0) {
+				return (Class) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+			}
+			// A null result means the node has no class container; this is not an error.
+			return null;
+		}
+		
+		// GetHomeDomain
+		// =====================================================================
+		public unsafe Domain GetHomeDomain () {
+			void* d = NativeBridge.GetNodeLinkHandle (GetNativeHandle ());
+			if ((UInt64) d != 0) {
+				return (Domain) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+			}
+			return null;
+		}
+		
+		// GetInstance
+		// =====================================================================
+		public unsafe Node GetInstance () {
+			Node node = FromNativeHandle (NativeBridge.GetNodeBeliefHandle (GetNativeHandle ()));
+			return node;
+		}
+
+		// GetJunctionTree
+		// =====================================================================
+		public unsafe JunctionTree GetJunctionTree () {
+			JunctionTree jt = JunctionTree.FromNativeHandle (NativeBridge.GetNodeTableHandle(GetNativeHandle ()));
+			return jt;
+		}
+
+		// GetLabel
+		// =====================================================================
+		public unsafe System.String GetLabel () {
+			System.String result = ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription (GetNativeHandle ()));
+			return result;
+		}
+		
+		// GetMaster
+		// =====================================================================
+		public unsafe Node GetMaster () {
+			void* nodePtr = NativeBridge.GetNodeMetadataHandle (GetNativeHandle ());
+			// No master gives null here instead of the exception FromNativeHandle would throw on a
+			// null pointer.
+			if ((UInt64) nodePtr == 0) {
+				return null;
+			}
+			Node node = FromNativeHandle (nodePtr);
+			return node;
+		}
+		
+		// GetParents
+		// =====================================================================
+		public unsafe NodeList GetParents () {
+			NodeList parents = new NodeList (NativeBridge.GetNodeEvidenceHandle (GetNativeHandle ()));
+			return parents;
+		}
+		
+		// SetPosition
+		// =====================================================================
+		public unsafe void SetPosition (ExceptionState.IPoint position) {
+			ExceptionIxsazo.ThrowArgumentIsNull (position);
+			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeByIndexPair (GetNativeHandle (), position.X, position.Y));
+		}
+		
+		// GetUserDataManaged.
+		// =====================================================================
+		public System.Object GetUserData () {
+			System.Object result = Handle.GetUserData();
+			return result;
+		}
+		
+		// SetUserDataManaged.
+		// =====================================================================
+		public void SetUserData (System.Object data) {
+			Handle.SetUserData(data);
+		}
+
+		// </simpleMethods>
+
+		// GetSource
+		// =====================================================================
+		public unsafe NodeList GetSource () {
+			NodeList source = new NodeList (NativeBridge.GetNodeValueHandle (GetNativeHandle ()));
+			return source;
+		}
+
+		// LikelihoodIsEntered
+		// =====================================================================
+		public unsafe bool LikelihoodIsEntered () {
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeValueCount (GetNativeHandle ()));
+			return result;
+		}
+		
+		// LikelihoodIsPropagated
+		// =====================================================================
+		public unsafe bool LikelihoodIsPropagated () {
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeStateTotal (GetNativeHandle ()));
+			return result;
+		}
+		// RemoveFromInputs
+		// =====================================================================
+		public unsafe void RemoveFromInputs () {
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeParentOutcome (GetNativeHandle ()));
+		}
+
+		// RemoveFromOutputs
+		// =====================================================================
+		public unsafe void RemoveFromOutputs () {
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeChildOutcome (GetNativeHandle ()));
+		}
+
+		// RemoveParent
+		// =====================================================================
+		public unsafe void RemoveParent (Node parent) {
+			ExceptionIxsazo.ThrowArgumentIsNull (parent);
+			ExceptionIxsazo.ThrowArgumentNotAlive(! parent.IsAlive());
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeDependency (GetNativeHandle (), parent.GetNativeHandle ()));
+		}
+
+		// ReverseEdge
+		// =====================================================================
+		public unsafe void ReverseEdge (Node node) {
+			ExceptionIxsazo.ThrowArgumentIsNull (node);
+			ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
+			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeDependency (GetNativeHandle (), node.GetNativeHandle ()));
+		}
+
+		// SetAttribute
+		// =====================================================================
+		public unsafe void SetAttribute (System.String key, System.String value) {
+			// Only the key is checked; value is passed through as given, null included.
+			ExceptionIxsazo.ThrowArgumentIsNull (key == null);
+			ExceptionIxsazo.ThrowException (NativeBridge.LookupNodeStateByName (GetNativeHandle (), key, value));
+		}
+
+		// SetAttributes
+		// =====================================================================
+		public unsafe void SetAttributes (ExceptionState.IAttributeList attributes) {
+			ExceptionIxsazo.ThrowArgumentIsNull (attributes);
+			void* node = GetNativeHandle ();
+			// All entries are checked first so a null entry throws before any attribute is
+			// written.
+			foreach (Attribute attribute in attributes) {
+				ExceptionIxsazo.ThrowArgumentIsNull (attribute == null);
+			}
+			foreach (Attribute attribute in attributes) {
+				ExceptionIxsazo.ThrowException (NativeBridge.LookupNodeStateByName (node, attribute.GetKey (), attribute.GetValue ()));
+			}
+		}
+
+		// SetEdgeConstraint
+		// =====================================================================
+		public unsafe void SetEdgeConstraint (Node node, NetworkModel.Constraint constraint) {
+			ExceptionIxsazo.ThrowArgumentIsNull (node);
+			ExceptionIxsazo.ThrowArgumentNotAlive(! node.IsAlive());
+			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeRelation (GetNativeHandle (), node.GetNativeHandle (), (Callbacks.Constants.LevelKind) constraint));
+		}
+
+		// SetLabel
+		// =====================================================================
+		public unsafe void SetLabel (System.String label) {
+			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeByName (GetNativeHandle (), label));
+		}
+		
+		// SwitchParent
+		// =====================================================================
+		public unsafe void SwitchParent (Node oldParent, Node newParent) {
+			// Both parents are checked together; either one being null or dead throws before the
+			// native call.
+			ExceptionIxsazo.ThrowArgumentIsNull (oldParent == null || newParent == null);
+			ExceptionIxsazo.ThrowArgumentNotAlive (!oldParent.IsAlive() || !newParent.IsAlive());
+			ExceptionIxsazo.ThrowException (NativeBridge.ConnectNodesWithin (GetNativeHandle (), oldParent.GetNativeHandle (), newParent.GetNativeHandle ()));
+		}
+
+		public unsafe HModel GetModel() {
+			HModel model;
+			void* hm = NativeBridge.GetNodeClusterHandle(GetNativeHandle());
+			model = HModel.FromHandle(hm);
+			return model;
+		}
+
+		public unsafe Table GetTable() {
+			Table result = Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetNativeHandle()));
+			return result;
+		}
+
+		public unsafe Node CreateTemporalClone() {
+			Node node = FromNativeHandle(NativeBridge.GetNodeBackHandle(GetNativeHandle()));
+			return node;
+		}
+
+		public unsafe Node GetTemporalClone() {
+			Node node = FromNativeHandle(NativeBridge.GetNodeFrontHandle(GetNativeHandle()));
+			return node;
+		}
+
+		public unsafe Node GetTemporalMaster() {
+			Node node = FromNativeHandle(NativeBridge.GetNodeLinkedHandle(GetNativeHandle()));
+			return node;
+		}
+		// </methods>
+	}
+}
+
+#pragma warning restore 1591

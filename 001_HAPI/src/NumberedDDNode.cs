@@ -1,0 +1,49 @@
+using System;
+using RT = BayesNet.Interop.NativeBridge;
+using System.Runtime.InteropServices;
+
+namespace HAPI {
+  /// <summary>
+  /// Discrete decision node whose states carry numeric values.
+  /// </summary>
+  [Guid("a1ee0417-3c60-726c-9144-f5cdb0af0017")]
+  [ClassInterface(ClassInterfaceType.AutoDual)]
+  public class NumberedDDNode : DiscreteDecisionNode, NumericDiscreteNode {
+
+    /** @cond */
+    internal NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
+    internal NumberedDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    internal unsafe NumberedDDNode(void* h) : base(h) { }
+    /** @endcond */
+
+
+    public unsafe long GetStateIndex(double value) {
+      // A negative index means no state matched the value or a native error occurred.
+      long index = (long)RT.GetNodeStateForScore(GetNativeHandle(), value);
+      ExceptionIxsazo.ThrowIfUnderZero(index);
+      long retval = index;
+      return retval;
+    }
+
+    public unsafe double GetStateValue(long s) {
+      // Any negative result throws, so a negative state value also leads to an error here.
+      double value = (double)RT.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
+      ExceptionIxsazo.ThrowIfUnderZero(value);
+      double retval = value;
+      return retval;
+    }
+
+    public unsafe void SetStateValue(long s, double v) {
+      // Out-of-range state indices are reported by the native status code.
+      ExceptionIxsazo.ThrowException(RT.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+    }
+    
+    public unsafe double GetQuantile(double probability) {
+      // Any negative result throws, so a negative quantile also leads to an error here.
+      double quantile = (double)RT.GetNodeTableScore(GetNativeHandle(), probability);
+      ExceptionIxsazo.ThrowIfUnderZero(quantile);
+      double retval = quantile;
+      return retval;
+    }
+  }
+}

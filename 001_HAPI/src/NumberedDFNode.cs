@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.InteropServices;
+using RT = BayesNet.Interop.NativeBridge;
+
+namespace HAPI {
+  /// <summary>
+  /// Discrete function node whose states carry numeric values.
+  /// </summary>
+  [Guid("93be621d-f5ca-0e6e-5bed-e0f568d7e369")]
+  [ClassInterface(ClassInterfaceType.AutoDual)]
+  public class NumberedDFNode : DiscreteFunctionNode, NumericDiscreteNode {
+
+    /** @cond */
+    internal NumberedDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
+    internal NumberedDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    internal unsafe NumberedDFNode(void* h) : base(h) { }
+    /** @endcond */
+
+
+    public unsafe long GetStateIndex(double value) {
+      // A negative index means no state matched the value or a native error occurred.
+      long index = (long)RT.GetNodeStateForScore(GetNativeHandle(), value);
+      ExceptionIxsazo.ThrowIfUnderZero(index);
+      long retval = index;
+      return retval;
+    }
+
+    public unsafe double GetStateValue(long s) {
+      // Any negative result throws, so a negative state value also leads to an error here.
+      double value = (double)RT.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
+      ExceptionIxsazo.ThrowIfUnderZero(value);
+      double retval = value;
+      return retval;
+    }
+
+    public unsafe void SetStateValue(long s, double v) {
+      // Out-of-range state indices are reported by the native status code.
+      ExceptionIxsazo.ThrowException(RT.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+    }
+    
+    public unsafe double GetQuantile(double probability) {
+      // Any negative result throws, so a negative quantile also leads to an error here.
+      double quantile = (double)RT.GetNodeTableScore(GetNativeHandle(), probability);
+      ExceptionIxsazo.ThrowIfUnderZero(quantile);
+      double retval = quantile;
+      return retval;
+    }
+  }
+}

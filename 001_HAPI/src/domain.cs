@@ -1,0 +1,856 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using global::System;
+using BayesNet.Interop;
+using ObjectHandle = Callbacks.ObjectHandle;
+using HandleRegistry = Callbacks.HandleRegistry;
+using NotifyCallback = Callbacks.NotifyCallback;
+using PhaseKind = Callbacks.Constants.PhaseKind;
+using OptionKind = Callbacks.Constants.OptionKind;
+using FlagKind = Callbacks.Constants.FlagKind;
+namespace HAPI
+{
+    [Guid("3070798c-eb88-83ae-0549-265b6ac20d2b")]
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    public class Domain : global::HAPI.NetworkModel, global::System.ICloneable
+    {
+        /// <summary>
+        /// Maps the public equilibrium onto the native phase kind. Any value other than SUM or MAX,
+        /// including NONE and undefined casts, falls through to the NONE slot, so an out-of-range
+        /// enum never reaches native code unchanged.
+        /// </summary>
+        internal static PhaseKind toC(Equilibrium eq)
+        {
+            switch (eq)
+            {
+                case Domain.Equilibrium.H_EQUILIBRIUM_SUM: return PhaseKind.Value11;
+                case Domain.Equilibrium.H_EQUILIBRIUM_MAX: return PhaseKind.Value12;
+                default: return PhaseKind.Value10;
+            }
+        }
+
+        /// <summary>
+        /// Collapses every mode other than NORMAL to FAST_RETRACTION, so an undefined EvidenceMode
+        /// value is treated as fast retraction rather than rejected. The enum's numeric value, 20
+        /// or 21, is passed through as the option kind.
+        /// </summary>
+        internal static OptionKind toC(EvidenceMode mode)
+        {
+            return mode != EvidenceMode.H_EVIDENCE_MODE_NORMAL
+                ? (OptionKind)EvidenceMode.H_EVIDENCE_MODE_FAST_RETRACTION
+                : (OptionKind)EvidenceMode.H_EVIDENCE_MODE_NORMAL;
+        }
+
+        /// <summary>
+        /// Node count of the most recent successful FindMAPConfigurations call. It stays 0 until
+        /// that call succeeds and is left unchanged when the native call throws.
+        /// </summary>
+        private ulong mapNodeCount = 0;
+
+        /// <summary>
+        /// Creates an empty native network. The managed handle is registered and bound back onto
+        /// the native model so native callbacks can find this wrapper; each constructor repeats
+        /// that step after its null check.
+        /// </summary>
+        public unsafe Domain()
+        {
+            var model = NativeBridge.AllocateHandle();
+            ExceptionIxsazo.ThrowIfNull(model);
+            Handle = new ObjectHandle(this, model);
+            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+        }
+
+        /// <summary>
+        /// Builds a network from a class. The class must be non-null and alive, because its native
+        /// handle is read directly.
+        /// </summary>
+        internal unsafe Domain(Class cls)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(cls);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
+            var model = NativeBridge.GetTableHandle(cls.GetNativeHandle());
+            ExceptionIxsazo.ThrowIfNull(model);
+            Handle = new ObjectHandle(this, model);
+            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+        }
+
+        /// <summary>
+        /// Builds a time-sliced network from a class with the given slice count. The count is
+        /// passed unchecked, so the native side decides what a slice count of zero means.
+        /// </summary>
+        internal unsafe Domain(Class cls, ulong numberOfSlices)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(cls);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
+            var model = NativeBridge.GetTableEntryHandle(cls.GetNativeHandle(), numberOfSlices);
+            ExceptionIxsazo.ThrowIfNull(model);
+            Handle = new ObjectHandle(this, model);
+            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+        }
+
+        /// <summary>
+        /// Loads a knowledge-base file. A null password is forwarded as is for unprotected files;
+        /// only the file name is null-checked.
+        /// </summary>
+        internal unsafe Domain(string hkbFileName, string password)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(hkbFileName == null);
+            var model = NativeBridge.CreateModelFromPaths(hkbFileName, password);
+            ExceptionIxsazo.ThrowIfNull(model);
+            Handle = new ObjectHandle(this, model);
+            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+        }
+
+        internal Domain(string hkbFileName) : this(hkbFileName, (string)null) { }
+
+        /// <summary>
+        /// Parses a network from text or a file and reports errors through the listener. The
+        /// delegate obtained from the factory is what native code calls back while parsing.
+        /// </summary>
+        internal unsafe Domain(string netStringOrFileName, ParseListener parseListener)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(netStringOrFileName);
+            ExceptionIxsazo.ThrowArgumentIsNull(parseListener);
+            NotifyCallback cb = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
+            var model = NativeBridge.ParseModel(netStringOrFileName, cb);
+            ExceptionIxsazo.ThrowIfNull(model);
+            Handle = new ObjectHandle(this, model);
+            var registration = HandleRegistry.Register(Handle);
+            NativeBridge.SelectModelAt(GetNativeHandle(), registration);
+        }
+
+        /// <summary>
+        /// Releases the native network; the call's outcome code is turned into an exception on
+        /// failure.
+        /// </summary>
+        public override unsafe void Delete()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void Adapt()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFollowingOutcome(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Returns the native result of approximating with epsilon. A negative result signals
+        /// failure and is thrown instead of returned.
+        /// </summary>
+        public unsafe double Approximate(double epsilon)
+        {
+            var result = NativeBridge.SetModelScore(GetNativeHandle(), epsilon);
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe bool CgEvidenceIsPropagated()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelNodeCount(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// MemberwiseClone copies every field, including mapNodeCount, then the shared handle is
+        /// replaced with one for the native copy. Without that replacement, both wrappers would
+        /// drive the same native network.
+        /// </summary>
+        public unsafe object Clone()
+        {
+            Domain newNet = (Domain)MemberwiseClone();
+            var model = NativeBridge.GetModelTableHandle(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfNull(model);
+            newNet.Handle = new ObjectHandle(newNet, model);
+            NativeBridge.SelectModelAt(newNet.GetNativeHandle(), HandleRegistry.Register(newNet.Handle));
+            return newNet;
+        }
+
+        public unsafe void Compile()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCurrentOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void Triangulate(TriangulationMethod method)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.ApplyModelPolicy(GetNativeHandle(), (FlagKind)method));
+        }
+
+        public unsafe void TriangulateWithOrder(global::HAPI.NodeList order)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByNodes(GetNativeHandle(), order.GetNodeHandles()));
+        }
+
+        /// <summary>
+        /// Triangulation stays in effect if it fails, but a failed compile is undone with
+        /// Uncompile, so the network is not left half compiled. The exception is rethrown with
+        /// "throw e", which resets its stack trace.
+        /// </summary>
+        public void CompileTriangulate(TriangulationMethod method)
+        {
+            Triangulate(method);
+            try
+            {
+                Compile();
+            }
+            catch (ExceptionIxsazo e)
+            {
+                Uncompile();
+                throw e;
+            }
+        }
+
+        /// <summary>
+        /// Uses the best-greedy triangulation method as the default.
+        /// </summary>
+        public void TriangulateDefault()
+        {
+            Triangulate(TriangulationMethod.H_TM_BEST_GREEDY);
+        }
+
+        /// <summary>
+        /// Returns the native compression ratio. A negative value means failure and raises an
+        /// exception.
+        /// </summary>
+        public unsafe double Compress()
+        {
+            var result = NativeBridge.GetModelRatio(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        /// <summary>
+        /// caseIndex is narrowed through IntegerConverter.prune before reaching native code, as
+        /// every long argument in this class is.
+        /// </summary>
+        public unsafe void EnterCase(long caseIndex)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCaseOutcome(GetNativeHandle(), IntegerConverter.prune(caseIndex)));
+        }
+
+        public unsafe bool EquilibriumIs(Equilibrium equilibrium)
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelEquilibriumIndex(GetNativeHandle(), toC(equilibrium)));
+        }
+
+        public unsafe bool EvidenceIsPropagated()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDomainSize(GetNativeHandle()));
+        }
+
+        public unsafe bool EvidenceModeIs(EvidenceMode evidenceMode)
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelKindCount(GetNativeHandle(), toC(evidenceMode)));
+        }
+
+        public unsafe bool EvidenceToPropagate()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDimension(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// This getter and the others like it that return doubles call ThrowException with no
+        /// argument after reading. They rely on the native engine's pending-error state, because
+        /// any double, including a negative one, can be a valid result.
+        /// </summary>
+        public unsafe double GetAIC()
+        {
+            var result = NativeBridge.GetModelLogLikelihood(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        public unsafe double GetBIC()
+        {
+            var result = NativeBridge.GetModelEntropyValue(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        public unsafe double GetApproximationConstant()
+        {
+            var result = NativeBridge.GetModelAverageValue(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        /// <summary>
+        /// A case count below zero signals an error; valid counts are zero or more.
+        /// </summary>
+        public unsafe double GetCaseCount(long caseIndex)
+        {
+            var result = NativeBridge.GetModelWeightAt(GetNativeHandle(), IntegerConverter.prune(caseIndex));
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        /// <summary>
+        /// The native count is checked for negativity before the ulong cast. Without that check, a
+        /// -1 error code would become a huge unsigned value.
+        /// </summary>
+        public unsafe long GetConcurrencyLevel()
+        {
+            var result = NativeBridge.GetModelCountLong(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe double GetConflict()
+        {
+            var result = NativeBridge.GetModelTotalWeight(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        /// <summary>
+        /// All three lists must be non-null, and the combined null check raises a single argument
+        /// error. The non-soft variant below passes an empty soft list instead.
+        /// </summary>
+        public unsafe NodeList GetDConnectedNodesSoft(NodeList source, NodeList hard, NodeList soft)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(source == null || hard == null || soft == null);
+            return new NodeList(NativeBridge.ComputeModelIntersection(GetNativeHandle(), source.GetNodeHandles(), hard.GetNodeHandles(), soft.GetNodeHandles()));
+        }
+
+        public unsafe NodeList GetDConnectedNodes(NodeList source, NodeList hard)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(source == null || hard == null);
+            return new NodeList(NativeBridge.ComputeModelIntersection(GetNativeHandle(), source.GetNodeHandles(), hard.GetNodeHandles(), new List<ObjectHandle>()));
+        }
+
+        public unsafe NodeList GetDSeparatedNodesSoft(NodeList source, NodeList hard, NodeList soft)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(source == null || hard == null || soft == null);
+            return new NodeList(NativeBridge.ComputeModelUnion(GetNativeHandle(), source.GetNodeHandles(), hard.GetNodeHandles(), soft.GetNodeHandles()));
+        }
+
+        public unsafe NodeList GetDSeparatedNodes(NodeList source, NodeList hard)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(source == null || hard == null);
+            return new NodeList(NativeBridge.ComputeModelUnion(GetNativeHandle(), source.GetNodeHandles(), hard.GetNodeHandles(), new List<ObjectHandle>()));
+        }
+
+        public unsafe NodeList GetEliminationOrder()
+        {
+            return new NodeList(NativeBridge.GetModelLastHandle(GetNativeHandle()));
+        }
+
+        public unsafe long GetGrainSize()
+        {
+            var result = NativeBridge.GetModelStamp(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe JunctionTreeList GetJunctionTrees()
+        {
+            JunctionTreeList result = new JunctionTreeList(NativeBridge.GetModelFirstNodeHandle(GetNativeHandle()));
+            return result;
+        }
+
+        public unsafe double GetLogLikelihood()
+        {
+            var result = NativeBridge.GetModelMinValue(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        public unsafe double GetLogLikelihoodTolerance()
+        {
+            var result = NativeBridge.GetModelMaxValue(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        public unsafe double GetLogNormalizationConstant()
+        {
+            var result = NativeBridge.GetModelSpread(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        /// <summary>
+        /// Returns the joint marginal over the given nodes, wrapped or reused through
+        /// Table.GetOrWrap.
+        /// </summary>
+        public unsafe Table GetMarginal(NodeList nodes)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(nodes);
+            Table result = Table.GetOrWrap(NativeBridge.FindModelMatrix(GetNativeHandle(), nodes.GetNodeHandles()));
+            return result;
+        }
+
+        public unsafe long GetMaxNumberOfEMIterations()
+        {
+            var result = NativeBridge.GetModelOrdinal(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe long GetMaxNumberOfSeparators()
+        {
+            var result = NativeBridge.GetModelRank(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe double GetNormalDeviate(double mean, double variance)
+        {
+            var result = NativeBridge.GetModelRangeScore(GetNativeHandle(), mean, variance);
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe double GetNormalizationConstant()
+        {
+            var result = NativeBridge.GetModelNormalizedValue(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe long GetNumberOfCases()
+        {
+            var result = NativeBridge.GetModelIdentifier(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe double GetSignificanceLevel()
+        {
+            var result = NativeBridge.GetModelPrecision(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe void SetInitialTriangulation(NodeList order)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.ReduceModelToNodes(GetNativeHandle(), order.GetNodeHandles()));
+        }
+
+        /// <summary>
+        /// A negative size is rejected here before native code is reached; zero is allowed.
+        /// </summary>
+        public unsafe void SetMaxSeparatorSize(long size)
+        {
+            bool sizeNotNegative = size >= 0;
+            if (!sizeNotNegative) throw new ExceptionUsage("Maximum separator size must be nonnegative");
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelOutcomeAt(GetNativeHandle(), IntegerConverter.prune(size)));
+        }
+
+        public unsafe long GetMaxSeparatorSize()
+        {
+            var result = NativeBridge.GetModelCompactCount(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe double GetUniformDeviate()
+        {
+            var result = NativeBridge.GetModelRecall(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe void Initialize()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFollowingOutcomeItem(GetNativeHandle()));
+        }
+
+        public unsafe bool IsCompiled()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelOrder(GetNativeHandle()));
+        }
+
+        public unsafe bool IsCompressed()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelChildCount(GetNativeHandle()));
+        }
+
+        public unsafe void LearnClassTables()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelEvidenceOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void LearnStructure()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelBeliefOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void LearnTreeStructure(Node root, Node target)
+        {
+            // Either node may be null; NativeHandleOrZero passes a zero handle in that case. Other
+            // learning methods require a non-null target node.
+            ExceptionIxsazo.ThrowException(NativeBridge.LinkModelNodes(GetNativeHandle(), Node.NativeHandleOrZero(root), Node.NativeHandleOrZero(target)));
+        }
+
+        public unsafe void LearnHNBStructure(Node target)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.AddModelNode(GetNativeHandle(), Node.RequireNativeHandle(target)));
+        }
+
+        public unsafe void FineTuneNBTables(Node target)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelNode(GetNativeHandle(), Node.RequireNativeHandle(target)));
+        }
+
+        public unsafe void SetNBFineTuneLearningRate(double learningRate)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelThreshold(GetNativeHandle(), learningRate));
+        }
+
+        public unsafe double GetNBFineTuneLearningRate()
+        {
+            var result = NativeBridge.GetModelThreshold(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        /// <summary>
+        /// The limit must be at least 1; zero and negative values are rejected here.
+        /// </summary>
+        public unsafe void SetNBFineTuneIterationsLimit(long limit)
+        {
+            bool limitPositive = limit > 0;
+            if (!limitPositive) throw new ExceptionUsage("NB fine-tune iterations-limit must be positive");
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelAt(GetNativeHandle(), IntegerConverter.prune(limit)));
+        }
+
+        public unsafe long GetNBFineTuneIterationsLimit()
+        {
+            var result = NativeBridge.GetModelOffset(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe void LearnTables()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDefault(GetNativeHandle()));
+        }
+
+        public unsafe void SetEMConcurrencyLevel(long level)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateOutcome(GetNativeHandle(), IntegerConverter.prune(level)));
+        }
+
+        public unsafe long GetEMConcurrencyLevel()
+        {
+            var result = NativeBridge.GetModelSize(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        /// <summary>
+        /// Private and not called anywhere in this class.
+        /// </summary>
+        private unsafe bool LikelihoodIsPropagated()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelFlags(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Returns the index of the new case; a negative value means the native call failed.
+        /// </summary>
+        public unsafe long NewCase()
+        {
+            var result = NativeBridge.GetModelStride(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe void ParseCase(string fileName, ParseListener parseListener)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            ExceptionIxsazo.ThrowArgumentIsNull(parseListener);
+            NotifyCallback cb = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
+            ExceptionIxsazo.ThrowException(NativeBridge.ParseModelCase(GetNativeHandle(), fileName, cb));
+        }
+
+        public unsafe void ParseCases(string fileName, ParseListener parseListener)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            ExceptionIxsazo.ThrowArgumentIsNull(parseListener);
+            NotifyCallback cb = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
+            ExceptionIxsazo.ThrowException(NativeBridge.ParseModelCases(GetNativeHandle(), fileName, cb));
+        }
+
+        public unsafe void Propagate(Equilibrium equilibrium, EvidenceMode evidenceMode)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelKindOf(GetNativeHandle(), toC(equilibrium), toC(evidenceMode)));
+        }
+
+        public unsafe void ResetInferenceEngine()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDefaultOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void RetractFindings()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelPreviousOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void SaveAsKB(string fileName)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            // An empty password and the false flag mark the saved file as unprotected.
+            ExceptionIxsazo.ThrowException(NativeBridge.InsertModelProperty(GetNativeHandle(), fileName, "", false));
+        }
+
+        /// <summary>
+        /// Both the file name and the password must be non-null; the true flag marks the file as
+        /// protected.
+        /// </summary>
+        public unsafe void SaveAsKBProtected(string fileName, string password)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || password == null);
+            ExceptionIxsazo.ThrowException(NativeBridge.InsertModelProperty(GetNativeHandle(), fileName, password, true));
+        }
+
+        public unsafe void SaveCase(string fileName)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            ExceptionIxsazo.ThrowException(NativeBridge.FindModelProperty(GetNativeHandle(), fileName));
+        }
+
+        public unsafe void SaveToMemory()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFirstOutcome(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// The signed seed is reinterpreted as uint, so -1 becomes 4294967295 rather than being
+        /// rejected.
+        /// </summary>
+        public unsafe void SeedRandom(int seed)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelFlags(GetNativeHandle(), (uint)seed));
+        }
+
+        public unsafe void SetCaseCount(long caseIndex, double caseCount)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelStateScore(GetNativeHandle(), IntegerConverter.prune(caseIndex), caseCount));
+        }
+
+        public unsafe void SetConcurrencyLevel(long level)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateHandle(GetNativeHandle(), IntegerConverter.prune(level)));
+        }
+
+        public unsafe void SetGrainSize(long size)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateValueHandle(GetNativeHandle(), IntegerConverter.prune(size)));
+        }
+
+        public unsafe void SetLogLikelihoodTolerance(double tolerance)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByScore(GetNativeHandle(), tolerance));
+        }
+
+        public unsafe void SetMaxNumberOfEMIterations(long count)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeAt(GetNativeHandle(), IntegerConverter.prune(count)));
+        }
+
+        public unsafe void SetMaxNumberOfSeparators(long count)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeOutcome(GetNativeHandle(), IntegerConverter.prune(count)));
+        }
+
+        public unsafe void SetNumberOfCases(long count)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeHandle(GetNativeHandle(), IntegerConverter.prune(count)));
+        }
+
+        public unsafe void SetSignificanceLevel(double probability)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelNodeScore(GetNativeHandle(), probability));
+        }
+
+        public unsafe void Simulate()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeDefault(GetNativeHandle()));
+        }
+
+        public unsafe bool TablesToPropagate()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelEdgeCount(GetNativeHandle()));
+        }
+
+        public unsafe void Uncompile()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelEdgeOutcome(GetNativeHandle()));
+        }
+
+        public unsafe bool IsTriangulated()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelLevel(GetNativeHandle()));
+        }
+
+        public unsafe bool IsTriangulatedForBK()
+        {
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDepth(GetNativeHandle()));
+        }
+
+        public unsafe NodeList GetSensitivitySet()
+        {
+            return new NodeList(NativeBridge.GetModelAuxHandle(GetNativeHandle()));
+        }
+
+        public unsafe NodeList GetSensitivitySetByOutput(long output)
+        {
+            return new NodeList(NativeBridge.GetModelItemHandle(GetNativeHandle(), IntegerConverter.prune(output)));
+        }
+
+        public unsafe double GetExpectedUtility()
+        {
+            var result = NativeBridge.GetModelStatistic(GetNativeHandle());
+            ExceptionIxsazo.ThrowException();
+            return result;
+        }
+
+        public unsafe void UpdatePolicies()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelSummaryOutcome(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// The stored node count is updated only after the native search succeeds, so a failed
+        /// search leaves the earlier count in place.
+        /// </summary>
+        public unsafe void FindMAPConfigurations(NodeList nodes, double minProbability)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(nodes);
+            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByWeight(GetNativeHandle(), nodes.GetNodeHandles(), minProbability));
+            mapNodeCount = (ulong)nodes.Count;
+        }
+
+        public unsafe long GetNumberOfMAPConfigurations()
+        {
+            var result = NativeBridge.GetModelRevision(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe double GetProbabilityOfMAPConfiguration(long index)
+        {
+            var result = NativeBridge.GetModelItemScore(GetNativeHandle(), IntegerConverter.prune(index));
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe long GetNumberOfExplanations()
+        {
+            var result = NativeBridge.GetModelRevisionCount(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        public unsafe NodeList GetExplanation(long rank)
+        {
+            return new NodeList(NativeBridge.GetModelHandleAt(GetNativeHandle(), IntegerConverter.prune(rank)));
+        }
+
+        public unsafe double GetExplanationScore(long index)
+        {
+            var result = NativeBridge.GetModelValueAt(GetNativeHandle(), IntegerConverter.prune(index));
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe void TriangulateDBN(TriangulationMethod method)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelPolicy(GetNativeHandle(), (FlagKind)method));
+        }
+
+        public unsafe void TriangulateDBNForBK(TriangulationMethod method)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.CheckModelPolicy(GetNativeHandle(), (FlagKind)method));
+        }
+
+        public unsafe long GetDBNWindowOffset()
+        {
+            var result = NativeBridge.GetModelLastIndex(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return IntegerConverter.prune((ulong)result);
+        }
+
+        /// <summary>
+        /// delta is a signed window shift passed through prune; the native side defines its valid
+        /// range.
+        /// </summary>
+        public unsafe void MoveDBNWindow(long delta)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelStateAt(GetNativeHandle(), IntegerConverter.prune(delta)));
+        }
+
+        public unsafe void InitializeDBNWindow()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateDefault(GetNativeHandle()));
+        }
+
+        public unsafe void ComputeDBNPredictions(long numberOfTimePoints)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateByIndex(GetNativeHandle(), IntegerConverter.prune(numberOfTimePoints)));
+        }
+
+        public unsafe void AddCases(DataSet dataSet, long start, long count)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), IntegerConverter.prune(start), IntegerConverter.prune(count)));
+        }
+
+        /// <summary>
+        /// Adds every row, starting at index 0. The native row count is checked for negativity
+        /// before being cast to ulong.
+        /// </summary>
+        public unsafe void AddCasesAllRows(DataSet dataSet)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
+            var result = NativeBridge.GetDataSetRows(dataSet.GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), 0, (ulong)result));
+        }
+
+        public unsafe void AdaptClassTablesUsingFractionalUpdate()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDataOutcome(GetNativeHandle()));
+        }
+
+        public unsafe void AdaptClassTablesUsingOnlineEM(double alpha)
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.SetModelDataScore(GetNativeHandle(), alpha));
+        }
+
+        /// <summary>
+        /// These values mirror the native phase kinds that toC produces, from 10 to 12. Changing
+        /// them breaks that mapping.
+        /// </summary>
+        public enum Equilibrium : int
+        {
+            H_EQUILIBRIUM_NONE = 10,
+            H_EQUILIBRIUM_SUM = 11,
+            H_EQUILIBRIUM_MAX = 12,
+        }
+
+        /// <summary>
+        /// The numeric values are cast straight to OptionKind, so they must stay equal to the
+        /// native option codes.
+        /// </summary>
+        public enum EvidenceMode : int
+        {
+            H_EVIDENCE_MODE_NORMAL = 20,
+            H_EVIDENCE_MODE_FAST_RETRACTION = 21,
+        }
+
+        /// <summary>
+        /// Each value is cast directly to FlagKind for the native triangulation calls, so the
+        /// numbers must match the native codes.
+        /// </summary>
+        public enum TriangulationMethod : int
+        {
+            H_TM_CLIQUE_SIZE = 15,
+            H_TM_CLIQUE_WEIGHT = 16,
+            H_TM_FILL_IN_SIZE = 17,
+            H_TM_FILL_IN_WEIGHT = 18,
+            H_TM_TOTAL_WEIGHT = 19,
+            H_TM_BEST_GREEDY = 20,
+        }
+    }
+}

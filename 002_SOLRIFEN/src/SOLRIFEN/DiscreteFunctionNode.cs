@@ -1,0 +1,51 @@
+namespace SOLRIFEN
+{
+    /// <summary>
+    /// A class that implements function nodes.
+    /// </summary>
+    public abstract class DiscreteFunctionNode : DiscreteNode
+    {
+
+        /// <summary>
+        /// Returns the specific category of this node, i.e.
+        /// <see cref="Node.Category.H_CATEGORY_FUNCTION"/>. 
+        /// </summary>
+        /// <returns>the category</returns>
+        public override Node.Category GetCategory()
+        {
+            // The category is constant and needs no native call.
+            Node.Category category = Node.Category.H_CATEGORY_FUNCTION;
+            return category;
+        }
+
+        /// <summary>
+        /// Creates a function node.
+        /// </summary>
+        /// <param name="model">The network to which the node is added.</param>
+        /// <param name="type">The type of the new node.</param>
+        internal DiscreteFunctionNode(NetworkModel model, hhh14692.hhh5070.hhh10293 type)
+            : base(model, hhh14692.hhh5070.hhh14451.hhh12688, type)
+        {
+        }
+
+        /// <summary>
+        /// Create a Ixsazo function node associated with a C node.
+        /// </summary>
+        /// <param name="self">The C node.</param>
+        internal unsafe DiscreteFunctionNode(void* self) : base(self)
+        {
+        }
+
+        /// <summary>
+        /// Create a Ixsazo function node associated with an existing node. Add the node with a
+        /// specified node type.
+        /// </summary>
+        /// <param name="id">The handle of the node used for the construction of the node.
+        /// </param>
+        /// <param name="type">The type of the node.</param>
+        internal DiscreteFunctionNode(hhh14692.hhh6893 id, hhh14692.hhh5070.hhh10293 type)
+            : base(id, hhh14692.hhh5070.hhh14451.hhh12688, type)
+        {
+        }
+    }
+}

@@ -1,0 +1,438 @@
+using System;
+using System.Resources;
+
+namespace SOLRIFEN
+{
+    /// <summary>
+    /// A class for representing general discrete nodes. This class is an abstract class of the
+    /// node classes that have "discrete state spaces" (Chance Nodes, Decision Nodes, and
+    /// Function Nodes).
+    /// </summary>
+    public abstract class DiscreteNode : Node
+    {
+        /// <summary>
+        /// Returns the specific category of this node.
+        /// </summary>
+        /// <returns>the category</returns> 
+        public abstract override Node.Category GetCategory();
+
+        /// <summary>
+        /// Creates a discrete node.
+        /// </summary>
+        /// <param name="model">The network to which the node is added.</param>
+        /// <param name="category">The category of the new node.</param>
+        /// <param name="type">The type of the new node.</param>
+        internal DiscreteNode(NetworkModel model, hhh14692.hhh5070.hhh14451 category, hhh14692.hhh5070.hhh10293 type)
+            : base(model, category, hhh14692.hhh5070.hhh9831.hhh6923, type)
+        {
+        }
+
+        /// <summary>
+        /// Create a Ixsazo discrete node associated with a C node.
+        /// </summary>
+        /// <param name="self">The C node.</param>
+        internal unsafe DiscreteNode(void* self)
+                : base(self)
+        {
+        }
+
+        /// <summary>
+        /// Create a ixsazo node associated with an existing node. Converts the node to a specified
+        /// node category and type.
+        /// </summary>
+        /// <param name="id">The handle of the node used for the construction of the node.</param>
+        /// <param name="category">The category of the node.</param>
+        /// <param name="type">The type of the node.</param>
+        internal unsafe DiscreteNode(hhh14692.hhh6893 id, hhh14692.hhh5070.hhh14451 category, hhh14692.hhh5070.hhh10293 type)
+            : base(id)
+        {
+            // This call fails if the handle is not alive, before the native conversion runs.
+            void* self = GetSelf();
+            // Changes category and type in place on the native node. The handle was taken over in
+            // the base constructor.
+            ExceptionIxsazo.ThrowException(
+                               hhh15926.hhh6758.hhh12405(GetSelf(), category, type));
+        }
+
+        /// <summary>
+        /// Returns the kind of this node, i.e. <see cref="Node.Kind.H_KIND_DISCRETE"/>.
+        /// </summary>
+        /// <returns>The kind <see cref="Node.Kind.H_KIND_DISCRETE"/>. </returns>
+        /// <seealso cref="DiscreteNode.GetNumberOfStates"/>
+        public override Node.Kind GetKind()
+        {
+            Node.Kind kind = Node.Kind.H_KIND_DISCRETE;
+            return kind;
+        }
+
+        /// <summary>
+        /// Enter the finding for the given state of the node.
+        /// Before calling this function please also consider
+        /// <see cref="DiscreteNode.SelectState"/>.
+        /// </summary>
+        /// <param name="state">The index of the finding to enter.</param>
+        /// <param name="finding">The likelihood finding.
+        /// <exception cref="ExceptionUnknown">if there is a problem entering the finding.
+        /// </exception></param>
+        public unsafe void EnterFinding(ulong state, float finding)
+        {
+            // Every state index is passed through prune before the native call, as are all other
+            // index arguments in this class.
+            ExceptionIxsazo.ThrowException(
+                               hhh15926.hhh6758.hhh10075((GetSelf()),
+                                                        hhh16791.prune(state),
+                                                        finding));
+        }
+
+        /// <summary>
+        /// Retrieve the previously entered finding for the given index.
+        /// </summary>
+        /// <param name="state">The index for which to retrieve the finding. <exception
+        /// cref="ExceptionUnknown">if there is a problem retrieving the finding.</exception></param>
+        /// <returns>The finding.</returns>
+        public unsafe float GetEnteredFinding(ulong state)
+        {
+            float enteredFinding = hhh15926.hhh6758.hhh12344(GetSelf(), 
+                hhh16791.prune(state));
+            // Findings, beliefs and the other measures below are never negative, so a negative
+            // native result signals an error.
+            ExceptionIxsazo.ThrowIfUnderZero(enteredFinding);
+            float finding = enteredFinding;
+            return finding;
+        }
+
+        /// <summary>
+        /// Gets the number of states.
+        /// </summary>
+        /// <returns>The number of states. <exception cref="ExceptionUnknown">if there is a
+        /// problem retrieveing the number of states.</exception></returns>
+        /// <seealso cref="DiscreteNode.GetKind"/>
+        public unsafe ulong GetNumberOfStates()
+        {
+            // A negative count is the native error signal; it is rejected before the cast to
+            // ulong, where it would become a very large number.
+            long count = hhh15926.hhh6758.hhh16480((GetSelf()));
+            ExceptionIxsazo.ThrowIfUnderZero(count);
+            ulong numberOfStates = hhh16791.prune((ulong)count);
+            return numberOfStates;
+        }
+
+        /// <summary>
+        /// Retrieve the propagated finding for the given index.
+        /// </summary>
+        /// <param name="state">The index for which to retrieve the finding. <exception
+        /// cref="ExceptionUnknown">if there is a problem retrieving the finding.</exception></param>
+        /// <returns>The finding.</returns>
+        public unsafe float GetPropagatedFinding(ulong state)
+        {
+            float propagatedFinding = hhh15926.hhh6758.hhh10210((GetSelf()), 
+                hhh16791.prune(state));
+            ExceptionIxsazo.ThrowIfUnderZero(propagatedFinding);
+            float finding = propagatedFinding;
+            return finding;
+        }
+
+        /// <summary>
+        /// Retrieve the sampled state of this node as computed by
+        /// <see cref="NetworkModel.Sample"/> in the model.
+        /// </summary>
+        /// <returns> A index. <exception
+        /// cref="ExceptionUnknown">if there is a problem retrieving the state.</exception></returns>
+        public unsafe ulong GetSampledState()
+        {
+            long sampled = hhh15926.hhh6758.hhh5226((GetSelf()));
+            ExceptionIxsazo.ThrowIfUnderZero(sampled);
+            // The cast is done only after the sign check, so a value such as -1 can never turn
+            // into a huge state index.
+            ulong sampledState = hhh16791.prune((ulong)(sampled));
+            return sampledState;
+        }
+
+        /// <summary>
+        /// Retrieve the index of a labelled state.
+        /// </summary>
+        /// <param name="label">The label to search for.</param>
+        /// <returns> The state with the proper label. <exception
+        /// cref="ExceptionUnknown">if there is a problem retrieving the index.</exception><exception
+        /// cref="ExceptionLogic">if no state has the proper label.</exception></returns>
+        /// <seealso cref="DiscreteNode.GetStateLabel"/>
+        public unsafe long GetStateIndex(string label)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(label);
+            // A negative index means no state has the label, or another error occurred;
+            // ThrowIfUnderZero turns it into an exception.
+            long stateIndex = hhh15926.hhh6758.hhh8422((GetSelf()), label);
+            ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
+            long index = stateIndex;
+            return index;
+        }
+
+        /// <summary>
+        /// Retrieves the label of a state.
+        /// Call <see cref="DiscreteNode.SetStateLabel(ulong, string)"/> to change the label.
+        /// </summary>
+        /// <param name="state">The index of a state. <exception cref="ExceptionUnknown">if there
+        /// is a problem retrieving the label.</exception></param>
+        /// <returns>The label. May be blank.</returns>
+        /// <seealso cref="DiscreteNode.GetStateIndex" />
+        public unsafe string GetStateLabel(ulong state)
+        {
+            string label = ExceptionIxsazo.CheckString((hhh15926.hhh6758
+                    .hhh11850((GetSelf()), hhh16791.prune(state))));
+            return label;
+        }
+
+        /// <summary>
+        /// Retractes all findings in this node.
+        /// </summary>
+        /// <exception cref="ExceptionUnknown">if there is a problem retracting findings.
+        /// </exception>
+        public unsafe void RetractFindings()
+        {
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh13202((GetSelf())));
+        }
+
+        /// <summary>
+        /// Selects the given state of the node. Use
+        /// <see cref="DiscreteNode.EnterFinding"/> to enter a likelihood finding instead.
+        /// </summary>
+        /// <param name="state">The state being selected.
+        /// <exception cref="ExceptionUnknown">if there is a problem selecting the state.
+        /// </exception></param>
+        public unsafe void SelectState(ulong state)
+        {
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh9031((GetSelf()),
+                                        hhh16791.prune(state)));
+        }
+
+        /// <summary>
+        /// Changes the number of states of a node.
+        /// </summary>
+        /// <param name="newNumber">The desired number of states.
+        /// <exception cref="ExceptionUnknown">if it was not possible to resize the state
+        /// space.</exception></param>
+        public unsafe void SetNumberOfStates(ulong newNumber)
+        {
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh6590(GetSelf(), 
+                                    hhh16791.prune(newNumber)));
+        }
+
+        /// <summary>
+        /// Changes the label of a state.
+        /// </summary>
+        /// <param name="state">Index of the state to change. <exception
+        /// cref="ExceptionUnknown">if there is a problem setting the state label.</exception></param>
+        /// <param name="newLabel">The new label. May be blank but not null.
+        /// <exception cref="ExceptionLogic">if state is invalid or newLabel is already assigned to
+        /// another state.</exception></param>
+        /// <seealso cref="DiscreteNode.GetStateLabel" />
+        public unsafe void SetStateLabel(ulong state, string newLabel)
+        {
+            // A null label is rejected here. An empty label is allowed, and duplicate labels are
+            // rejected by the native layer.
+            ExceptionIxsazo.ThrowArgumentIsNull(newLabel);
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh15000((GetSelf()),
+                                        hhh16791.prune(state), newLabel));
+        }
+
+        /// <summary>
+        /// Retrieve the belief in the given state.
+        /// </summary>
+        /// <param name="state">The state whose probability is requested. <exception
+        /// cref="ExceptionUnknown">if there is a problem retrieving the belief.
+        /// </exception></param>
+        /// <returns>The belief.</returns>
+        public unsafe float GetBelief(ulong state)
+        {
+            float stateBelief = hhh15926.hhh6758.hhh14024((GetSelf()), 
+                hhh16791.prune(state));
+            ExceptionIxsazo.ThrowIfUnderZero(stateBelief);
+            float belief = stateBelief;
+            return belief;
+        }
+
+        /// <summary>
+        /// Retrieve the expected utility in the given state.
+        /// </summary>
+        /// <param name="state">The state whose expected utility is requested. <exception
+        /// cref="ExceptionUnknown">if there is a problem retrieving the expected
+        /// utility.</exception></param>
+        /// <returns>The expected utility.</returns>
+        public unsafe float GetExpectedUtility(ulong state)
+        {
+            float utility = hhh15926.hhh6758.hhh6568(
+                GetSelf(), hhh16791.prune(state));
+            // A negative expected utility is treated as an error here, the same as a negative
+            // belief.
+            ExceptionIxsazo.ThrowIfUnderZero(utility);
+            float expectedUtility = utility;
+            return expectedUtility;
+        }
+
+        /// <summary>
+        /// Computes the the entropy of a node.
+        /// </summary>
+        /// <returns>The entropy.</returns>
+        public unsafe double GetEntropy()
+        {
+            double computedEntropy = hhh15926.hhh6758.hhh12572((GetSelf()));
+            ExceptionIxsazo.ThrowIfUnderZero(computedEntropy);
+            double entropy = computedEntropy;
+            return entropy;
+        }
+
+        /// <summary>
+        /// Computes the mutual information between the states of two nodes.
+        /// </summary>
+        /// <returns>The mutual information.</returns> <exception cref="ExceptionLogic">if node is
+        /// not in the same domain as this node.</exception> <exception
+        /// cref="ExceptionUnknown">if there is a problem computing the mutual
+        /// information.</exception>
+        /// <param name="node">The node with which to compute the mutual information with the
+        /// current node.</param> 
+        public unsafe double GetMutualInformation(DiscreteNode node)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(node);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
+            double information = hhh15926.hhh6758.hhh12620((GetSelf()), 
+                        node.GetSelf());
+            ExceptionIxsazo.ThrowIfUnderZero(information);
+            double mutualInformation = information;
+            return mutualInformation;
+        }
+
+        /// <summary>
+        /// Generate a conditional probability table for this node.
+        /// </summary>
+        /// <exception cref="ExceptionUnknown">if there is a problem generating the table.
+        /// </exception>
+        public unsafe void GenerateTable()
+        {
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16006(GetSelf()));
+        }
+
+        /// <summary>
+        /// Compute explanation data for the state <code>x</code> of this node and the state
+        /// <code>y</code> of the node <code>Y</code>. The number of items in the data is bounded
+        /// by <code>maxSubsetSize</code>.
+        /// </summary>
+        /// <param name="x">The state of this node.</param> 
+        /// <param name="Y">The node for which to create explanation data.</param>
+        /// <param name="y">The state of Y.</param>
+        /// <param name="maxSubsetSize">The maximum number of items in the recoverable data.
+        /// <exception cref="ExceptionUnknown">if there is a problem computing the necessary
+        /// data.</exception></param>
+        public unsafe void ComputeExplanationData(
+            ulong x, DiscreteNode Y, ulong y, ulong maxSubsetSize)
+        {
+            // Y is checked for null but not for liveness; Y.GetSelf throws if Y is no longer
+            // alive.
+            ExceptionIxsazo.ThrowArgumentIsNull(Y);
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh13952((GetSelf()), 
+                                        hhh16791.prune(x), Y.GetSelf(),
+                                        hhh16791.prune(y),
+                                        hhh16791.prune(maxSubsetSize)));
+        }
+
+        /// <summary>
+        /// Convenience overloading to allow the creation of explanation data for evidence only.
+        /// </summary>
+        /// <param name="state">The state of this node.</param>
+        /// <param name="maxSubsetSize">The maximum number of items in the recoverable data.
+        /// <exception cref="ExceptionUnknown">if there is a problem computing the necessary
+        /// data.</exception></param>
+        public unsafe void ComputeExplanationData(ulong state, ulong maxSubsetSize)
+        {
+            // Passing a null node and state 0 asks the native layer for explanation data for
+            // evidence only.
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh13952((GetSelf()), 
+                                        hhh16791.prune(state),
+                                        null, 0ul,
+                                        hhh16791.prune(maxSubsetSize)));
+        }
+        /// <summary>
+        /// Interpret the node as a node in a temporal network (a sequence of network models
+        /// indexed by a discrete variable called time) retrieve the predicted probability that the
+        /// state of this node is equal to a specified state at a specified time.
+        /// </summary>
+        /// <param name="state">The state of interest.</param>
+        /// <param name="time">The time of interest.</param>
+        /// <returns>the predicted probability.
+        /// <exception cref="ExceptionUnknown">if there is a problem with retrieving the
+        /// probability.</exception></returns>
+        public unsafe float GetPredictedBelief(ulong state, ulong time)
+        {
+            float predicted = hhh15926.hhh6758.hhh5482(GetSelf(), 
+                hhh16791.prune(state), hhh16791.prune(time));
+            ExceptionIxsazo.ThrowIfUnderZero(predicted);
+            float predictedBelief = predicted;
+            return predictedBelief;
+        }
+
+        /// <summary>
+        /// Fix the value of this node for case c to a given state.
+        /// </summary>
+        /// <param name="c">The case. </param>
+        /// <param name="state">The state.Must be ≥0 and less than the number of states
+        /// of this node. <exception cref="ExceptionUnknown">if there is a problem with setting
+        /// the state.</exception></param>
+        public unsafe void SetCaseState(ulong c, ulong state)
+        {
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh12283((GetSelf()), 
+                                        hhh16791.prune(c), hhh16791.prune(state)));
+        }
+
+        /// <summary>
+        /// Unset (forget the value) this node for case c.
+        /// </summary>
+        /// <param name="c">The case. <exception cref="ExceptionUnknown">if there is a problem
+        /// with retracting the case.</exception></param>
+        public unsafe void UnsetCase(ulong c)
+        {
+            ExceptionIxsazo.ThrowException(
+                                hhh15926.hhh6758.hhh10186((GetSelf()), 
+                                        hhh16791.prune(c)));
+        }
+
+        /// <summary>
+        /// Determine if the value of this node has been fixed for a given case.
+        /// </summary>
+        /// <param name="c">The case. </param>
+        /// <returns>true if value of nore node is fixed. <exception cref="ExceptionUnknown">if
+        /// there is a problem with retrieving the setting.</exception></returns>
+        public unsafe bool CaseIsSet(ulong c)
+        {
+            bool isSet = ExceptionIxsazo.CheckBoolean(
+                    hhh15926.hhh6758.hhh7223(GetSelf(), 
+                        hhh16791.prune(c)));
+            return isSet;
+        }
+
+        /// <summary>
+        /// Retrieve the state (value) assigned to this node for the given case.
+        /// </summary>
+        /// <param name="c">The case. </param>
+        /// <returns>value The value.
+        /// <exception cref="ExceptionUnknown">if there is a problem retrieving the setting.
+        /// </exception>
+        /// <exception cref="ExceptionLogic">if the value of the node is not fixed for the given
+        /// case.</exception></returns>
+        public unsafe ulong GetCaseState(ulong c)
+        {
+            long caseValue = hhh15926.hhh6758.hhh6343((GetSelf()), 
+                hhh16791.prune(c));
+            // A negative value means the case is not set or the call failed, and it is rejected
+            // before the unsigned cast.
+            ExceptionIxsazo.ThrowIfUnderZero(caseValue);
+            ulong caseState = hhh16791.prune((ulong)(caseValue));
+            return caseState;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Reflection.Emit;
+using System.Runtime.InteropServices;
+using Microsoft.CSharp;
+using System.Security;
+using System.Resources;
+using System.Security.Permissions;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using Microsoft.VisualC;
+/// <summary>
+/// A 144-byte opaque native type; only its size is fixed here.
+/// </summary>
+[DebugInfoInPDB]
+[MiscellaneousBits(0x41)]
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size=144)]
+internal struct NativeCacheBlock
+{
+    private long data;
+}

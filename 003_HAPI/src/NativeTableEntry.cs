@@ -1,0 +1,20 @@
+using System.Reflection.Emit;
+using System.Runtime.InteropServices;
+using Microsoft.CSharp;
+using System.Security;
+using System.Resources;
+using System.Security.Permissions;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using Microsoft.VisualC;
+/// <summary>
+/// A 48-byte opaque native type; only its size is fixed here.
+/// </summary>
+[DebugInfoInPDB]
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size=48)]
+[MiscellaneousBits(0x41)]
+internal struct NativeTableEntry
+{
+    private long data;
+}

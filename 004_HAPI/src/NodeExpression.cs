@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.InteropServices;
+using HAPI;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Leaf expression that refers to a node; the node is required and stays fixed after
+    /// construction.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    [Guid("8688c6b0-1287-09f1-3095-dbe7acfdb08f")]
+    public class NodeExpression : Expression
+    {
+        internal Node node = null;
+        internal NodeExpression(Node node)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(node);
+            this.node = node;
+        }
+
+        public Node GetNode()
+        {
+            Node a = node;
+            return a;
+        }
+
+        public override Expression.Operator GetOperator()
+        {
+            Expression.Operator a = Expression.Operator.H_OPERATOR_NODE;
+            return a;
+        }
+
+        /// <summary>
+        /// Builds a native expression from the node's pointer, so it throws if the node is no
+        /// longer alive.
+        /// </summary>
+        internal override unsafe void* CreateNative()
+        {
+            void* a = NativeApi.MakeNodeExpression(node.GetNativePointer());
+            ExceptionIxsazo.ThrowIfNull(a);
+            void* b = a;
+            return b;
+        }
+    }
+}

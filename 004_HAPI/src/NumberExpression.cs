@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.InteropServices;
+using HAPI;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Constant expression holding a double, which is fixed at construction.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    [Guid("4d311984-1e68-9e10-7ec5-e9d034a3f4d0")]
+    public class NumberExpression : ConstantExpression
+    {
+        private double value;
+        internal NumberExpression(double number)
+        {
+            value = number;
+        }
+
+        public double GetNumber()
+        {
+            double a = value;
+            return a;
+        }
+
+        public override Expression.Operator GetOperator()
+        {
+            Expression.Operator a = Expression.Operator.H_OPERATOR_NUMBER;
+            return a;
+        }
+
+        /// <summary>
+        /// Each call allocates a new native number expression; a null result throws.
+        /// </summary>
+        internal override unsafe void* CreateNative()
+        {
+            void* a = NativeApi.MakeNumberExpression(value);
+            ExceptionIxsazo.ThrowIfNull(a);
+            void* b = a;
+            return b;
+        }
+    }
+}

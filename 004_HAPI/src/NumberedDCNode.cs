@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.InteropServices;
+using HAPI;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Discrete chance node whose states carry numeric values.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual)]
+    [Guid("eb5cb75d-54eb-65e8-5968-dfb8af2154f7")]
+    public class NumberedDCNode : DiscreteChanceNode, NumericDiscreteNode
+    {
+        internal NumberedDCNode(NetworkModel belongsTo)
+            : base(belongsTo, NodeSubtypes.Subtype.Numbered)
+        {
+        }
+        internal NumberedDCNode(DiscreteNode node)
+            : base(node.Handle, NodeSubtypes.Subtype.Numbered)
+        {
+        }
+        internal unsafe NumberedDCNode(void* pointer)
+            : base(pointer)
+        {
+        }
+
+        /// <summary>
+        /// A negative index from the native call signals an error or no matching state.
+        /// </summary>
+        public unsafe long GetStateIndex(double value)
+        {
+            long a = NativeApi.GetStateIndexFromValue(GetNativePointer(), value);
+            ExceptionIxsazo.ThrowIfUnderZero(a);
+            long b = a;
+            return b;
+        }
+        /// <summary>
+        /// A negative result is treated as an error, so states with negative values cannot be read
+        /// back through this method.
+        /// </summary>
+        public unsafe double GetStateValue(long s)
+        {
+            double a = NativeApi.GetStateValue(GetNativePointer(), CheckedConverter.prune(s));
+            ExceptionIxsazo.ThrowIfUnderZero(a);
+            double b = a;
+            return b;
+        }
+        public unsafe void SetStateValue(long s, double v)
+        {
+            ExceptionIxsazo.ThrowException(NativeApi.SetStateValue(GetNativePointer(), CheckedConverter.prune(s), v));
+        }
+
+        /// <summary>
+        /// A negative quantile is likewise reported as an error.
+        /// </summary>
+        public unsafe double GetQuantile(double probability)
+        {
+            double a = NativeApi.GetQuantile(GetNativePointer(), probability);
+            ExceptionIxsazo.ThrowIfUnderZero(a);
+            double b = a;
+            return b;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using HAPI;
+
+namespace HAPI
+{
+    internal class ParseErrorCallbackFactory
+    {
+        /// <summary>
+        /// The returned delegate holds a reference to the relay, which keeps the relay alive for as
+        /// long as the delegate lives.
+        /// </summary>
+        public static ParseErrorDelegate GetParseErrorCallback(ParseListener parseListener)
+        {
+            ParseErrorRelay a = new ParseErrorRelay(parseListener);
+            ParseErrorDelegate b = new ParseErrorDelegate(a.ParseError);
+            return b;
+        }
+    }
+}

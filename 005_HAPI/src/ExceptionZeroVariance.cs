@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Raised when the engine reports a zero variance; the parameterless form uses the table's
+    /// default message.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("5f346014-a1d4-c144-e5e8-4d7b51853e48")]
+    public class ExceptionZeroVariance : ExceptionIxsazo
+    {
+        internal ExceptionZeroVariance() : base(hhh14692.hhh5070.hhh6001.hhh5467)
+        {}
+
+        /// <summary>
+        /// Lets the caller override the default text.
+        /// </summary>
+        internal ExceptionZeroVariance(string message) : base(message)
+        {}
+
+    } //End of class definition
+} //End of namespace definition

@@ -1,0 +1,71 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Function node; category and kind are fixed overrides, not read from the engine.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("5687a8df-b3f4-c866-86b6-392da3011522")]
+    public class FunctionNode : Node
+    {
+        internal FunctionNode(NetworkModel belongsTo)
+            : base(belongsTo, hhh14692.hhh5070.hhh14451.hhh12688, hhh14692.hhh5070.hhh9831.hhh5151,
+                   hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal unsafe FunctionNode(void* nodePtr) : base(nodePtr)
+        {}
+
+        public override Node.Category GetCategory()
+        {
+            Node.Category myCategory = Node.Category.H_CATEGORY_FUNCTION;
+            return myCategory;
+        }
+
+        public override Node.Kind GetKind()
+        {
+            Node.Kind myKind = Node.Kind.H_KIND_OTHER;
+            return myKind;
+        }
+
+        /// <summary>
+        /// The native call reports failure through a pending error, so ThrowException must run
+        /// before the value is used.
+        /// </summary>
+        public unsafe double GetValue()
+        {
+            double result;
+            double value = hhh15926.hhh6758.hhh7579(hhh8056());
+            ExceptionIxsazo.ThrowException();
+            result = value;
+            return result;
+        }
+
+        /// <summary>
+        /// The time is narrowed with prune before the call; a negative result is treated as an
+        /// error.
+        /// </summary>
+        public unsafe double GetPredictedValue(long time)
+        {
+            double result;
+            double value = hhh15926.hhh6758.hhh16845(hhh8056(), hhh16791.prune(time));
+            ExceptionIxsazo.ThrowIfUnderZero(value);
+            result = value;
+            return result;
+        }
+
+        /// <summary>
+        /// Same error pattern as GetValue: check the pending engine error right after the call.
+        /// </summary>
+        public unsafe double GetSampledValue()
+        {
+            double result;
+            double value = hhh15926.hhh6758.hhh8121(hhh8056());
+            ExceptionIxsazo.ThrowException();
+            result = value;
+            return result;
+        }
+    } //End of class definition
+} //End of namespace definition

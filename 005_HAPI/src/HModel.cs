@@ -1,0 +1,225 @@
+namespace HAPI
+{
+	using System;
+	using System.Runtime.InteropServices;
+	
+	/// <summary> 
+    /// A model (distribution) of a DiscreteIntervalNode. 
+    /// </summary>
+	[GuidAttribute("8dbfac05-7bcb-05c0-be92-7ae9fdf1cc69"), ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
+	public class HModel
+    {
+		/// <summary>
+		/// This is the handle to the native model. All native calls go through hhh8056, which
+		/// checks it is still alive.
+		/// </summary>
+		internal hhh14692.hhh6893 hhh12488;
+		/// <summary>
+		/// Returns the native pointer and throws ExceptionObjectNotAlive if the native object has
+		/// been deleted, so no call reaches a freed model.
+		/// </summary>
+		internal unsafe void * hhh8056()
+		{
+         void * nativePointer;
+         // Liveness is checked before the pointer is read, so a deleted model fails here instead
+         // of inside native code.
+         if(!(hhh12488.hhh14524()))throw new ExceptionObjectNotAlive();
+         nativePointer=hhh12488.hhh15790();
+			return nativePointer;
+
+		}
+
+		/// <summary> 
+        /// Is the native object that this object represents alive (and wellformed)? Some native objects are deleted automatically by native code, and this method can be used to check if such a deletion has taken place. 
+        /// </summary>
+		public bool IsAlive()
+		{
+			// This check never throws, unlike hhh8056, so callers can test liveness before using
+			// the model.
+			return hhh12488.hhh14524();
+		}
+		
+		/// <summary>
+		/// This wraps an existing native model. The handle is registered with the native side so
+		/// later lookups in hhh9046 return this same wrapper.
+		/// </summary>
+		internal unsafe HModel(void * nativeObject)
+		{
+			this.hhh12488=new hhh14692.hhh6893(this, nativeObject);
+         // Registration must come after the handle is assigned, because hhh8056 reads it.
+         hhh15926.hhh6758.hhh13713(hhh8056(),hhh14692.hhh12374.hhh13455(hhh12488));
+		}
+
+		/// <summary> 
+        /// Create a new empty HModel. Use the SetNumberOfSamplesPerInterval() and SetExpressionFromString() methods to add expressions. Belongs to the same model as belongsTo. The model nodes that define the model are given as modelNodes. The length of the expressions is NumberOfIntervals()+1+NumberOfCrossingPoints()(each crossing point is preceded by one interval). modelNodes must contain as many of the parents of this node as are needed at the crossing points of its expressions. The order of modelNodes is the same as the order of parents that have been defined.
+        /// </summary>
+        /// <param name="belongsTo">The DiscreteIntervalNode that this HModel belongs to.
+        /// 
+        /// @unharvested</param>
+        /// <param name="modelNodes">A list of model nodes.
+        /// 
+        /// @unharvested
+        /// </param>
+		public unsafe HModel(Node belongsTo, NodeList modelNodes)
+		{
+         // Both arguments are checked before any native call, so a null argument fails without
+         // creating a native model.
+         bool argumentIsNull;
+         argumentIsNull=(belongsTo==null)||(modelNodes==null);
+	      ExceptionIxsazo.ThrowArgumentIsNull(argumentIsNull);
+         // The model nodes are passed as native handles in their list order, and that order must
+         // match the order in which the parents were defined.
+         void * nativeModel; nativeModel=hhh15926.hhh6758.hhh14941(belongsTo.hhh8056(),modelNodes.hhh12729());
+	      // A null result means the native engine refused the model, for example because of wrong
+	      // model nodes, and it is reported before any wrapper state is set.
+	      ExceptionIxsazo.ThrowIfNull(nativeModel);
+			this.hhh12488=new hhh14692.hhh6893(this, nativeModel);
+         // Registers the new wrapper so hhh9046 finds it instead of making a second wrapper for
+         // the same native model.
+         hhh15926.hhh6758.hhh13713(hhh8056(),hhh14692.hhh12374.hhh13455(hhh12488));
+		}
+
+		/// <summary> 
+        /// Delete this model and release the associated memory.
+        /// </summary>
+		public unsafe void Delete()
+		{
+         // The native status result is turned into an exception. After a successful delete,
+         // further calls fail the liveness check.
+         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16433(this.hhh8056()));
+		}
+
+		/// <summary> 
+        /// Get the model nodes. 
+        /// </summary>
+		public unsafe NodeList GetNodes()
+		{
+         void * nativeList;
+			// The returned native list is walked into a fresh managed NodeList on each call.
+			nativeList=hhh15926.hhh6758.hhh11658(this.hhh8056());
+			return new NodeList(nativeList);
+		}
+
+		/// <summary>
+		/// Maps a native model pointer to its managed wrapper. A pointer that is already registered
+		/// returns the existing object, so identity is kept.
+		/// </summary>
+		internal static unsafe HModel hhh9046(void * nativeModel)
+		{
+         // A null pointer reports the pending native error. The return is only reached if that
+         // call does not throw.
+         if(nativeModel==((void*)0)){ExceptionIxsazo.ThrowException(); return null;}
+         HModel model;
+         int index;
+         model=null;
+         index=hhh15926.hhh6758.hhh14051(nativeModel);
+         // An index of -1 means no wrapper is registered yet; otherwise the registered wrapper is
+         // reused.
+         if(index==-1)model=new HModel(nativeModel);
+         else model=(HModel)hhh14692.hhh12374.hhh13938(index).hhh8881();
+         return model;
+		}
+
+		/// <summary> 
+        /// Get the smallest integer that can be used as index to expressions. 
+        /// </summary>
+		public unsafe long GetSize()
+		{
+			// The native size is unsigned and is narrowed to long by prune after the error check.
+			ulong nativeSize=hhh15926.hhh6758.hhh8860(this.hhh8056());
+	      // Any pending native error is checked before the size is converted, so a failed call is
+	      // not read as a size.
+	      ExceptionIxsazo.ThrowException();
+	      long size;
+	      size=hhh16791.prune(nativeSize);
+			return size;
+		}
+
+		/// <summary> 
+        /// Specify the number of expressions to be created for each interval. The discretization expressions are evaluated at randomly sampled points and assigned according to relative sample frequencies. Use infinity if the discretization intervals are sufficiently narrow to that a Gaussian approximation to the discretization expressions is sufficient.
+        /// </summary>
+        /// <param name="count">The number of times to sample within an interval.
+        /// 
+        /// </param>
+		public unsafe void SetNumberOfSamplesPerInterval( long  count)
+		{
+         // The count is pruned to the native type before the call, and a non-success status
+         // becomes an exception.
+         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16334(hhh8056(),hhh16791.prune(count)));
+		}
+
+		/// <summary> 
+        /// The number of times to sample within a discretization interval.
+        /// </summary>
+		public unsafe long GetNumberOfSamplesPerInterval()
+		{
+			// A negative native result signals an error and is turned into an exception before the
+			// value is converted.
+			long count=hhh15926.hhh6758.hhh16360(this.hhh8056());
+			ExceptionIxsazo.ThrowIfUnderZero(count);
+			long result;
+	      result=hhh16791.prune((ulong)count);
+			return result;
+		}
+
+		/// <summary> 
+        /// An Expression that represents the value of an expression at a given index. The lower bound of an interval has a specific index. Expressions are also given specific indices. If the interval contains a crossing point, the crossing point also has a specific index. The actual indexes are returned from the GetSize and DiscretizationIntervalNode methods. 
+        /// </summary>
+        /// <param name="index">The index of the expression to get. 
+        /// </param>
+		public unsafe Expression GetExpression( long  index)
+		{
+			// The index is pruned to the native type, and a null result, for example from an index
+			// out of range, is raised as an exception.
+			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.hhh8056(),hhh16791.prune(index));
+	      ExceptionIxsazo.ThrowIfNull(nativeExpression);
+			// Expression.hhh11249 builds the managed expression tree from the native expression.
+			Expression expression; expression=Expression.hhh11249(nativeExpression);
+			return expression;
+		}
+		
+		/// <summary> 
+        /// Sets the Expression that represents the value of an expression at a given index. The lower bound of an interval has a specific index. Expressions are also given specific indices. If the interval contains a crossing point, the crossing point also has a specific index. The actual indexes are returned from the GetSize and DiscretizationIntervalNode methods. 
+        /// </summary>
+        /// <param name="index">The index of the expression to set.
+        /// </param>
+        /// <param name="expression">The expression to set.
+        /// </param>
+		public unsafe void SetExpression( long  index, Expression expression)
+		{
+			// A native copy of the expression is built first, and construction errors are raised
+			// before the model is touched.
+			void * nativeExpression; nativeExpression=expression.hhh14502();
+	      ExceptionIxsazo.ThrowException();
+         // If the native set fails, the native expression built above is released so it is not
+         // leaked, and the exception is rethrown.
+         try{
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh7018(hhh8056(),hhh16791.prune(index),nativeExpression));
+         }
+         catch(ExceptionIxsazo exception){
+            hhh15926.hhh6758.hhh13552(nativeExpression);
+            throw exception;
+         }
+		}
+
+		/// <summary> 
+        /// Get the Expression from a String and set it according to a given index. The String uses the syntax der Ixsazo language as specified by the HAPI API documentation. 
+        /// </summary>
+        /// <param name="index">The index of the expression to set. 
+        ///
+        /// </param>
+        ///  
+        /// <param name="expression">The string representation of the expression. The syntax for this string is specified in the HAPI API documentation.
+        ///
+        /// </param>
+        /// <param name="parseListener">A custom parse listener.
+        /// </param>
+		public void SetExpressionFromString( long  index, System.String  expression, ParseListener parseListener)
+		{
+         // The model is passed to the parser as context for the expression, and parse errors go to
+         // parseListener.
+         Expression parsedExpression=Expression.StringToExpression(expression,this,parseListener);
+         this.SetExpression(index,parsedExpression);
+		}
+	}
+}

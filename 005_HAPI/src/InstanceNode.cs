@@ -1,0 +1,137 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Instance node whose native object is created by the engine and then linked back to this
+    /// wrapper.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("b042230a-8d52-edbf-d3da-f10f34bd7426")]
+    public class InstanceNode : Node
+    {
+        /// <summary>
+        /// Both classes must be non-null and alive before any native call is made.
+        /// </summary>
+        internal unsafe InstanceNode(Class home, Class instanceOf)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(home == null || instanceOf == null);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!home.IsAlive() || !instanceOf.IsAlive());
+
+            unsafe
+            {
+                void* result = hhh15926.hhh6758.hhh11086(home.hhh8056(), instanceOf.hhh8056());
+                ExceptionIxsazo.ThrowIfNull(result);
+                // The handle must be created before hhh8056 is used on the next line, since that
+                // method reads it.
+                hhh12488 = new hhh14692.hhh6893(this, result);
+                // Registers the wrapper index with the native node so later lookups return this
+                // same object.
+                hhh15926.hhh6758.hhh15185(hhh8056(), hhh14692.hhh12374.hhh13455(hhh12488));
+            }
+        }
+
+        internal unsafe InstanceNode(void* nodePtr) : base(nodePtr)
+        {}
+
+        public override Node.Category GetCategory()
+        {
+            Node.Category myCategory = Node.Category.H_CATEGORY_INSTANCE;
+            return myCategory;
+        }
+
+        public override Node.Kind GetKind()
+        {
+            Node.Kind myKind = Node.Kind.H_KIND_DISCRETE;
+            return myKind;
+        }
+
+        /// <summary>
+        /// Returns the actual input bound to the given formal input; a null native result throws.
+        /// </summary>
+        public unsafe Node GetInput(Node formalInput)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(formalInput);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
+            unsafe
+            {
+                void* result = hhh15926.hhh6758.hhh12901(hhh8056(), formalInput.hhh8056());
+                ExceptionIxsazo.ThrowIfNull(result);
+                Node myNode = Node.hhh9046(result);
+                return myNode;
+            }
+        }
+
+        public unsafe Class GetInstanceClass()
+        {
+            void* result = hhh15926.hhh6758.hhh12183(hhh8056());
+            ExceptionIxsazo.ThrowIfNull(result);
+            Class myClass = Class.hhh9046(result);
+            return myClass;
+        }
+
+        /// <summary>
+        /// Unlike GetInput, a null native result is passed on to the lookup instead of being
+        /// checked here.
+        /// </summary>
+        public unsafe Node GetOutput(Node output)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(output);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!output.IsAlive());
+            unsafe
+            {
+                Node result = Node.hhh9046(hhh15926.hhh6758.hhh14888(hhh8056(), output.hhh8056()));
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Outputs are read from the instance class rather than from the node itself.
+        /// </summary>
+        public unsafe NodeList GetOutputs()
+        {
+            void* aPtr = hhh15926.hhh6758.hhh12183(hhh8056());
+            ExceptionIxsazo.ThrowIfNull(aPtr);
+            NodeList nodeList = new NodeList(hhh15926.hhh6758.hhh15314(aPtr));
+            return nodeList;
+        }
+
+        /// <summary>
+        /// Both nodes are checked for null and liveness before the native call.
+        /// </summary>
+        public unsafe void SetInput(Node formalInput, Node actualInput)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(formalInput == null || actualInput == null);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive() || !actualInput.IsAlive());
+
+            unsafe
+            {
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh11638(hhh8056(), formalInput.hhh8056(), actualInput.hhh8056()));
+            }
+        }
+
+        public unsafe void SubstituteClass(Class newClass)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(newClass);
+            ExceptionIxsazo.ThrowArgumentIsNull(newClass);
+            unsafe
+            {
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15625(hhh8056(), newClass.hhh8056()));
+            }
+        }
+
+        /// <summary>
+        /// Removes the binding for the formal input; engine errors surface through ThrowException.
+        /// </summary>
+        public unsafe void UnsetInput(Node formalInput)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(formalInput);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
+            unsafe
+            {
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16073(hhh8056(), formalInput.hhh8056()));
+            }
+        }
+    } //End of class definition
+} //End of namespace definition

@@ -1,0 +1,64 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Interval chance node; state values are interval bounds held by the engine.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("1e999ba8-ef0e-26d9-db9b-b1abdb956713")]
+    public class IntervalDCNode : DiscreteChanceNode, NumericDiscreteNode
+    {
+        internal IntervalDCNode(NetworkModel belongsTo)
+            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7918)
+        {}
+
+        internal IntervalDCNode(DiscreteNode node)
+            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7918)
+        {}
+
+        internal unsafe IntervalDCNode(void* nodePtr) : base(nodePtr)
+        {}
+
+        /// <summary>
+        /// A negative index from the engine signals an error and throws.
+        /// </summary>
+        public unsafe Int64 GetStateIndex(double value)
+        {
+            Int64 result;
+            Int64 stateIndex = hhh15926.hhh6758.hhh9139(hhh8056(), value);
+            ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
+            result = stateIndex;
+            return result;
+        }
+
+        /// <summary>
+        /// The index is narrowed with prune; a negative value is treated as an error, so negative
+        /// state values cannot be returned.
+        /// </summary>
+        public unsafe double GetStateValue(Int64 s)
+        {
+            double result;
+            double value = hhh15926.hhh6758.hhh11164(hhh8056(), hhh16791.prune(s));
+            ExceptionIxsazo.ThrowIfUnderZero(value);
+            result = value;
+            return result;
+        }
+
+        public unsafe void SetStateValue(Int64 s, double v)
+        {
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(hhh8056(), hhh16791.prune(s), v));
+        }
+
+        /// <summary>
+        /// A negative result is treated as an error as well.
+        /// </summary>
+        public unsafe double GetQuantile(double probability)
+        {
+            double result = hhh15926.hhh6758.hhh10374(hhh8056(), probability);
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+    } //End of class definition
+} //End of namespace definition

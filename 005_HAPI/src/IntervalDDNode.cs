@@ -1,0 +1,63 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Interval decision node with the same state accessors as the chance variant.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("f74bfb83-8262-e701-7fa5-a8e596e53fc5")]
+    public class IntervalDDNode : DiscreteDecisionNode, NumericDiscreteNode
+    {
+        internal IntervalDDNode(NetworkModel belongsTo)
+            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7918)
+        {}
+
+        internal IntervalDDNode(DiscreteNode node)
+            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7918)
+        {}
+
+        internal unsafe IntervalDDNode(void* nodePtr): base(nodePtr)
+        {}
+
+        /// <summary>
+        /// A negative engine result throws.
+        /// </summary>
+        public unsafe Int64 GetStateIndex(double value)
+        {
+            Int64 result;
+            Int64 stateIndex = hhh15926.hhh6758.hhh9139(hhh8056(), value);
+            ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
+            result = stateIndex;
+            return result;
+        }
+
+        /// <summary>
+        /// The index is narrowed with prune; a negative value throws, as in the chance variant.
+        /// </summary>
+        public unsafe double GetStateValue(Int64 s)
+        {
+            double result;
+            double value = hhh15926.hhh6758.hhh11164(hhh8056(), hhh16791.prune(s));
+            ExceptionIxsazo.ThrowIfUnderZero(value);
+            result = value;
+            return result;
+        }
+
+        public unsafe void SetStateValue(Int64 s, double v)
+        {
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(hhh8056(), hhh16791.prune(s), v));
+        }
+
+        /// <summary>
+        /// Quantile below zero is reported as an error.
+        /// </summary>
+        public unsafe double GetQuantile(double probability)
+        {
+            double result = hhh15926.hhh6758.hhh10374(hhh8056(), probability);
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+    } //End of class definition
+} //End of namespace definition

@@ -1,0 +1,224 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Wrapper for a native junction tree; every call goes through hhh8056, which first checks that
+    /// the native object is still alive.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("e8fc2d88-d70b-adb7-27f9-b1c38f6e0332")]
+    public class JunctionTree
+    {
+        internal hhh14692.hhh6893 hhh12488;
+
+        /// <summary>
+        /// Throws ExceptionObjectNotAlive rather than passing a stale pointer to the engine.
+        /// </summary>
+        internal unsafe void* hhh8056()
+        {
+            if (!hhh12488.hhh14524())
+                throw new ExceptionObjectNotAlive();
+            unsafe
+            {
+                void* result = hhh12488.hhh15790();
+                return result;
+            }
+        }
+
+        public bool IsAlive()
+        {
+            return (hhh12488.hhh14524());
+        }
+
+        /// <summary>
+        /// Registers this wrapper's index with the native tree so hhh9046 can find it again.
+        /// </summary>
+        internal unsafe JunctionTree(void* jtPtr)
+        {
+            unsafe
+            {
+                ExceptionIxsazo.ThrowIfNull(jtPtr);
+                hhh12488 = new hhh14692.hhh6893(this, jtPtr);
+                hhh15926.hhh6758.hhh15371(hhh8056(), hhh14692.hhh12374.hhh13455(hhh12488));
+            }
+        }
+
+        /// <summary>
+        /// Returns the existing wrapper for a pointer when one is registered, so each native tree
+        /// maps to one managed object.
+        /// </summary>
+        internal static unsafe JunctionTree hhh9046(void* jtPtr)
+        {
+            // A null pointer means the engine failed; the pending error is raised, and null is
+            // returned only if none was pending.
+            if ((void*)0 == jtPtr)
+            {
+                ExceptionIxsazo.ThrowException();
+                return null;
+            }
+
+            int objectIndex;
+            JunctionTree oldObject = null;
+            unsafe
+            {
+                objectIndex = hhh15926.hhh6758.hhh6284(jtPtr);
+            }
+            // An index of -1 means no wrapper is registered yet, so a new one is created and
+            // registered.
+            if (-1 == objectIndex)
+            {
+                oldObject = new JunctionTree(jtPtr);
+            }
+            else
+            {
+                oldObject = (JunctionTree)hhh14692.hhh12374.hhh13938(objectIndex).hhh8881();
+            }
+
+            return oldObject;
+        }
+
+        public unsafe bool CgEvidenceIsPropagated()
+        {
+            bool result;
+            unsafe
+            {
+                // CheckBoolean turns the engine's status into a bool, raising any reported error.
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh14387(hhh8056()));
+                return result;
+            }
+        }
+
+        public unsafe bool EquilibriumIs(Domain.Equilibrium equilibrium)
+        {
+            bool result;
+            unsafe
+            {
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh8590(hhh8056(), Domain.toC(equilibrium)));
+                return result;
+            }
+        }
+
+        public unsafe bool EvidenceIsPropagated()
+        {
+            bool result;
+            unsafe
+            {
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh7404(hhh8056()));
+                return result;
+            }
+        }
+
+        public unsafe bool EvidenceModeIs(Domain.EvidenceMode mode)
+        {
+            bool result;
+            unsafe
+            {
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh11400(hhh8056(), Domain.toC(mode)));
+                return result;
+            }
+        }
+
+        public unsafe bool EvidenceToPropagate()
+        {
+            bool result;
+            unsafe
+            {
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh9567(hhh8056()));
+                return result;
+            }
+        }
+
+        public unsafe CliqueList GetCliques()
+        {
+            CliqueList cliques;
+            unsafe
+            {
+                cliques = new CliqueList(hhh15926.hhh6758.hhh14287(hhh8056()));
+                return cliques;
+            }
+        }
+
+        /// <summary>
+        /// A negative conflict value is treated as an engine error.
+        /// </summary>
+        public unsafe double GetConflict()
+        {
+            double result = hhh15926.hhh6758.hhh14660(hhh8056());
+            ExceptionIxsazo.ThrowIfUnderZero(result);
+            return result;
+        }
+
+        public unsafe Clique GetRoot()
+        {
+            unsafe
+            {
+                Clique root = Clique.hhh9046(hhh15926.hhh6758.hhh15680(hhh8056()));
+                return root;
+            }
+        }
+
+        public unsafe bool LikelihoodIsPropagated()
+        {
+            bool result;
+            unsafe
+            {
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10513(hhh8056()));
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Both modes are converted to engine values before the call; a failure status throws.
+        /// </summary>
+        public unsafe void Propagate(Domain.Equilibrium equilibrium, Domain.EvidenceMode evidenceMode)
+        {
+            unsafe
+            {
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh17097(hhh8056(), Domain.toC(equilibrium),
+                                                                        Domain.toC(evidenceMode)));
+            }
+        }
+
+        public unsafe bool TablesToPropagate()
+        {
+            bool result;
+            unsafe
+            {
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10140(hhh8056()));
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// The unsigned size is narrowed to Int64 by prune, after the engine error is checked.
+        /// </summary>
+        public unsafe Int64 GetTotalCGSize()
+        {
+            Int64 result;
+            unsafe
+            {
+                UInt64 totalCGSize = hhh15926.hhh6758.hhh7946(hhh8056());
+                ExceptionIxsazo.ThrowException();
+                result = hhh16791.prune(totalCGSize);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Same pattern as GetTotalCGSize: check the error first, then narrow.
+        /// </summary>
+        public unsafe Int64 GetTotalSize()
+        {
+            Int64 result;
+            unsafe
+            {
+                UInt64 totalSize = hhh15926.hhh6758.hhh16019(hhh8056());
+                ExceptionIxsazo.ThrowException();
+                result = hhh16791.prune(totalSize);
+                return result;
+            }
+        }
+    } //End of class definition
+} //End of namespace definition

@@ -1,0 +1,92 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// COM sees this list only through IJunctionTreeList.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None),
+    ComDefaultInterface(typeof(HVBA.IJunctionTreeList)),
+    Guid("e7c581c0-6e6c-e3f2-ceee-92c45b24d6e0")]
+    public class JunctionTreeList : List<JunctionTree>, HVBA.IJunctionTreeList
+    {
+        public JunctionTreeList()
+            : base()
+        {}
+
+        /// <summary>
+        /// Walks the engine's linked list until the next pointer is null; each element reuses its
+        /// existing wrapper when one exists.
+        /// </summary>
+        internal unsafe JunctionTreeList(void* listPtr) : base()
+        {
+            unsafe
+            {
+                ExceptionIxsazo.ThrowIfNull(listPtr);
+                void* classPtr = listPtr;
+                while ((void*)0 != classPtr)
+                {
+                    this.Add(JunctionTree.hhh9046(classPtr));
+                    classPtr = hhh15926.hhh6758.hhh7317(classPtr);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Collects the native handles in list order.
+        /// </summary>
+        internal List<hhh14692.hhh6893> hhh7666()
+        {
+            List<hhh14692.hhh6893> ixsazo = new List<hhh14692.hhh6893>();
+            foreach (JunctionTree jt in this)
+            {
+                ixsazo.Add(jt.hhh12488);
+            }
+
+            return ixsazo;
+        }
+
+        /// <summary>
+        /// Non-generic enumerator for COM clients.
+        /// </summary>
+        public new IEnumerator GetEnumerator()
+        {
+            IEnumerator e = base.GetEnumerator();
+            return e;
+        }
+
+        JunctionTree HVBA.IJunctionTreeList.this[Int32 index]
+        {
+            get {
+                JunctionTree e = base[index];
+                return e;
+            }
+            set {
+                base[index] = value;
+            }
+        }
+
+        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1)
+        {
+            Int32 index = base.IndexOf(p0, p1);
+            return index;
+        }
+
+        /// <summary>
+        /// Searches count elements from the start index; returns -1 when not found.
+        /// </summary>
+        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1, Int32 p2)
+        {
+            Int32 index = base.IndexOf(p0, p1, p2);
+            return index;
+        }
+
+        void HVBA.IJunctionTreeList.Reverse()
+        {
+            base.Reverse();
+        }
+    } //End of class definition
+} //End of namespace definition

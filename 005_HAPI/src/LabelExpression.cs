@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+
+
+namespace HAPI
+{
+    /// <summary>
+    /// Constant expression holding a label string.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("a269476c-459e-4694-635e-38656abe542a")]
+    public class LabelExpression : ConstantExpression
+    {
+        internal string value;
+
+        /// <summary>
+        /// A null label throws; an empty one is not rejected here.
+        /// </summary>
+        internal LabelExpression(string label)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(label);
+            value = label;
+        }
+
+        public string GetLabel()
+        {
+            string result = value;
+            return (result);
+        }
+
+        public override Expression.Operator GetOperator()
+        {
+            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_LABEL;
+            return myOperator;
+        }
+
+
+        /// <summary>
+        /// Builds a native label expression from the stored string; a null result throws.
+        /// </summary>
+        internal unsafe override void* hhh14502()
+        {
+            unsafe
+            {
+                void* result = hhh15926.hhh6758.hhh14706(value);
+                ExceptionIxsazo.ThrowIfNull(result);
+                return result;
+            }
+        }
+    } //End of class definition
+} //End of namespace definition

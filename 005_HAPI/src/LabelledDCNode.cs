@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Labelled chance node.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("53ca187e-7002-ce01-b19e-b5874a44d4cc")]
+    public class LabelledDCNode : DiscreteChanceNode
+    {
+        internal LabelledDCNode(NetworkModel belongsTo)
+            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal LabelledDCNode(DiscreteNode node)
+            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal unsafe LabelledDCNode(void* nodePtr) : base(nodePtr)
+        {}
+
+        /// <summary>
+        /// Passes the new state order to the engine; a null array throws first, and other errors
+        /// come back from the engine call.
+        /// </summary>
+        public unsafe void ReorderStates(string[] order)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(order);
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh12334(hhh8056(), order));
+        }
+    } //End of class definition
+} //End of namespace definition

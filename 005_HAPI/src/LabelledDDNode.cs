@@ -1,0 +1,33 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Labelled decision node.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("615cca1e-1ce5-73d9-8e80-2fb818f92fb2")]
+    public class LabelledDDNode : DiscreteDecisionNode
+    {
+        internal LabelledDDNode(NetworkModel belongsTo)
+            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal LabelledDDNode(DiscreteNode node)
+            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal unsafe LabelledDDNode(void* nodePtr) : base(nodePtr)
+        {}
+
+        /// <summary>
+        /// A null order throws before the engine sees it.
+        /// </summary>
+        public unsafe void ReorderStates(string[] order)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(order);
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh12334(hhh8056(), order));
+        }
+    } //End of class definition
+} //End of namespace definition

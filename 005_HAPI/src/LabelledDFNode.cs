@@ -1,0 +1,33 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Labelled function node.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("34b437ce-2f21-118b-d027-5154a8b8842e")]
+    public class LabelledDFNode : DiscreteFunctionNode
+    {
+        internal LabelledDFNode(NetworkModel belongsTo)
+            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal LabelledDFNode(DiscreteFunctionNode node)
+            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh5920)
+        {}
+
+        internal unsafe LabelledDFNode(void* nodePtr) : base(nodePtr)
+        {}
+
+        /// <summary>
+        /// A null order throws before the engine sees it.
+        /// </summary>
+        public unsafe void ReorderStates(string[] order)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(order);
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh12334(hhh8056(), order));
+        }
+    } //End of class definition
+} //End of namespace definition

@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace HAPI
+{
+    /// <summary>
+    /// Base-10 logarithm over a single operand.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.AutoDual),
+    Guid("345f11f6-2515-7208-d517-72db1b65004c")]
+    public class Log10Expression : CompositeExpression
+    {
+        internal Log10Expression(ExpressionList arguments)
+            : base(arguments)
+        {}
+
+        internal Log10Expression(Expression argument): base(new ExpressionList(argument))
+        {}
+
+        public override Expression.Operator GetOperator()
+        {
+            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_LOG10;
+            return myOperator;
+        }
+    } //End of class definition
+} //End of namespace definition

@@ -1,0 +1,54 @@
+namespace HAPI
+{
+	using System.Runtime.InteropServices;
+	
+	/// <summary> 
+    /// A node expression.
+    /// </summary>
+	[GuidAttribute("c2b0b024-6792-5e90-deb2-831b31894378"), ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
+	public class NodeExpression : Expression
+    {
+		/// <summary>
+		/// Holds the referenced node. The constructor rejects null, so GetNode never returns null
+		/// for wrappers built here.
+		/// </summary>
+		internal Node n = null;
+		
+		/// <summary> 
+        /// Constructor.  
+        /// </summary>
+        /// <param name="node">The node that this expression refers to.</param>
+		internal NodeExpression(Node node)
+		{
+			ExceptionIxsazo.ThrowArgumentIsNull(node);
+			n = node;
+		}
+		
+		/// <summary> 
+        /// Get the node that this expression refers to.
+        /// </summary>
+		public Node GetNode()
+		{
+			return n;
+		}
+		
+		public override Expression.Operator GetOperator()
+		{
+			return Expression.Operator.H_OPERATOR_NODE;
+		}
+
+		/// <summary>
+		/// Builds a native node expression for n, which throws through hhh8056 if the node is no
+		/// longer alive.
+		/// </summary>
+		internal override unsafe void * hhh14502()
+		{
+			void * nativeExpression=hhh15926.hhh6758.hhh12504(n.hhh8056());
+			// A null native result is raised as an exception instead of being passed up.
+			ExceptionIxsazo.ThrowIfNull(nativeExpression);
+			void * result;
+         result=nativeExpression;
+         return result;
+		}
+	}
+}

@@ -1,0 +1,108 @@
+namespace HAPI
+{
+	using System.Runtime.InteropServices;
+	
+	/// <summary> 
+    /// A deterministic node where all states must be castable to double. 
+    /// </summary>
+	[GuidAttribute("e2c42772-c617-55e2-3f8b-610d7d7c3f6a"), ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
+	public class NumberedDFNode : DiscreteFunctionNode
+        , NumericDiscreteNode
+	{
+		/// <summary> 
+        /// Creates a new NumberedDFNode. 
+        /// <p>NumberedDFNodes are mainly useful for discretized nodes, and thus have no meaningful semantics by themselves. They are to be used via the numeric discrete node interface.</p>
+        /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
+        /// </summary>
+        /// <param name="belongsTo">The network that the new instance will belong to.</param>
+		internal NumberedDFNode(NetworkModel belongsTo) : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7144)
+		{
+		}
+		
+		/// <summary> 
+        /// Creates a new NumberedDFNode. 
+        /// <p>This function creates a copy of a DiscreteFunctionNode. The new node is a NumberedDFNode, but otherwise identical to node.</p>
+        /// <p>NumberedDFNodes are mainly useful for discretized nodes, and thus have no meaningful semantics by themselves. They are to be used via the numeric discrete node interface.</p>
+        /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
+        /// </summary>
+        /// <param name="node">The node to copy.</param>
+		internal NumberedDFNode(DiscreteFunctionNode node) : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7144)
+		{
+		}
+		
+		/// <summary> 
+        /// Instantiate an existing NumberedDFNode given a pointer to the native node. This constructor is only used internally.
+        /// </summary>
+        /// <param name="nativeNode">Pointer to the native node.
+        ///
+        /// @unharvested</param>
+        internal unsafe NumberedDFNode(void * nativeNode) : base(nativeNode)
+		{
+		}
+		
+		/// <summary> 
+        /// Get the index of the state that corrensponds to a given value. 
+        /// </summary>
+        /// <param name="value">The value to find the index for.
+        /// @return the index of the state corresponding to the value.
+        /// @throws ExceptionUndefinedState If no such state exists.</param>
+		public unsafe long GetStateIndex(double value)
+		{
+			// A negative native result means no state matches the value, and it is raised as an
+			// exception.
+			long index=hhh15926.hhh6758.hhh9139(this.hhh8056(),value);
+ 			ExceptionIxsazo.ThrowIfUnderZero(index);
+			long result;
+	      result=index;
+			return result;
+		}
+
+		/// <summary> 
+        /// Get the label of a state. 
+        /// </summary>
+        /// <param name="s">The index of the state to get the label of.
+        /// @return the label of the state.
+        /// @throws ExceptionOutOfRange If the index is out of range.</param>
+		public unsafe double GetStateValue( long  s)
+		{
+			// A negative return is treated as an error, so a negative state value would also throw
+			// here.
+			double stateValue=hhh15926.hhh6758.hhh11164(this.hhh8056(),hhh16791.prune(s));
+ 			ExceptionIxsazo.ThrowIfUnderZero(stateValue);
+			double result;
+	      result=stateValue;
+			return result;
+		}
+
+		/// <summary> 
+        /// Set the label of a state. The labels of the states are used to associate real values with the states of the variable. 
+        /// </summary>
+        /// <param name="s">The index of the state to set the name of.</param>
+        /// <param name="v">The value to set.</param>
+        /// @throws ExceptionUndefinedState If the state is unnamed.  
+		public unsafe void SetStateValue( long  s,  double  v)
+		{
+			// The index is pruned to the native type, and a non-success status becomes an
+			// exception.
+			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(hhh8056(),hhh16791.prune(s),v));
+		}
+
+		/// <summary> 
+        /// Get the smallest state value such that the cumulative probability of the state and the previous state is greather that the specified probability.
+        /// </summary>
+        /// <param name="probability">The given probability. Must be in the closed interval [0,1].</param>
+        /// @throws ExceptionProbability If the cumulative probability of the last state is smaller than probability.
+        /// @throws ExceptionProbabilityZero If the potential is a zero-potential.
+        /// @throws ExceptionProbabilityInterval If probability is not in the closed interval [0,1].
+		public unsafe double GetQuantile(double probability)
+		{
+			// A negative return is treated as an error, so a negative quantile would also throw.
+			double quantile=
+            hhh15926.hhh6758.hhh10374(this.hhh8056(),probability);
+ 			ExceptionIxsazo.ThrowIfUnderZero(quantile);
+			double result;
+	      result=quantile;
+			return result;
+		}
+	}
+}
