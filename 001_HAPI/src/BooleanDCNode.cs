@@ -7,14 +7,14 @@ namespace HAPI {
 	[System.Runtime.InteropServices.Guid("ebe797e5-1c68-278b-b2a7-d3b0b930520a")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
 	public class BooleanDCNode : DiscreteChanceNode {
-		internal BooleanDCNode (NetworkModel belongsTo) : 
+		public BooleanDCNode (NetworkModel belongsTo) : 
 			base (belongsTo, Callbacks.Constants.StatusCode.Value31) { }
 
 		/// <summary>
 		/// Rewraps an existing discrete node: its handle moves to this object and the old wrapper
 		/// becomes dead.
 		/// </summary>
-		internal BooleanDCNode (DiscreteNode node) : 
+		public BooleanDCNode (DiscreteNode node) : 
 			base (node.Handle, Callbacks.Constants.StatusCode.Value31) { }
 
 		internal unsafe BooleanDCNode (void* hPtr) : base (hPtr) {}

@@ -7,13 +7,13 @@ namespace HAPI {
 	[System.Runtime.InteropServices.Guid("c8388336-5a79-e78b-ebd1-98dff47b9654")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
 	public class BooleanDDNode : DiscreteDecisionNode {
-		internal BooleanDDNode (NetworkModel belongsTo) : 
+		public BooleanDDNode (NetworkModel belongsTo) : 
 			base (belongsTo, Callbacks.Constants.StatusCode.Value31) { }
 
 		/// <summary>
 		/// Takes over the given node's handle, leaving the old wrapper dead.
 		/// </summary>
-		internal BooleanDDNode (DiscreteNode node) : 
+		public BooleanDDNode (DiscreteNode node) : 
 			base (node.Handle, Callbacks.Constants.StatusCode.Value31) { }
 
 		internal unsafe  BooleanDDNode (void* hPtr) : base (hPtr) {}

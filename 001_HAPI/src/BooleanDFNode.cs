@@ -7,13 +7,13 @@ namespace HAPI {
 	[System.Runtime.InteropServices.Guid("82f54ffb-9048-1510-f689-0d3df351e67a")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
 	public class BooleanDFNode : DiscreteFunctionNode {
-		internal BooleanDFNode (NetworkModel belongsTo) : 
+		public BooleanDFNode (NetworkModel belongsTo) : 
 			base (belongsTo, Callbacks.Constants.StatusCode.Value31) { }
 
 		/// <summary>
 		/// Takes over the given node's handle, leaving the old wrapper dead.
 		/// </summary>
-		internal BooleanDFNode (DiscreteFunctionNode node) : 
+		public BooleanDFNode (DiscreteFunctionNode node) : 
 			base (node.Handle, Callbacks.Constants.StatusCode.Value31) { }
 
 		internal unsafe BooleanDFNode (void* hPtr) : base (hPtr) {}

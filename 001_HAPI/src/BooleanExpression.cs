@@ -12,7 +12,7 @@ namespace HAPI {
         /// </summary>
         internal System.Boolean value;
 
-	    internal BooleanExpression (System.Boolean boolean) {
+	    public BooleanExpression (System.Boolean boolean) {
             value = boolean;
         }
 
@@ -24,7 +24,7 @@ namespace HAPI {
             return Operator.H_OPERATOR_BOOLEAN;
         }
 
-	    internal unsafe override void* CreateNativeBoolean() {
+	    internal unsafe override void* CreateHandle() {
 		    // The boolean is passed as 1 or 0; a null result throws rather than returning an empty
 		    // native expression.
 		    void* result = NativeBridge.AllocateBuffer(value ? 1 : 0);

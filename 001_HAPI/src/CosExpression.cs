@@ -21,7 +21,7 @@ namespace HAPI
 		/// A single operand is wrapped in a one-element ExpressionList, so both constructors reach
 		/// the base with a list.
 		/// </summary>
-		internal CosExpression(Expression argument)
+		public CosExpression(Expression argument)
 			: base(new ExpressionList(argument))
 		{}
 

@@ -21,7 +21,7 @@ namespace HAPI
 		/// A single operand is wrapped in a one-element ExpressionList, so both constructors reach
 		/// the base with a list.
 		/// </summary>
-		internal CoshExpression(Expression argument)
+		public CoshExpression(Expression argument)
 			: base(new ExpressionList(argument))
 		{}
 

@@ -42,7 +42,7 @@ namespace HAPI
 			NativeBridge.SelectDataSetAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
 		}
 
-		internal unsafe DataSet(string csvStringOrFileName, char separator, ParseListener parseListener)
+		public unsafe DataSet(string csvStringOrFileName, char separator, ParseListener parseListener)
 		{
 			ExceptionIxsazo.ThrowArgumentIsNull((object)csvStringOrFileName);
 			ExceptionIxsazo.ThrowArgumentIsNull((object)parseListener);
@@ -87,7 +87,7 @@ namespace HAPI
 		/// </returns>
 		public Object GetUserData()
 		{
-			return this.Handle.GetData();
+			return this.Handle.GetUserData();
 		}
 		/// <summary>
 		/// Set the user data for this data set.
@@ -97,7 +97,7 @@ namespace HAPI
 		/// <seealso cref="ExceptionIxsazo" />
 		public void SetUserData(Object data)
 		{
-			this.Handle.SetData(data);
+			this.Handle.SetUserData(data);
 		}
 		/// <summary>
 		/// Return the number of columns within the data set. 

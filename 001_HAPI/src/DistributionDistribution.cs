@@ -13,7 +13,7 @@ namespace HAPI
 		/// The argument list is wrapped in a new ExpressionList before it reaches the base, unlike
 		/// the other operators, which pass theirs through.
 		/// </summary>
-		internal DistributionDistribution(ExpressionList arguments) 
+		public DistributionDistribution(ExpressionList arguments) 
 			: base(new ExpressionList(arguments))
 		{}
 

@@ -17,7 +17,7 @@ namespace HAPI
 		/// <summary>
 		/// Operand order matters: the nominator goes first and the denominator second in the list.
 		/// </summary>
-		internal DivideExpression(Expression nominator, Expression denominator)
+		public DivideExpression(Expression nominator, Expression denominator)
 			: base(new ExpressionList(nominator, denominator))
 		{}
 		internal DivideExpression(ExpressionList arguments) 

@@ -21,7 +21,7 @@ namespace HAPI
         /// <summary>
         /// Wraps the single argument in a new one-element list, so the base always receives a list.
         /// </summary>
-        internal ExpExpression(Expression argument) : base (new ExpressionList(argument))
+        public ExpExpression(Expression argument) : base (new ExpressionList(argument))
         {
         }
         /// <summary>

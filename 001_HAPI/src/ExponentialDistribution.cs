@@ -19,14 +19,14 @@ namespace HAPI
         /// One-argument form: the list holds only the scale, so a location is simply absent, not
         /// zero.
         /// </summary>
-        internal ExponentialDistribution(Expression scale) : base (new ExpressionList(scale))
+        public ExponentialDistribution(Expression scale) : base (new ExpressionList(scale))
         {
         }
         /// <summary>
         /// Order matters: scale comes first and location second, matching the positional list read
         /// by the base.
         /// </summary>
-        internal ExponentialDistribution(Expression scale, Expression location) : base (new ExpressionList(scale, location))
+        public ExponentialDistribution(Expression scale, Expression location) : base (new ExpressionList(scale, location))
         {
         }
         /// <summary>

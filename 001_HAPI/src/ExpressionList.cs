@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ExceptionState;
+using static HAPI.ExceptionState;
 
 namespace HAPI
 {

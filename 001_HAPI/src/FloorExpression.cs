@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// Single-argument convenience form that builds the one-element list.
         /// </summary>
-        internal FloorExpression(Expression argument) : base (new ExpressionList(argument))
+        public FloorExpression(Expression argument) : base (new ExpressionList(argument))
         {
         }
         /// <summary>

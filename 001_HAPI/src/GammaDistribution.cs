@@ -18,13 +18,13 @@ namespace HAPI
         /// <summary>
         /// Two-argument form: shape first, then scale; the location is omitted, not set to zero.
         /// </summary>
-        internal GammaDistribution(Expression shape, Expression scale) : base (new ExpressionList(shape, scale))
+        public GammaDistribution(Expression shape, Expression scale) : base (new ExpressionList(shape, scale))
         {
         }
         /// <summary>
         /// Three positional arguments in shape, scale, location order.
         /// </summary>
-        internal GammaDistribution(Expression shape, Expression scale, Expression location) : base (new ExpressionList(shape, scale, location))
+        public GammaDistribution(Expression shape, Expression scale, Expression location) : base (new ExpressionList(shape, scale, location))
         {
         }
         /// <summary>

@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// p is the sole argument, wrapped into a one-element list.
         /// </summary>
-        internal GeometricDistribution(Expression p) : base (new ExpressionList(p))
+        public GeometricDistribution(Expression p) : base (new ExpressionList(p))
         {
         }
         /// <summary>

@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// Order is significant: true when argument1 is greater than argument2.
         /// </summary>
-        internal GreaterThanExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
+        public GreaterThanExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
         {
         }
         /// <summary>

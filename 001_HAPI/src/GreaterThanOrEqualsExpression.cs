@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// Operand order matters: argument1 is on the left of the &gt;= comparison.
         /// </summary>
-        internal GreaterThanOrEqualsExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
+        public GreaterThanOrEqualsExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
         {
         }
         /// <summary>

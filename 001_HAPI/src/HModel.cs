@@ -29,7 +29,7 @@ namespace HAPI {
     /// </summary>
     internal unsafe HModel(void* pointer) {
       this.Handle = new Callbacks.ObjectHandle(this, pointer);
-      RT.SelectClusterAt(GetHandle(), Callbacks.HandleRegistry.AddHandle(Handle));
+      RT.SelectClusterAt(GetHandle(), Callbacks.HandleRegistry.Register(Handle));
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ namespace HAPI {
       // wrapping it.
       ExceptionIxsazo.ThrowIfNull(pointer);
       Handle = new Callbacks.ObjectHandle(this, pointer);
-      RT.SelectClusterAt(GetHandle(), Callbacks.HandleRegistry.AddHandle(Handle));
+      RT.SelectClusterAt(GetHandle(), Callbacks.HandleRegistry.Register(Handle));
     }
 
     public unsafe void Delete() {
@@ -72,7 +72,7 @@ namespace HAPI {
       if (e == -1)
         n = new HModel(pointer);
       else
-        n = (HModel)Callbacks.HandleRegistry.GetHandle(e).GetTarget();
+        n = (HModel)Callbacks.HandleRegistry.Lookup(e).GetOwner();
       return n;
     }
 

@@ -19,7 +19,7 @@ namespace HAPI
         /// Positional order is condition, then-value, else-value; swapping the two branches inverts
         /// the result.
         /// </summary>
-        internal IfExpression(Expression conditional, Expression first, Expression second) : base (new ExpressionList(conditional, first, second))
+        public IfExpression(Expression conditional, Expression first, Expression second) : base (new ExpressionList(conditional, first, second))
         {
         }
         /// <summary>

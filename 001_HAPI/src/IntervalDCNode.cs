@@ -13,13 +13,13 @@ namespace HAPI
         /// <summary>
         /// Creates a new native node; the constant selects the interval subtype.
         /// </summary>
-        internal IntervalDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
         {
         }
         /// <summary>
         /// Reuses an existing node's handle and applies the interval subtype to it.
         /// </summary>
-        internal IntervalDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
         {
         }
         internal unsafe IntervalDCNode(void* pointer) : base(pointer)

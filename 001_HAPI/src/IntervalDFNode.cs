@@ -13,13 +13,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native function node with the interval subtype.
         /// </summary>
-        internal IntervalDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
         {
         }
         /// <summary>
         /// Reuses the handle of an existing function node.
         /// </summary>
-        internal IntervalDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
         {
         }
         internal unsafe IntervalDFNode(void* pointer) : base(pointer)

@@ -72,7 +72,7 @@ namespace HAPI
                 }
                 else
                 {
-                    a = (JunctionTree) Callbacks.HandleRegistry.Get(index).GetTarget();
+                    a = (JunctionTree) Callbacks.HandleRegistry.Lookup(index).GetOwner();
                 }
             }
             return a;

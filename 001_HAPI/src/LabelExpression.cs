@@ -10,11 +10,11 @@ namespace HAPI
     public class LabelExpression : ConstantExpression
     {
         /// <summary>
-        /// The label is held in managed memory; a native copy is made only when GetNativeValue is
+        /// The label is held in managed memory; a native copy is made only when CreateHandle is
         /// called.
         /// </summary>
         internal string value;
-        internal LabelExpression(string label)
+        public LabelExpression(string label)
         {
             // An empty label passes this check; only null is rejected.
             ExceptionIxsazo.ThrowArgumentIsNull((object) label);
@@ -39,7 +39,7 @@ namespace HAPI
         /// <summary>
         /// Each call allocates a new native value from the label.
         /// </summary>
-        internal override unsafe void* GetNativeValue()
+        internal override unsafe void* CreateHandle()
         {
             void* a;
             unsafe {

@@ -12,13 +12,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native labelled chance node; the constant selects the labelled subtype.
         /// </summary>
-        internal LabelledDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
         {
         }
         /// <summary>
         /// Reuses an existing handle as a labelled node.
         /// </summary>
-        internal LabelledDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
         {
         }
         internal unsafe LabelledDCNode(void* pointer) : base(pointer)

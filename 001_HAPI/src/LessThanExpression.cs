@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// True when argument1 is less than argument2; operand order matters.
         /// </summary>
-        internal LessThanExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
+        public LessThanExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
         {
         }
         /// <summary>

@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// argument1 is the left side of the &lt;= comparison.
         /// </summary>
-        internal LessThanOrEqualsExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
+        public LessThanOrEqualsExpression(Expression argument1, Expression argument2) : base (new ExpressionList(argument1, argument2))
         {
         }
         /// <summary>

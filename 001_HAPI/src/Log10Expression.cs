@@ -18,7 +18,7 @@ namespace HAPI
         /// <summary>
         /// The single argument is wrapped into a one-element list.
         /// </summary>
-        internal Log10Expression(Expression argument) : base (new ExpressionList(argument))
+        public Log10Expression(Expression argument) : base (new ExpressionList(argument))
         {
         }
         /// <summary>

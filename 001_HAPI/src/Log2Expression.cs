@@ -10,7 +10,7 @@ namespace HAPI {
   public class Log2Expression : CompositeExpression {
 
     internal Log2Expression(ExpressionList el) : base(el) { }
-    internal Log2Expression(Expression argument) : base(new ExpressionList(argument)) { }
+    public Log2Expression(Expression argument) : base(new ExpressionList(argument)) { }
 
     /// <summary>
     /// The operator code is the only thing that tells the native side which function this node is.

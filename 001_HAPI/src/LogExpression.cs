@@ -9,7 +9,7 @@ namespace HAPI {
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class LogExpression : CompositeExpression {
     internal LogExpression(ExpressionList al) : base(al) { }
-    internal LogExpression(Expression argument) : base(new ExpressionList(argument)) { }
+    public LogExpression(Expression argument) : base(new ExpressionList(argument)) { }
 
     /// <summary>
     /// Fixed operator code that identifies this node as the logarithm.

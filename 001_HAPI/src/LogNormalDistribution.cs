@@ -10,12 +10,12 @@ namespace HAPI {
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class LogNormalDistribution : CompositeExpression {
     internal LogNormalDistribution(ExpressionList al) : base(al) { }
-    internal LogNormalDistribution(Expression mean, Expression variance) : base(new ExpressionList(mean, variance)) { }
+    public LogNormalDistribution(Expression mean, Expression variance) : base(new ExpressionList(mean, variance)) { }
     /// <summary>
     /// The three-argument form adds the location after mean and variance, so argument order
     /// matters.
     /// </summary>
-    internal LogNormalDistribution(Expression mean, Expression variance, Expression location) : base(new ExpressionList(mean, variance, location)) { }
+    public LogNormalDistribution(Expression mean, Expression variance, Expression location) : base(new ExpressionList(mean, variance, location)) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_LOGNORMAL;
     }

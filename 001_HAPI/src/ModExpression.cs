@@ -12,7 +12,7 @@ namespace HAPI {
     /// <summary>
     /// The first argument is the dividend and the second is the divisor.
     /// </summary>
-    internal ModExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
+    public ModExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_MOD;
     }

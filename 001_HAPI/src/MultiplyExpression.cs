@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The two-argument form builds a list of exactly two factors.
     /// </summary>
-    internal MultiplyExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
+    public MultiplyExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
     internal MultiplyExpression(ExpressionList al) : base(al) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_MULTIPLY;

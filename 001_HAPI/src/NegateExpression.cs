@@ -8,7 +8,7 @@ namespace HAPI {
   [Guid("d366c096-7697-75cb-05bb-671e087ffd33")]
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class NegateExpression : CompositeExpression {
-    internal NegateExpression(Expression argument) : base(new ExpressionList(argument)) { }
+    public NegateExpression(Expression argument) : base(new ExpressionList(argument)) { }
     internal NegateExpression(ExpressionList al) : base(al) { }
     /// <summary>
     /// Fixed operator code that identifies this node as negation.

@@ -12,7 +12,7 @@ namespace HAPI {
     /// <summary>
     /// The order of r and p in the list is what the native side reads.
     /// </summary>
-    internal NegativeBinomialDistribution(Expression r, Expression p) : base(new ExpressionList(r, p)) { }
+    public NegativeBinomialDistribution(Expression r, Expression p) : base(new ExpressionList(r, p)) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_NEGATIVEBINOMIAL;
     }

@@ -63,7 +63,7 @@ namespace HAPI {
 		/// </summary>
 		internal unsafe void* GetNativeHandle() {
 			if (!IsAlive ()) throw new ExceptionObjectNotAlive();
-			return Handle.GetPtr();
+			return Handle.GetPointer();
 		}
 		
 		// Native handle getter (without exceptions, returns null if argument is null)
@@ -170,7 +170,7 @@ namespace HAPI {
 					case Callbacks.Constants.ModeKind.Value5: // H_CATEGORY_FUNCTION:
 						sk = NativeBridge.GetNodeKind (hNode);
 						switch (sk) {
-							case Callbacks.Constants.ResultKind.ValueMinus1: // H_SUBKIND_FUNCTION:
+							case Callbacks.Constants.ResultKind.ValueMinus1A: // H_SUBKIND_FUNCTION:
 								node = new FunctionNode (hNode);
 								break;
 							case Callbacks.Constants.ResultKind.Value0: // H_SUBKIND_DISCRETE:
@@ -440,6 +440,14 @@ namespace HAPI {
 		public unsafe void SetPosition (ExceptionState.IPoint position) {
 			ExceptionIxsazo.ThrowArgumentIsNull (position);
 			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeByIndexPair (GetNativeHandle (), position.X, position.Y));
+		}
+
+		// GetPosition
+		// =====================================================================
+		public unsafe ExceptionState.IPoint GetPosition () {
+			int x, y;
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeIndexPair (GetNativeHandle (), &x, &y));
+			return new ExceptionState.Point (x, y);
 		}
 		
 		// GetUserDataManaged.

@@ -15,7 +15,7 @@ namespace HAPI {
     /// <summary>
     /// Rejects null at construction, so BoundNode is never null afterwards.
     /// </summary>
-    internal NodeExpression(Node node) {
+    public NodeExpression(Node node) {
       ExceptionIxsazo.ThrowArgumentIsNull(node);
       BoundNode = node;
     }

@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// Wraps the given list in a new ExpressionList instead of keeping the caller's list.
     /// </summary>
-    internal NoisyOrDistribution(ExpressionList arguments) : base(new ExpressionList(arguments)) { }
+    public NoisyOrDistribution(ExpressionList arguments) : base(new ExpressionList(arguments)) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_NOISYOR;
     }

@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The mean comes first and the variance second.
     /// </summary>
-    internal NormalDistribution(Expression mean, Expression variance) : base(new ExpressionList(mean, variance)) { }
+    public NormalDistribution(Expression mean, Expression variance) : base(new ExpressionList(mean, variance)) { }
     internal NormalDistribution(ExpressionList al) : base(al) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_NORMAL;

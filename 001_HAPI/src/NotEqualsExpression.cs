@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The two-argument form builds a list of exactly two operands.
     /// </summary>
-    internal NotEqualsExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
+    public NotEqualsExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
     internal NotEqualsExpression(ExpressionList el) : base(el) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_NOT_EQUALS;

@@ -10,7 +10,7 @@ namespace HAPI {
   public class NotExpression : CompositeExpression {
 
     internal NotExpression(ExpressionList el) : base(el) { }
-    internal NotExpression(Expression argument) : base(new ExpressionList(argument)) { }
+    public NotExpression(Expression argument) : base(new ExpressionList(argument)) { }
 
     /// <summary>
     /// Fixed operator code that identifies this node as logical negation.

@@ -11,7 +11,7 @@ namespace HAPI {
   public class NumberExpression : ConstantExpression {
     double value;
 
-    internal NumberExpression(double number) {
+    public NumberExpression(double number) {
       value = number;
     }
     

@@ -11,8 +11,8 @@ namespace HAPI {
   public class NumberedDCNode : DiscreteChanceNode, NumericDiscreteNode {
 
     /** @cond */
-    internal NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
-    internal NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
     internal unsafe NumberedDCNode(void* h) : base(h) { }
     /** @endcond */
 

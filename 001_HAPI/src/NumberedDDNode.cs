@@ -11,8 +11,8 @@ namespace HAPI {
   public class NumberedDDNode : DiscreteDecisionNode, NumericDiscreteNode {
 
     /** @cond */
-    internal NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
-    internal NumberedDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
     internal unsafe NumberedDDNode(void* h) : base(h) { }
     /** @endcond */
 

@@ -12,8 +12,8 @@ namespace HAPI {
     /// <summary>
     /// Argument order is min, mode, max, then shape.
     /// </summary>
-    internal PERTDistribution(Expression min, Expression mode, Expression max, Expression shape) : base(new ExpressionList(min, mode, max, shape)) { }
-    internal PERTDistribution(Expression min, Expression mode, Expression max) : base(new ExpressionList(min, mode, max)) { }
+    public PERTDistribution(Expression min, Expression mode, Expression max, Expression shape) : base(new ExpressionList(min, mode, max, shape)) { }
+    public PERTDistribution(Expression min, Expression mode, Expression max) : base(new ExpressionList(min, mode, max)) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_PERT;
     }

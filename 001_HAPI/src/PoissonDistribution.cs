@@ -13,7 +13,7 @@ namespace HAPI {
     /// Wraps the given list in a new ExpressionList instead of keeping the caller's list.
     /// </summary>
     internal PoissonDistribution(ExpressionList arguments) : base(new ExpressionList(arguments)) { }
-    internal PoissonDistribution(Expression lambda) : base(new ExpressionList(lambda)) { }
+    public PoissonDistribution(Expression lambda) : base(new ExpressionList(lambda)) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_POISSON;
     }

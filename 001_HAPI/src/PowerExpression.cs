@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The base comes first and the exponent second.
     /// </summary>
-    internal PowerExpression(Expression b, Expression exponent) : base(new ExpressionList(b, exponent)) { }
+    public PowerExpression(Expression b, Expression exponent) : base(new ExpressionList(b, exponent)) { }
     internal PowerExpression(ExpressionList al) : base(al) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_POWER;

@@ -8,7 +8,7 @@ namespace HAPI {
   [Guid("0cd05c66-2554-019a-5f58-4949c8036078")]
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class ProbabilityExpression : CompositeExpression {
-    internal ProbabilityExpression(Expression expression) : base(new ExpressionList(expression)) { }
+    public ProbabilityExpression(Expression expression) : base(new ExpressionList(expression)) { }
     internal ProbabilityExpression(ExpressionList al) : base(al) { }
     /// <summary>
     /// Fixed operator code that identifies this node as a probability.

@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The node is wrapped as a NodeExpression and always placed first, before the probability.
     /// </summary>
-    internal QuantileExpression(Node node, Expression probability) : base(
+    public QuantileExpression(Node node, Expression probability) : base(
       new ExpressionList(new NodeExpression(node), probability)) { }
     internal QuantileExpression(ExpressionList al) : base(al) { }
     public override Operator GetOperator() {

@@ -9,7 +9,7 @@ namespace HAPI {
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class SinExpression : CompositeExpression {
     internal SinExpression(ExpressionList al) : base(al) { }
-    internal SinExpression(Expression argument) : base(new ExpressionList(argument)) { }
+    public SinExpression(Expression argument) : base(new ExpressionList(argument)) { }
 
     /// <summary>
     /// Fixed operator code that identifies this node as the sine.

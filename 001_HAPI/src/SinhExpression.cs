@@ -9,7 +9,7 @@ namespace HAPI {
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class SinhExpression : CompositeExpression {
     internal SinhExpression(ExpressionList al) : base(al) { }
-    internal SinhExpression(Expression argument) : base(new ExpressionList(argument)) { }
+    public SinhExpression(Expression argument) : base(new ExpressionList(argument)) { }
     /// <summary>
     /// Fixed operator code that identifies this node as the hyperbolic sine.
     /// </summary>

@@ -9,7 +9,7 @@ namespace HAPI {
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class SqrtExpression : CompositeExpression {
     internal SqrtExpression(ExpressionList al) : base(al) { }
-    internal SqrtExpression(Expression argument) : base(new ExpressionList(argument)) { }
+    public SqrtExpression(Expression argument) : base(new ExpressionList(argument)) { }
     /// <summary>
     /// Fixed operator code that identifies this node as the square root.
     /// </summary>

@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The node becomes the only argument, wrapped as a NodeExpression.
     /// </summary>
-    internal StateIndexExpression(DiscreteNode node) : base(new ExpressionList(new NodeExpression(node))) { }
+    public StateIndexExpression(DiscreteNode node) : base(new ExpressionList(new NodeExpression(node))) { }
     internal StateIndexExpression(ExpressionList al) : base(al) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_STATE_INDEX;

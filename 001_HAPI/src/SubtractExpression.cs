@@ -11,7 +11,7 @@ namespace HAPI {
     /// <summary>
     /// The first argument is the minuend and the second is subtracted from it.
     /// </summary>
-    internal SubtractExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
+    public SubtractExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
     internal SubtractExpression(ExpressionList el) : base(el) { }
     public override Operator GetOperator() {
       return Operator.H_OPERATOR_SUBTRACT;

@@ -58,7 +58,7 @@ namespace HAPI
 			}
 			else
 			{
-				table = ( Table )Callbacks.HandleRegistry.Lookup( address ).GetTarget();
+				table = ( Table )Callbacks.HandleRegistry.Lookup( address ).GetOwner();
 			}
 
 			return table;
@@ -206,6 +206,51 @@ namespace HAPI
 			}
 
 			NativeBridge.ClearMatrix( GetNativeHandle() );
+		}
+
+		public unsafe long GetIndex( ref long[] configuration )
+		{
+			ExceptionIxsazo.ThrowArgumentIsNull( configuration );
+
+			// The array may be longer than the table's node count, but not shorter.
+			if ( configuration.LongLength < GetNodes().Count )
+			{
+				throw new ExceptionUsage( ErrorMessages.SizeMismatchMessage );
+			}
+
+			ulong*                  states = stackalloc ulong[ configuration.Length ];
+
+			for ( int i = 0; i < configuration.Length; i++ )
+			{
+				states[ i ] = IntegerConverter.prune( configuration[ i ] );
+			}
+
+			ulong                   index = NativeBridge.GetMatrixRowIndex( GetNativeHandle(), states );
+
+			ExceptionIxsazo.ThrowException();
+
+			return IntegerConverter.prune( index );
+		}
+
+		public unsafe void GetConfiguration( ref long[] configuration, long index )
+		{
+			ExceptionIxsazo.ThrowArgumentIsNull( configuration );
+
+			ulong                   position = IntegerConverter.prune( index );
+
+			if ( configuration.LongLength < GetNodes().Count || position >= GetSizeNative() )
+			{
+				throw new ExceptionUsage( ErrorMessages.SizeMismatchMessage );
+			}
+
+			ulong*                  states = stackalloc ulong[ configuration.Length ];
+
+			ExceptionIxsazo.ThrowException( NativeBridge.GetMatrixRowOutcome( GetNativeHandle(), states, position ) );
+
+			for ( int i = 0; i < configuration.Length; i++ )
+			{
+				configuration[ i ] = IntegerConverter.prune( states[ i ] );
+			}
 		}
 
 		public unsafe long GetCGSize()

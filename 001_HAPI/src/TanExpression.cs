@@ -26,7 +26,7 @@ namespace HAPI
 		/// <summary>
 		/// Wraps the single argument in a one-element list for the base class.
 		/// </summary>
-		internal TanExpression( Expression argument )
+		public TanExpression( Expression argument )
 			: base( new ExpressionList( argument ) )
 		{
 		}

@@ -25,7 +25,7 @@ namespace HAPI
 		/// <summary>
 		/// Wraps the single argument in a one-element list for the base class.
 		/// </summary>
-		internal TanhExpression( Expression argument )
+		public TanhExpression( Expression argument )
 			: base( new ExpressionList( argument ) )
 		{
 		}

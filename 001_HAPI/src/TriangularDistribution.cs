@@ -20,7 +20,7 @@ namespace HAPI
 		/// <summary>
 		/// The list order is min, mode, max, and must not be rearranged.
 		/// </summary>
-		internal TriangularDistribution( Expression min, Expression mode, Expression max )
+		public TriangularDistribution( Expression min, Expression mode, Expression max )
 			: base( new ExpressionList( min, mode, max ) )
 		{
 		}

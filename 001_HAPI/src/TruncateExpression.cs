@@ -25,7 +25,7 @@ namespace HAPI
 		/// <summary>
 		/// The list order is low, distribution, high.
 		/// </summary>
-		internal TruncateExpression( Expression low, Expression distribution, Expression high )
+		public TruncateExpression( Expression low, Expression distribution, Expression high )
 			: base( new ExpressionList( low, distribution, high ) )
 		{
 		}
@@ -33,7 +33,7 @@ namespace HAPI
 		/// <summary>
 		/// The two-argument form keeps the arguments in the order given.
 		/// </summary>
-		internal TruncateExpression( Expression a, Expression b )
+		public TruncateExpression( Expression a, Expression b )
 			: base( new ExpressionList( a, b ) )
 		{
 		}

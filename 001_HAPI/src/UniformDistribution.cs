@@ -25,7 +25,7 @@ namespace HAPI
 		/// <summary>
 		/// Arguments are stored as a then b; their order is kept in the list.
 		/// </summary>
-		internal UniformDistribution( Expression a, Expression b )
+		public UniformDistribution( Expression a, Expression b )
 			: base( new ExpressionList( a, b ) )
 		{
 		}

@@ -28,7 +28,7 @@ namespace HAPI
 		/// <summary>
 		/// Creates a new native utility node in the given network, using fixed construction codes.
 		/// </summary>
-		internal UtilityNode( NetworkModel belongsTo )
+		public UtilityNode( NetworkModel belongsTo )
 			: base( belongsTo, Callbacks.Constants.ModeKind.Value9, Callbacks.Constants.ResultKind.ValueMinus1A, Callbacks.Constants.StatusCode.Value30 )
 		{
 		}

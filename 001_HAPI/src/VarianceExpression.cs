@@ -21,7 +21,7 @@ namespace HAPI
 		/// <summary>
 		/// The node is first wrapped in a NodeExpression so it can serve as the only argument.
 		/// </summary>
-		internal VarianceExpression( Node node )
+		public VarianceExpression( Node node )
 			: base( new ExpressionList( new NodeExpression( node ) ) )
 		{
 		}

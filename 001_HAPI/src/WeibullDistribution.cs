@@ -23,7 +23,7 @@ namespace HAPI
 		{
 		}
 
-		internal WeibullDistribution( Expression shape, Expression scale )
+		public WeibullDistribution( Expression shape, Expression scale )
 			: base( new ExpressionList( shape, scale ) )
 		{
 		}
@@ -31,7 +31,7 @@ namespace HAPI
 		/// <summary>
 		/// The order is shape, scale, location.
 		/// </summary>
-		internal WeibullDistribution( Expression shape, Expression scale, Expression location )
+		public WeibullDistribution( Expression shape, Expression scale, Expression location )
 			: base( new ExpressionList( shape, scale, location ) )
 		{
 		}

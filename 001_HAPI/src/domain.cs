@@ -64,7 +64,7 @@ namespace HAPI
         /// Builds a network from a class. The class must be non-null and alive, because its native
         /// handle is read directly.
         /// </summary>
-        internal unsafe Domain(Class cls)
+        public unsafe Domain(Class cls)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(cls);
             ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
@@ -78,7 +78,7 @@ namespace HAPI
         /// Builds a time-sliced network from a class with the given slice count. The count is
         /// passed unchecked, so the native side decides what a slice count of zero means.
         /// </summary>
-        internal unsafe Domain(Class cls, ulong numberOfSlices)
+        public unsafe Domain(Class cls, ulong numberOfSlices)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(cls);
             ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
@@ -92,7 +92,7 @@ namespace HAPI
         /// Loads a knowledge-base file. A null password is forwarded as is for unprotected files;
         /// only the file name is null-checked.
         /// </summary>
-        internal unsafe Domain(string hkbFileName, string password)
+        public unsafe Domain(string hkbFileName, string password)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(hkbFileName == null);
             var model = NativeBridge.CreateModelFromPaths(hkbFileName, password);
@@ -101,13 +101,13 @@ namespace HAPI
             NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
-        internal Domain(string hkbFileName) : this(hkbFileName, (string)null) { }
+        public Domain(string hkbFileName) : this(hkbFileName, (string)null) { }
 
         /// <summary>
         /// Parses a network from text or a file and reports errors through the listener. The
         /// delegate obtained from the factory is what native code calls back while parsing.
         /// </summary>
-        internal unsafe Domain(string netStringOrFileName, ParseListener parseListener)
+        public unsafe Domain(string netStringOrFileName, ParseListener parseListener)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(netStringOrFileName);
             ExceptionIxsazo.ThrowArgumentIsNull(parseListener);
@@ -479,6 +479,16 @@ namespace HAPI
             // Either node may be null; NativeHandleOrZero passes a zero handle in that case. Other
             // learning methods require a non-null target node.
             ExceptionIxsazo.ThrowException(NativeBridge.LinkModelNodes(GetNativeHandle(), Node.NativeHandleOrZero(root), Node.NativeHandleOrZero(target)));
+        }
+
+        public void LearnTreeStructure(Node root)
+        {
+            LearnTreeStructure(root, null);
+        }
+
+        public void LearnTreeStructure()
+        {
+            LearnTreeStructure(null, null);
         }
 
         public unsafe void LearnHNBStructure(Node target)

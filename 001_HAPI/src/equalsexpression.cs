@@ -10,7 +10,7 @@ namespace HAPI
 		/// Wraps the two operands in a list, so this matches the list constructor with exactly two
 		/// arguments.
 		/// </summary>
-		internal EqualsExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
+		public EqualsExpression(Expression argument1, Expression argument2) : base(new ExpressionList(argument1, argument2)) { }
 
 		internal EqualsExpression(ExpressionList arguments) : base(arguments) { }
 

@@ -1,7 +1,7 @@
 namespace BayesNet.Interop {
     using System.Collections.Generic;
     using Callbacks;
-    using Callbacks.Constants;
+    using static Callbacks.Constants;
     
     
     /// <summary>
@@ -1540,6 +1540,62 @@ namespace BayesNet.Interop {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
             NativeTokenKind result = NativeMethods.FindModelByDataNodes(((NativeRecord2112*)(domain)), nativeNodes);
             NativeMethods.free(nativeNodes);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// Reads entry index of a null-terminated node array; the null entry ends the list.
+        /// </summary>
+        public static unsafe void* GetListItem(void* list, int index) {
+            return ((void**)(list))[index];
+        }
+        /// <summary>
+        /// The text or file name is converted for the call and freed after it. The callback is
+        /// kept alive until the engine returns, as it may fire during the whole parse.
+        /// </summary>
+        public static unsafe void* ParseModel(string netStringOrFileName, NotifyCallback cb) {
+            sbyte* nativeName = NativeMethods.ToNativeString(netStringOrFileName);
+            NativeRecord2112* result = NativeMethods.ParseModel(nativeName, cb);
+            NativeMethods.FreeNativeString(nativeName);
+            System.GC.KeepAlive(cb);
+            return result;
+        }
+        public static unsafe SymbolKind ParseModelCase(void* domain, string fileName, NotifyCallback cb) {
+            sbyte* nativeName = NativeMethods.ToNativeString(fileName);
+            NativeTokenKind result = NativeMethods.ParseModelCase(((NativeRecord2112*)(domain)), nativeName, cb);
+            NativeMethods.FreeNativeString(nativeName);
+            System.GC.KeepAlive(cb);
+            return ((SymbolKind)(result));
+        }
+        public static unsafe SymbolKind ParseModelCases(void* domain, string fileName, NotifyCallback cb) {
+            sbyte* nativeName = NativeMethods.ToNativeString(fileName);
+            NativeTokenKind result = NativeMethods.ParseModelCases(((NativeRecord2112*)(domain)), nativeName, cb);
+            NativeMethods.FreeNativeString(nativeName);
+            System.GC.KeepAlive(cb);
+            return ((SymbolKind)(result));
+        }
+        /// <summary>
+        /// The separator char is passed as an int, as the engine takes it.
+        /// </summary>
+        public static unsafe void* CreateDataSetFromCsv(string csvStringOrFileName, char separator, NotifyCallback cb) {
+            sbyte* nativeName = NativeMethods.ToNativeString(csvStringOrFileName);
+            NativeBlock80* result = NativeMethods.CreateDataSetFromCsv(nativeName, separator, cb);
+            NativeMethods.FreeNativeString(nativeName);
+            System.GC.KeepAlive(cb);
+            return result;
+        }
+        public static unsafe void* ParseProperty(string expression, void* cluster, NotifyCallback cb) {
+            sbyte* nativeText = NativeMethods.ToNativeString(expression);
+            NativeRecord24C* result = NativeMethods.ParseProperty(nativeText, ((NativeRecord64*)(cluster)), cb);
+            NativeMethods.FreeNativeString(nativeText);
+            System.GC.KeepAlive(cb);
+            return result;
+        }
+        public static unsafe SymbolKind ParseGroupClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
+            sbyte* nativeName = NativeMethods.ToNativeString(fileName);
+            NativeTokenKind result = NativeMethods.ParseGroupClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
+            NativeMethods.FreeNativeString(nativeName);
+            System.GC.KeepAlive(cb);
+            System.GC.KeepAlive(insertClass);
             return ((SymbolKind)(result));
         }
     }

@@ -8,14 +8,13 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using Microsoft.VisualC;
 /// <summary>
-/// A 576-byte opaque block, marked as an unsafe value type.
+/// A 232-byte opaque block; Size sets the footprint, not the field.
 /// </summary>
-[StructLayout(LayoutKind.Sequential, Size=576)]
-[NativeCppClass]
-[MiscellaneousBits(0x41)]
 [DebugInfoInPDB]
-[UnsafeValueType]
-internal struct NativeLargeContext
+[MiscellaneousBits(0x41)]
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size=232)]
+internal struct NativeRecord232
 {
     private long data;
 }

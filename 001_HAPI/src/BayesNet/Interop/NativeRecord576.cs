@@ -8,13 +8,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using Microsoft.VisualC;
 /// <summary>
-/// A 232-byte opaque block; Size sets the footprint, not the field.
+/// A 576-byte opaque block, marked as an unsafe value type.
 /// </summary>
-[DebugInfoInPDB]
-[MiscellaneousBits(0x41)]
+[StructLayout(LayoutKind.Sequential, Size=576)]
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size=232)]
-internal struct NativeWorkspaceBlock
+[MiscellaneousBits(0x41)]
+[DebugInfoInPDB]
+[UnsafeValueType]
+internal struct NativeRecord576
 {
     private long data;
 }

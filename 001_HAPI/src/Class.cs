@@ -1,0 +1,44 @@
+using System.Runtime.InteropServices;
+using BayesNet.Interop;
+
+namespace HAPI
+{
+    /// <summary>
+    /// A class of an object-oriented network: a network whose instances are nodes of other
+    /// classes.
+    /// </summary>
+    [GuidAttribute("4A8C2E61-7B9D-4F03-8E15-C6A2D4B9F027")]
+    [ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
+    public class Class : NetworkModel
+    {
+        internal unsafe Class(void* pointer)
+        {
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            Handle = new Callbacks.ObjectHandle(this, pointer);
+            NativeBridge.SelectModelAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+        }
+
+        /// <summary>
+        /// Returns the registered wrapper, or a new one when none is registered (-1).
+        /// </summary>
+        internal static unsafe Class FromNativeHandle(void* pointer)
+        {
+            if (pointer == null)
+            {
+                ExceptionIxsazo.ThrowException();
+                return null;
+            }
+            int index = NativeBridge.GetModelCount(pointer);
+            if (index == -1)
+            {
+                return new Class(pointer);
+            }
+            return (Class)Callbacks.HandleRegistry.Lookup(index).GetOwner();
+        }
+
+        public override unsafe void Delete()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetTableOutcome(GetNativeHandle()));
+        }
+    }
+}

@@ -1,0 +1,142 @@
+// Engine stand-in: continuous (native-map.md section 6).
+namespace BayesNet.Interop
+{
+    internal static unsafe partial class NativeMethods
+    {
+        /// <summary>
+        /// A continuous chance node, with index checked against the configurations of its
+        /// discrete parents. Its own table holds alpha as the mean, gamma as the variance and
+        /// beta for each continuous parent.
+        /// </summary>
+        private static NodeObj FindCGNode(void* node, ulong index, out int i)
+        {
+            i = -1;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            if (n.Kind != NativeResultKind.Continuous || index >= (ulong)n.Table.Size)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            i = (int)index;
+            return n;
+        }
+
+        public static NativeTokenKind SetNodeScore(NativeRecord576* node, double value)
+        {
+            return NotYetAvailable();
+        }
+        public static double GetNodeStateProbability(NativeRecord576* node, ulong index)
+        {
+            int i;
+            NodeObj n = FindCGNode(node, index, out i);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.Table.Mean[i, 0];
+        }
+        public static double GetNodeMutualInformation(NativeRecord576* node, NativeRecord576* other, ulong index)
+        {
+            int i;
+            NodeObj n = FindCGNode(node, index, out i);
+            NodeObj parent = Find<NodeObj>(other);
+            if (n == null || parent == null)
+            {
+                return -1;
+            }
+            if (!n.Table.Beta.ContainsKey(parent))
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            Ok();
+            return n.Table.Beta[parent][i];
+        }
+        public static double GetNodeConditionalProbability(NativeRecord576* node, ulong index)
+        {
+            int i;
+            NodeObj n = FindCGNode(node, index, out i);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.Table.Covariance[i, 0, 0];
+        }
+        public static double GetNodeTotalProbability(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return -1;
+        }
+        public static NativeTokenKind SetNodeProbabilityAt(NativeRecord576* node, double value, ulong index)
+        {
+            int i;
+            NodeObj n = FindCGNode(node, index, out i);
+            if (n == null)
+            {
+                return pending;
+            }
+            n.Table.Mean[i, 0] = value;
+            TableChanged(n.Table);
+            return Ok();
+        }
+        public static NativeTokenKind SetNodeConditionalProbability(NativeRecord576* node, double value, NativeRecord576* other, ulong index)
+        {
+            int i;
+            NodeObj n = FindCGNode(node, index, out i);
+            NodeObj parent = Find<NodeObj>(other);
+            if (n == null || parent == null)
+            {
+                return pending;
+            }
+            if (!n.Table.Beta.ContainsKey(parent))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.Table.Beta[parent][i] = value;
+            TableChanged(n.Table);
+            return Ok();
+        }
+        public static NativeTokenKind SetNodeScoreAt(NativeRecord576* node, double value, ulong index)
+        {
+            int i;
+            NodeObj n = FindCGNode(node, index, out i);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (!(value >= 0))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.Table.Covariance[i, 0, 0] = value;
+            TableChanged(n.Table);
+            return Ok();
+        }
+        public static void* GetNodeDistributionHandle(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return null;
+        }
+        public static double GetNodeMeanValue(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return -1;
+        }
+        public static double GetNodeMedianValue(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return -1;
+        }
+        public static double GetNodeDeviation(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return -1;
+        }
+    }
+}

@@ -1,0 +1,1169 @@
+// Engine stand-in: domains, nodes, edges, states, names, labels and attributes (native-map.md
+// section 2).
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+namespace BayesNet.Interop
+{
+    internal static unsafe partial class NativeMethods
+    {
+        private static readonly Regex validName = new Regex("^[A-Za-z_][A-Za-z0-9_]*$");
+
+        /// <summary>
+        /// Called after any change of a network's nodes, edges or states, so that what was
+        /// compiled from the old structure is dropped.
+        /// </summary>
+        static partial void StructureChanged(Network network);
+
+        /// <summary>
+        /// Called before a network is freed, so that the other areas free what they hold for it.
+        /// </summary>
+        static partial void NetworkDeleted(Network network);
+
+        public static void* AllocateHandle()
+        {
+            Ok();
+            return Allocate(new Network(), sizeof(NativeRecord2112));
+        }
+
+        public static NativeTokenKind GetModelOutcome(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            DeleteNetwork(network);
+            return Ok();
+        }
+
+        private static void DeleteNetwork(Network network)
+        {
+            NetworkDeleted(network);
+            foreach (NodeObj node in network.Nodes)
+            {
+                ReleaseNode(node);
+            }
+            network.Nodes.Clear();
+            ReleaseAttributes(network.Attributes);
+            Release(network);
+        }
+
+        private static void ReleaseNode(NodeObj node)
+        {
+            if (node.Table != null)
+            {
+                ReleaseTable(node.Table);
+            }
+            ReleaseAttributes(node.Attributes);
+            Release(node);
+        }
+
+        private static void ReleaseAttributes(AttributeObj first)
+        {
+            for (AttributeObj a = first; a != null; a = a.Next)
+            {
+                Release(a);
+            }
+        }
+
+        public static NativeTokenKind GetNodeOutcome(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            foreach (NodeObj parent in n.Parents)
+            {
+                parent.Children.Remove(n);
+            }
+            foreach (NodeObj child in n.Children)
+            {
+                child.Parents.Remove(n);
+                Rebuild(child);
+            }
+            foreach (NodeObj other in n.Constraints.Keys)
+            {
+                other.Constraints.Remove(n);
+            }
+            n.Home.Nodes.Remove(n);
+            StructureChanged(n.Home);
+            ReleaseNode(n);
+            return Ok();
+        }
+
+        public static NativeTokenKind GetNodeOutcomeByName(NativeRecord576* node, sbyte* name)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            string text = FromNativeString(name);
+            if (text == null || !validName.IsMatch(text))
+            {
+                return Fail(NativeTokenKind.InvalidName);
+            }
+            NodeObj other = NodeByName(n.Home, text);
+            if (other != null && other != n)
+            {
+                return Fail(NativeTokenKind.Twice);
+            }
+            n.Name = text;
+            return Ok();
+        }
+
+        private static NodeObj NodeByName(Network network, string name)
+        {
+            foreach (NodeObj node in network.Nodes)
+            {
+                if (node.Name == name)
+                {
+                    return node;
+                }
+            }
+            return null;
+        }
+
+        public static sbyte* GetNodeName(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(n.Name);
+        }
+
+        /// <summary>
+        /// Chance nodes are discrete (labelled, boolean, numbered or interval) or continuous;
+        /// decision nodes are discrete; function nodes are discrete or real-valued (kind -1);
+        /// utility nodes have no states. A new discrete node has no states, but a boolean one has
+        /// its two.
+        /// </summary>
+        public static void* CreateNodeOfKind(NativeRecord2112* domain, NativeModeKind mode, NativeResultKind kind, NativeStatusCode status, int option)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return null;
+            }
+            bool discrete = kind == NativeResultKind.Discrete;
+            bool valid;
+            switch (mode)
+            {
+                case NativeModeKind.Chance:
+                    valid = discrete || kind == NativeResultKind.Continuous;
+                    break;
+                case NativeModeKind.Decision:
+                    valid = discrete;
+                    break;
+                case NativeModeKind.Function:
+                    valid = discrete || kind == NativeResultKind.Other;
+                    break;
+                case NativeModeKind.Utility:
+                    valid = true;
+                    kind = NativeResultKind.Other;
+                    discrete = false;
+                    break;
+                default:
+                    valid = false;
+                    break;
+            }
+            if (!valid || (discrete && (status < NativeStatusCode.Labelled || status > NativeStatusCode.Interval)))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            NodeObj n = new NodeObj();
+            n.Home = network;
+            n.Category = mode;
+            n.Kind = kind;
+            n.Subtype = discrete ? status : NativeStatusCode.Labelled;
+            n.Name = NewName(network, mode);
+            if (discrete && status == NativeStatusCode.Boolean)
+            {
+                n.StateLabels.AddRange(new[] { "false", "true" });
+                n.StateValues.AddRange(new[] { 0.0, 1.0 });
+            }
+            else if (discrete && status == NativeStatusCode.Interval)
+            {
+                n.StateValues.Add(0);
+            }
+            Allocate(n, sizeof(NativeRecord576));
+            network.Nodes.Add(n);
+            if (mode != NativeModeKind.Decision && (discrete || mode != NativeModeKind.Function))
+            {
+                List<NodeObj> continuous = new List<NodeObj>();
+                if (kind == NativeResultKind.Continuous)
+                {
+                    continuous.Add(n);
+                }
+                n.Table = NewTable(new List<NodeObj>(), continuous);
+                n.Table.Owner = n;
+                Rebuild(n);
+            }
+            StructureChanged(network);
+            Ok();
+            return n.Self;
+        }
+
+        /// <summary>
+        /// C1, C2, ... for chance nodes; D, U, F and I for the other categories.
+        /// </summary>
+        private static string NewName(Network network, NativeModeKind mode)
+        {
+            string prefix = mode == NativeModeKind.Decision ? "D" : mode == NativeModeKind.Utility ? "U" : mode == NativeModeKind.Function ? "F" : mode == NativeModeKind.Instance ? "I" : "C";
+            string name;
+            do
+            {
+                name = prefix + (++network.NameCounter);
+            }
+            while (NodeByName(network, name) != null);
+            return name;
+        }
+
+        /// <summary>
+        /// Lays out a node's own table again over its discrete parents (in parent order) and
+        /// itself, keeping each entry whose configuration still exists; see Reshape.
+        /// </summary>
+        private static void Rebuild(NodeObj n, NodeObj from = null, NodeObj to = null, NodeObj permuted = null, int[] permutation = null)
+        {
+            if (n.Table == null)
+            {
+                return;
+            }
+            List<NodeObj> nodes = new List<NodeObj>();
+            List<NodeObj> continuousParents = new List<NodeObj>();
+            foreach (NodeObj parent in n.Parents)
+            {
+                if (parent.IsDiscrete)
+                {
+                    nodes.Add(parent);
+                }
+                else if (parent.Kind == NativeResultKind.Continuous)
+                {
+                    continuousParents.Add(parent);
+                }
+            }
+            if (n.IsDiscrete)
+            {
+                nodes.Add(n);
+            }
+            Reshape(n.Table, nodes, from, to, permuted, permutation);
+            foreach (NodeObj parent in new List<NodeObj>(n.Table.Beta.Keys))
+            {
+                if (!continuousParents.Contains(parent))
+                {
+                    n.Table.Beta.Remove(parent);
+                }
+            }
+            foreach (NodeObj parent in continuousParents)
+            {
+                if (!n.Table.Beta.ContainsKey(parent))
+                {
+                    n.Table.Beta[parent] = new double[n.Table.Size];
+                }
+            }
+        }
+
+        public static void* GetModelRootHandle(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(network, network.Nodes);
+        }
+
+        public static void* GetNodeParentHandle(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return null;
+        }
+
+        public static NativeModeKind GetNodeCategory(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return NativeModeKind.None;
+            }
+            Ok();
+            return n.Category;
+        }
+
+        public static NativeResultKind GetNodeKind(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return NativeResultKind.Declared;
+            }
+            Ok();
+            return n.Kind;
+        }
+
+        public static NativeStatusCode GetNodeSubtype(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return NativeStatusCode.Declared;
+            }
+            Ok();
+            return n.Subtype;
+        }
+
+        /// <summary>
+        /// Both nodes must be in the same network; a utility node has no children, a discrete
+        /// node has no continuous parent, and no edge may close a directed cycle.
+        /// </summary>
+        public static NativeTokenKind AddParentNode(NativeRecord576* child, NativeRecord576* parent)
+        {
+            NodeObj c = Find<NodeObj>(child);
+            NodeObj p = Find<NodeObj>(parent);
+            if (c == null || p == null)
+            {
+                return pending;
+            }
+            NativeTokenKind check = CheckEdge(p, c);
+            if (check != NativeTokenKind.Ok)
+            {
+                return Fail(check);
+            }
+            c.Parents.Add(p);
+            p.Children.Add(c);
+            Rebuild(c);
+            StructureChanged(c.Home);
+            return Ok();
+        }
+
+        private static NativeTokenKind CheckEdge(NodeObj parent, NodeObj child)
+        {
+            if (parent == child || parent.Home != child.Home || child.Parents.Contains(parent) || parent.Category == NativeModeKind.Utility)
+            {
+                return NativeTokenKind.Usage;
+            }
+            if (child.IsDiscrete && parent.Kind == NativeResultKind.Continuous)
+            {
+                return NativeTokenKind.Usage;
+            }
+            if (Reaches(child, parent))
+            {
+                return NativeTokenKind.CyclicNetwork;
+            }
+            return NativeTokenKind.Ok;
+        }
+
+        /// <summary>
+        /// Whether there is a directed path from one node to another.
+        /// </summary>
+        private static bool Reaches(NodeObj from, NodeObj to)
+        {
+            Stack<NodeObj> open = new Stack<NodeObj>();
+            HashSet<NodeObj> seen = new HashSet<NodeObj>();
+            open.Push(from);
+            while (open.Count > 0)
+            {
+                NodeObj n = open.Pop();
+                if (n == to)
+                {
+                    return true;
+                }
+                if (seen.Add(n))
+                {
+                    foreach (NodeObj c in n.Children)
+                    {
+                        open.Push(c);
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A copy of the node in its own network: states, values, label, position, attributes,
+        /// parents and table, under a new name.
+        /// </summary>
+        public static void* GetNodeNextSibling(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            NodeObj copy = CopyNode(n, n.Home, NewName(n.Home, n.Category));
+            foreach (NodeObj parent in n.Parents)
+            {
+                copy.Parents.Add(parent);
+                parent.Children.Add(copy);
+            }
+            CopyTable(n, copy, null);
+            StructureChanged(n.Home);
+            Ok();
+            return copy.Self;
+        }
+
+        /// <summary>
+        /// Copies n, without its edges and table, into network.
+        /// </summary>
+        private static NodeObj CopyNode(NodeObj n, Network network, string name)
+        {
+            NodeObj copy = new NodeObj();
+            copy.Home = network;
+            copy.Category = n.Category;
+            copy.Kind = n.Kind;
+            copy.Subtype = n.Subtype;
+            copy.Name = name;
+            copy.Label = n.Label;
+            copy.StateLabels.AddRange(n.StateLabels);
+            copy.StateValues.AddRange(n.StateValues);
+            copy.X = n.X;
+            copy.Y = n.Y;
+            Allocate(copy, sizeof(NativeRecord576));
+            copy.Attributes = CopyAttributes(n.Attributes);
+            network.Nodes.Add(copy);
+            return copy;
+        }
+
+        private static AttributeObj CopyAttributes(AttributeObj first)
+        {
+            AttributeObj head = null;
+            for (AttributeObj a = first; a != null; a = a.Next)
+            {
+                SetAttribute(ref head, a.Name, a.Value);
+            }
+            return head;
+        }
+
+        public static sbyte* GetAnnotationName(NativeRecord24D* attribute)
+        {
+            AttributeObj a = Find<AttributeObj>(attribute);
+            if (a == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(a.Name);
+        }
+
+        public static sbyte* GetAnnotationValue(NativeRecord24D* attribute)
+        {
+            AttributeObj a = Find<AttributeObj>(attribute);
+            if (a == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(a.Value);
+        }
+
+        public static void* GetAnnotationNext(NativeRecord24D* attribute)
+        {
+            AttributeObj a = Find<AttributeObj>(attribute);
+            if (a == null)
+            {
+                return null;
+            }
+            Ok();
+            return a.Next == null ? null : a.Next.Self;
+        }
+
+        public static void* GetNodeDefinition(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return n.Attributes == null ? null : n.Attributes.Self;
+        }
+
+        public static sbyte* GetNodePropertyValue(NativeRecord576* node, sbyte* key)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(GetAttribute(n.Attributes, FromNativeString(key)));
+        }
+
+        public static sbyte* GetModelPropertyValue(NativeRecord2112* node, sbyte* key)
+        {
+            Network network = Find<Network>(node);
+            if (network == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(GetAttribute(network.Attributes, FromNativeString(key)));
+        }
+
+        private static string GetAttribute(AttributeObj first, string key)
+        {
+            for (AttributeObj a = first; a != null; a = a.Next)
+            {
+                if (a.Name == key)
+                {
+                    return a.Value;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Sets the value of key, adding it at the end of the chain; a null value removes it.
+        /// </summary>
+        private static void SetAttribute(ref AttributeObj first, string key, string value)
+        {
+            AttributeObj previous = null;
+            for (AttributeObj a = first; a != null; previous = a, a = a.Next)
+            {
+                if (a.Name == key)
+                {
+                    if (value != null)
+                    {
+                        a.Value = value;
+                    }
+                    else
+                    {
+                        if (previous == null)
+                        {
+                            first = a.Next;
+                        }
+                        else
+                        {
+                            previous.Next = a.Next;
+                        }
+                        Release(a);
+                    }
+                    return;
+                }
+            }
+            if (value != null)
+            {
+                AttributeObj added = new AttributeObj();
+                added.Name = key;
+                added.Value = value;
+                Allocate(added, sizeof(NativeRecord24D));
+                if (previous == null)
+                {
+                    first = added;
+                }
+                else
+                {
+                    previous.Next = added;
+                }
+            }
+        }
+
+        public static void* GetNodeAttributeHandle(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(n, n.Children);
+        }
+
+        public static void* GetNodeLinkHandle(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return n.Home.IsClass ? null : n.Home.Self;
+        }
+
+        public static void* GetNodeTablePointer(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return n.Home.IsClass ? n.Home.Self : null;
+        }
+
+        public static sbyte* GetNodeDescription(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(n.Label);
+        }
+
+        public static void* GetNodeEvidenceHandle(NativeRecord576* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(n, n.Parents);
+        }
+
+        public static NativeTokenKind GetNodeIndexPair(NativeRecord576* node, int* first, int* second)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            *first = n.X;
+            *second = n.Y;
+            return Ok();
+        }
+
+        public static NativeTokenKind FindNodeByIndexPair(NativeRecord576* node, int first, int second)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            n.X = first;
+            n.Y = second;
+            return Ok();
+        }
+
+        public static NativeTokenKind SetNodeDependency(NativeRecord576* node, NativeRecord576* other)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            NodeObj p = Find<NodeObj>(other);
+            if (n == null || p == null)
+            {
+                return pending;
+            }
+            if (!n.Parents.Remove(p))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            p.Children.Remove(n);
+            Rebuild(n);
+            StructureChanged(n.Home);
+            return Ok();
+        }
+
+        /// <summary>
+        /// Reverses the edge between the two nodes, whichever way it points; the reversed edge
+        /// must pass the same checks as a new one, or nothing changes.
+        /// </summary>
+        public static NativeTokenKind AddNodeDependency(NativeRecord576* node, NativeRecord576* other)
+        {
+            NodeObj a = Find<NodeObj>(node);
+            NodeObj b = Find<NodeObj>(other);
+            if (a == null || b == null)
+            {
+                return pending;
+            }
+            NodeObj parent = b.Parents.Contains(a) ? a : a.Parents.Contains(b) ? b : null;
+            if (parent == null)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            NodeObj child = parent == a ? b : a;
+            int position = child.Parents.IndexOf(parent);
+            child.Parents.Remove(parent);
+            parent.Children.Remove(child);
+            NativeTokenKind check = CheckEdge(child, parent);
+            if (check != NativeTokenKind.Ok)
+            {
+                child.Parents.Insert(position, parent);
+                parent.Children.Add(child);
+                return Fail(check);
+            }
+            parent.Parents.Add(child);
+            child.Children.Add(parent);
+            Rebuild(child);
+            Rebuild(parent);
+            StructureChanged(a.Home);
+            return Ok();
+        }
+
+        public static NativeTokenKind LookupNodeStateByName(NativeRecord576* node, sbyte* name, sbyte* value)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            string key = FromNativeString(name);
+            if (key == null || !validName.IsMatch(key))
+            {
+                return Fail(NativeTokenKind.InvalidName);
+            }
+            SetAttribute(ref n.Attributes, key, FromNativeString(value));
+            return Ok();
+        }
+
+        public static NativeTokenKind FindNodeByName(NativeRecord576* node, sbyte* name)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            n.Label = FromNativeString(name);
+            return Ok();
+        }
+
+        /// <summary>
+        /// Puts second in the place of the parent first; the table keeps the entries of the old
+        /// parent's states that the new parent also has.
+        /// </summary>
+        public static NativeTokenKind ConnectNodesWithin(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            NodeObj oldParent = Find<NodeObj>(first);
+            NodeObj newParent = Find<NodeObj>(second);
+            if (n == null || oldParent == null || newParent == null)
+            {
+                return pending;
+            }
+            int position = n.Parents.IndexOf(oldParent);
+            if (position < 0 || oldParent.IsDiscrete != newParent.IsDiscrete)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.Parents.RemoveAt(position);
+            oldParent.Children.Remove(n);
+            NativeTokenKind check = CheckEdge(newParent, n);
+            if (check != NativeTokenKind.Ok)
+            {
+                n.Parents.Insert(position, oldParent);
+                oldParent.Children.Add(n);
+                return Fail(check);
+            }
+            n.Parents.Insert(position, newParent);
+            newParent.Children.Add(n);
+            Rebuild(n, oldParent, newParent);
+            StructureChanged(n.Home);
+            return Ok();
+        }
+
+        public static NativeLevelKind CompareNodes(NativeRecord576* node_a, NativeRecord576* node_b)
+        {
+            NodeObj a = Find<NodeObj>(node_a);
+            NodeObj b = Find<NodeObj>(node_b);
+            if (a == null || b == null)
+            {
+                return NativeLevelKind.Error;
+            }
+            if (a == b || a.Home != b.Home)
+            {
+                Fail(NativeTokenKind.Usage);
+                return NativeLevelKind.Error;
+            }
+            NativeLevelKind level;
+            Ok();
+            return a.Constraints.TryGetValue(b, out level) ? level : NativeLevelKind.None;
+        }
+
+        /// <summary>
+        /// Stores the constraint on the edge from node to other, and its mirror image on the edge
+        /// from other to node.
+        /// </summary>
+        public static NativeTokenKind AddNodeRelation(NativeRecord576* node, NativeRecord576* other, NativeLevelKind level)
+        {
+            NodeObj a = Find<NodeObj>(node);
+            NodeObj b = Find<NodeObj>(other);
+            if (a == null || b == null)
+            {
+                return pending;
+            }
+            if (a == b || a.Home != b.Home || level < NativeLevelKind.None || level >= NativeLevelKind.Error)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            NativeLevelKind mirror = level;
+            switch (level)
+            {
+                case NativeLevelKind.Parent: mirror = NativeLevelKind.Child; break;
+                case NativeLevelKind.Child: mirror = NativeLevelKind.Parent; break;
+                case NativeLevelKind.NotParent: mirror = NativeLevelKind.NotChild; break;
+                case NativeLevelKind.NotChild: mirror = NativeLevelKind.NotParent; break;
+            }
+            a.Constraints[b] = level;
+            b.Constraints[a] = mirror;
+            return Ok();
+        }
+
+        private static NodeObj FindDiscrete(void* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n != null && !n.IsDiscrete)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
+        public static long GetNodeSize(NativeRecord576* node)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.States;
+        }
+
+        /// <summary>
+        /// -1, with no error, when no state has that label.
+        /// </summary>
+        public static long GetNodeIdByName(NativeRecord576* node, sbyte* name)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.StateLabels.IndexOf(FromNativeString(name));
+        }
+
+        public static sbyte* GetNodeStateLabel(NativeRecord576* node, ulong index)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return null;
+            }
+            if (index >= (ulong)n.States)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            Ok();
+            return Intern(n.StateLabels[(int)index]);
+        }
+
+        /// <summary>
+        /// Resizes the node's table and its children's tables; new states have no label, and a
+        /// numbered or interval node's new values continue from the index.
+        /// </summary>
+        public static NativeTokenKind GetNodeOutcomeAt(NativeRecord576* node, ulong index)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (index == 0 || index > int.MaxValue || (n.Subtype == NativeStatusCode.Boolean && index != 2))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            int count = (int)index;
+            int values = n.Subtype == NativeStatusCode.Interval ? count + 1 : n.Subtype == NativeStatusCode.Numbered ? count : 0;
+            while (n.StateLabels.Count > count)
+            {
+                n.StateLabels.RemoveAt(n.StateLabels.Count - 1);
+            }
+            while (n.StateLabels.Count < count)
+            {
+                n.StateLabels.Add(null);
+            }
+            while (n.StateValues.Count > values)
+            {
+                n.StateValues.RemoveAt(n.StateValues.Count - 1);
+            }
+            while (n.StateValues.Count < values)
+            {
+                n.StateValues.Add(n.StateValues.Count);
+            }
+            Rebuild(n);
+            foreach (NodeObj child in n.Children)
+            {
+                Rebuild(child);
+            }
+            StructureChanged(n.Home);
+            return Ok();
+        }
+
+        public static NativeTokenKind FindNodeOutcomeByName(NativeRecord576* node, ulong index, sbyte* name)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (index >= (ulong)n.States)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.StateLabels[(int)index] = FromNativeString(name);
+            return Ok();
+        }
+
+        /// <summary>
+        /// A numbered node has a value for each state; an interval node has the n + 1 bounds of
+        /// its n intervals, state i being [value i, value i + 1).
+        /// </summary>
+        private static NodeObj FindNumeric(void* node, ulong index)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return null;
+            }
+            if ((n.Subtype != NativeStatusCode.Numbered && n.Subtype != NativeStatusCode.Interval) || index >= (ulong)n.StateValues.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
+        public static double GetNodeStateSpread(NativeRecord576* node, ulong index)
+        {
+            NodeObj n = FindNumeric(node, index);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.StateValues[(int)index];
+        }
+
+        /// <summary>
+        /// -1, with no error, when no state holds the value.
+        /// </summary>
+        public static long GetNodeStateForScore(NativeRecord576* node, double value)
+        {
+            NodeObj n = FindNumeric(node, 0);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            if (n.Subtype == NativeStatusCode.Numbered)
+            {
+                return n.StateValues.IndexOf(value);
+            }
+            for (int i = 0; i < n.States; i++)
+            {
+                if (n.StateValues[i] <= value && value < n.StateValues[i + 1])
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        public static NativeTokenKind SetNodeStateScore(NativeRecord576* node, ulong index, double value)
+        {
+            NodeObj n = FindNumeric(node, index);
+            if (n == null)
+            {
+                return pending;
+            }
+            n.StateValues[(int)index] = value;
+            StructureChanged(n.Home);
+            return Ok();
+        }
+
+        public static void ResetModel(NativeRecord2112* domain)
+        {
+            NotYetAvailable();
+        }
+
+        public static void* GetModelHandle(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return null;
+            }
+            Ok();
+            return network.Attributes == null ? null : network.Attributes.Self;
+        }
+
+        public static sbyte* GetModelName(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(network.Name);
+        }
+
+        /// <summary>
+        /// Null, with no error, when no node has that name.
+        /// </summary>
+        public static NativeRecord576* GetModelChildByName(NativeRecord2112* domain, sbyte* name)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return null;
+            }
+            Ok();
+            NodeObj n = NodeByName(network, FromNativeString(name));
+            return n == null ? null : (NativeRecord576*)n.Self;
+        }
+
+        public static NativeTokenKind GetModelCoordinates(NativeRecord2112* domain, ulong* first, ulong* second)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            *first = network.NodeWidth;
+            *second = network.NodeHeight;
+            return Ok();
+        }
+
+        public static NativeTokenKind CreateModelGrid(NativeRecord2112* domain, ulong width, ulong height)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            network.NodeWidth = width;
+            network.NodeHeight = height;
+            return Ok();
+        }
+
+        public static NativeTokenKind LookupModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            string key = FromNativeString(name);
+            if (key == null || !validName.IsMatch(key))
+            {
+                return Fail(NativeTokenKind.InvalidName);
+            }
+            SetAttribute(ref network.Attributes, key, FromNativeString(value));
+            return Ok();
+        }
+
+        /// <summary>
+        /// A copy of the whole network: nodes, edges, tables, attributes and settings, but nothing
+        /// compiled and no evidence.
+        /// </summary>
+        public static void* GetModelTableHandle(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return null;
+            }
+            Network copy = new Network();
+            copy.IsClass = network.IsClass;
+            copy.Name = network.Name;
+            copy.NodeWidth = network.NodeWidth;
+            copy.NodeHeight = network.NodeHeight;
+            copy.NameCounter = network.NameCounter;
+            Allocate(copy, sizeof(NativeRecord2112));
+            copy.Attributes = CopyAttributes(network.Attributes);
+            Dictionary<NodeObj, NodeObj> map = new Dictionary<NodeObj, NodeObj>();
+            foreach (NodeObj n in network.Nodes)
+            {
+                map[n] = CopyNode(n, copy, n.Name);
+            }
+            foreach (NodeObj n in network.Nodes)
+            {
+                foreach (NodeObj parent in n.Parents)
+                {
+                    map[n].Parents.Add(map[parent]);
+                    map[parent].Children.Add(map[n]);
+                }
+                foreach (KeyValuePair<NodeObj, NativeLevelKind> constraint in n.Constraints)
+                {
+                    map[n].Constraints[map[constraint.Key]] = constraint.Value;
+                }
+            }
+            foreach (NodeObj n in network.Nodes)
+            {
+                CopyTable(n, map[n], map);
+            }
+            Ok();
+            return copy.Self;
+        }
+
+        /// <summary>
+        /// Turns a discrete node into another discrete subtype of the same category; a boolean
+        /// node has exactly two states.
+        /// </summary>
+        public static NativeTokenKind AddNodeOfKind(NativeRecord576* node, NativeModeKind category, NativeStatusCode subtype)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (n.Category != category || subtype < NativeStatusCode.Labelled || subtype > NativeStatusCode.Interval || (subtype == NativeStatusCode.Boolean && n.States != 2))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            int values = subtype == NativeStatusCode.Interval ? n.States + 1 : subtype == NativeStatusCode.Boolean || subtype == NativeStatusCode.Numbered ? n.States : 0;
+            n.StateValues.Clear();
+            for (int i = 0; i < values; i++)
+            {
+                n.StateValues.Add(i);
+            }
+            n.Subtype = subtype;
+            StructureChanged(n.Home);
+            return Ok();
+        }
+
+        /// <summary>
+        /// Reorders the states of a labelled node to the given labels, which must be its own;
+        /// the tables the node is in are permuted with them.
+        /// </summary>
+        public static NativeTokenKind SetNodeStates(NativeRecord576* node, sbyte** states)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            List<string> labels = new List<string>(FromNativeStringArray(states));
+            int[] permutation = new int[labels.Count];
+            for (int i = 0; i < labels.Count; i++)
+            {
+                permutation[i] = n.StateLabels.IndexOf(labels[i]);
+            }
+            if (labels.Count != n.States || new HashSet<int>(permutation).Count != labels.Count || System.Array.IndexOf(permutation, -1) >= 0)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.StateLabels.Clear();
+            n.StateLabels.AddRange(labels);
+            Rebuild(n, null, null, n, permutation);
+            foreach (NodeObj child in n.Children)
+            {
+                Rebuild(child, null, null, n, permutation);
+            }
+            StructureChanged(n.Home);
+            return Ok();
+        }
+    }
+}
