@@ -1,6 +1,17 @@
 // Engine stand-in: evidence, propagation & beliefs (native-map.md section 5).
 namespace BayesNet.Interop
 {
+    internal sealed partial class NodeObj
+    {
+        /// <summary>
+        /// The entered evidence: a finding per state of a discrete node (null when there is
+        /// none), or the value entered on a continuous node.
+        /// </summary>
+        public double[] Finding;
+        public bool HasValue;
+        public double Value;
+    }
+
     internal static unsafe partial class NativeMethods
     {
         public static int GetNodeParentCount(NativeRecord576* node)
@@ -175,11 +186,6 @@ namespace BayesNet.Interop
             return -1;
         }
         public static double GetNodeTableScore(NativeRecord576* node, double value)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static double GetNodeCost(NativeRecord576* node)
         {
             NotYetAvailable();
             return -1;

@@ -127,5 +127,10 @@ namespace BayesNet.Interop
             NotYetAvailable();
             return null;
         }
+        public static double GetNodeCost(NativeRecord576* node)
+        {
+            NotYetAvailable();
+            return -1;
+        }
     }
 }
