@@ -202,5 +202,23 @@ namespace BayesNet.Interop
         {
             return NotYetAvailable();
         }
+        public static NativeTokenKind FindGroupOutcomeByName(NativeRecord48A* group, sbyte* name)
+        {
+            return NotYetAvailable();
+        }
+        public static sbyte* GetGroupLabel(NativeRecord48A* group)
+        {
+            NotYetAvailable();
+            return null;
+        }
+        public static NativeRecord48A* CreateGroupFromNames(sbyte* first, sbyte* second)
+        {
+            NotYetAvailable();
+            return null;
+        }
+        public static NativeTokenKind AddGroupProperty(NativeRecord48A* group, sbyte* name, sbyte* value)
+        {
+            return NotYetAvailable();
+        }
     }
 }

@@ -14,6 +14,11 @@ namespace BayesNet.Interop
 
     internal static unsafe partial class NativeMethods
     {
+        /// <summary>
+        /// Called after the evidence of any node of the network changed.
+        /// </summary>
+        static partial void EvidenceChanged(Network network);
+
         public static int GetNodeParentCount(NativeRecord576* node)
         {
             NotYetAvailable();

@@ -7,10 +7,6 @@ namespace BayesNet.Interop
         {
             return NotYetAvailable();
         }
-        public static NativeTokenKind FindGroupOutcomeByName(NativeRecord48A* group, sbyte* name)
-        {
-            return NotYetAvailable();
-        }
         public static NativeTokenKind InsertModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
         {
             return NotYetAvailable();
@@ -37,20 +33,6 @@ namespace BayesNet.Interop
         {
             NotYetAvailable();
             return null;
-        }
-        public static sbyte* GetGroupLabel(NativeRecord48A* group)
-        {
-            NotYetAvailable();
-            return null;
-        }
-        public static NativeRecord48A* CreateGroupFromNames(sbyte* first, sbyte* second)
-        {
-            NotYetAvailable();
-            return null;
-        }
-        public static NativeTokenKind AddGroupProperty(NativeRecord48A* group, sbyte* name, sbyte* value)
-        {
-            return NotYetAvailable();
         }
         public static NativeTokenKind AddDataSetValue(NativeBlock80* data_set, sbyte* name, int value)
         {
