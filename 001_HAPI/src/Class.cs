@@ -36,9 +36,49 @@ namespace HAPI
             return (Class)Callbacks.HandleRegistry.Lookup(index).GetOwner();
         }
 
+        /// <summary>
+        /// A class that other classes instantiate cannot be deleted.
+        /// </summary>
         public override unsafe void Delete()
         {
             ExceptionIxsazo.ThrowException(NativeBridge.GetTableOutcome(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Class names are unique in their collection.
+        /// </summary>
+        public unsafe void SetName(string name)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(name);
+            ExceptionIxsazo.ThrowException(NativeBridge.FindTableByName(GetNativeHandle(), name));
+        }
+
+        public unsafe ClassCollection GetClassCollection()
+        {
+            return ClassCollection.FromNativeHandle(NativeBridge.GetTableParentHandle(GetNativeHandle()));
+        }
+
+        public unsafe NodeList GetInputs()
+        {
+            return new NodeList(NativeBridge.GetTableNextHandle(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// The instance nodes, in the classes of this class's collection, that instantiate this
+        /// class.
+        /// </summary>
+        public unsafe NodeList GetInstances()
+        {
+            return new NodeList(NativeBridge.GetTablePreviousHandle(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Creates in this class an instance node of instanceOf, a class of the same collection
+        /// that does not instantiate this class.
+        /// </summary>
+        public InstanceNode NewInstance(Class instanceOf)
+        {
+            return new InstanceNode(this, instanceOf);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using BayesNet.Interop;
 
@@ -34,9 +35,87 @@ namespace HAPI
             NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
+        internal unsafe ClassCollection(void* pointer)
+        {
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            Handle = new Callbacks.ObjectHandle(this, pointer);
+            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+        }
+
+        /// <summary>
+        /// Returns the registered wrapper, or a new one when none is registered (-1).
+        /// </summary>
+        internal static unsafe ClassCollection FromNativeHandle(void* pointer)
+        {
+            if (pointer == null)
+            {
+                ExceptionIxsazo.ThrowException();
+                return null;
+            }
+            int index = NativeBridge.GetGroupCount(pointer);
+            if (index == -1)
+            {
+                return new ClassCollection(pointer);
+            }
+            return (ClassCollection)Callbacks.HandleRegistry.Lookup(index).GetOwner();
+        }
+
+        /// <summary>
+        /// Deletes the collection with all its classes.
+        /// </summary>
         public unsafe void Delete()
         {
             ExceptionIxsazo.ThrowException(NativeBridge.GetGroupOutcome(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Creates an empty class in this collection, under a name no other class of it has.
+        /// </summary>
+        public unsafe Class NewClass()
+        {
+            return new Class(NativeBridge.GetGroupHandle(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Returns null when no class has that name.
+        /// </summary>
+        public unsafe Class GetClassByName(string name)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(name);
+            return Class.FromNativeHandle(NativeBridge.FindGroupByName(GetNativeHandle(), name));
+        }
+
+        public unsafe List<Class> GetMembers()
+        {
+            void* classes = NativeBridge.GetGroupNextHandle(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfNull(classes);
+            List<Class> members = new List<Class>();
+            for (int i = 0; NativeBridge.GetListItem(classes, i) != null; i++)
+            {
+                members.Add(Class.FromNativeHandle(NativeBridge.GetListItem(classes, i)));
+            }
+            return members;
+        }
+
+        /// <summary>
+        /// The data is kept in the collection's native user-data slot through a GCHandle; setting
+        /// new data frees the handle of the old.
+        /// </summary>
+        public unsafe void SetUserData(object data)
+        {
+            void* old = NativeBridge.GetGroupFirstChild(GetNativeHandle());
+            void* slot = data == null ? null : (void*)GCHandle.ToIntPtr(GCHandle.Alloc(data));
+            ExceptionIxsazo.ThrowException(NativeBridge.ConnectGroupNodes(GetNativeHandle(), slot));
+            if (old != null)
+            {
+                GCHandle.FromIntPtr((System.IntPtr)old).Free();
+            }
+        }
+
+        public unsafe object GetUserData()
+        {
+            void* slot = NativeBridge.GetGroupFirstChild(GetNativeHandle());
+            return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
         }
 
         /// <summary>

@@ -1,158 +1,811 @@
-// Engine stand-in: classes, instances & dbn (native-map.md section 13).
+// Engine stand-in: classes, instances & dbn (native-map.md section 13). A class is a Network with
+// IsClass set, held by one class collection; an instance node stands in its home class for an
+// instance of another class of the same collection: its inputs are bound to nodes of the home
+// class, and each output of the instantiated class has an output clone in the home class that
+// the home's nodes may take as parent. Unfolding (ClassesUnfold.cs) turns a class into a domain.
+using System.Collections.Generic;
+
 namespace BayesNet.Interop
 {
+    internal sealed unsafe class ClassCollectionObj : EngineObject
+    {
+        public List<Network> Classes = new List<Network>();
+        public void* UserData;
+        public int NameCounter;
+    }
+
+    internal sealed partial class Network
+    {
+        /// <summary>
+        /// For a class: the collection that holds it, and its input and output nodes.
+        /// </summary>
+        public ClassCollectionObj Collection;
+        public List<NodeObj> Inputs = new List<NodeObj>();
+        public List<NodeObj> Outputs = new List<NodeObj>();
+    }
+
+    internal sealed partial class NodeObj
+    {
+        /// <summary>
+        /// For an instance node: the class it instantiates, the node of the home class bound to
+        /// each input of that class, and the output clone of each of its outputs.
+        /// </summary>
+        public Network InstanceOf;
+        public Dictionary<NodeObj, NodeObj> Bindings;
+        public Dictionary<NodeObj, NodeObj> OutputClones;
+
+        /// <summary>
+        /// For an output clone: its instance node and the output it stands for. For a node of an
+        /// unfolded domain: the innermost instance node it came through (null for a node of the
+        /// unfolded class itself), and its source: the class node it is a copy of, then the
+        /// instance nodes it came through, innermost first.
+        /// </summary>
+        public NodeObj Instance;
+        public NodeObj Master;
+        public List<NodeObj> Source;
+
+        /// <summary>
+        /// A node of a class and the node standing for it in the time slice before.
+        /// </summary>
+        public NodeObj TemporalClone;
+        public NodeObj TemporalMaster;
+    }
+
     internal static unsafe partial class NativeMethods
     {
+        private static bool IsLive(NodeObj node)
+        {
+            return node != null && node.Self != null;
+        }
+
+        private static Network FindClass(void* block)
+        {
+            Network network = Find<Network>(block);
+            if (network != null && !network.IsClass)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            if (network != null)
+            {
+                TidyCollection(network.Collection);
+            }
+            return network;
+        }
+
+        /// <summary>
+        /// A node of a class that is not an instance node.
+        /// </summary>
+        private static NodeObj FindClassNode(void* block)
+        {
+            NodeObj n = Find<NodeObj>(block);
+            if (n != null && (!n.Home.IsClass || n.Category == NativeModeKind.Instance))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            if (n != null)
+            {
+                TidyCollection(n.Home.Collection);
+            }
+            return n;
+        }
+
+        private static NodeObj FindInstance(void* block)
+        {
+            NodeObj n = Find<NodeObj>(block);
+            if (n != null && n.Category != NativeModeKind.Instance)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            if (n != null)
+            {
+                TidyCollection(n.Home.Collection);
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// Deleting a node goes through the plain node entry point, which knows nothing of
+        /// classes; this drops what such a deletion left behind: inputs, outputs and bindings of
+        /// deleted nodes, and the output clones of deleted instances or outputs, and the temporal
+        /// clones of deleted nodes (deleted with them).
+        /// </summary>
+        private static void TidyCollection(ClassCollectionObj collection)
+        {
+            if (collection == null)
+            {
+                return;
+            }
+            foreach (Network c in collection.Classes)
+            {
+                c.Inputs.RemoveAll(n => !IsLive(n));
+                c.Outputs.RemoveAll(n => !IsLive(n));
+            }
+            List<NodeObj> orphans = new List<NodeObj>();
+            foreach (Network c in collection.Classes)
+            {
+                foreach (NodeObj n in c.Nodes)
+                {
+                    if (n.Master != null && (!IsLive(n.Instance) || !IsLive(n.Master) || !n.Instance.OutputClones.ContainsValue(n)))
+                    {
+                        orphans.Add(n);
+                    }
+                    if (n.TemporalMaster != null && !IsLive(n.TemporalMaster))
+                    {
+                        orphans.Add(n);
+                    }
+                    if (n.TemporalClone != null && !IsLive(n.TemporalClone))
+                    {
+                        n.TemporalClone = null;
+                    }
+                    if (n.Category == NativeModeKind.Instance)
+                    {
+                        foreach (NodeObj formal in new List<NodeObj>(n.Bindings.Keys))
+                        {
+                            if (!n.InstanceOf.Inputs.Contains(formal) || !IsLive(n.Bindings[formal]))
+                            {
+                                n.Bindings.Remove(formal);
+                            }
+                        }
+                        foreach (NodeObj output in new List<NodeObj>(n.OutputClones.Keys))
+                        {
+                            if (!n.InstanceOf.Outputs.Contains(output) || !IsLive(n.OutputClones[output]))
+                            {
+                                orphans.Add(n.OutputClones[output]);
+                                n.OutputClones.Remove(output);
+                            }
+                        }
+                    }
+                }
+            }
+            foreach (NodeObj n in orphans)
+            {
+                if (IsLive(n))
+                {
+                    GetNodeOutcome((NativeRecord576*)n.Self);
+                }
+            }
+            if (orphans.Count > 0)
+            {
+                TidyCollection(collection);
+            }
+        }
+
         public static void* AllocateModel()
         {
-            NotYetAvailable();
-            return null;
+            Ok();
+            return Allocate(new ClassCollectionObj(), sizeof(NativeRecord48A));
         }
+
         public static NativeTokenKind GetGroupOutcome(NativeRecord48A* group)
         {
-            return NotYetAvailable();
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return pending;
+            }
+            foreach (Network c in collection.Classes)
+            {
+                DeleteNetwork(c);
+            }
+            collection.Classes.Clear();
+            Release(collection);
+            return Ok();
         }
+
+        /// <summary>
+        /// A new class, named Class1, Class2, ... (the first name no class of the collection has).
+        /// </summary>
         public static void* GetGroupHandle(NativeRecord48A* group)
         {
-            NotYetAvailable();
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return null;
+            }
+            Network c = new Network();
+            c.IsClass = true;
+            c.Collection = collection;
+            do
+            {
+                c.Name = "Class" + (++collection.NameCounter);
+            }
+            while (ClassByName(collection, c.Name) != null);
+            Allocate(c, sizeof(NativeRecord2112));
+            collection.Classes.Add(c);
+            Ok();
+            return c.Self;
+        }
+
+        private static Network ClassByName(ClassCollectionObj collection, string name)
+        {
+            foreach (Network c in collection.Classes)
+            {
+                if (c.Name == name)
+                {
+                    return c;
+                }
+            }
             return null;
         }
+
+        /// <summary>
+        /// A class that other classes instantiate cannot be deleted.
+        /// </summary>
         public static NativeTokenKind GetTableOutcome(NativeBlock2112* table)
         {
-            return NotYetAvailable();
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return pending;
+            }
+            if (InstancesOf(c).Count > 0)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            c.Collection.Classes.Remove(c);
+            DeleteNetwork(c);
+            return Ok();
         }
+
+        private static List<NodeObj> InstancesOf(Network c)
+        {
+            List<NodeObj> instances = new List<NodeObj>();
+            foreach (Network other in c.Collection.Classes)
+            {
+                foreach (NodeObj n in other.Nodes)
+                {
+                    if (n.Category == NativeModeKind.Instance && n.InstanceOf == c)
+                    {
+                        instances.Add(n);
+                    }
+                }
+            }
+            return instances;
+        }
+
+        /// <summary>
+        /// Whether c instantiates other, directly or through its instances' classes.
+        /// </summary>
+        private static bool Instantiates(Network c, Network other)
+        {
+            foreach (NodeObj n in c.Nodes)
+            {
+                if (n.Category == NativeModeKind.Instance && (n.InstanceOf == other || Instantiates(n.InstanceOf, other)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public static void* GetTableHandle(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Network domain = Unfold(c, 0);
+            return domain == null ? null : domain.Self;
         }
+
+        /// <summary>
+        /// Both classes must be of one collection, and instanceOf must not instantiate home
+        /// (directly or further down), nor be home.
+        /// </summary>
         public static void* GetTableIntersection(NativeBlock2112* table, NativeBlock2112* other)
         {
-            NotYetAvailable();
-            return null;
+            Network home = FindClass(table);
+            Network instanceOf = home == null ? null : FindClass(other);
+            if (instanceOf == null)
+            {
+                return null;
+            }
+            if (home.Collection != instanceOf.Collection)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            if (home == instanceOf || Instantiates(instanceOf, home))
+            {
+                Fail(NativeTokenKind.CyclicInstanceHierarchy);
+                return null;
+            }
+            NodeObj n = new NodeObj();
+            n.Home = home;
+            n.Category = NativeModeKind.Instance;
+            n.Kind = NativeResultKind.Other;
+            n.Subtype = NativeStatusCode.Labelled;
+            n.Name = NewName(home, NativeModeKind.Instance);
+            n.InstanceOf = instanceOf;
+            n.Bindings = new Dictionary<NodeObj, NodeObj>();
+            n.OutputClones = new Dictionary<NodeObj, NodeObj>();
+            Allocate(n, sizeof(NativeRecord576));
+            home.Nodes.Add(n);
+            foreach (NodeObj output in instanceOf.Outputs)
+            {
+                AddOutputClone(n, output);
+            }
+            Ok();
+            return n.Self;
         }
+
+        /// <summary>
+        /// A node of the instance's home class like output, without parents or table.
+        /// </summary>
+        private static void AddOutputClone(NodeObj instance, NodeObj output)
+        {
+            NodeObj clone = CopyNode(output, instance.Home, NewName(instance.Home, output.Category));
+            clone.Master = output;
+            clone.Instance = instance;
+            instance.OutputClones[output] = clone;
+        }
+
+        /// <summary>
+        /// An input is a chance or decision node of a class without parents: in an instance it
+        /// is replaced by the node bound to it, and where it is unbound it keeps its own table.
+        /// </summary>
         public static NativeTokenKind GetNodeParents(NativeRecord576* node)
         {
-            return NotYetAvailable();
+            NodeObj n = FindClassNode(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if ((n.Category != NativeModeKind.Chance && n.Category != NativeModeKind.Decision) || n.Parents.Count > 0 || n.Master != null || n.TemporalMaster != null)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            if (!n.Home.Inputs.Contains(n))
+            {
+                n.Home.Inputs.Add(n);
+            }
+            return Ok();
         }
+
+        /// <summary>
+        /// Every instance of the class gets an output clone of the new output.
+        /// </summary>
         public static NativeTokenKind GetNodeChildrenOutcome(NativeRecord576* node)
         {
-            return NotYetAvailable();
+            NodeObj n = FindClassNode(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (n.Category == NativeModeKind.Utility)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            if (!n.Home.Outputs.Contains(n))
+            {
+                n.Home.Outputs.Add(n);
+                foreach (NodeObj instance in InstancesOf(n.Home))
+                {
+                    AddOutputClone(instance, n);
+                }
+            }
+            return Ok();
         }
+
         public static void* GetNodeBeliefHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return IsLive(n.Instance) ? n.Instance.Self : null;
         }
+
         public static void* GetNodeMetadataHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return IsLive(n.Master) ? n.Master.Self : null;
         }
+
+        /// <summary>
+        /// Empty for a node that was not unfolded from a class; class nodes deleted since are left
+        /// out.
+        /// </summary>
         public static void* GetNodeValueHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            List<NodeObj> source = n.Source == null ? new List<NodeObj>() : n.Source.FindAll(IsLive);
+            return List(n, source);
         }
+
+        /// <summary>
+        /// The instances of the class lose their bindings of the input.
+        /// </summary>
         public static NativeTokenKind GetNodeParentOutcome(NativeRecord576* node)
         {
-            return NotYetAvailable();
+            NodeObj n = FindClassNode(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (!n.Home.Inputs.Remove(n))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            TidyCollection(n.Home.Collection);
+            return Ok();
         }
+
+        /// <summary>
+        /// The output clones of the output are deleted with their edges.
+        /// </summary>
         public static NativeTokenKind GetNodeChildOutcome(NativeRecord576* node)
         {
-            return NotYetAvailable();
+            NodeObj n = FindClassNode(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (!n.Home.Outputs.Remove(n))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            TidyCollection(n.Home.Collection);
+            return Ok();
         }
+
+        /// <summary>
+        /// Null, with no error, when the input is unbound.
+        /// </summary>
         public static void* EvaluateNodeWithInput(NativeRecord576* instance, NativeRecord576* input)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = FindInstance(instance);
+            NodeObj formal = n == null ? null : Find<NodeObj>(input);
+            if (formal == null)
+            {
+                return null;
+            }
+            if (!n.InstanceOf.Inputs.Contains(formal))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            NodeObj actual;
+            Ok();
+            return n.Bindings.TryGetValue(formal, out actual) ? actual.Self : null;
         }
+
         public static void* GetNodeInstanceHandle(NativeRecord576* instance)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = FindInstance(instance);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return n.InstanceOf.Self;
         }
+
         public static void* GetNodeSharedHandle(NativeRecord576* node, NativeRecord576* other)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = FindInstance(node);
+            NodeObj output = n == null ? null : Find<NodeObj>(other);
+            if (output == null)
+            {
+                return null;
+            }
+            NodeObj clone;
+            if (!n.OutputClones.TryGetValue(output, out clone))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            Ok();
+            return clone.Self;
         }
+
         public static void* GetTableBaseHandle(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(c, c.Outputs);
         }
+
+        /// <summary>
+        /// The actual node must be a node of the instance's home class of the formal input's kind
+        /// (and number of states), and not an instance node.
+        /// </summary>
         public static NativeTokenKind AddNodeWithEvidence(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
         {
-            return NotYetAvailable();
+            NodeObj n = FindInstance(node);
+            NodeObj formal = n == null ? null : Find<NodeObj>(first);
+            NodeObj actual = formal == null ? null : Find<NodeObj>(second);
+            if (actual == null)
+            {
+                return pending;
+            }
+            if (!n.InstanceOf.Inputs.Contains(formal))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            if (!CanBind(formal, actual) || actual.Home != n.Home)
+            {
+                return Fail(NativeTokenKind.IllegalBinding);
+            }
+            n.Bindings[formal] = actual;
+            return Ok();
         }
+
+        private static bool CanBind(NodeObj formal, NodeObj actual)
+        {
+            return actual.Category != NativeModeKind.Instance && actual.Category != NativeModeKind.Utility && actual.Kind == formal.Kind && actual.States == formal.States;
+        }
+
+        /// <summary>
+        /// The new class must have, under the same names, inputs that can take the present
+        /// bindings and outputs like those that have output clones; the clones then stand for the
+        /// new outputs, and the new class's other outputs get clones.
+        /// </summary>
         public static NativeTokenKind SetTableEvidence(NativeRecord576* node, NativeBlock2112* table)
         {
-            return NotYetAvailable();
+            NodeObj n = FindInstance(node);
+            Network c = n == null ? null : FindClass(table);
+            if (c == null)
+            {
+                return pending;
+            }
+            if (c.Collection != n.Home.Collection)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            if (c == n.Home || Instantiates(c, n.Home))
+            {
+                return Fail(NativeTokenKind.CyclicInstanceHierarchy);
+            }
+            Dictionary<NodeObj, NodeObj> bindings = new Dictionary<NodeObj, NodeObj>();
+            foreach (KeyValuePair<NodeObj, NodeObj> binding in n.Bindings)
+            {
+                NodeObj formal = c.Inputs.Find(i => i.Name == binding.Key.Name);
+                if (formal == null || !CanBind(formal, binding.Value))
+                {
+                    return Fail(NativeTokenKind.IllegalBinding);
+                }
+                bindings[formal] = binding.Value;
+            }
+            Dictionary<NodeObj, NodeObj> clones = new Dictionary<NodeObj, NodeObj>();
+            foreach (KeyValuePair<NodeObj, NodeObj> clone in n.OutputClones)
+            {
+                NodeObj output = c.Outputs.Find(o => o.Name == clone.Key.Name);
+                if (output == null || output.Category != clone.Value.Category || output.Kind != clone.Value.Kind || output.States != clone.Value.States)
+                {
+                    return Fail(NativeTokenKind.Usage);
+                }
+                clone.Value.Master = output;
+                clones[output] = clone.Value;
+            }
+            n.InstanceOf = c;
+            n.Bindings = bindings;
+            n.OutputClones = clones;
+            foreach (NodeObj output in c.Outputs)
+            {
+                if (!clones.ContainsKey(output))
+                {
+                    AddOutputClone(n, output);
+                }
+            }
+            return Ok();
         }
+
         public static NativeTokenKind SetNodeEvidence(NativeRecord576* node, NativeRecord576* other)
         {
-            return NotYetAvailable();
+            NodeObj n = FindInstance(node);
+            NodeObj formal = n == null ? null : Find<NodeObj>(other);
+            if (formal == null)
+            {
+                return pending;
+            }
+            if (!n.InstanceOf.Inputs.Contains(formal))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.Bindings.Remove(formal);
+            return Ok();
         }
+
         public static void* GetTableNextHandle(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(c, c.Inputs);
         }
+
+        /// <summary>
+        /// The instance nodes, in every class of the collection, that instantiate the class.
+        /// </summary>
         public static void* GetTablePreviousHandle(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(c, InstancesOf(c));
         }
+
         public static void* GetTableParentHandle(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Ok();
+            return c.Collection.Self;
         }
+
         public static sbyte* GetTableName(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(c.Name);
         }
+
+        /// <summary>
+        /// Class names are unique in their collection.
+        /// </summary>
         public static NativeTokenKind FindTableByName(NativeBlock2112* table, sbyte* name)
         {
-            return NotYetAvailable();
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return pending;
+            }
+            string text = FromNativeString(name);
+            if (text == null || !validName.IsMatch(text))
+            {
+                return Fail(NativeTokenKind.InvalidName);
+            }
+            Network other = ClassByName(c.Collection, text);
+            if (other != null && other != c)
+            {
+                return Fail(NativeTokenKind.Twice);
+            }
+            c.Name = text;
+            return Ok();
         }
+
+        /// <summary>
+        /// Null, with no error, when no class has that name.
+        /// </summary>
         public static NativeBlock2112* FindGroupByName(NativeRecord48A* group, sbyte* name)
         {
-            NotYetAvailable();
-            return null;
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return null;
+            }
+            Ok();
+            Network c = ClassByName(collection, FromNativeString(name));
+            return c == null ? null : (NativeBlock2112*)c.Self;
         }
+
         public static void* GetGroupNextHandle(NativeRecord48A* group)
         {
-            NotYetAvailable();
-            return null;
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return null;
+            }
+            Ok();
+            return List(collection, collection.Classes);
         }
+
         public static int GetModelDepth(NativeRecord2112* domain)
         {
             NotYetAvailable();
             return -1;
         }
+
+        /// <summary>
+        /// A time-sliced domain of the given number of slices (at least one).
+        /// </summary>
         public static void* GetTableEntryHandle(NativeBlock2112* table, ulong index)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            if (index == 0 || index > int.MaxValue)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            Network domain = Unfold(c, (int)index);
+            return domain == null ? null : domain.Self;
         }
+
+        /// <summary>
+        /// The temporal clone of a node stands in a class for the node in the slice before: it is
+        /// a node like its master, without parents, whose own table is the prior used in the
+        /// first slice.
+        /// </summary>
         public static void* GetNodeBackHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = FindClassNode(node);
+            if (n == null)
+            {
+                return null;
+            }
+            if (n.Category == NativeModeKind.Utility || n.Master != null || n.TemporalMaster != null || n.TemporalClone != null)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            NodeObj clone = CopyNode(n, n.Home, NewName(n.Home, n.Category));
+            if (n.Table != null)
+            {
+                List<NodeObj> continuous = new List<NodeObj>();
+                if (n.Kind == NativeResultKind.Continuous)
+                {
+                    continuous.Add(clone);
+                }
+                clone.Table = NewTable(new List<NodeObj>(), continuous);
+                clone.Table.Owner = clone;
+                Rebuild(clone);
+            }
+            clone.TemporalMaster = n;
+            n.TemporalClone = clone;
+            Ok();
+            return clone.Self;
         }
+
         public static void* GetNodeFrontHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return IsLive(n.TemporalClone) ? n.TemporalClone.Self : null;
         }
+
         public static void* GetNodeLinkedHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return IsLive(n.TemporalMaster) ? n.TemporalMaster.Self : null;
         }
+
         public static NativeTokenKind RemoveModelPolicy(NativeRecord2112* domain, NativeFlagKind flag)
         {
             return NotYetAvailable();

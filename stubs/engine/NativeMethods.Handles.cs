@@ -93,7 +93,13 @@ namespace BayesNet.Interop
 
         public static NativeTokenKind ConnectGroupNodes(NativeRecord48A* group, void* other)
         {
-            return NotYetAvailable();
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return pending;
+            }
+            collection.UserData = other;
+            return Ok();
         }
 
         public static void* GetModelFirstChild(NativeRecord2112* domain)
@@ -109,19 +115,38 @@ namespace BayesNet.Interop
 
         public static void* GetGroupFirstChild(NativeRecord48A* group)
         {
-            NotYetAvailable();
-            return null;
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return null;
+            }
+            Ok();
+            return collection.UserData;
         }
 
+        /// <summary>
+        /// A class's slot is the one a domain's user data is kept in (ConnectModelNodes).
+        /// </summary>
         public static void* GetTableFirstChild(NativeBlock2112* table)
         {
-            NotYetAvailable();
-            return null;
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return null;
+            }
+            Ok();
+            return c.UserData;
         }
 
         public static NativeTokenKind FindTableChild(NativeBlock2112* table, void* other)
         {
-            return NotYetAvailable();
+            Network c = FindClass(table);
+            if (c == null)
+            {
+                return pending;
+            }
+            c.UserData = other;
+            return Ok();
         }
 
         // Registry keys: every engine object carries one slot, -1 until its wrapper registers.
