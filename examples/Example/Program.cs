@@ -4,8 +4,9 @@ using HAPI;
 namespace Example
 {
     /// <summary>
-    /// Builds a small network in code (rain and a sprinkler make the grass wet) and prints its
-    /// nodes, states and tables.
+    /// Builds a small network in code (rain and a sprinkler make the grass wet), prints its nodes,
+    /// states and tables, then compiles it and prints the beliefs before and after the grass is
+    /// seen to be wet.
     /// </summary>
     public static class Program
     {
@@ -27,6 +28,12 @@ namespace Example
             {
                 Print((DiscreteNode)node);
             }
+
+            domain.Compile();
+            PrintBeliefs(domain, "Beliefs:");
+            grass.SelectState(grass.GetStateIndex("wet"));
+            domain.Propagate(Domain.Equilibrium.H_EQUILIBRIUM_SUM, Domain.EvidenceMode.H_EVIDENCE_MODE_NORMAL);
+            PrintBeliefs(domain, "Beliefs given that the grass is wet:");
             domain.Delete();
         }
 
@@ -48,6 +55,21 @@ namespace Example
             for (int i = 0; i < values.Length; i++)
             {
                 table.SetDataItem(i, values[i]);
+            }
+        }
+
+        private static void PrintBeliefs(Domain domain, string title)
+        {
+            Console.WriteLine(title);
+            foreach (Node node in domain.GetNodes())
+            {
+                DiscreteNode discrete = (DiscreteNode)node;
+                string line = "  " + discrete.GetName() + ":";
+                for (long s = 0; s < discrete.GetNumberOfStates(); s++)
+                {
+                    line += " " + discrete.GetStateLabel(s) + "=" + discrete.GetBelief(s).ToString("0.####");
+                }
+                Console.WriteLine(line);
             }
         }
 

@@ -1,4 +1,8 @@
-// Engine stand-in: evidence, propagation & beliefs (native-map.md section 5).
+// Engine stand-in: evidence, propagation and beliefs (native-map.md section 5). The work is done
+// in Inference.cs.
+using System;
+using System.Collections.Generic;
+
 namespace BayesNet.Interop
 {
     internal sealed partial class NodeObj
@@ -10,6 +14,46 @@ namespace BayesNet.Interop
         public double[] Finding;
         public bool HasValue;
         public double Value;
+
+        public bool EvidenceEntered
+        {
+            get { return Finding != null || HasValue; }
+        }
+
+        public bool EvidencePropagated
+        {
+            get { return PropagatedFinding != null || PropagatedHasValue; }
+        }
+
+        /// <summary>
+        /// Whether the entered evidence is not the evidence the last propagation incorporated.
+        /// </summary>
+        public bool EvidenceToPropagate
+        {
+            get
+            {
+                if (HasValue != PropagatedHasValue || (HasValue && Value != PropagatedValue) || (Finding == null) != (PropagatedFinding == null))
+                {
+                    return true;
+                }
+                for (int s = 0; Finding != null && s < Finding.Length; s++)
+                {
+                    if (Finding[s] != PropagatedFinding[s])
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// A finding is likelihood evidence unless it singles out one state.
+        /// </summary>
+        public static bool IsLikelihood(double[] finding)
+        {
+            return finding != null && Array.FindAll(finding, f => f != 0).Length != 1;
+        }
     }
 
     internal static unsafe partial class NativeMethods
@@ -19,180 +63,555 @@ namespace BayesNet.Interop
         /// </summary>
         static partial void EvidenceChanged(Network network);
 
+        /// <summary>
+        /// A node of a compiled network with results; a node outside the junction trees (a
+        /// utility or real-valued function node) has none.
+        /// </summary>
+        private static NodeObj FindPropagated(void* node)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            if (!n.Home.Compiled)
+            {
+                Fail(NativeTokenKind.NotCompiled);
+                return null;
+            }
+            if (TreeOf(n) == null)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
+        private static int Flag(void* node, Func<NodeObj, bool> test)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return test(n) ? 1 : 0;
+        }
+
         public static int GetNodeParentCount(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            return Flag(node, n => n.EvidenceEntered);
         }
+
         public static int GetNodeChildCount(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            return Flag(node, n => n.EvidencePropagated);
         }
+
         public static int GetNodeDimension(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            return Flag(node, n => n.EvidenceToPropagate);
         }
+
         public static int GetNodeValueCount(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            return Flag(node, n => NodeObj.IsLikelihood(n.Finding));
         }
+
         public static int GetNodeStateTotal(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            return Flag(node, n => NodeObj.IsLikelihood(n.PropagatedFinding));
         }
+
         public static NativeTokenKind SetNodeStateWeight(NativeRecord576* node, ulong index, double value)
         {
-            return NotYetAvailable();
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (index >= (ulong)n.States || !(value >= 0))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            if (n.Finding == null)
+            {
+                n.Finding = new double[n.States];
+                Array.Fill(n.Finding, 1.0);
+            }
+            n.Finding[index] = value;
+            EvidenceChanged(n.Home);
+            return Ok();
         }
+
         public static double GetNodeStateValue(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindPropagated(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (!n.IsDiscrete || index >= (ulong)n.States)
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            Ok();
+            return n.Belief[index];
         }
+
+        private static double FindingOf(void* node, ulong index, bool propagated)
+        {
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (index >= (ulong)n.States)
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            double[] finding = propagated ? n.PropagatedFinding : n.Finding;
+            Ok();
+            return finding == null ? 1 : finding[index];
+        }
+
         public static double GetNodeStateScore(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            return FindingOf(node, index, false);
         }
+
         public static double GetNodeValueScore(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            return FindingOf(node, index, true);
         }
+
+        /// <summary>
+        /// Retracts the evidence of a discrete or continuous node. A continuous node's value that
+        /// a fast-retraction propagation incorporated can't be retracted until the network is
+        /// initialised again.
+        /// </summary>
         public static NativeTokenKind GetNodeNextOutcome(NativeRecord576* node)
         {
-            return NotYetAvailable();
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (n.PropagatedHasValue && n.Home.Compiled && TreeOf(n).Mode == NativeOptionKind.FastRetraction)
+            {
+                return Fail(NativeTokenKind.CGEvidenceIncorporated);
+            }
+            n.Finding = null;
+            n.HasValue = false;
+            EvidenceChanged(n.Home);
+            return Ok();
         }
+
         public static NativeTokenKind SetNodeOutcomeAt(NativeRecord576* node, ulong index)
         {
-            return NotYetAvailable();
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (index >= (ulong)n.States)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            n.Finding = new double[n.States];
+            n.Finding[index] = 1;
+            EvidenceChanged(n.Home);
+            return Ok();
         }
+
+        /// <summary>
+        /// True when any node of the network, or of the tree, passes the test.
+        /// </summary>
+        private static int AnyNode(IEnumerable<NodeObj> nodes, Func<NodeObj, bool> test)
+        {
+            foreach (NodeObj n in nodes)
+            {
+                if (test(n))
+                {
+                    return 1;
+                }
+            }
+            return 0;
+        }
+
+        private static int DomainFlag(void* domain, Func<NodeObj, bool> test)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return AnyNode(network.Nodes, test);
+        }
+
+        private static int TreeFlag(void* sample, Func<JunctionTreeObj, bool> test)
+        {
+            JunctionTreeObj tree = Find<JunctionTreeObj>(sample);
+            if (tree == null)
+            {
+                return -1;
+            }
+            Ok();
+            return test(tree) ? 1 : 0;
+        }
+
+        /// <summary>
+        /// For a question about the whole network: true when every junction tree passes the test
+        /// (false when there are none).
+        /// </summary>
+        private static int AllTrees(void* domain, Func<JunctionTreeObj, bool> test)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.Compiled && network.Trees.TrueForAll(t => test(t)) ? 1 : 0;
+        }
+
         public static int GetModelNodeCount(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return DomainFlag(domain, n => n.PropagatedHasValue);
         }
+
         public static int GetModelEquilibriumIndex(NativeRecord2112* domain, NativePhaseKind equilibrium)
         {
-            NotYetAvailable();
-            return -1;
+            return AllTrees(domain, t => t.Equilibrium == equilibrium);
         }
+
         public static int GetModelDomainSize(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return DomainFlag(domain, n => n.EvidencePropagated);
         }
+
         public static int GetModelKindCount(NativeRecord2112* domain, NativeOptionKind option)
         {
-            NotYetAvailable();
-            return -1;
+            return AllTrees(domain, t => t.Mode == option);
         }
+
         public static int GetModelDimension(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return DomainFlag(domain, n => n.EvidenceToPropagate);
         }
+
+        /// <summary>
+        /// The product over the junction trees.
+        /// </summary>
+        private static double Product(void* domain, Func<JunctionTreeObj, double> value, bool log)
+        {
+            Network network = FindCompiled(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            double result = log ? 0 : 1;
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                result = log ? result + value(tree) : result * value(tree);
+            }
+            Ok();
+            return result;
+        }
+
+        /// <summary>
+        /// The product of the prior probabilities of each node's evidence over the probability of
+        /// all the evidence together: above one, the findings conflict.
+        /// </summary>
         public static double GetModelTotalWeight(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return Product(domain, t => t.Conflict, false);
         }
+
         public static double GetModelSpread(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return Product(domain, t => t.LogNormalization, true);
         }
-        public static NativeBlock128* FindModelMatrix(NativeRecord2112* domain, NativeRecord576** nodes)
-        {
-            NotYetAvailable();
-            return null;
-        }
+
         public static double GetModelNormalizedValue(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return Product(domain, t => t.Normalization, false);
         }
+
+        /// <summary>
+        /// The joint distribution of the given nodes of one junction tree given the evidence: a
+        /// table over the discrete ones, with the means and covariances of the continuous ones in
+        /// each of their configurations.
+        /// </summary>
+        public static NativeBlock128* FindModelMatrix(NativeRecord2112* domain, NativeRecord576** nodes)
+        {
+            Network network = FindCompiled(domain);
+            List<NodeObj> list = Nodes(nodes);
+            if (network == null || list == null)
+            {
+                return null;
+            }
+            JunctionTreeObj tree = list.Count == 0 ? null : TreeOf(list[0]);
+            if (tree == null || list.Exists(n => TreeOf(n) != tree || n.Category == NativeModeKind.Utility) || new HashSet<NodeObj>(list).Count != list.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            TableObj table = Marginal(tree, list.FindAll(n => n.IsDiscrete), list.FindAll(n => !n.IsDiscrete));
+            Ok();
+            return (NativeBlock128*)table.Self;
+        }
+
+        private static TableObj Marginal(JunctionTreeObj tree, List<NodeObj> discrete, List<NodeObj> continuous)
+        {
+            Posterior posterior = tree.Last;
+            TableObj table = NewTable(discrete, continuous);
+            int m = continuous.Count;
+            int[] positions = continuous.ConvertAll(tree.Continuous.IndexOf).ToArray();
+            int[] states = new int[tree.Discrete.Count];
+            double[] mass = new double[table.Size];
+            for (long i = 0; i < tree.Count; i++)
+            {
+                double w = posterior.Weight[i];
+                if (w <= 0)
+                {
+                    continue;
+                }
+                Decode(tree, i, states);
+                long g = EntryOf(tree, discrete, states);
+                mass[g] += w;
+                for (int k = 0; k < m; k++)
+                {
+                    double mu = posterior.Mean[i][positions[k]];
+                    table.Mean[g, k] += w * mu;
+                    for (int l = 0; l < m; l++)
+                    {
+                        table.Covariance[g, k, l] += w * (posterior.Covariance[i][positions[k], positions[l]] + mu * posterior.Mean[i][positions[l]]);
+                    }
+                }
+            }
+            for (long g = 0; g < table.Size; g++)
+            {
+                table.Data[g] = mass[g] / posterior.Total;
+                if (mass[g] <= 0)
+                {
+                    continue;
+                }
+                for (int k = 0; k < m; k++)
+                {
+                    table.Mean[g, k] /= mass[g];
+                }
+                for (int k = 0; k < m; k++)
+                {
+                    for (int l = 0; l < m; l++)
+                    {
+                        table.Covariance[g, k, l] = table.Covariance[g, k, l] / mass[g] - table.Mean[g, k] * table.Mean[g, l];
+                    }
+                }
+            }
+            return table;
+        }
+
         public static NativeTokenKind GetModelFollowingOutcomeItem(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = FindCompiled(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                Restore(tree, tree.Memory);
+            }
+            return Ok();
         }
+
         public static int GetModelFlags(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            return DomainFlag(domain, n => NodeObj.IsLikelihood(n.PropagatedFinding));
         }
+
+        /// <summary>
+        /// Propagates every junction tree; if the evidence is impossible in one, nothing changes.
+        /// </summary>
         public static NativeTokenKind SetModelKindOf(NativeRecord2112* domain, NativePhaseKind phase, NativeOptionKind option)
         {
-            return NotYetAvailable();
+            Network network = FindCompiled(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            List<Snapshot> before = network.Trees.ConvertAll(Save);
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                NativeTokenKind result = Propagate(tree, phase, option);
+                if (result != NativeTokenKind.Ok)
+                {
+                    for (int i = 0; i < network.Trees.Count; i++)
+                    {
+                        Restore(network.Trees[i], before[i]);
+                    }
+                    return Fail(result);
+                }
+            }
+            return Ok();
         }
+
         public static NativeTokenKind GetModelDefaultOutcome(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = FindCompiled(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                Initialise(tree);
+            }
+            return Ok();
         }
+
         public static NativeTokenKind GetModelPreviousOutcome(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            foreach (NodeObj n in network.Nodes)
+            {
+                if (n.PropagatedHasValue && network.Compiled && TreeOf(n).Mode == NativeOptionKind.FastRetraction)
+                {
+                    return Fail(NativeTokenKind.CGEvidenceIncorporated);
+                }
+            }
+            foreach (NodeObj n in network.Nodes)
+            {
+                n.Finding = null;
+                n.HasValue = false;
+            }
+            EvidenceChanged(network);
+            return Ok();
         }
+
         public static NativeTokenKind GetModelFirstOutcome(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = FindCompiled(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                tree.Memory = Save(tree);
+            }
+            return Ok();
         }
+
         public static int GetModelEdgeCount(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.Trees.Exists(t => t.TablesChanged) ? 1 : 0;
         }
+
         public static int GetSampleSize(NativeRecord232* sample)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => AnyNode(t.Continuous, n => n.PropagatedHasValue) == 1);
         }
+
         public static int GetSampleIndexOf(NativeRecord232* sample, NativePhaseKind phase)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => t.Equilibrium == phase);
         }
+
         public static int GetSampleTotal(NativeRecord232* sample)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => AnyNode(t.Nodes, n => n.EvidencePropagated) == 1);
         }
+
         public static int GetSampleKindCount(NativeRecord232* sample, NativeOptionKind option)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => t.Mode == option);
         }
+
         public static int GetSampleDimension(NativeRecord232* sample)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => AnyNode(t.Nodes, n => n.EvidenceToPropagate) == 1);
         }
+
         public static double GetSampleScore(NativeRecord232* sample)
         {
-            NotYetAvailable();
-            return -1;
+            JunctionTreeObj tree = Find<JunctionTreeObj>(sample);
+            if (tree == null)
+            {
+                return -1;
+            }
+            Ok();
+            return tree.Conflict;
         }
+
         public static int GetSampleIndex(NativeRecord232* sample)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => AnyNode(t.Nodes, n => NodeObj.IsLikelihood(n.PropagatedFinding)) == 1);
         }
+
         public static NativeTokenKind SetSampleKindOf(NativeRecord232* sample, NativePhaseKind phase, NativeOptionKind option)
         {
-            return NotYetAvailable();
+            JunctionTreeObj tree = Find<JunctionTreeObj>(sample);
+            if (tree == null)
+            {
+                return pending;
+            }
+            NativeTokenKind result = Propagate(tree, phase, option);
+            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
         }
+
         public static int GetSampleOrder(NativeRecord232* sample)
         {
-            NotYetAvailable();
-            return -1;
+            return TreeFlag(sample, t => t.TablesChanged);
         }
+
+        /// <summary>
+        /// The smallest value whose cumulative belief reaches the probability: a numbered node's
+        /// state value; for an interval node, interpolated within the interval, taken as uniform.
+        /// </summary>
         public static double GetNodeTableScore(NativeRecord576* node, double value)
         {
-            NotYetAvailable();
+            NodeObj n = FindPropagated(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (!n.IsDiscrete || (n.Subtype != NativeStatusCode.Numbered && n.Subtype != NativeStatusCode.Interval) || !(value > 0 && value < 1))
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            double cumulative = 0;
+            for (int s = 0; s < n.States; s++)
+            {
+                double next = cumulative + n.Belief[s];
+                if (next >= value && n.Belief[s] > 0)
+                {
+                    Ok();
+                    if (n.Subtype == NativeStatusCode.Numbered)
+                    {
+                        return n.StateValues[s];
+                    }
+                    double low = n.StateValues[s], high = n.StateValues[s + 1];
+                    return low + (value - cumulative) / n.Belief[s] * (high - low);
+                }
+                cumulative = next;
+            }
+            Fail(NativeTokenKind.Usage);
             return -1;
         }
     }
