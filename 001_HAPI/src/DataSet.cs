@@ -255,6 +255,22 @@ namespace HAPI
 			ExceptionIxsazo.ThrowException(NativeBridge.AddDataSetColumn(GetNativeHandle(), IntegerConverter.prune(column), name));
 		}
 		/// <summary>
+		/// Replace the data <paramref name="data" /> by <paramref name="newData" /> in every row of column <paramref name="column" />.
+		/// </summary>
+		/// <param name="column">
+		/// The index of the column.
+		/// </param>
+		/// <param name="data">
+		/// The data to replace; <c>null</c> stands for the unset items.
+		/// </param>
+		/// <param name="newData">
+		/// The data to put in its place; <c>null</c> unsets the items.
+		/// </param>
+		public unsafe void ReplaceDataItems(long column, String data, String newData)
+		{
+			ExceptionIxsazo.ThrowException(NativeBridge.ReplaceDataSetValue(GetNativeHandle(), IntegerConverter.prune(column), data, newData));
+		}
+		/// <summary>
 		/// Save the data set in fileName as CSV text.
 		/// Use <paramref name="delimiter" /> to separate entries within a single row.
 		/// </summary>

@@ -121,5 +121,22 @@ namespace HAPI
             void* slot = NativeBridge.GetModelFirstChild(GetNativeHandle());
             return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
         }
+
+        /// <summary>
+        /// Writes the network to a file as text that Domain(string, ParseListener) reads.
+        /// </summary>
+        public unsafe void SaveAsNet(string fileName)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByName(GetNativeHandle(), fileName));
+        }
+
+        /// <summary>
+        /// The network as the text SaveAsNet writes.
+        /// </summary>
+        public unsafe string ToNetString()
+        {
+            return ExceptionIxsazo.CheckStringAndFree(NativeBridge.GetModelDescription(GetNativeHandle()));
+        }
     }
 }

@@ -1,62 +1,227 @@
-// Engine stand-in: data sets (native-map.md section 11).
+// Engine stand-in: data sets (native-map.md section 11). A data set is a matrix of text cells
+// under named columns; an unset cell is null. The CSV text it reads and writes is described in
+// DataSetsCsv.cs.
+using System.Collections.Generic;
+
 namespace BayesNet.Interop
 {
+    internal sealed class DataSetObj : EngineObject
+    {
+        public List<string> Columns = new List<string>();
+
+        /// <summary>
+        /// One list of cells per row, as long as Columns.
+        /// </summary>
+        public List<List<string>> Rows = new List<List<string>>();
+    }
+
     internal static unsafe partial class NativeMethods
     {
         public static void* CreateDataSetHandle()
         {
-            NotYetAvailable();
-            return null;
+            Ok();
+            return Allocate(new DataSetObj(), sizeof(NativeBlock80));
         }
+
         public static NativeTokenKind GetDataSetOutcome(NativeBlock80* data_set)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            Release(data);
+            return Ok();
         }
+
+        /// <summary>
+        /// The number of columns.
+        /// </summary>
         public static long GetDataSetSize(NativeBlock80* data_set)
         {
-            NotYetAvailable();
-            return -1;
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return -1;
+            }
+            Ok();
+            return data.Columns.Count;
         }
+
         public static long GetDataSetRows(NativeBlock80* data_set)
         {
-            NotYetAvailable();
-            return -1;
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return -1;
+            }
+            Ok();
+            return data.Rows.Count;
         }
+
+        /// <summary>
+        /// Appends a row of unset cells and returns its index.
+        /// </summary>
         public static long GetDataSetColumns(NativeBlock80* data_set)
         {
-            NotYetAvailable();
-            return -1;
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return -1;
+            }
+            data.Rows.Add(new List<string>(new string[data.Columns.Count]));
+            Ok();
+            return data.Rows.Count - 1;
         }
+
+        /// <summary>
+        /// Appends a column of unset cells under the given name and returns its index.
+        /// </summary>
         public static long GetDataSetColumnIndex(NativeBlock80* data_set, sbyte* name)
         {
-            NotYetAvailable();
-            return -1;
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return -1;
+            }
+            string text = FromNativeString(name);
+            if (string.IsNullOrEmpty(text))
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            data.Columns.Add(text);
+            foreach (List<string> row in data.Rows)
+            {
+                row.Add(null);
+            }
+            Ok();
+            return data.Columns.Count - 1;
         }
+
+        /// <summary>
+        /// Moves column first to position second; the columns between shift by one.
+        /// </summary>
         public static NativeTokenKind GetDataSetCellOutcome(NativeBlock80* data_set, ulong first, ulong second)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            if (first >= (ulong)data.Columns.Count || second >= (ulong)data.Columns.Count)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            Move(data.Columns, (int)first, (int)second);
+            foreach (List<string> row in data.Rows)
+            {
+                Move(row, (int)first, (int)second);
+            }
+            return Ok();
         }
+
+        /// <summary>
+        /// Moves row first to position second; the rows between shift by one.
+        /// </summary>
         public static NativeTokenKind GetDataSetRowOutcome(NativeBlock80* data_set, ulong first, ulong second)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            if (first >= (ulong)data.Rows.Count || second >= (ulong)data.Rows.Count)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            Move(data.Rows, (int)first, (int)second);
+            return Ok();
         }
+
+        private static void Move<T>(List<T> items, int from, int to)
+        {
+            T item = items[from];
+            items.RemoveAt(from);
+            items.Insert(to, item);
+        }
+
         public static NativeTokenKind GetDataSetRowAt(NativeBlock80* data_set, ulong index)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            if (index >= (ulong)data.Rows.Count)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            data.Rows.RemoveAt((int)index);
+            return Ok();
         }
+
         public static NativeTokenKind GetDataSetColumnAt(NativeBlock80* data_set, ulong index)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            if (index >= (ulong)data.Columns.Count)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            data.Columns.RemoveAt((int)index);
+            foreach (List<string> row in data.Rows)
+            {
+                row.RemoveAt((int)index);
+            }
+            return Ok();
         }
+
+        /// <summary>
+        /// The data set, with the usage error pending when the row or column does not exist.
+        /// </summary>
+        private static DataSetObj FindCell(void* data_set, ulong row, ulong column)
+        {
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data != null && (row >= (ulong)data.Rows.Count || column >= (ulong)data.Columns.Count))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Sets the cell (row, column); a null text unsets it.
+        /// </summary>
         public static NativeTokenKind SetDataSetCell(NativeBlock80* data_set, ulong first, ulong second, sbyte* text)
         {
-            return NotYetAvailable();
+            DataSetObj data = FindCell(data_set, first, second);
+            if (data == null)
+            {
+                return pending;
+            }
+            data.Rows[(int)first][(int)second] = FromNativeString(text);
+            return Ok();
         }
+
+        /// <summary>
+        /// The text of cell (row, column); null, with no error, when the cell is unset.
+        /// </summary>
         public static sbyte* GetDataSetCellText(NativeBlock80* data_set, ulong first, ulong second)
         {
-            NotYetAvailable();
-            return null;
+            DataSetObj data = FindCell(data_set, first, second);
+            if (data == null)
+            {
+                return null;
+            }
+            Ok();
+            return Intern(data.Rows[(int)first][(int)second]);
         }
+
         public static long FindDataSetCellIndex(NativeBlock80* data_set, ulong index, sbyte* text)
         {
             NotYetAvailable();
@@ -82,15 +247,39 @@ namespace BayesNet.Interop
             NotYetAvailable();
             return -1;
         }
+
         public static sbyte* GetDataSetColumnLabel(NativeBlock80* data_set, ulong index)
         {
-            NotYetAvailable();
-            return null;
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return null;
+            }
+            if (index >= (ulong)data.Columns.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            Ok();
+            return Intern(data.Columns[(int)index]);
         }
+
         public static NativeTokenKind AddDataSetColumn(NativeBlock80* data_set, ulong index, sbyte* name)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            string text = FromNativeString(name);
+            if (index >= (ulong)data.Columns.Count || string.IsNullOrEmpty(text))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            data.Columns[(int)index] = text;
+            return Ok();
         }
+
         public static sbyte** GetDataSetColumnNames(NativeBlock80* data_set, ulong index)
         {
             NotYetAvailable();
@@ -115,18 +304,73 @@ namespace BayesNet.Interop
         {
             return NotYetAvailable();
         }
+
+        /// <summary>
+        /// Gives every cell of the column that holds value (null: every unset cell) the new value
+        /// (null: unsets them).
+        /// </summary>
         public static NativeTokenKind ReplaceDataSetValue(NativeBlock80* data_set, ulong column, sbyte* value, sbyte* newValue)
         {
-            return NotYetAvailable();
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (data == null)
+            {
+                return pending;
+            }
+            if (column >= (ulong)data.Columns.Count)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            string old = FromNativeString(value);
+            string replacement = FromNativeString(newValue);
+            foreach (List<string> row in data.Rows)
+            {
+                if (row[(int)column] == old)
+                {
+                    row[(int)column] = replacement;
+                }
+            }
+            return Ok();
         }
+
         public static NativeTokenKind GetDataSetRecordOutcome(NativeBlock80* data_set, ulong index)
         {
             return NotYetAvailable();
         }
+
+        /// <summary>
+        /// Reads CSV text (see DataSetsCsv.cs), or the file named when the argument has no line
+        /// break; the first row holds the column names. A malformed row goes to the callback with its line and fails with the
+        /// parse error.
+        /// </summary>
         public static NativeBlock80* CreateDataSetFromCsv(sbyte* csvStringOrFileName, int separator, Callbacks.NotifyCallback cb)
         {
-            NotYetAvailable();
-            return null;
+            string source = FromNativeString(csvStringOrFileName);
+            if (source == null || !IsCsvDelimiter(separator))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            string text = source.IndexOfAny(new[] { '\n', '\r' }) >= 0 ? source : ReadFile(source);
+            if (text == null)
+            {
+                Fail(NativeTokenKind.IO);
+                return null;
+            }
+            DataSetObj data = new DataSetObj();
+            int line;
+            string message = ReadCsv(text, (char)separator, data, out line);
+            if (message != null)
+            {
+                if (cb != null)
+                {
+                    cb((ulong)line, message);
+                }
+                Fail(NativeTokenKind.Parse);
+                return null;
+            }
+            Allocate(data, sizeof(NativeBlock80));
+            Ok();
+            return (NativeBlock80*)data.Self;
         }
     }
 }
