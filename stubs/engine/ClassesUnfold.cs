@@ -3,7 +3,10 @@
 // of its class: an input bound in the instance is replaced by the node bound to it, and an output
 // clone by the copy of its output. The copies of an instance's nodes are named after the instance
 // (I1_X). A time-sliced domain repeats this for each slice (T1_X, T2_X, ...), a temporal clone
-// being replaced by its master's copy in the slice before, and copied (T0_X) in the first slice.
+// being replaced by its master's copy in the slice before, and copied (T0_X) in the first slice;
+// those copies, the interface, are chained (each has the ones before it as parents, the discrete
+// ones first) so that their tables can hold any joint distribution (see ClassesDbn.cs): as
+// unfolded, each table repeats the temporal clone's own for every configuration of its parents.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop
@@ -42,6 +45,14 @@ namespace BayesNet.Interop
             /// </summary>
             public Dictionary<string, Dictionary<NodeObj, NodeObj>> Maps = new Dictionary<string, Dictionary<NodeObj, NodeObj>>();
             public Dictionary<string, Dictionary<NodeObj, NodeObj>> Previous;
+
+            /// <summary>
+            /// The track of each node of a class reached through each instance path, and the
+            /// copies of temporal clones made in the first slice with the path they were reached
+            /// through.
+            /// </summary>
+            public Dictionary<string, DbnTrack> Tracks;
+            public List<KeyValuePair<NodeObj, string>> Initial;
         }
 
         /// <summary>
@@ -60,14 +71,29 @@ namespace BayesNet.Interop
             domain.Attributes = CopyAttributes(c.Attributes);
             NativeTokenKind result = NativeTokenKind.Ok;
             Dictionary<string, Dictionary<NodeObj, NodeObj>> previous = null;
+            Dictionary<string, DbnTrack> tracks = new Dictionary<string, DbnTrack>();
+            List<KeyValuePair<NodeObj, string>> initial = new List<KeyValuePair<NodeObj, string>>();
             for (int t = slices == 0 ? 0 : 1; t <= slices && result == NativeTokenKind.Ok; t++)
             {
                 Unfolding u = new Unfolding();
                 u.Domain = domain;
                 u.Slice = t;
                 u.Previous = previous;
+                u.Tracks = tracks;
+                u.Initial = initial;
                 result = UnfoldClass(u, c, new List<NodeObj>(), "", "", new Dictionary<NodeObj, NodeObj>());
+                if (t == 1)
+                {
+                    foreach (KeyValuePair<NodeObj, string> copy in initial)
+                    {
+                        copy.Key.Later = u.Maps[copy.Value][copy.Key.Source[0].TemporalMaster];
+                    }
+                }
                 previous = u.Maps;
+            }
+            if (result == NativeTokenKind.Ok && slices > 0)
+            {
+                ChainInterface(domain, tracks, initial);
             }
             if (result == NativeTokenKind.Ok && IsCyclic(domain))
             {
@@ -130,6 +156,22 @@ namespace BayesNet.Interop
                 copy.Instance = path.Count > 0 ? path[path.Count - 1] : null;
                 map[n] = copy;
                 copied.Add(n);
+                if (u.Slice > 0 && temporal)
+                {
+                    u.Initial.Add(new KeyValuePair<NodeObj, string>(copy, key));
+                }
+                else if (u.Slice > 0)
+                {
+                    DbnTrack track;
+                    string trackKey = key + ((ulong)n.Self).ToString("x");
+                    if (!u.Tracks.TryGetValue(trackKey, out track))
+                    {
+                        track = new DbnTrack();
+                        u.Tracks[trackKey] = track;
+                    }
+                    track.Nodes.Add(copy);
+                    copy.Track = track;
+                }
             }
             HashSet<NodeObj> busy = new HashSet<NodeObj>();
             HashSet<NodeObj> done = new HashSet<NodeObj>();
@@ -229,6 +271,46 @@ namespace BayesNet.Interop
             busy.Remove(instance);
             done.Add(instance);
             return NativeTokenKind.Ok;
+        }
+
+        /// <summary>
+        /// Links each node of a time-sliced domain to its track's node in the slice after, and
+        /// chains the interface (the copies of temporal clones in the first slice).
+        /// </summary>
+        private static void ChainInterface(Network domain, Dictionary<string, DbnTrack> tracks, List<KeyValuePair<NodeObj, string>> initial)
+        {
+            foreach (DbnTrack track in tracks.Values)
+            {
+                domain.Tracks.Add(track);
+                for (int t = 0; t + 1 < track.Nodes.Count; t++)
+                {
+                    track.Nodes[t].Later = track.Nodes[t + 1];
+                }
+            }
+            List<NodeObj> carried = new List<NodeObj>();
+            foreach (KeyValuePair<NodeObj, string> copy in initial)
+            {
+                copy.Key.Track = copy.Key.Later.Track;
+                if (copy.Key.Track != null && copy.Key.Table != null && InTrees(copy.Key))
+                {
+                    carried.Add(copy.Key);
+                }
+            }
+            domain.Interface.AddRange(carried.FindAll(n => n.IsDiscrete));
+            domain.Interface.AddRange(carried.FindAll(n => !n.IsDiscrete));
+            for (int j = 1; j < domain.Interface.Count; j++)
+            {
+                NodeObj n = domain.Interface[j];
+                for (int i = 0; i < j; i++)
+                {
+                    if (domain.Interface[i].IsDiscrete || !n.IsDiscrete)
+                    {
+                        n.Parents.Add(domain.Interface[i]);
+                        domain.Interface[i].Children.Add(n);
+                    }
+                }
+                Rebuild(n);
+            }
         }
 
         /// <summary>

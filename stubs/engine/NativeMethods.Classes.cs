@@ -2,7 +2,8 @@
 // IsClass set, held by one class collection; an instance node stands in its home class for an
 // instance of another class of the same collection: its inputs are bound to nodes of the home
 // class, and each output of the instantiated class has an output clone in the home class that
-// the home's nodes may take as parent. Unfolding (ClassesUnfold.cs) turns a class into a domain.
+// the home's nodes may take as parent. Unfolding (ClassesUnfold.cs) turns a class into a domain,
+// or into a time-sliced domain whose window ClassesDbn.cs moves.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop
@@ -87,6 +88,11 @@ namespace BayesNet.Interop
             if (n != null)
             {
                 TidyCollection(n.Home.Collection);
+                if (!IsLive(n))
+                {
+                    Fail(NativeTokenKind.Usage);
+                    return null;
+                }
             }
             return n;
         }
@@ -726,8 +732,13 @@ namespace BayesNet.Interop
 
         public static int GetModelDepth(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return TriangulatedForBK(network) ? 1 : 0;
         }
 
         /// <summary>
@@ -806,46 +817,146 @@ namespace BayesNet.Interop
             return IsLive(n.TemporalMaster) ? n.TemporalMaster.Self : null;
         }
 
+        /// <summary>
+        /// Any triangulation of a time-sliced domain holds its interface in one clique (its
+        /// nodes are chained), as moving the window needs.
+        /// </summary>
         public static NativeTokenKind RemoveModelPolicy(NativeRecord2112* domain, NativeFlagKind flag)
         {
-            return NotYetAvailable();
+            Network network = FindTimeSliced(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            NativeTokenKind result = Triangulate(network, flag, null);
+            if (result != NativeTokenKind.Ok)
+            {
+                return Fail(result);
+            }
+            network.BKOrder = null;
+            return Ok();
         }
+
         public static NativeTokenKind CheckModelPolicy(NativeRecord2112* domain, NativeFlagKind flag)
         {
-            return NotYetAvailable();
+            Network network = FindTimeSliced(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            NativeTokenKind result = Triangulate(network, flag, null);
+            if (result != NativeTokenKind.Ok)
+            {
+                return Fail(result);
+            }
+            network.BKOrder = network.EliminationOrder;
+            return Ok();
         }
+
         public static long GetModelLastIndex(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            Network network = FindTimeSliced(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.Offset;
         }
+
         public static NativeTokenKind SetModelStateAt(NativeRecord2112* domain, ulong index)
         {
-            return NotYetAvailable();
+            Network network = FindTimeSliced(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (!network.Compiled)
+            {
+                return Fail(NativeTokenKind.NotCompiled);
+            }
+            NativeTokenKind result = MoveWindow(network, index);
+            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
         }
+
         public static NativeTokenKind GetModelStateDefault(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = FindTimeSliced(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            InitializeWindow(network);
+            return Ok();
         }
+
         public static NativeTokenKind GetModelStateByIndex(NativeRecord2112* domain, ulong index)
         {
-            return NotYetAvailable();
+            Network network = FindTimeSliced(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (!network.Compiled)
+            {
+                return Fail(NativeTokenKind.NotCompiled);
+            }
+            NativeTokenKind result = Predict(network, index);
+            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
         }
+
+        /// <summary>
+        /// Time 0 is the first time point after the window.
+        /// </summary>
         public static double GetNodeStateRatio(NativeRecord576* node, ulong first, ulong second)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindDiscrete(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (n.Track == null || first >= (ulong)n.States || second >= (ulong)n.Track.Beliefs.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            Ok();
+            return n.Track.Beliefs[(int)second][(int)first];
         }
+
         public static double GetNodeStateWeight(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindPredictedContinuous(node, index);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.Track.Means[(int)index];
         }
+
         public static double GetNodeStateDensity(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindPredictedContinuous(node, index);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.Track.Variances[(int)index];
         }
+
+        private static NodeObj FindPredictedContinuous(void* node, ulong index)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n != null && (n.Kind != NativeResultKind.Continuous || n.Track == null || index >= (ulong)n.Track.Means.Count))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
         public static double GetNodeStateOffset(NativeRecord576* node, ulong index)
         {
             NotYetAvailable();

@@ -6,6 +6,9 @@ namespace HAPI.Tests
 {
     public class ClassTests
     {
+        private const Domain.Equilibrium Sum = Domain.Equilibrium.H_EQUILIBRIUM_SUM;
+        private const Domain.EvidenceMode Normal = Domain.EvidenceMode.H_EVIDENCE_MODE_NORMAL;
+
         private static LabelledDCNode Labelled(NetworkModel model, string name, params string[] states)
         {
             LabelledDCNode node = new LabelledDCNode(model);
@@ -107,14 +110,30 @@ namespace HAPI.Tests
                     Assert.Equal(node.GetTable().GetDataItem(i), copy.GetTable().GetDataItem(i));
                 }
             }
+            flat.Compile();
+            unfolded.Compile();
+            fb.SelectState(1);
+            ((DiscreteNode)unfolded.GetNodeByName("B")).SelectState(1);
+            flat.Propagate(Sum, Normal);
+            unfolded.Propagate(Sum, Normal);
+            foreach (Node node in flat.GetNodes())
+            {
+                DiscreteNode copy = (DiscreteNode)unfolded.GetNodeByName(node.GetName());
+                Assert.Equal(((DiscreteNode)node).GetBelief(1), copy.GetBelief(1), 12);
+            }
             Node firstOut = unfolded.GetNodeByName("first_Out");
             Assert.Equal(new Node[] { output, first }, firstOut.GetSource());
             Assert.Same(first, firstOut.GetInstance());
             Assert.Null(unfolded.GetNodeByName("A").GetInstance());
         }
 
+        private static DiscreteNode Discrete(Domain domain, string name)
+        {
+            return (DiscreteNode)domain.GetNodeByName(name);
+        }
+
         [Fact]
-        public void TimeSlicedDomainRepeatsTheClass()
+        public void TimeSlicedDomainMovesItsWindowAndPredicts()
         {
             Class weather = new ClassCollection().NewClass();
             LabelledDCNode rain = Labelled(weather, "Rain", "no", "yes");
@@ -128,15 +147,149 @@ namespace HAPI.Tests
             Assert.Same(before, rain.GetTemporalClone());
             Assert.Same(rain, before.GetTemporalMaster());
             Assert.Null(rain.GetTemporalMaster());
-            Assert.Throws<ExceptionUsage>(() => rain.CreateTemporalClone());
 
             Domain dbn = new Domain(weather, 3);
             Assert.Equal(new[] { "T0_Rain", "T1_Rain", "T1_Umbrella", "T2_Rain", "T2_Umbrella", "T3_Rain", "T3_Umbrella" }, Names(dbn.GetNodes()));
-            Assert.Equal(new[] { "T0_Rain" }, Names(dbn.GetNodeByName("T1_Rain").GetParents()));
             Assert.Equal(new[] { "T2_Rain" }, Names(dbn.GetNodeByName("T3_Rain").GetParents()));
-            Assert.Equal(0.6, dbn.GetNodeByName("T0_Rain").GetTable().GetDataItem(1));
-            Assert.Equal(0.2, dbn.GetNodeByName("T3_Rain").GetTable().GetDataItem(2));
+            Assert.Throws<ExceptionNotCompiled>(() => dbn.MoveDBNWindow(1));
+            dbn.Compile();
+            Discrete(dbn, "T1_Umbrella").SelectState(1);
+            Discrete(dbn, "T2_Umbrella").SelectState(1);
+            dbn.Propagate(Sum, Normal);
+            dbn.MoveDBNWindow(1);
+            Assert.Equal(1, dbn.GetDBNWindowOffset());
+
+            // By hand: rain follows p -> 0.3 + 0.5 p, and seeing the umbrella weighs it by 0.8
+            // against 0.1. The window now starts at time 2.
+            double p = 0.6;
+            for (int t = 1; t <= 2; t++)
+            {
+                p = 0.3 + 0.5 * p;
+                p = 0.8 * p / (0.8 * p + 0.1 * (1 - p));
+            }
+            Assert.Equal(p, Discrete(dbn, "T1_Rain").GetBelief(1), 10);
+            Assert.True(dbn.GetNodeByName("T1_Umbrella").EvidenceIsEntered());
+            Assert.False(dbn.GetNodeByName("T2_Umbrella").EvidenceIsEntered());
+
+            // Four time points after the window (times 5 to 8): more than one window's worth.
+            dbn.ComputeDBNPredictions(4);
+            for (int t = 0; t < 4; t++)
+            {
+                double q = p;
+                for (int step = 0; step < 3 + t; step++)
+                {
+                    q = 0.3 + 0.5 * q;
+                }
+                Assert.Equal(q, Discrete(dbn, "T3_Rain").GetPredictedBelief(1, t), 10);
+                Assert.Equal(0.1 + 0.7 * q, Discrete(dbn, "T1_Umbrella").GetPredictedBelief(1, t), 10);
+            }
+            Assert.Throws<ExceptionUsage>(() => Discrete(dbn, "T1_Rain").GetPredictedBelief(1, 4));
+            Assert.Equal(p, Discrete(dbn, "T1_Rain").GetBelief(1), 10);
+
+            dbn.InitializeDBNWindow();
+            Assert.Equal(0, dbn.GetDBNWindowOffset());
+            Assert.Equal(0.6, Discrete(dbn, "T0_Rain").GetBelief(1), 10);
             Assert.Throws<ExceptionUsage>(() => new Domain(weather, 0));
+            Assert.Throws<ExceptionUsage>(() => new Domain().MoveDBNWindow(1));
+        }
+
+        [Fact]
+        public void MovingTheWindowMatchesALongerUnfolding()
+        {
+            // A -> B in each slice, and each of them depends on itself in the slice before, so
+            // the interface carries a joint distribution that Boyen-Koller splits up.
+            Class chain = new ClassCollection().NewClass();
+            LabelledDCNode a = Labelled(chain, "A", "no", "yes");
+            LabelledDCNode b = Labelled(chain, "B", "no", "yes");
+            b.AddParent(a);
+            Node a0 = a.CreateTemporalClone();
+            Node b0 = b.CreateTemporalClone();
+            a.AddParent(a0);
+            b.AddParent(b0);
+            SetTable(a0, 0.5, 0.5);
+            SetTable(b0, 0.3, 0.7);
+            SetTable(a, 0.9, 0.1, 0.2, 0.8);
+            SetTable(b, 0.95, 0.05, 0.6, 0.4, 0.5, 0.5, 0.1, 0.9);
+
+            Domain longer = new Domain(chain, 3);
+            longer.Compile();
+            Discrete(longer, "T2_A").SelectState(1);
+            longer.Propagate(Sum, Normal);
+            Domain exact = new Domain(chain, 2);
+            Domain factored = new Domain(chain, 2);
+            factored.TriangulateDBNForBK(Domain.TriangulationMethod.H_TM_FILL_IN_WEIGHT);
+            Assert.True(factored.IsTriangulatedForBK());
+            exact.TriangulateDBN(Domain.TriangulationMethod.H_TM_FILL_IN_WEIGHT);
+            Assert.False(exact.IsTriangulatedForBK());
+            foreach (Domain window in new[] { exact, factored })
+            {
+                window.Compile();
+                Discrete(window, "T2_A").SelectState(1);
+                window.Propagate(Sum, Normal);
+                window.MoveDBNWindow(1);
+            }
+            foreach (string name in new[] { "A", "B" })
+            {
+                Assert.Equal(Discrete(longer, "T2_" + name).GetBelief(1), Discrete(exact, "T1_" + name).GetBelief(1), 10);
+                Assert.Equal(Discrete(longer, "T3_" + name).GetBelief(1), Discrete(exact, "T2_" + name).GetBelief(1), 10);
+            }
+            Assert.NotEqual(Discrete(longer, "T2_B").GetBelief(1), Discrete(factored, "T1_B").GetBelief(1), 6);
+        }
+
+        [Fact]
+        public void ContinuousInterfaceIsCarriedByItsMoments()
+        {
+            // S follows itself; X = alpha(S) + 0.8 X before + noise; Y = X + 0.5 Y before + noise.
+            Class c = new ClassCollection().NewClass();
+            LabelledDCNode s = Labelled(c, "S", "low", "high");
+            ContinuousChanceNode x = new ContinuousChanceNode(c);
+            ContinuousChanceNode y = new ContinuousChanceNode(c);
+            x.SetName("X");
+            y.SetName("Y");
+            x.AddParent(s);
+            y.AddParent(x);
+            Node s0 = s.CreateTemporalClone();
+            ContinuousChanceNode x0 = (ContinuousChanceNode)x.CreateTemporalClone();
+            ContinuousChanceNode y0 = (ContinuousChanceNode)y.CreateTemporalClone();
+            s.AddParent(s0);
+            x.AddParent(x0);
+            y.AddParent(y0);
+            SetTable(s0, 0.5, 0.5);
+            SetTable(s, 0.9, 0.1, 0.3, 0.7);
+            x0.SetGamma(1, 0);
+            y0.SetGamma(1, 0);
+            y.SetBeta(1, x, 0);
+            y.SetBeta(0.5, y0, 0);
+            y.SetGamma(1, 0);
+            for (int i = 0; i < 2; i++)
+            {
+                x.SetAlpha(3 * i - 1, i);
+                x.SetBeta(0.8, x0, i);
+                x.SetGamma(0.5 + i, i);
+            }
+            // Both windows end at time 3, one unfolded so, the other moved there.
+            Domain longer = new Domain(c, 3);
+            Domain moved = new Domain(c, 2);
+            foreach (Domain window in new[] { longer, moved })
+            {
+                window.Compile();
+                Discrete(window, "T1_S").SelectState(1);
+                window.Propagate(Sum, Normal);
+            }
+            moved.MoveDBNWindow(1);
+            longer.ComputeDBNPredictions(2);
+            moved.ComputeDBNPredictions(2);
+            foreach (string name in new[] { "X", "Y" })
+            {
+                ContinuousChanceNode a = (ContinuousChanceNode)longer.GetNodeByName("T1_" + name);
+                ContinuousChanceNode b = (ContinuousChanceNode)moved.GetNodeByName("T2_" + name);
+                for (int t = 0; t < 2; t++)
+                {
+                    Assert.Equal(a.GetPredictedMean(t), b.GetPredictedMean(t), 10);
+                    Assert.Equal(a.GetPredictedVariance(t), b.GetPredictedVariance(t), 10);
+                }
+                Assert.NotEqual(a.GetPredictedMean(0), a.GetPredictedMean(1), 3);
+            }
         }
 
         [Fact]

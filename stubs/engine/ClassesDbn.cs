@@ -1,0 +1,517 @@
+// Engine stand-in: the window of a time-sliced domain (native-map.md section 13). Slices 1 to N
+// of the domain stand for the time points offset + 1 to offset + N, and its interface (the T0
+// nodes, see ClassesUnfold.cs) for time point offset: their chained tables hold the distribution
+// of the interface given the evidence of the time points before the window. Moving the window one
+// slice works that distribution out for the first slice (by enumeration, given the evidence up to
+// that slice), puts it in the interface's tables, shifts the rest of the evidence one slice back,
+// and propagates again; a domain triangulated for Boyen-Koller keeps only the interface nodes'
+// own marginals, as if they were independent. Predictions carry the distribution of the last
+// slice's interface given all the evidence into the interface, read the slices' results without
+// evidence, and repeat that as often as needed; then everything is put back. A continuous
+// interface node is carried by its mean and covariance with the others in each configuration of
+// the discrete ones.
+using System;
+using System.Collections.Generic;
+
+namespace BayesNet.Interop
+{
+    /// <summary>
+    /// The nodes of a time-sliced domain that stand for one node of the class (reached through
+    /// one instance path), one per slice, and its predicted results, one per time point.
+    /// </summary>
+    internal sealed class DbnTrack
+    {
+        public List<NodeObj> Nodes = new List<NodeObj>();
+        public List<double[]> Beliefs = new List<double[]>();
+        public List<double> Means = new List<double>();
+        public List<double> Variances = new List<double>();
+    }
+
+    internal sealed class TableCopy
+    {
+        public TableObj Table;
+        public double[] Data;
+        public double[,] Mean;
+        public double[,,] Covariance;
+        public Dictionary<NodeObj, double[]> Beta = new Dictionary<NodeObj, double[]>();
+    }
+
+    internal sealed partial class Network
+    {
+        public List<DbnTrack> Tracks = new List<DbnTrack>();
+        public List<NodeObj> Interface = new List<NodeObj>();
+        public long Offset;
+
+        /// <summary>
+        /// The elimination order of the last triangulation for Boyen-Koller.
+        /// </summary>
+        public List<NodeObj> BKOrder;
+
+        /// <summary>
+        /// The interface's tables when the window last left offset 0.
+        /// </summary>
+        public List<TableCopy> InitialInterface;
+    }
+
+    internal sealed partial class NodeObj
+    {
+        /// <summary>
+        /// For a node of a time-sliced domain: its track, and the track's node in the next slice
+        /// (for an interface node: in the first slice).
+        /// </summary>
+        public DbnTrack Track;
+        public NodeObj Later;
+    }
+
+    internal static unsafe partial class NativeMethods
+    {
+        private static Network FindTimeSliced(void* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network != null && network.Slices == 0)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return network;
+        }
+
+        private static bool TriangulatedForBK(Network network)
+        {
+            return network.Triangulated && network.BKOrder != null && network.BKOrder == network.EliminationOrder;
+        }
+
+        private static List<TableCopy> CopyInterface(Network network)
+        {
+            List<TableCopy> copies = new List<TableCopy>();
+            foreach (NodeObj n in network.Interface)
+            {
+                TableCopy copy = new TableCopy();
+                copy.Table = n.Table;
+                copy.Data = new double[n.Table.Size];
+                for (long i = 0; i < n.Table.Size; i++)
+                {
+                    copy.Data[i] = n.Table.Data[i];
+                }
+                copy.Mean = (double[,])n.Table.Mean.Clone();
+                copy.Covariance = (double[,,])n.Table.Covariance.Clone();
+                foreach (KeyValuePair<NodeObj, double[]> beta in n.Table.Beta)
+                {
+                    copy.Beta[beta.Key] = (double[])beta.Value.Clone();
+                }
+                copies.Add(copy);
+            }
+            return copies;
+        }
+
+        private static void RestoreInterface(List<TableCopy> copies)
+        {
+            foreach (TableCopy copy in copies)
+            {
+                for (long i = 0; i < copy.Table.Size; i++)
+                {
+                    copy.Table.Data[i] = copy.Data[i];
+                }
+                copy.Table.Mean = copy.Mean;
+                copy.Table.Covariance = copy.Covariance;
+                copy.Table.Beta = copy.Beta;
+            }
+        }
+
+        private static void ClearPredictions(Network network)
+        {
+            foreach (DbnTrack track in network.Tracks)
+            {
+                track.Beliefs.Clear();
+                track.Means.Clear();
+                track.Variances.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Moves the window delta slices on and propagates the evidence left in it.
+        /// </summary>
+        private static NativeTokenKind MoveWindow(Network network, ulong delta)
+        {
+            if (network.Offset == 0)
+            {
+                network.InitialInterface = CopyInterface(network);
+            }
+            List<TableCopy> before = CopyInterface(network);
+            Dictionary<NodeObj, Evidence> evidence = SaveEvidence(network);
+            for (ulong step = 0; step < delta; step++)
+            {
+                NativeTokenKind result = Carry(network, 1, true);
+                if (result != NativeTokenKind.Ok)
+                {
+                    RestoreInterface(before);
+                    RestoreEvidence(evidence);
+                    return result;
+                }
+                foreach (NodeObj n in network.Nodes)
+                {
+                    if (n.Slice == 0)
+                    {
+                        n.Finding = null;
+                        n.HasValue = false;
+                    }
+                }
+                foreach (DbnTrack track in network.Tracks)
+                {
+                    foreach (NodeObj n in track.Nodes)
+                    {
+                        n.Finding = n.Later == null ? null : n.Later.Finding;
+                        n.HasValue = n.Later != null && n.Later.HasValue;
+                        n.Value = n.Later == null ? 0 : n.Later.Value;
+                    }
+                }
+            }
+            network.Offset += (long)delta;
+            ClearPredictions(network);
+            EvidenceChanged(network);
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                Initialise(tree);
+                NativeTokenKind result = Propagate(tree, NativePhaseKind.Sum, NativeOptionKind.Normal);
+                if (result != NativeTokenKind.Ok)
+                {
+                    return result;
+                }
+            }
+            return NativeTokenKind.Ok;
+        }
+
+        /// <summary>
+        /// Back to offset 0, with the interface's tables of then and no evidence.
+        /// </summary>
+        private static void InitializeWindow(Network network)
+        {
+            if (network.Offset != 0 && network.InitialInterface != null)
+            {
+                RestoreInterface(network.InitialInterface);
+            }
+            network.Offset = 0;
+            ClearPredictions(network);
+            foreach (NodeObj n in network.Nodes)
+            {
+                n.Finding = null;
+                n.HasValue = false;
+            }
+            EvidenceChanged(network);
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                Initialise(tree);
+            }
+        }
+
+        /// <summary>
+        /// The results of the next count time points after the window, given the evidence.
+        /// </summary>
+        private static NativeTokenKind Predict(Network network, ulong count)
+        {
+            List<TableCopy> tables = CopyInterface(network);
+            Dictionary<NodeObj, Evidence> evidence = SaveEvidence(network);
+            List<Snapshot> states = network.Trees.ConvertAll(Save);
+            List<Snapshot> memories = network.Trees.ConvertAll(t => t.Memory);
+            List<bool> changed = network.Trees.ConvertAll(t => t.TablesChanged);
+            ClearPredictions(network);
+            NativeTokenKind result = Carry(network, network.Slices, true);
+            ulong made = 0;
+            while (result == NativeTokenKind.Ok && made < count)
+            {
+                foreach (NodeObj n in network.Nodes)
+                {
+                    n.Finding = null;
+                    n.HasValue = false;
+                }
+                foreach (JunctionTreeObj tree in network.Trees)
+                {
+                    Posterior prior = Enumerate(tree, false);
+                    foreach (NodeObj n in tree.Nodes)
+                    {
+                        NodeResults(tree, prior, NativePhaseKind.Sum, n);
+                    }
+                }
+                for (int t = 0; t < network.Slices && made < count; t++, made++)
+                {
+                    foreach (DbnTrack track in network.Tracks)
+                    {
+                        NodeObj n = track.Nodes[t];
+                        if (n.IsDiscrete && InTrees(n))
+                        {
+                            track.Beliefs.Add(n.Belief);
+                        }
+                        else if (InTrees(n))
+                        {
+                            track.Means.Add(n.Mean);
+                            track.Variances.Add(n.Variance);
+                        }
+                    }
+                }
+                if (made < count)
+                {
+                    result = Carry(network, network.Slices, false);
+                }
+            }
+            RestoreInterface(tables);
+            RestoreEvidence(evidence);
+            for (int i = 0; i < network.Trees.Count; i++)
+            {
+                Restore(network.Trees[i], states[i]);
+                network.Trees[i].Memory = memories[i];
+                network.Trees[i].TablesChanged = changed[i];
+            }
+            if (result != NativeTokenKind.Ok)
+            {
+                ClearPredictions(network);
+            }
+            return result;
+        }
+
+        private sealed class Evidence
+        {
+            public double[] Finding;
+            public bool HasValue;
+            public double Value;
+        }
+
+        private static Dictionary<NodeObj, Evidence> SaveEvidence(Network network)
+        {
+            Dictionary<NodeObj, Evidence> saved = new Dictionary<NodeObj, Evidence>();
+            foreach (NodeObj n in network.Nodes)
+            {
+                Evidence e = new Evidence();
+                e.Finding = n.Finding;
+                e.HasValue = n.HasValue;
+                e.Value = n.Value;
+                saved[n] = e;
+            }
+            return saved;
+        }
+
+        private static void RestoreEvidence(Dictionary<NodeObj, Evidence> saved)
+        {
+            foreach (KeyValuePair<NodeObj, Evidence> e in saved)
+            {
+                e.Key.Finding = e.Value.Finding;
+                e.Key.HasValue = e.Value.HasValue;
+                e.Key.Value = e.Value.Value;
+            }
+        }
+
+        /// <summary>
+        /// Puts in the interface's tables the distribution of its tracks' nodes in the given slice
+        /// (from 1), given the evidence up to that slice (or none).
+        /// </summary>
+        private static NativeTokenKind Carry(Network network, int slice, bool evidence)
+        {
+            Dictionary<NodeObj, Evidence> saved = SaveEvidence(network);
+            foreach (NodeObj n in network.Nodes)
+            {
+                if (!evidence || n.Slice > slice)
+                {
+                    n.Finding = null;
+                    n.HasValue = false;
+                }
+            }
+            List<NodeObj> targets = network.Interface.ConvertAll(n => n.Track.Nodes[slice - 1]);
+            Dictionary<JunctionTreeObj, TableObj> marginals = new Dictionary<JunctionTreeObj, TableObj>();
+            NativeTokenKind result = NativeTokenKind.Ok;
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                List<NodeObj> discrete = new List<NodeObj>();
+                List<NodeObj> continuous = new List<NodeObj>();
+                foreach (NodeObj target in targets)
+                {
+                    List<NodeObj> into = target.IsDiscrete ? discrete : continuous;
+                    if (TreeOf(target) == tree && !into.Contains(target))
+                    {
+                        into.Add(target);
+                    }
+                }
+                if (discrete.Count + continuous.Count == 0)
+                {
+                    continue;
+                }
+                Posterior posterior = Enumerate(tree, true);
+                if (!(posterior.Total > 0))
+                {
+                    result = NativeTokenKind.InconsistencyOrUnderflow;
+                    break;
+                }
+                Posterior last = tree.Last;
+                tree.Last = posterior;
+                marginals[tree] = Marginal(tree, discrete, continuous);
+                tree.Last = last;
+            }
+            RestoreEvidence(saved);
+            if (result == NativeTokenKind.Ok)
+            {
+                bool factored = TriangulatedForBK(network);
+                foreach (NodeObj n in network.Interface)
+                {
+                    CarryInto(n, slice, marginals[TreeOf(n.Track.Nodes[slice - 1])], factored);
+                }
+            }
+            foreach (TableObj marginal in marginals.Values)
+            {
+                ReleaseTable(marginal);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Sets the table of interface node x to the distribution of its track's node in the given
+        /// slice given those of the interface nodes before it (its parents), as the marginal over
+        /// that node's junction tree gives it; factored, given none of them.
+        /// </summary>
+        private static void CarryInto(NodeObj x, int slice, TableObj marginal, bool factored)
+        {
+            TableObj table = x.Table;
+            NodeObj target = x.Track.Nodes[slice - 1];
+            List<int> positions = table.Nodes.ConvertAll(n => factored && n != x ? -1 : marginal.Nodes.IndexOf(n.Track.Nodes[slice - 1]));
+            List<NodeObj> continuous = new List<NodeObj>();
+            if (!x.IsDiscrete && !factored)
+            {
+                continuous = x.Parents.FindAll(p => !p.IsDiscrete && marginal.Continuous.Contains(p.Track.Nodes[slice - 1]));
+            }
+            int m = marginal.Continuous.Count;
+            for (long e = 0; e < table.Size; e++)
+            {
+                int[] states = table.ConfigurationOf(e);
+                double mass = 0, own = 0;
+                double[] mean = new double[m];
+                double[,] covariance = new double[m, m];
+                for (long h = 0; h < marginal.Size; h++)
+                {
+                    int[] at = marginal.ConfigurationOf(h);
+                    bool parents = true, self = true;
+                    for (int k = 0; k < states.Length; k++)
+                    {
+                        if (positions[k] >= 0 && at[positions[k]] != states[k])
+                        {
+                            if (table.Nodes[k] == x)
+                            {
+                                self = false;
+                            }
+                            else
+                            {
+                                parents = false;
+                            }
+                        }
+                    }
+                    double w = marginal.Data[h];
+                    if (!parents || w <= 0)
+                    {
+                        continue;
+                    }
+                    mass += w;
+                    own += self ? w : 0;
+                    for (int a = 0; a < m; a++)
+                    {
+                        mean[a] += w * marginal.Mean[h, a];
+                        for (int b = 0; b < m; b++)
+                        {
+                            covariance[a, b] += w * (marginal.Covariance[h, a, b] + marginal.Mean[h, a] * marginal.Mean[h, b]);
+                        }
+                    }
+                }
+                if (x.IsDiscrete)
+                {
+                    table.Data[e] = mass > 0 ? own / mass : 1.0 / x.States;
+                    continue;
+                }
+                foreach (double[] beta in table.Beta.Values)
+                {
+                    beta[e] = 0;
+                }
+                if (!(mass > 0))
+                {
+                    table.Mean[e, 0] = 0;
+                    table.Covariance[e, 0, 0] = 1;
+                    continue;
+                }
+                for (int a = 0; a < m; a++)
+                {
+                    mean[a] /= mass;
+                }
+                for (int a = 0; a < m; a++)
+                {
+                    for (int b = 0; b < m; b++)
+                    {
+                        covariance[a, b] = covariance[a, b] / mass - mean[a] * mean[b];
+                    }
+                }
+                int me = marginal.Continuous.IndexOf(target);
+                int[] given = continuous.ConvertAll(p => marginal.Continuous.IndexOf(p.Track.Nodes[slice - 1])).ToArray();
+                double[] coefficients = Regress(covariance, given, me);
+                double alpha = mean[me], gamma = covariance[me, me];
+                for (int i = 0; i < given.Length; i++)
+                {
+                    table.Beta[continuous[i]][e] = coefficients[i];
+                    alpha -= coefficients[i] * mean[given[i]];
+                    gamma -= coefficients[i] * covariance[given[i], me];
+                }
+                table.Mean[e, 0] = alpha;
+                table.Covariance[e, 0, 0] = Math.Max(gamma, 0);
+            }
+        }
+
+        /// <summary>
+        /// The coefficients of the regression of variable me on the variables given, from their
+        /// covariance (Gaussian elimination; a variable that the ones before it determine gets 0).
+        /// </summary>
+        private static double[] Regress(double[,] covariance, int[] given, int me)
+        {
+            int n = given.Length;
+            double[,] a = new double[n, n + 1];
+            for (int i = 0; i < n; i++)
+            {
+                for (int j = 0; j < n; j++)
+                {
+                    a[i, j] = covariance[given[i], given[j]];
+                }
+                a[i, n] = covariance[given[i], me];
+            }
+            bool[] used = new bool[n];
+            double[] result = new double[n];
+            int[] pivots = new int[n];
+            for (int col = 0; col < n; col++)
+            {
+                int pivot = -1;
+                for (int row = 0; row < n; row++)
+                {
+                    if (!used[row] && Math.Abs(a[row, col]) > 1e-12 && (pivot < 0 || Math.Abs(a[row, col]) > Math.Abs(a[pivot, col])))
+                    {
+                        pivot = row;
+                    }
+                }
+                pivots[col] = pivot;
+                if (pivot < 0)
+                {
+                    continue;
+                }
+                used[pivot] = true;
+                for (int row = 0; row < n; row++)
+                {
+                    if (row != pivot)
+                    {
+                        double f = a[row, col] / a[pivot, col];
+                        for (int j = col; j <= n; j++)
+                        {
+                            a[row, j] -= f * a[pivot, j];
+                        }
+                    }
+                }
+            }
+            for (int col = 0; col < n; col++)
+            {
+                if (pivots[col] >= 0)
+                {
+                    result[col] = a[pivots[col], n] / a[pivots[col], col];
+                }
+            }
+            return result;
+        }
+    }
+}
