@@ -1,4 +1,6 @@
 // Engine stand-in: continuous (native-map.md section 6).
+using System.Collections.Generic;
+
 namespace BayesNet.Interop
 {
     internal static unsafe partial class NativeMethods
@@ -8,6 +10,17 @@ namespace BayesNet.Interop
         /// discrete parents. Its own table holds alpha as the mean, gamma as the variance and
         /// beta for each continuous parent.
         /// </summary>
+        private static NodeObj FindContinuousResult(void* node)
+        {
+            NodeObj n = FindPropagated(node);
+            if (n != null && n.Kind != NativeResultKind.Continuous)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
         private static NodeObj FindCGNode(void* node, ulong index, out int i)
         {
             i = -1;
@@ -25,9 +38,29 @@ namespace BayesNet.Interop
             return n;
         }
 
+        /// <summary>
+        /// A value that a fast-retraction propagation incorporated can't be changed until the
+        /// network is initialised again.
+        /// </summary>
         public static NativeTokenKind SetNodeScore(NativeRecord576* node, double value)
         {
-            return NotYetAvailable();
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (n.Kind != NativeResultKind.Continuous)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            if (n.PropagatedHasValue && n.PropagatedValue != value && n.Home.Compiled && TreeOf(n).Mode == NativeOptionKind.FastRetraction)
+            {
+                return Fail(NativeTokenKind.CGEvidenceIncorporated);
+            }
+            n.HasValue = true;
+            n.Value = value;
+            EvidenceChanged(n.Home);
+            return Ok();
         }
         public static double GetNodeStateProbability(NativeRecord576* node, ulong index)
         {
@@ -70,8 +103,13 @@ namespace BayesNet.Interop
         }
         public static double GetNodeTotalProbability(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindContinuousResult(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.Mean;
         }
         public static NativeTokenKind SetNodeProbabilityAt(NativeRecord576* node, double value, ulong index)
         {
@@ -118,25 +156,62 @@ namespace BayesNet.Interop
             TableChanged(n.Table);
             return Ok();
         }
+        /// <summary>
+        /// The node's distribution given the evidence as a mixture: a table over the discrete
+        /// nodes it depends on, with its mean and variance in each of their configurations.
+        /// </summary>
         public static void* GetNodeDistributionHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return null;
+            NodeObj n = FindContinuousResult(node);
+            if (n == null)
+            {
+                return null;
+            }
+            JunctionTreeObj tree = TreeOf(n);
+            List<NodeObj> discrete = tree.Discrete.FindAll(d => Reaches(d, n));
+            TableObj table = Marginal(tree, discrete, new List<NodeObj> { n });
+            Ok();
+            return table.Self;
         }
         public static double GetNodeMeanValue(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (n.Kind != NativeResultKind.Continuous || !n.HasValue)
+            {
+                Fail(n.Kind != NativeResultKind.Continuous ? NativeTokenKind.Usage : NativeTokenKind.NoValue);
+                return -1;
+            }
+            Ok();
+            return n.Value;
         }
         public static double GetNodeMedianValue(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (n.Kind != NativeResultKind.Continuous || !n.PropagatedHasValue)
+            {
+                Fail(n.Kind != NativeResultKind.Continuous ? NativeTokenKind.Usage : NativeTokenKind.NoValue);
+                return -1;
+            }
+            Ok();
+            return n.PropagatedValue;
         }
         public static double GetNodeDeviation(NativeRecord576* node)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindContinuousResult(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return n.Variance;
         }
     }
 }
