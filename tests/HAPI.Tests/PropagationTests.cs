@@ -145,5 +145,31 @@ namespace HAPI.Tests
                 Assert.Equal(2, domain.GetJunctionTrees()[0].GetCliques().Count);
             }
         }
+
+        [Fact]
+        public void MemoryAndApproximationKeepWhatTheySaved()
+        {
+            LabelledDCNode a, b;
+            Domain domain = TwoNodes(out a, out b);
+            domain.Compile();
+            b.SelectState(1);
+            domain.Propagate(Sum, Normal);
+            domain.SaveToMemory();
+            b.SelectState(0);
+            domain.Propagate(Sum, Normal);
+            domain.Initialize();
+            Assert.Equal(0.03 / 0.59, a.GetBelief(0), 10);
+            Assert.True(domain.EvidenceToPropagate());
+            domain.ResetInferenceEngine();
+            Assert.Equal(0.3, a.GetBelief(0), 10);
+
+            // Dropping configurations below 0.05 drops (a0, b1) with 0.03.
+            b.RetractFindings();
+            Assert.Equal(0.97, domain.Approximate(0.05), 10);
+            Assert.Equal(0.97, domain.GetApproximationConstant(), 10);
+            Assert.Equal(0.27 / 0.97, a.GetBelief(0), 10);
+            Assert.Equal(0.75, domain.Compress(), 10);
+            Assert.True(domain.IsCompressed());
+        }
     }
 }
