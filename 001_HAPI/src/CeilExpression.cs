@@ -1,4 +1,4 @@
-namespace SOLRIFEN
+namespace HAPI
 {
     /// <summary>
     /// The CEIL class extends the CompositeExpressions to implement the CEIL function.
