@@ -1,36 +1,25 @@
+using System.Runtime.InteropServices;
+
 namespace HAPI
 {
     /// <summary>
-    /// The CEIL class extends the CompositeExpressions to implement the CEIL function.
+    /// Ceiling function.
     /// </summary>
+    [GuidAttribute("58E08BF4-BB66-4791-9DEB-095610294C38")]
+    [ClassInterfaceAttribute(ClassInterfaceType.AutoDual)]
     public class CeilExpression : CompositeExpression
     {
-        /// <summary>
-        /// Construct an CEIL object with the given arguments.
-        /// </summary>
-        /// <param name="arguments">The arguments.</param>
-        internal CeilExpression(ExpressionList arguments)
-            : base(arguments)
+        internal CeilExpression(HAPI.ExpressionList arguments) : base (arguments)
         {
         }
-
-        /// <summary>
-        /// Construct a ceil expression from an argument.
-        /// </summary>
-        /// <param name="argument">The argument.</param>
-        public CeilExpression(Expression argument)
-            : this(new ExpressionList(argument))
+        public CeilExpression(Expression argument) : base (new ExpressionList(argument))
         {
         }
-
-        /// <summary>
-        /// The operator identifies this composite as a ceiling; its single argument is kept in the
-        /// base expression list.
-        /// </summary>
-        public override Operator GetOperator()
+        public override Expression.Operator GetOperator()
         {
-            Operator result = Operator.H_OPERATOR_CEIL;
-            return result;
+            Expression.Operator a;
+            a = Expression.Operator.H_OPERATOR_CEIL;
+            return a;
         }
     }
 }

@@ -25,22 +25,35 @@ namespace HAPI
 
         /// <summary>
         /// The arguments become native expressions in a null-terminated array, which the engine
-        /// takes over in the new composite expression.
+        /// takes over in the new composite expression; on failure the ones made so far are
+        /// deleted.
         /// </summary>
         internal override unsafe void* CreateHandle()
         {
             void** operands = (void**)NativeBridge.AllocateArray(arguments.Count + 1);
             ExceptionIxsazo.ThrowIfNull(operands);
-            for (int i = 0; i < arguments.Count; i++)
+            int made = 0;
+            try
             {
-                ExceptionIxsazo.ThrowArgumentIsNull(arguments[i]);
-                operands[i] = arguments[i].CreateHandle();
+                for (; made < arguments.Count; made++)
+                {
+                    ExceptionIxsazo.ThrowArgumentIsNull(arguments[made]);
+                    operands[made] = arguments[made].CreateHandle();
+                }
+                operands[arguments.Count] = null;
+                void* pointer = NativeBridge.AssignPropertyKind((Callbacks.Constants.CommandKind)GetOperator(), operands);
+                ExceptionIxsazo.ThrowIfNull(pointer);
+                made = 0;
+                return pointer;
             }
-            operands[arguments.Count] = null;
-            void* pointer = NativeBridge.AssignPropertyKind((Callbacks.Constants.CommandKind)GetOperator(), operands);
-            NativeBridge.ReleaseBuffer(operands);
-            ExceptionIxsazo.ThrowIfNull(pointer);
-            return pointer;
+            finally
+            {
+                for (int i = 0; i < made; i++)
+                {
+                    NativeBridge.GetPropertyOutcome(operands[i]);
+                }
+                NativeBridge.ReleaseBuffer(operands);
+            }
         }
     }
 }

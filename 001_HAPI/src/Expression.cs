@@ -105,6 +105,7 @@ namespace HAPI
             }
             switch (op)
             {
+                case Operator.H_OPERATOR_CEIL: return new CeilExpression(arguments);
                 case Operator.H_OPERATOR_COS: return new CosExpression(arguments);
                 case Operator.H_OPERATOR_COSH: return new CoshExpression(arguments);
                 case Operator.H_OPERATOR_DISTRIBUTION: return new DistributionDistribution(arguments);
@@ -157,6 +158,22 @@ namespace HAPI
         }
 
         /// <summary>
+        /// The text of the expression, as StringToExpression reads it.
+        /// </summary>
+        public override unsafe string ToString()
+        {
+            void* pointer = CreateHandle();
+            try
+            {
+                return ExceptionIxsazo.CheckStringAndFree(NativeBridge.GetPropertyLabel(pointer));
+            }
+            finally
+            {
+                NativeBridge.GetPropertyOutcome(pointer);
+            }
+        }
+
+        /// <summary>
         /// Parses the text of an expression for the given model; syntax errors go to the
         /// listener.
         /// </summary>
@@ -166,9 +183,14 @@ namespace HAPI
             Callbacks.NotifyCallback cb = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
             void* pointer = NativeBridge.ParseProperty(expression, model.GetHandle(), cb);
             ExceptionIxsazo.ThrowIfNull(pointer);
-            Expression e = FromHandle(pointer);
-            NativeBridge.GetPropertyOutcome(pointer);
-            return e;
+            try
+            {
+                return FromHandle(pointer);
+            }
+            finally
+            {
+                NativeBridge.GetPropertyOutcome(pointer);
+            }
         }
     }
 }

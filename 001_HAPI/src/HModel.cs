@@ -97,9 +97,15 @@ namespace HAPI {
       return IntegerConverter.prune((ulong)n);
     }
 
+    /// <summary>
+    /// Returns null when no expression is set for the index.
+    /// </summary>
     public unsafe Expression GetExpression(long index) {
       void* pointer = RT.GetClusterEntry(GetHandle(), IntegerConverter.prune(index));
-      ExceptionIxsazo.ThrowIfNull(pointer);
+      if (pointer == null) {
+        ExceptionIxsazo.ThrowException();
+        return null;
+      }
       Expression e = Expression.FromHandle(pointer);
       return e;
     }
@@ -109,6 +115,7 @@ namespace HAPI {
     /// is handed back to the native side before the exception is rethrown.
     /// </summary>
     public unsafe void SetExpression(long index, Expression expression) {
+      ExceptionIxsazo.ThrowArgumentIsNull(expression);
       void* pointer = expression.CreateHandle();
       // Stops before assignment if building the native expression failed.
       ExceptionIxsazo.ThrowException();
@@ -116,10 +123,10 @@ namespace HAPI {
       {
         ExceptionIxsazo.ThrowException(RT.SetClusterProperty(GetHandle(), IntegerConverter.prune(index), pointer));
       }
-      catch (ExceptionIxsazo e)
+      catch (ExceptionIxsazo)
       {
         RT.GetPropertyOutcome(pointer);
-        throw e;
+        throw;
       }
     }
 

@@ -121,5 +121,13 @@ namespace HAPI
             void* slot = NativeBridge.GetModelFirstChild(GetNativeHandle());
             return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
         }
+
+        /// <summary>
+        /// Generates the table of every node that has a model.
+        /// </summary>
+        public unsafe void GenerateTables()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStatus(GetNativeHandle()));
+        }
     }
 }
