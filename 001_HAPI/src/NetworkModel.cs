@@ -138,5 +138,13 @@ namespace HAPI
         {
             return ExceptionIxsazo.CheckStringAndFree(NativeBridge.GetModelDescription(GetNativeHandle()));
         }
+
+        /// <summary>
+        /// Generates the table of every node that has a model.
+        /// </summary>
+        public unsafe void GenerateTables()
+        {
+            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStatus(GetNativeHandle()));
+        }
     }
 }
