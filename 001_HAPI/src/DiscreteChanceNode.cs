@@ -63,6 +63,27 @@ namespace HAPI {
 		public unsafe void ComputeSensitivityData (long state) {
 			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeValueOutcome (GetNativeHandle (), IntegerConverter.prune (state)));
 		}
+
+		/// <summary>
+		/// The constants alpha, beta, gamma, delta of the last sensitivity data (its first output)
+		/// for parameter input of this node's table: the output's probability is
+		/// (alpha t + beta) / (gamma t + delta) as a function of the parameter t.
+		/// </summary>
+		public unsafe double[] GetSensitivityConstants (long input) {
+			double[] constants = new double[4];
+			fixed (double* c = constants) {
+				ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeStatistics (GetNativeHandle (), IntegerConverter.prune (input), c, c + 1, c + 2, c + 3));
+			}
+			return constants;
+		}
+
+		public unsafe double[] GetSensitivityConstantsByOutput (long input, long output) {
+			double[] constants = new double[4];
+			fixed (double* c = constants) {
+				ExceptionIxsazo.ThrowException (NativeBridge.QueryNodeStatistics (GetNativeHandle (), IntegerConverter.prune (input), IntegerConverter.prune (output), c, c + 1, c + 2, c + 3));
+			}
+			return constants;
+		}
 		// </methods>
 	}
 }

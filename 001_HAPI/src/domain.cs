@@ -698,6 +698,27 @@ namespace HAPI
             return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDepth(GetNativeHandle()));
         }
 
+        /// <summary>
+        /// Sensitivity data for several outputs at once: node i in state states[i].
+        /// </summary>
+        public unsafe void ComputeSensitivityData(NodeList nodes, long[] states)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(nodes == null || states == null);
+            if (states.LongLength != nodes.Count)
+            {
+                throw new ExceptionUsage(ErrorMessages.SizeMismatchMessage);
+            }
+            ulong[] nativeStates = new ulong[states.Length];
+            for (int i = 0; i < states.Length; i++)
+            {
+                nativeStates[i] = IntegerConverter.prune(states[i]);
+            }
+            fixed (ulong* pointer = nativeStates)
+            {
+                ExceptionIxsazo.ThrowException(NativeBridge.QueryModelStates(GetNativeHandle(), nodes.GetNodeHandles(), pointer));
+            }
+        }
+
         public unsafe NodeList GetSensitivitySet()
         {
             return new NodeList(NativeBridge.GetModelAuxHandle(GetNativeHandle()));
@@ -736,6 +757,21 @@ namespace HAPI
             var result = NativeBridge.GetModelRevision(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return IntegerConverter.prune((ulong)result);
+        }
+
+        /// <summary>
+        /// The state of each node of the last search, in the order they were given.
+        /// </summary>
+        public unsafe long[] GetMAPConfiguration(long index)
+        {
+            ulong* states = NativeBridge.GetModelDataPointer(GetNativeHandle(), IntegerConverter.prune(index));
+            ExceptionIxsazo.ThrowIfNull(states);
+            long[] result = new long[mapNodeCount];
+            for (ulong i = 0; i < mapNodeCount; i++)
+            {
+                result[i] = IntegerConverter.prune(states[i]);
+            }
+            return result;
         }
 
         public unsafe double GetProbabilityOfMAPConfiguration(long index)
