@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace BayesNet.Interop
 {
-    internal sealed unsafe partial class Network
+    internal sealed partial class Network
     {
         /// <summary>
         /// The generator of Simulate and the deviates; made on first use unless SeedRandom made it.
@@ -23,11 +23,6 @@ namespace BayesNet.Interop
         public AnalysisResult<MapConfiguration> Map;
         public AnalysisResult<Explanation> Explanations;
         public AnalysisResult<SensitivityOutput> Sensitivity;
-
-        /// <summary>
-        /// The state indices of the MAP configuration last read (see GetModelDataPointer).
-        /// </summary>
-        public ulong* MapBuffer;
     }
 
     internal sealed unsafe partial class NodeObj

@@ -339,7 +339,7 @@ namespace BayesNet.Interop
 
         /// <summary>
         /// The state of each node of MAP configuration index, in the order of the search's nodes;
-        /// valid until the next call.
+        /// held like a node list of the network (valid until its next list).
         /// </summary>
         public static ulong* GetModelDataPointer(NativeRecord2112* domain, ulong index)
         {
@@ -350,13 +350,15 @@ namespace BayesNet.Interop
             }
             Network network = Find<Network>(domain);
             int[] states = result.Items[(int)index].States;
-            NativeMemory.Free(network.MapBuffer);
-            network.MapBuffer = (ulong*)NativeMemory.Alloc((nuint)Math.Max(1, states.Length), (nuint)sizeof(ulong));
+            ulong* buffer = (ulong*)NativeMemory.AllocZeroed((nuint)(states.Length + 1), (nuint)sizeof(ulong));
             for (int k = 0; k < states.Length; k++)
             {
-                network.MapBuffer[k] = (ulong)states[k];
+                buffer[k] = (ulong)states[k];
             }
-            return network.MapBuffer;
+            network.FreeList();
+            network.ListCache = buffer;
+            Ok();
+            return buffer;
         }
 
         public static double GetModelItemScore(NativeRecord2112* domain, ulong index)
