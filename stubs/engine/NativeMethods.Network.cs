@@ -51,6 +51,7 @@ namespace BayesNet.Interop
 
         private static void ReleaseNode(NodeObj node)
         {
+            ReleaseModels(node);
             if (node.Table != null)
             {
                 ReleaseTable(node.Table);
