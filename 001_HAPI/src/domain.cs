@@ -619,6 +619,21 @@ namespace HAPI
             ExceptionIxsazo.ThrowException(NativeBridge.FindModelProperty(GetNativeHandle(), fileName));
         }
 
+        /// <summary>
+        /// Writes the given cases of the given nodes as CSV text: a column named after each node
+        /// and a row for each case, with the node's state label or value, or missingData where the
+        /// case leaves it unset (an empty field when null). A null separator is a comma, the one
+        /// ParseCases reads.
+        /// </summary>
+        public unsafe void SaveCases(string fileName, NodeList nodes, long[] cases, string separator, string missingData)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || nodes == null || cases == null);
+            fixed (long* indices = cases)
+            {
+                ExceptionIxsazo.ThrowException(NativeBridge.ImportModelRecords(GetNativeHandle(), fileName, nodes.GetNodeHandles(), indices, cases.Length, separator, missingData));
+            }
+        }
+
         public unsafe void SaveToMemory()
         {
             ExceptionIxsazo.ThrowException(NativeBridge.GetModelFirstOutcome(GetNativeHandle()));
@@ -816,6 +831,16 @@ namespace HAPI
             var result = NativeBridge.GetDataSetRows(dataSet.GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), 0, (ulong)result));
+        }
+
+        /// <summary>
+        /// The node that AddCases fills from the column: the node named like the column, when it
+        /// takes case data; otherwise null.
+        /// </summary>
+        public unsafe Node GetColumnNode(DataSet dataSet, long column)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
+            return Node.FromNativeHandle(NativeBridge.GetModelColumnHandle(GetNativeHandle(), dataSet.GetNativeHandle(), IntegerConverter.prune(column)));
         }
 
         public unsafe void AdaptClassTablesUsingFractionalUpdate()

@@ -45,6 +45,7 @@
 //     NAME finding 0.2 1 ...;                          a finding per state
 //     NAME value 1.25;                                 the value of a continuous node
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
@@ -116,9 +117,47 @@ namespace BayesNet.Interop
             return WriteFile(fileName, WriteCase(network));
         }
 
+        /// <summary>
+        /// Saves count cases, those indices gives, of the nodes as a data file of cases (see
+        /// LearningCaseFiles.cs), with firstOption as the delimiter (a comma when null) and
+        /// secondOption in the fields of unset nodes (empty when null).
+        /// </summary>
         public static NativeTokenKind ImportModelRecords(NativeRecord2112* domain, sbyte* source, NativeRecord576** nodes, long* indices, int count, sbyte* firstOption, sbyte* secondOption)
         {
-            return NotYetAvailable();
+            Network network = FindDomain(domain);
+            List<NodeObj> columns = nodes == null ? null : Nodes(nodes);
+            if (network == null || (nodes != null && columns == null))
+            {
+                return pending;
+            }
+            string fileName = FromNativeString(source);
+            string delimiter = FromNativeString(firstOption) ?? ",";
+            if (fileName == null || columns == null || count < 0 || (count > 0 && indices == null) || delimiter.Length != 1 || !IsCsvDelimiter(delimiter[0]))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            foreach (NodeObj n in columns)
+            {
+                if (n.Home != network || !TakesCases(n) || columns.IndexOf(n) != columns.LastIndexOf(n))
+                {
+                    return Fail(NativeTokenKind.Usage);
+                }
+            }
+            List<int> cases = new List<int>();
+            for (int i = 0; i < count; i++)
+            {
+                if (indices[i] < 0 || indices[i] >= network.CaseCounts.Count)
+                {
+                    return Fail(NativeTokenKind.Usage);
+                }
+                cases.Add((int)indices[i]);
+            }
+            string text = WriteCases(columns, cases, delimiter[0], FromNativeString(secondOption));
+            if (text == null)
+            {
+                return pending;
+            }
+            return WriteFile(fileName, text);
         }
 
         /// <summary>
@@ -283,9 +322,28 @@ namespace BayesNet.Interop
             return Ok();
         }
 
+        /// <summary>
+        /// Reads a data file of cases (see LearningCaseFiles.cs) and appends its cases to the
+        /// domain's; a fault goes to the callback with its line, and then no case is added.
+        /// </summary>
         public static NativeTokenKind ParseModelCases(NativeRecord2112* domain, sbyte* fileName, Callbacks.NotifyCallback cb)
         {
-            return NotYetAvailable();
+            Network network = FindDomain(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            string name = FromNativeString(fileName);
+            if (name == null)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            string text = ReadFile(name);
+            if (text == null)
+            {
+                return Fail(NativeTokenKind.IO);
+            }
+            return ReadCases(network, text, cb);
         }
 
         /// <summary>

@@ -1,196 +1,747 @@
-// Engine stand-in: cases & learning (native-map.md section 10).
+// Engine stand-in: cases & learning (native-map.md section 10). A domain keeps a store of cases:
+// each case has a count (its weight) and, for each node that takes case data (a discrete node or
+// a continuous chance node), a state or a value, or nothing. Learning works from those cases:
+// LearningEM.cs holds EM, the log-likelihood and adaptation, LearningStructure.cs the structure
+// learning, LearningCaseFiles.cs the case files and the cases taken from data sets.
+//
+// Experience and fading tables are made when the user first asks for them, over the node's
+// discrete parents (in parent order): an experience table starts at zero counts, a fading table
+// at factor 1 (no fading). They are the user's to delete like any other table; deleting one takes
+// it from the node. The nodes that have an experience table are the ones EM and adaptation learn.
+using System.Collections.Generic;
+
 namespace BayesNet.Interop
 {
+    internal sealed partial class Network
+    {
+        /// <summary>
+        /// The count of each case; the cases' data is kept by the nodes (NodeObj.CaseData).
+        /// </summary>
+        public List<double> CaseCounts = new List<double>();
+
+        /// <summary>
+        /// EM stops after this many iterations (0: no limit), or when an iteration raises the
+        /// log-likelihood by no more than the tolerance times its size.
+        /// </summary>
+        public long MaxEMIterations;
+        public double LogLikelihoodTolerance = 1e-4;
+        public long EMConcurrencyLevel = 1;
+        public double SignificanceLevel = 0.05;
+        public double NBLearningRate = 0.01;
+        public long NBIterationsLimit = 100;
+    }
+
+    internal sealed partial class NodeObj
+    {
+        /// <summary>
+        /// The node's entry in each case: the state of a discrete node or the value of a
+        /// continuous one; NaN when unset. Padded to the number of cases when read (see CaseData).
+        /// </summary>
+        public List<double> CaseData = new List<double>();
+        public TableObj Experience;
+        public TableObj Fading;
+    }
+
     internal static unsafe partial class NativeMethods
     {
+        // The case store.
+
+        /// <summary>
+        /// A domain (not a class), or null with the error pending.
+        /// </summary>
+        private static Network FindDomain(void* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network != null && network.IsClass)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return network;
+        }
+
+        private static bool TakesCases(NodeObj n)
+        {
+            return n.Category != NativeModeKind.Instance && n.Category != NativeModeKind.Utility && (n.IsDiscrete || (n.Kind == NativeResultKind.Continuous && n.Category == NativeModeKind.Chance));
+        }
+
+        /// <summary>
+        /// The node's entries, one for each case of its network.
+        /// </summary>
+        private static List<double> CaseData(NodeObj n)
+        {
+            int count = n.Home.CaseCounts.Count;
+            if (n.CaseData.Count > count)
+            {
+                n.CaseData.RemoveRange(count, n.CaseData.Count - count);
+            }
+            while (n.CaseData.Count < count)
+            {
+                n.CaseData.Add(double.NaN);
+            }
+            return n.CaseData;
+        }
+
+        /// <summary>
+        /// The state of a discrete node in case c, or -1 when it has none (or one the node no
+        /// longer has).
+        /// </summary>
+        private static int CaseState(NodeObj n, int c)
+        {
+            double entry = CaseData(n)[c];
+            return double.IsNaN(entry) || entry >= n.States ? -1 : (int)entry;
+        }
+
+        private static bool CaseIsSet(NodeObj n, int c)
+        {
+            return n.IsDiscrete ? CaseState(n, c) >= 0 : !double.IsNaN(CaseData(n)[c]);
+        }
+
+        /// <summary>
+        /// The node, when it takes case data of the kind asked for (discrete, continuous or
+        /// either) and its network has case c; otherwise null with the error pending.
+        /// </summary>
+        private static NodeObj FindCase(void* node, ulong c, bool? discrete)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return null;
+            }
+            if (!TakesCases(n) || (discrete.HasValue && n.IsDiscrete != discrete.Value) || n.Home.IsClass || c >= (ulong)n.Home.CaseCounts.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// Whether the node has an entry in case c.
+        /// </summary>
         public static int GetStateIndex(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindCase(node, index, null);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return CaseIsSet(n, (int)index) ? 1 : 0;
         }
+
+        /// <summary>
+        /// The state of a discrete node in case c.
+        /// </summary>
         public static long GetNodeStateOrdinal(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindCase(node, index, true);
+            if (n == null)
+            {
+                return -1;
+            }
+            int state = CaseState(n, (int)index);
+            if (state < 0)
+            {
+                Fail(NativeTokenKind.NoValue);
+                return -1;
+            }
+            Ok();
+            return state;
         }
-        public static void* GetTableHeaderHandle(NativeRecord576* node)
-        {
-            NotYetAvailable();
-            return null;
-        }
-        public static void* GetTableFooterHandle(NativeRecord576* node)
-        {
-            NotYetAvailable();
-            return null;
-        }
-        public static int GetNodeIndexInOwner(NativeRecord576* node)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static int GetNodeTypeCode(NativeRecord576* node)
-        {
-            NotYetAvailable();
-            return -1;
-        }
+
+        /// <summary>
+        /// Sets the state of a discrete node in case first to second.
+        /// </summary>
         public static NativeTokenKind SetNodeOutcomeRange(NativeRecord576* node, ulong first, ulong second)
         {
-            return NotYetAvailable();
+            NodeObj n = FindCase(node, first, true);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (second >= (ulong)n.States)
+            {
+                return Fail(NativeTokenKind.CaseStateTooLarge);
+            }
+            CaseData(n)[(int)first] = second;
+            return Ok();
         }
+
+        /// <summary>
+        /// Removes the node's entry from case c.
+        /// </summary>
         public static NativeTokenKind GetNodeOutcomeOf(NativeRecord576* node, ulong index)
         {
-            return NotYetAvailable();
+            NodeObj n = FindCase(node, index, null);
+            if (n == null)
+            {
+                return pending;
+            }
+            CaseData(n)[(int)index] = double.NaN;
+            return Ok();
         }
+
+        /// <summary>
+        /// The value of a continuous node in case c.
+        /// </summary>
         public static double GetNodeLogProbability(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = FindCase(node, index, false);
+            if (n == null)
+            {
+                return -1;
+            }
+            double value = CaseData(n)[(int)index];
+            if (double.IsNaN(value))
+            {
+                Fail(NativeTokenKind.NoValue);
+                return -1;
+            }
+            Ok();
+            return value;
         }
+
+        /// <summary>
+        /// Sets the value of a continuous node in case c; the value must be finite.
+        /// </summary>
         public static NativeTokenKind SetNodeStateProbability(NativeRecord576* node, ulong index, double value)
         {
-            return NotYetAvailable();
+            NodeObj n = FindCase(node, index, false);
+            if (n == null)
+            {
+                return pending;
+            }
+            if (double.IsNaN(value) || double.IsInfinity(value))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            CaseData(n)[(int)index] = value;
+            return Ok();
         }
-        public static NativeTokenKind GetModelFollowingOutcome(NativeRecord2112* domain)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind GetModelCaseOutcome(NativeRecord2112* domain, ulong case_index)
-        {
-            return NotYetAvailable();
-        }
-        public static double GetModelLogLikelihood(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static double GetModelEntropyValue(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static double GetModelWeightAt(NativeRecord2112* domain, ulong index)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static long GetModelSize(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static double GetModelMinValue(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static double GetModelMaxValue(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static long GetModelOrdinal(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static long GetModelIdentifier(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static double GetModelPrecision(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static NativeTokenKind GetModelEvidenceOutcome(NativeRecord2112* domain)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind GetModelBeliefOutcome(NativeRecord2112* domain)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind LinkModelNodes(NativeRecord2112* domain, NativeRecord576* first, NativeRecord576* second)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind AddModelNode(NativeRecord2112* domain, NativeRecord576* node)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind RemoveModelNode(NativeRecord2112* domain, NativeRecord576* node)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind SetModelThreshold(NativeRecord2112* domain, double value)
-        {
-            return NotYetAvailable();
-        }
-        public static double GetModelThreshold(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static NativeTokenKind GetModelAt(NativeRecord2112* domain, ulong index)
-        {
-            return NotYetAvailable();
-        }
-        public static long GetModelOffset(NativeRecord2112* domain)
-        {
-            NotYetAvailable();
-            return -1;
-        }
-        public static NativeTokenKind GetModelDefault(NativeRecord2112* domain)
-        {
-            return NotYetAvailable();
-        }
+
+        /// <summary>
+        /// Appends a case with no entries and count 1; returns its index.
+        /// </summary>
         public static long GetModelStride(NativeRecord2112* domain)
         {
-            NotYetAvailable();
-            return -1;
+            Network network = FindDomain(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            network.CaseCounts.Add(1);
+            Ok();
+            return network.CaseCounts.Count - 1;
         }
-        public static NativeTokenKind SetModelStateScore(NativeRecord2112* domain, ulong index, double value)
+
+        public static long GetModelIdentifier(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = FindDomain(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.CaseCounts.Count;
         }
-        public static NativeTokenKind GetModelStateOutcome(NativeRecord2112* domain, ulong index)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind FindModelByScore(NativeRecord2112* domain, double value)
-        {
-            return NotYetAvailable();
-        }
-        public static NativeTokenKind GetModelNodeAt(NativeRecord2112* domain, ulong index)
-        {
-            return NotYetAvailable();
-        }
+
+        /// <summary>
+        /// Sets the number of cases: the cases beyond it go, new ones have no entries and count 1.
+        /// </summary>
         public static NativeTokenKind GetModelNodeHandle(NativeRecord2112* domain, ulong index)
         {
-            return NotYetAvailable();
+            Network network = FindDomain(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (index > int.MaxValue)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            int count = (int)index;
+            if (count < network.CaseCounts.Count)
+            {
+                network.CaseCounts.RemoveRange(count, network.CaseCounts.Count - count);
+                foreach (NodeObj n in network.Nodes)
+                {
+                    CaseData(n);
+                }
+            }
+            while (network.CaseCounts.Count < count)
+            {
+                network.CaseCounts.Add(1);
+            }
+            return Ok();
         }
+
+        /// <summary>
+        /// The domain, when it has case c; otherwise null with the usage error pending.
+        /// </summary>
+        private static Network FindDomainCase(void* domain, ulong c)
+        {
+            Network network = FindDomain(domain);
+            if (network != null && c >= (ulong)network.CaseCounts.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return network;
+        }
+
+        public static double GetModelWeightAt(NativeRecord2112* domain, ulong index)
+        {
+            Network network = FindDomainCase(domain, index);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.CaseCounts[(int)index];
+        }
+
+        /// <summary>
+        /// Sets the count of case c; a count is finite and not negative.
+        /// </summary>
+        public static NativeTokenKind SetModelStateScore(NativeRecord2112* domain, ulong index, double value)
+        {
+            Network network = FindDomainCase(domain, index);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (!(value >= 0) || double.IsInfinity(value))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.CaseCounts[(int)index] = value;
+            return Ok();
+        }
+
+        /// <summary>
+        /// Enters case c as evidence: each node with an entry in it gets that state selected, or
+        /// that value entered; the evidence of the other nodes stays.
+        /// </summary>
+        public static NativeTokenKind GetModelCaseOutcome(NativeRecord2112* domain, ulong case_index)
+        {
+            Network network = FindDomainCase(domain, case_index);
+            if (network == null)
+            {
+                return pending;
+            }
+            int c = (int)case_index;
+            foreach (NodeObj n in network.Nodes)
+            {
+                if (!TakesCases(n) || !CaseIsSet(n, c))
+                {
+                    continue;
+                }
+                if (n.IsDiscrete)
+                {
+                    n.Finding = new double[n.States];
+                    n.Finding[CaseState(n, c)] = 1;
+                }
+                else
+                {
+                    n.HasValue = true;
+                    n.Value = CaseData(n)[c];
+                }
+            }
+            EvidenceChanged(network);
+            return Ok();
+        }
+
+        // Settings.
+
+        public static long GetModelSize(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.EMConcurrencyLevel;
+        }
+
+        /// <summary>
+        /// The number of threads EM may use; at least 1. The stand-in computes the same result
+        /// with any number, on one thread.
+        /// </summary>
+        public static NativeTokenKind GetModelStateOutcome(NativeRecord2112* domain, ulong index)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (index == 0 || index > long.MaxValue)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.EMConcurrencyLevel = (long)index;
+            return Ok();
+        }
+
+        public static double GetModelMaxValue(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.LogLikelihoodTolerance;
+        }
+
+        public static NativeTokenKind FindModelByScore(NativeRecord2112* domain, double value)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (!(value >= 0) || double.IsInfinity(value))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.LogLikelihoodTolerance = value;
+            return Ok();
+        }
+
+        public static long GetModelOrdinal(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.MaxEMIterations;
+        }
+
+        /// <summary>
+        /// The most EM iterations; 0 sets no limit.
+        /// </summary>
+        public static NativeTokenKind GetModelNodeAt(NativeRecord2112* domain, ulong index)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (index > long.MaxValue)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.MaxEMIterations = (long)index;
+            return Ok();
+        }
+
+        public static double GetModelPrecision(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.SignificanceLevel;
+        }
+
+        /// <summary>
+        /// The significance level of the independence tests of structure learning, strictly
+        /// between 0 and 1.
+        /// </summary>
         public static NativeTokenKind SetModelNodeScore(NativeRecord2112* domain, double value)
         {
-            return NotYetAvailable();
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (!(value > 0 && value < 1))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.SignificanceLevel = value;
+            return Ok();
         }
-        public static void* GetModelColumnHandle(NativeRecord2112* domain, NativeBlock80* data_set, ulong column)
+
+        /// <summary>
+        /// The step size of naive Bayes fine-tuning; positive and finite.
+        /// </summary>
+        public static NativeTokenKind SetModelThreshold(NativeRecord2112* domain, double value)
         {
-            NotYetAvailable();
-            return null;
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (!(value > 0) || double.IsInfinity(value))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.NBLearningRate = value;
+            return Ok();
         }
-        public static NativeTokenKind GetModelRowOutcome(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong row_count)
+
+        public static double GetModelThreshold(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.NBLearningRate;
         }
+
+        /// <summary>
+        /// The most iterations of naive Bayes fine-tuning; at least 1.
+        /// </summary>
+        public static NativeTokenKind GetModelAt(NativeRecord2112* domain, ulong index)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return pending;
+            }
+            if (index == 0 || index > long.MaxValue)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            network.NBIterationsLimit = (long)index;
+            return Ok();
+        }
+
+        public static long GetModelOffset(NativeRecord2112* domain)
+        {
+            Network network = Find<Network>(domain);
+            if (network == null)
+            {
+                return -1;
+            }
+            Ok();
+            return network.NBIterationsLimit;
+        }
+
+        // Experience and fading tables.
+
+        private static bool HasExperience(NodeObj n)
+        {
+            return n.Experience != null && n.Experience.Self != null;
+        }
+
+        private static bool HasFading(NodeObj n)
+        {
+            return n.Fading != null && n.Fading.Self != null;
+        }
+
+        /// <summary>
+        /// Makes the table, or lays it out again when the node's discrete parents have changed;
+        /// entries a new layout adds start at fill.
+        /// </summary>
+        private static TableObj ParentTable(NodeObj n, ref TableObj table, double fill)
+        {
+            List<NodeObj> parents = n.Parents.FindAll(p => p.IsDiscrete);
+            if (table == null || table.Self == null)
+            {
+                table = NewTable(parents, new List<NodeObj>());
+                for (long i = 0; i < table.Size; i++)
+                {
+                    table.Data[i] = fill;
+                }
+                return table;
+            }
+            bool same = table.Nodes.Count == parents.Count;
+            for (int k = 0; k < parents.Count && same; k++)
+            {
+                same = table.Nodes[k] == parents[k] && table.Dims[k] == parents[k].States;
+            }
+            if (!same)
+            {
+                // Reshape leaves new entries zero: shift by fill so that they come out at fill.
+                for (long i = 0; i < table.Size; i++)
+                {
+                    table.Data[i] -= fill;
+                }
+                Reshape(table, parents);
+                for (long i = 0; i < table.Size; i++)
+                {
+                    table.Data[i] += fill;
+                }
+            }
+            return table;
+        }
+
+        private static TableObj Experience(NodeObj n)
+        {
+            return ParentTable(n, ref n.Experience, 0);
+        }
+
+        private static TableObj Fading(NodeObj n)
+        {
+            return ParentTable(n, ref n.Fading, 1);
+        }
+
+        /// <summary>
+        /// A discrete or continuous chance node (of a domain or a class), or null with the usage
+        /// error pending.
+        /// </summary>
+        private static NodeObj FindLearnable(void* node, bool continuousToo)
+        {
+            NodeObj n = Find<NodeObj>(node);
+            if (n != null && (n.Category != NativeModeKind.Chance || !(n.IsDiscrete || (continuousToo && n.Kind == NativeResultKind.Continuous))))
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// The experience table, made when the node has none.
+        /// </summary>
+        public static void* GetTableHeaderHandle(NativeRecord576* node)
+        {
+            NodeObj n = FindLearnable(node, true);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return Experience(n).Self;
+        }
+
+        /// <summary>
+        /// The fading table, made when the node has none.
+        /// </summary>
+        public static void* GetTableFooterHandle(NativeRecord576* node)
+        {
+            NodeObj n = FindLearnable(node, false);
+            if (n == null)
+            {
+                return null;
+            }
+            Ok();
+            return Fading(n).Self;
+        }
+
+        public static int GetNodeIndexInOwner(NativeRecord576* node)
+        {
+            NodeObj n = FindLearnable(node, true);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return HasExperience(n) ? 1 : 0;
+        }
+
+        public static int GetNodeTypeCode(NativeRecord576* node)
+        {
+            NodeObj n = FindLearnable(node, false);
+            if (n == null)
+            {
+                return -1;
+            }
+            Ok();
+            return HasFading(n) ? 1 : 0;
+        }
+
+        // Learning: see LearningEM.cs and LearningStructure.cs.
+
+        public static NativeTokenKind GetModelDefault(NativeRecord2112* domain)
+        {
+            return LearnTables(domain);
+        }
+
+        /// <summary>
+        /// Learns the class tables from the cases. Until domains record the class nodes their
+        /// nodes come from, each node is its own class: this is EM over the domain's own nodes,
+        /// as LearnTables.
+        /// </summary>
+        public static NativeTokenKind GetModelEvidenceOutcome(NativeRecord2112* domain)
+        {
+            return LearnTables(domain);
+        }
+
+        public static double GetModelMinValue(NativeRecord2112* domain)
+        {
+            return Score(domain, 0);
+        }
+
+        public static double GetModelLogLikelihood(NativeRecord2112* domain)
+        {
+            return Score(domain, 1);
+        }
+
+        public static double GetModelEntropyValue(NativeRecord2112* domain)
+        {
+            return Score(domain, 2);
+        }
+
+        public static NativeTokenKind GetModelFollowingOutcome(NativeRecord2112* domain)
+        {
+            return Adapt(domain, 0);
+        }
+
+        /// <summary>
+        /// Adapts the class tables to the entered evidence by fractional update; until domains
+        /// record their class nodes, each node is its own class, as in Adapt.
+        /// </summary>
         public static NativeTokenKind GetModelDataOutcome(NativeRecord2112* domain)
         {
-            return NotYetAvailable();
+            return Adapt(domain, 0);
         }
+
+        /// <summary>
+        /// Adapts the class tables to the entered evidence by one step of online EM with step size
+        /// value (0 &lt; value &lt;= 1); each node is its own class, as in Adapt.
+        /// </summary>
         public static NativeTokenKind SetModelDataScore(NativeRecord2112* domain, double value)
         {
-            return NotYetAvailable();
+            if (!(value > 0 && value <= 1))
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            return Adapt(domain, value);
         }
+
+        public static NativeTokenKind GetModelBeliefOutcome(NativeRecord2112* domain)
+        {
+            return LearnStructure(domain);
+        }
+
+        public static NativeTokenKind LinkModelNodes(NativeRecord2112* domain, NativeRecord576* first, NativeRecord576* second)
+        {
+            return LearnTree(domain, first, second);
+        }
+
+        public static NativeTokenKind AddModelNode(NativeRecord2112* domain, NativeRecord576* node)
+        {
+            return LearnHNB(domain, node);
+        }
+
+        public static NativeTokenKind RemoveModelNode(NativeRecord2112* domain, NativeRecord576* node)
+        {
+            return FineTuneNB(domain, node);
+        }
+
+        // Cases from data sets: see LearningCaseFiles.cs.
+
+        public static void* GetModelColumnHandle(NativeRecord2112* domain, NativeBlock80* data_set, ulong column)
+        {
+            return ColumnNode(domain, data_set, column);
+        }
+
+        public static NativeTokenKind GetModelRowOutcome(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong row_count)
+        {
+            return AddCases(domain, data_set, first_row, row_count);
+        }
+
         public static NativeTokenKind FindModelByDataNodes(NativeRecord2112* domain, NativeRecord576** nodes)
         {
             return NotYetAvailable();

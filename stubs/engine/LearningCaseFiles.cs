@@ -1,0 +1,242 @@
+// Engine stand-in: cases taken from data sets and data files of cases (see
+// NativeMethods.Learning.cs). A data file of cases is CSV text as DataSetsCsv.cs describes it,
+// with commas: the first record names a node for each column, each later record is a case. A
+// field holds a state label of a discrete node or a number (invariant culture, as in the network
+// text) of a continuous node; an empty field leaves the node unset in that case. A data set's
+// columns are matched to the nodes the same way, by name, and its cells by the same rule; a
+// column that names no node taking case data is left out. Case counts are not part of either.
+using System.Collections.Generic;
+
+namespace BayesNet.Interop
+{
+    internal static unsafe partial class NativeMethods
+    {
+        /// <summary>
+        /// The node of that name that takes case data, or null.
+        /// </summary>
+        private static NodeObj CaseNode(Network network, string name)
+        {
+            NodeObj n = NodeByName(network, name);
+            return n != null && TakesCases(n) ? n : null;
+        }
+
+        /// <summary>
+        /// The case entry a field stands for: the index of the state it labels, or the number it
+        /// holds; NaN for an empty field; null when it stands for nothing the node has.
+        /// </summary>
+        private static double? CaseEntry(NodeObj n, string field)
+        {
+            if (field == null)
+            {
+                return double.NaN;
+            }
+            if (n.IsDiscrete)
+            {
+                int state = n.StateLabels.IndexOf(field);
+                return state < 0 ? (double?)null : state;
+            }
+            double value;
+            if (!NetText.TryNumber(field, out value) || double.IsNaN(value) || double.IsInfinity(value))
+            {
+                return null;
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// Appends one case for each row, with count 1.
+        /// </summary>
+        private static void AppendCases(Network network, List<NodeObj> columns, List<double[]> rows)
+        {
+            foreach (double[] row in rows)
+            {
+                network.CaseCounts.Add(1);
+                for (int k = 0; k < columns.Count; k++)
+                {
+                    if (columns[k] != null)
+                    {
+                        List<double> data = CaseData(columns[k]);
+                        data[data.Count - 1] = row[k];
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The node a data set's column is matched to; null, with no error, when there is none.
+        /// </summary>
+        private static void* ColumnNode(void* domain, void* data_set, ulong column)
+        {
+            Network network = FindDomain(domain);
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (network == null || data == null)
+            {
+                return null;
+            }
+            if (column >= (ulong)data.Columns.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            NodeObj n = CaseNode(network, data.Columns[(int)column]);
+            Ok();
+            return n == null ? null : n.Self;
+        }
+
+        /// <summary>
+        /// Appends a case for each of count rows of the data set from row first. Two columns may
+        /// not name the same node, and every cell of a matched column must stand for a state or
+        /// value of its node; otherwise no case is added.
+        /// </summary>
+        private static NativeTokenKind AddCases(void* domain, void* data_set, ulong first, ulong count)
+        {
+            Network network = FindDomain(domain);
+            DataSetObj data = Find<DataSetObj>(data_set);
+            if (network == null || data == null)
+            {
+                return pending;
+            }
+            if (first > (ulong)data.Rows.Count || count > (ulong)data.Rows.Count - first)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            List<NodeObj> columns = data.Columns.ConvertAll(name => CaseNode(network, name));
+            for (int k = 0; k < columns.Count; k++)
+            {
+                if (columns[k] != null && columns.IndexOf(columns[k]) != k)
+                {
+                    return Fail(NativeTokenKind.Usage);
+                }
+            }
+            List<double[]> rows = new List<double[]>();
+            for (int r = (int)first; r < (int)(first + count); r++)
+            {
+                double[] row = new double[columns.Count];
+                for (int k = 0; k < columns.Count; k++)
+                {
+                    double? entry = columns[k] == null ? double.NaN : CaseEntry(columns[k], data.Rows[r][k]);
+                    if (entry == null)
+                    {
+                        return Fail(NativeTokenKind.Usage);
+                    }
+                    row[k] = entry.Value;
+                }
+                rows.Add(row);
+            }
+            AppendCases(network, columns, rows);
+            return Ok();
+        }
+
+        /// <summary>
+        /// Reads a data file of cases and appends its cases; the first fault goes to the callback
+        /// with its line, and then no case is added.
+        /// </summary>
+        private static NativeTokenKind ReadCases(Network network, string text, Callbacks.NotifyCallback cb)
+        {
+            List<NodeObj> columns = null;
+            List<double[]> rows = new List<double[]>();
+            int at = 0, line = 1;
+            while (at < text.Length)
+            {
+                int start = line;
+                List<string> fields = new List<string>();
+                string message = ReadCsvRecord(text, ',', ref at, ref line, fields);
+                if (message != null)
+                {
+                    return Fail(NativeTokenKind.Parse, cb, line, message);
+                }
+                if (columns == null)
+                {
+                    columns = new List<NodeObj>();
+                    foreach (string name in fields)
+                    {
+                        NodeObj n = name == null ? null : CaseNode(network, name);
+                        if (n == null)
+                        {
+                            return Fail(NativeTokenKind.Parse, cb, start, "no node that takes case data is named '" + name + "'");
+                        }
+                        if (columns.Contains(n))
+                        {
+                            return Fail(NativeTokenKind.Parse, cb, start, "node '" + name + "' has two columns");
+                        }
+                        columns.Add(n);
+                    }
+                    continue;
+                }
+                if (fields.Count == 1 && fields[0] == null && columns.Count > 1)
+                {
+                    continue;
+                }
+                if (fields.Count != columns.Count)
+                {
+                    return Fail(NativeTokenKind.Parse, cb, start, "the case has " + fields.Count + " fields, but there are " + columns.Count + " columns");
+                }
+                double[] row = new double[columns.Count];
+                for (int k = 0; k < columns.Count; k++)
+                {
+                    double? entry = CaseEntry(columns[k], fields[k]);
+                    if (entry == null)
+                    {
+                        return Fail(NativeTokenKind.Parse, cb, start, "'" + fields[k] + "' is not a " + (columns[k].IsDiscrete ? "state" : "value") + " of node '" + columns[k].Name + "'");
+                    }
+                    row[k] = entry.Value;
+                }
+                rows.Add(row);
+            }
+            if (columns == null)
+            {
+                return Fail(NativeTokenKind.Parse, cb, line, "the file has no row of node names");
+            }
+            AppendCases(network, columns, rows);
+            return Ok();
+        }
+
+        private static NativeTokenKind Fail(NativeTokenKind code, Callbacks.NotifyCallback cb, int line, string message)
+        {
+            if (cb != null)
+            {
+                cb((ulong)line, message);
+            }
+            return Fail(code);
+        }
+
+        /// <summary>
+        /// The cases as a data file of cases: a column for each node, a row for each case, with
+        /// the node's state label or value, or missing where it has none (an empty field when
+        /// missing is null or empty). Null, with the usage error pending, when a state to write
+        /// has no label, or one another state of its node has too.
+        /// </summary>
+        private static string WriteCases(List<NodeObj> nodes, List<int> cases, char delimiter, string missing)
+        {
+            DataSetObj data = new DataSetObj();
+            data.Columns = nodes.ConvertAll(n => n.Name);
+            foreach (int c in cases)
+            {
+                List<string> row = new List<string>();
+                foreach (NodeObj n in nodes)
+                {
+                    if (!CaseIsSet(n, c))
+                    {
+                        row.Add(string.IsNullOrEmpty(missing) ? null : missing);
+                    }
+                    else if (n.IsDiscrete)
+                    {
+                        string label = n.StateLabels[CaseState(n, c)];
+                        if (label == null || n.StateLabels.IndexOf(label) != n.StateLabels.LastIndexOf(label))
+                        {
+                            Fail(NativeTokenKind.Usage);
+                            return null;
+                        }
+                        row.Add(label);
+                    }
+                    else
+                    {
+                        row.Add(NetText.Number(CaseData(n)[c]));
+                    }
+                }
+                data.Rows.Add(row);
+            }
+            return WriteCsv(data, delimiter);
+        }
+    }
+}
