@@ -184,18 +184,19 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// What EM keeps for one node it learns. A discrete node's entries are those of its own
-        /// table; a continuous node's are the configurations of its discrete parents.
+        /// What EM keeps for one table it learns: a node's own table, or (when learning class
+        /// tables) a class node's table, which the nodes copied from it share. A discrete node's
+        /// entries are those of its own table; a continuous node's are the configurations of its
+        /// discrete parents.
         /// </summary>
         private sealed class Learner
         {
-            public NodeObj Node;
-            public JunctionTreeObj Tree;
-
             /// <summary>
-            /// The node's entry in each configuration of its junction tree.
+            /// The node whose table is learned, and the nodes of the domain that take it: the
+            /// node itself, or the copies of the class node.
             /// </summary>
-            public long[] Entry;
+            public NodeObj Owner;
+            public List<Member> Members;
 
             /// <summary>
             /// The states of a discrete node (1 for a continuous node), and the configurations of
@@ -212,31 +213,83 @@ namespace BayesNet.Interop
             public double[] Prior;
 
             /// <summary>
-            /// The expected count of each entry, from the last pass over the cases.
+            /// The expected count of each entry, from the last pass over the cases, pooled over
+            /// the members.
             /// </summary>
             public double[] Counts;
 
             /// <summary>
-            /// A continuous node: the positions among its tree's continuous nodes of its
-            /// continuous parents (in the order of Betas) and of itself, and for each entry the
-            /// expected sums of their values and of the products of each two.
+            /// A continuous node: the owner's continuous parents (in the order of its
+            /// regression coefficients), and for each entry the expected sums of their values and
+            /// the node's, and of the products of each two.
             /// </summary>
             public List<NodeObj> Betas;
-            public int[] Columns;
             public double[][] Sums;
             public double[][,] Products;
 
             /// <summary>
-            /// The table as it was before learning.
+            /// The owner's and the members' tables as they were before learning.
             /// </summary>
-            public double[] SavedData;
-            public double[] SavedAlpha;
-            public double[] SavedGamma;
-            public Dictionary<NodeObj, double[]> SavedBeta;
+            public List<SavedTable> Saved;
 
             public bool Discrete
             {
-                get { return Columns == null; }
+                get { return Betas == null; }
+            }
+        }
+
+        /// <summary>
+        /// A node of the domain whose cases a table is learned from.
+        /// </summary>
+        private sealed class Member
+        {
+            public NodeObj Node;
+            public JunctionTreeObj Tree;
+
+            /// <summary>
+            /// The node's entry in each configuration of its junction tree.
+            /// </summary>
+            public long[] Entry;
+
+            /// <summary>
+            /// A continuous node: the positions among its tree's continuous nodes of its
+            /// continuous parents (matching the owner's Betas) and of itself.
+            /// </summary>
+            public int[] Columns;
+        }
+
+        private sealed class SavedTable
+        {
+            private readonly TableObj table;
+            private readonly double[] data;
+            private readonly double[,] mean;
+            private readonly double[,,] covariance;
+            private readonly Dictionary<NodeObj, double[]> beta = new Dictionary<NodeObj, double[]>();
+
+            public SavedTable(TableObj table)
+            {
+                this.table = table;
+                data = TableData(table);
+                mean = (double[,])table.Mean.Clone();
+                covariance = (double[,,])table.Covariance.Clone();
+                foreach (KeyValuePair<NodeObj, double[]> b in table.Beta)
+                {
+                    beta[b.Key] = (double[])b.Value.Clone();
+                }
+            }
+
+            public void Restore()
+            {
+                for (long e = 0; e < table.Size; e++)
+                {
+                    table.Data[e] = data[e];
+                }
+                Array.Copy(mean, table.Mean, mean.Length);
+                Array.Copy(covariance, table.Covariance, covariance.Length);
+                foreach (KeyValuePair<NodeObj, double[]> b in beta)
+                {
+                    table.Beta[b.Key] = (double[])b.Value.Clone();
+                }
             }
         }
 
@@ -256,64 +309,215 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// The tables of the chance nodes with an experience table, or null (with the usage error
-        /// pending) when there are none or an experience count is negative.
+        /// The class node whose table a node of the domain shares when class tables are learned
+        /// or adapted: the class node it was copied from, while that lives and its table is laid
+        /// out as the node's (parents of the same kinds, in the same order, with the same states);
+        /// otherwise null.
         /// </summary>
-        private static List<Learner> Learners(Network network)
+        private static NodeObj SharedClassNode(NodeObj n)
         {
-            List<Learner> learners = new List<Learner>();
+            if (n.Source == null || n.Source.Count == 0 || n.Table == null)
+            {
+                return null;
+            }
+            NodeObj c = n.Source[0];
+            if (!IsLive(c) || c.Table == null || c.Kind != n.Kind || c.Category != n.Category || c.Parents.Count != n.Parents.Count || c.Table.Size != n.Table.Size || c.Table.Dims.Length != n.Table.Dims.Length || c.Table.Beta.Count != n.Table.Beta.Count)
+            {
+                return null;
+            }
+            for (int k = 0; k < c.Parents.Count; k++)
+            {
+                if (c.Parents[k].Kind != n.Parents[k].Kind || c.Parents[k].IsDiscrete != n.Parents[k].IsDiscrete)
+                {
+                    return null;
+                }
+            }
+            for (int k = 0; k < c.Table.Dims.Length; k++)
+            {
+                if (c.Table.Dims[k] != n.Table.Dims[k])
+                {
+                    return null;
+                }
+            }
+            return c;
+        }
+
+        /// <summary>
+        /// The tables to learn or adapt, each with the nodes of the domain that take it (in the
+        /// domain's order): each chance node with an experience table takes its own; with
+        /// classes, the nodes copied from one class node (see SharedClassNode) take that class
+        /// node's table instead, which is learned when the class node or one of them has an
+        /// experience table. Continuous chance nodes only when continuousToo.
+        /// </summary>
+        private static List<KeyValuePair<NodeObj, List<NodeObj>>> Groups(Network network, bool classes, bool continuousToo)
+        {
+            List<KeyValuePair<NodeObj, List<NodeObj>>> groups = new List<KeyValuePair<NodeObj, List<NodeObj>>>();
+            Dictionary<NodeObj, List<NodeObj>> copies = new Dictionary<NodeObj, List<NodeObj>>();
             foreach (NodeObj n in network.Nodes)
             {
-                if (n.Category != NativeModeKind.Chance || !HasExperience(n) || n.Table == null)
+                if (n.Category != NativeModeKind.Chance || n.Table == null || !(n.IsDiscrete || continuousToo))
                 {
                     continue;
                 }
-                TableObj experience = Experience(n);
+                NodeObj c = classes ? SharedClassNode(n) : null;
+                if (c == null)
+                {
+                    if (HasExperience(n))
+                    {
+                        groups.Add(new KeyValuePair<NodeObj, List<NodeObj>>(n, new List<NodeObj> { n }));
+                    }
+                    continue;
+                }
+                List<NodeObj> members;
+                if (!copies.TryGetValue(c, out members))
+                {
+                    members = new List<NodeObj>();
+                    copies[c] = members;
+                    groups.Add(new KeyValuePair<NodeObj, List<NodeObj>>(c, members));
+                }
+                members.Add(n);
+            }
+            return groups.FindAll(g => HasExperience(g.Key) || g.Value.Exists(HasExperience));
+        }
+
+        /// <summary>
+        /// The experience count of each configuration of the node's discrete parents (zero when it
+        /// has no experience table), or null when one is negative or infinite.
+        /// </summary>
+        private static double[] ExperienceCounts(NodeObj n, long rows)
+        {
+            double[] counts = new double[rows];
+            if (!HasExperience(n))
+            {
+                return counts;
+            }
+            TableObj experience = Experience(n);
+            for (long j = 0; j < rows; j++)
+            {
+                counts[j] = experience.Data[j];
+                if (!(counts[j] >= 0) || double.IsInfinity(counts[j]))
+                {
+                    return null;
+                }
+            }
+            return counts;
+        }
+
+        /// <summary>
+        /// Sets the experience counts of the owner's experience table (made when it has none)
+        /// and of each other node's that has one.
+        /// </summary>
+        private static void SetExperience(NodeObj owner, List<NodeObj> nodes, double[] counts)
+        {
+            List<TableObj> tables = new List<TableObj> { Experience(owner) };
+            foreach (NodeObj n in nodes)
+            {
+                if (n != owner && HasExperience(n))
+                {
+                    tables.Add(Experience(n));
+                }
+            }
+            foreach (TableObj experience in tables)
+            {
+                for (long j = 0; j < counts.Length; j++)
+                {
+                    experience.Data[j] = counts[j];
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the owner's table into the table of a node laid out alike: the entries, and for
+        /// a continuous node the means, the variances and the coefficient on each continuous
+        /// parent (the parents matched by their place).
+        /// </summary>
+        private static void ShareTable(NodeObj owner, NodeObj n)
+        {
+            if (n == owner)
+            {
+                return;
+            }
+            TableObj from = owner.Table;
+            TableObj table = n.Table;
+            for (long e = 0; e < table.Size; e++)
+            {
+                table.Data[e] = from.Data[e];
+            }
+            if (owner.IsDiscrete)
+            {
+                return;
+            }
+            for (long j = 0; j < table.Size; j++)
+            {
+                table.Mean[j, 0] = from.Mean[j, 0];
+                table.Covariance[j, 0, 0] = from.Covariance[j, 0, 0];
+            }
+            foreach (KeyValuePair<NodeObj, double[]> beta in from.Beta)
+            {
+                table.Beta[n.Parents[owner.Parents.IndexOf(beta.Key)]] = (double[])beta.Value.Clone();
+            }
+        }
+
+        private static void Share(List<Learner> learners)
+        {
+            foreach (Learner l in learners)
+            {
+                foreach (Member m in l.Members)
+                {
+                    ShareTable(l.Owner, m.Node);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The tables to learn (see Groups), or null (with the usage error pending) when there
+        /// are none or an experience count is negative.
+        /// </summary>
+        private static List<Learner> Learners(Network network, bool classes)
+        {
+            List<Learner> learners = new List<Learner>();
+            foreach (KeyValuePair<NodeObj, List<NodeObj>> group in Groups(network, classes, true))
+            {
+                NodeObj owner = group.Key;
                 Learner l = new Learner();
-                l.Node = n;
-                l.Tree = TreeOf(n);
-                l.Entry = Entries(l.Tree, n);
-                l.States = n.IsDiscrete ? n.States : 1;
-                l.Rows = n.Table.Size / l.States;
-                l.Experience = new double[l.Rows];
-                for (long j = 0; j < l.Rows; j++)
+                l.Owner = owner;
+                l.States = owner.IsDiscrete ? owner.States : 1;
+                l.Rows = owner.Table.Size / l.States;
+                l.Experience = ExperienceCounts(owner, l.Rows);
+                if (l.Experience == null)
                 {
-                    l.Experience[j] = experience.Data[j];
-                    if (!(l.Experience[j] >= 0) || double.IsInfinity(l.Experience[j]))
-                    {
-                        Fail(NativeTokenKind.Usage);
-                        return null;
-                    }
+                    Fail(NativeTokenKind.Usage);
+                    return null;
                 }
-                l.Counts = new double[n.Table.Size];
-                l.SavedData = new double[n.Table.Size];
-                for (long e = 0; e < n.Table.Size; e++)
+                l.Counts = new double[owner.Table.Size];
+                l.Saved = new List<SavedTable> { new SavedTable(owner.Table) };
+                if (!owner.IsDiscrete)
                 {
-                    l.SavedData[e] = n.Table.Data[e];
-                }
-                if (!n.IsDiscrete)
-                {
-                    l.Betas = new List<NodeObj>(n.Table.Beta.Keys);
-                    l.Columns = new int[l.Betas.Count + 1];
-                    for (int a = 0; a < l.Betas.Count; a++)
-                    {
-                        l.Columns[a] = l.Tree.Continuous.IndexOf(l.Betas[a]);
-                    }
-                    l.Columns[l.Betas.Count] = l.Tree.Continuous.IndexOf(n);
+                    l.Betas = new List<NodeObj>(owner.Table.Beta.Keys);
                     l.Sums = new double[l.Rows][];
                     l.Products = new double[l.Rows][,];
-                    l.SavedAlpha = new double[l.Rows];
-                    l.SavedGamma = new double[l.Rows];
-                    l.SavedBeta = new Dictionary<NodeObj, double[]>();
-                    for (long j = 0; j < l.Rows; j++)
+                }
+                l.Members = new List<Member>();
+                foreach (NodeObj n in group.Value)
+                {
+                    Member m = new Member();
+                    m.Node = n;
+                    m.Tree = TreeOf(n);
+                    m.Entry = Entries(m.Tree, n);
+                    if (!l.Discrete)
                     {
-                        l.SavedAlpha[j] = n.Table.Mean[j, 0];
-                        l.SavedGamma[j] = n.Table.Covariance[j, 0, 0];
+                        m.Columns = new int[l.Betas.Count + 1];
+                        for (int a = 0; a < l.Betas.Count; a++)
+                        {
+                            m.Columns[a] = m.Tree.Continuous.IndexOf(n.Parents[owner.Parents.IndexOf(l.Betas[a])]);
+                        }
+                        m.Columns[l.Betas.Count] = m.Tree.Continuous.IndexOf(n);
                     }
-                    foreach (NodeObj parent in l.Betas)
+                    if (n != owner)
                     {
-                        l.SavedBeta[parent] = (double[])n.Table.Beta[parent].Clone();
+                        l.Saved.Add(new SavedTable(n.Table));
                     }
+                    l.Members.Add(m);
                 }
                 learners.Add(l);
             }
@@ -329,22 +533,9 @@ namespace BayesNet.Interop
         {
             foreach (Learner l in learners)
             {
-                TableObj table = l.Node.Table;
-                for (long e = 0; e < table.Size; e++)
+                foreach (SavedTable saved in l.Saved)
                 {
-                    table.Data[e] = l.SavedData[e];
-                }
-                if (!l.Discrete)
-                {
-                    for (long j = 0; j < l.Rows; j++)
-                    {
-                        table.Mean[j, 0] = l.SavedAlpha[j];
-                        table.Covariance[j, 0, 0] = l.SavedGamma[j];
-                    }
-                    foreach (KeyValuePair<NodeObj, double[]> beta in l.SavedBeta)
-                    {
-                        table.Beta[beta.Key] = (double[])beta.Value.Clone();
-                    }
+                    saved.Restore();
                 }
             }
         }
@@ -379,13 +570,13 @@ namespace BayesNet.Interop
         /// The tables EM starts from: each discrete row made a distribution (the prior is that
         /// distribution times the row's experience); a continuous node without a positive
         /// variance in a configuration starts there from the mean and variance of its values in
-        /// the cases, with no regression on its parents.
+        /// the cases (of all its members), with no regression on its parents.
         /// </summary>
         private static bool Start(Network network, List<Learner> learners)
         {
             foreach (Learner l in learners)
             {
-                TableObj table = l.Node.Table;
+                TableObj table = l.Owner.Table;
                 if (l.Discrete)
                 {
                     if (!NormaliseRows(table, l.States))
@@ -400,15 +591,18 @@ namespace BayesNet.Interop
                     continue;
                 }
                 double weight = 0, sum = 0, squares = 0;
-                for (int c = 0; c < network.CaseCounts.Count; c++)
+                foreach (Member m in l.Members)
                 {
-                    double count = network.CaseCounts[c];
-                    if (count > 0 && CaseIsSet(l.Node, c))
+                    for (int c = 0; c < network.CaseCounts.Count; c++)
                     {
-                        double x = CaseData(l.Node)[c];
-                        weight += count;
-                        sum += count * x;
-                        squares += count * x * x;
+                        double count = network.CaseCounts[c];
+                        if (count > 0 && CaseIsSet(m.Node, c))
+                        {
+                            double x = CaseData(m.Node)[c];
+                            weight += count;
+                            sum += count * x;
+                            squares += count * x * x;
+                        }
                     }
                 }
                 double mean = weight > 0 ? sum / weight : 0;
@@ -433,33 +627,36 @@ namespace BayesNet.Interop
         {
             foreach (Learner l in learners)
             {
-                if (l.Tree != tree)
+                foreach (Member m in l.Members)
                 {
-                    continue;
-                }
-                for (long i = 0; i < tree.Count; i++)
-                {
-                    double w = posterior.Weight[i];
-                    if (!(w > 0))
+                    if (m.Tree != tree)
                     {
                         continue;
                     }
-                    double r = count * w / posterior.Total;
-                    long e = l.Entry[i];
-                    l.Counts[e] += r;
-                    if (l.Discrete)
+                    for (long i = 0; i < tree.Count; i++)
                     {
-                        continue;
-                    }
-                    double[] mean = posterior.Mean[i];
-                    double[,] covariance = posterior.Covariance[i];
-                    int[] x = l.Columns;
-                    for (int a = 0; a < x.Length; a++)
-                    {
-                        l.Sums[e][a] += r * mean[x[a]];
-                        for (int b = 0; b < x.Length; b++)
+                        double w = posterior.Weight[i];
+                        if (!(w > 0))
                         {
-                            l.Products[e][a, b] += r * (covariance[x[a], x[b]] + mean[x[a]] * mean[x[b]]);
+                            continue;
+                        }
+                        double r = count * w / posterior.Total;
+                        long e = m.Entry[i];
+                        l.Counts[e] += r;
+                        if (l.Discrete)
+                        {
+                            continue;
+                        }
+                        double[] mean = posterior.Mean[i];
+                        double[,] covariance = posterior.Covariance[i];
+                        int[] x = m.Columns;
+                        for (int a = 0; a < x.Length; a++)
+                        {
+                            l.Sums[e][a] += r * mean[x[a]];
+                            for (int b = 0; b < x.Length; b++)
+                            {
+                                l.Products[e][a, b] += r * (covariance[x[a], x[b]] + mean[x[a]] * mean[x[b]]);
+                            }
                         }
                     }
                 }
@@ -476,7 +673,7 @@ namespace BayesNet.Interop
         {
             foreach (Learner l in learners)
             {
-                TableObj table = l.Node.Table;
+                TableObj table = l.Owner.Table;
                 for (long j = 0; j < l.Rows; j++)
                 {
                     if (l.Discrete)
@@ -590,14 +787,15 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// EM over the chance nodes that have an experience table, from their current tables: each
-        /// pass weighs the cases' configurations under the tables (the E-step) and sets the tables
-        /// from the expected counts and the prior (the M-step). It stops when a pass raises the
+        /// EM over the tables to learn (see Groups), from their current tables (a class node's
+        /// own, written to its copies): each pass weighs the cases' configurations under the
+        /// tables (the E-step) and sets the tables from the expected counts, pooled over the nodes
+        /// that take a table, and the prior (the M-step). It stops when a pass raises the
         /// log-likelihood by no more than the tolerance times its size, or after the most
         /// iterations. The experience counts then grow by the expected counts of the last pass.
         /// The domain must be compiled and have a case with a positive count.
         /// </summary>
-        private static NativeTokenKind LearnTables(void* domain)
+        private static NativeTokenKind LearnTables(void* domain, bool classes)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -612,7 +810,7 @@ namespace BayesNet.Interop
             {
                 return Fail(NativeTokenKind.Usage);
             }
-            List<Learner> learners = Learners(network);
+            List<Learner> learners = Learners(network, classes);
             if (learners == null)
             {
                 return pending;
@@ -622,6 +820,7 @@ namespace BayesNet.Interop
                 Restore(learners);
                 return Fail(NativeTokenKind.InvalidProbabilityPotential);
             }
+            Share(learners);
             double previous = double.NegativeInfinity;
             for (long iteration = 0; ; iteration++)
             {
@@ -630,8 +829,8 @@ namespace BayesNet.Interop
                     Array.Clear(l.Counts);
                     for (long j = 0; !l.Discrete && j < l.Rows; j++)
                     {
-                        l.Sums[j] = new double[l.Columns.Length];
-                        l.Products[j] = new double[l.Columns.Length, l.Columns.Length];
+                        l.Sums[j] = new double[l.Betas.Count + 1];
+                        l.Products[j] = new double[l.Betas.Count + 1, l.Betas.Count + 1];
                     }
                 }
                 double logLikelihood = ForEachCase(network, (tree, posterior, count) => Accumulate(learners, tree, posterior, count));
@@ -646,35 +845,46 @@ namespace BayesNet.Interop
                     break;
                 }
                 Maximise(learners);
+                Share(learners);
                 previous = logLikelihood;
             }
             foreach (Learner l in learners)
             {
-                TableObj experience = Experience(l.Node);
+                double[] experience = new double[l.Rows];
                 for (long j = 0; j < l.Rows; j++)
                 {
-                    double counts = 0;
+                    experience[j] = l.Experience[j];
                     for (int s = 0; s < l.States; s++)
                     {
-                        counts += l.Counts[j * l.States + s];
+                        experience[j] += l.Counts[j * l.States + s];
                     }
-                    experience.Data[j] = l.Experience[j] + counts;
                 }
-                TableChanged(l.Node.Table);
+                List<NodeObj> members = l.Members.ConvertAll(m => m.Node);
+                SetExperience(l.Owner, members, experience);
+                TableChanged(l.Owner.Table);
+                foreach (NodeObj n in members)
+                {
+                    TableChanged(n.Table);
+                }
             }
             return Ok();
         }
 
         /// <summary>
-        /// Adapts the table of each discrete chance node with an experience table to the entered
-        /// evidence. With step 0, by fractional update: in each configuration j of the parents,
-        /// with p(j) its probability given the evidence, the experience n(j) fades by the fading
-        /// factor f(j) in the measure p(j) (to (1 - (1 - f(j)) p(j)) n(j)), the counts n(j) t(j, s)
-        /// take p(j, s) more, and the table becomes the counts over the experience. With a step a
-        /// (0 &lt; a &lt;= 1), by one step of online EM: t(j, s) becomes (1 - a p(j)) t(j, s) +
-        /// a p(j, s), and the experience grows by p(j). The domain must be compiled.
+        /// Adapts the tables to adapt (see Groups; discrete nodes only) to the entered evidence,
+        /// from their current tables (a class node's own), and writes each to the nodes that take
+        /// it. With p_m(j) the probability given the evidence of configuration j of the parents
+        /// of the m-th of the M nodes that take a table, p(j, s) the sum over them of the
+        /// probability of j and state s, and p(j) that of p_m(j): with step 0, by fractional
+        /// update: the experience n(j) fades by the fading factor f(j) in the measure of each
+        /// p_m(j) (to n(j) times the product of the (1 - (1 - f(j)) p_m(j))), the counts n(j)
+        /// t(j, s) take p(j, s) more, and the table becomes the counts over the experience. With
+        /// a step a (0 &lt; a &lt;= 1), by one step of online EM with the nodes' mean: t(j, s)
+        /// becomes (1 - a p(j) / M) t(j, s) + a p(j, s) / M, and the experience grows by p(j).
+        /// For a node that takes its own table (M = 1) these are the usual updates. The
+        /// experience and fading tables are the owner's. The domain must be compiled.
         /// </summary>
-        private static NativeTokenKind Adapt(void* domain, double step)
+        private static NativeTokenKind Adapt(void* domain, double step, bool classes)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -685,87 +895,114 @@ namespace BayesNet.Interop
             {
                 return Fail(NativeTokenKind.NotCompiled);
             }
-            List<NodeObj> nodes = network.Nodes.FindAll(n => n.Category == NativeModeKind.Chance && n.IsDiscrete && HasExperience(n));
-            if (nodes.Count == 0)
+            List<KeyValuePair<NodeObj, List<NodeObj>>> groups = Groups(network, classes, false);
+            if (groups.Count == 0)
             {
                 return Fail(NativeTokenKind.Usage);
             }
             Dictionary<JunctionTreeObj, Posterior> posteriors = new Dictionary<JunctionTreeObj, Posterior>();
-            foreach (NodeObj n in nodes)
+            foreach (KeyValuePair<NodeObj, List<NodeObj>> group in groups)
             {
-                JunctionTreeObj tree = TreeOf(n);
-                if (!posteriors.ContainsKey(tree))
+                foreach (NodeObj n in group.Value)
                 {
-                    Posterior posterior = Enumerate(tree, true);
-                    if (!(posterior.Total > 0))
+                    JunctionTreeObj tree = TreeOf(n);
+                    if (!posteriors.ContainsKey(tree))
                     {
-                        return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+                        Posterior posterior = Enumerate(tree, true);
+                        if (!(posterior.Total > 0))
+                        {
+                            return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+                        }
+                        posteriors[tree] = posterior;
                     }
-                    posteriors[tree] = posterior;
                 }
-                TableObj experience = Experience(n);
-                TableObj fading = HasFading(n) ? Fading(n) : null;
-                for (long j = 0; j < experience.Size; j++)
+                NodeObj owner = group.Key;
+                TableObj fading = HasFading(owner) ? Fading(owner) : null;
+                for (long j = 0; fading != null && j < fading.Size; j++)
                 {
-                    double f = fading == null ? 1 : fading.Data[j];
-                    if (!(experience.Data[j] >= 0) || double.IsInfinity(experience.Data[j]) || !(f >= 0 && f <= 1))
+                    if (!(fading.Data[j] >= 0 && fading.Data[j] <= 1))
                     {
                         return Fail(NativeTokenKind.Usage);
                     }
                 }
-                for (long e = 0; e < n.Table.Size; e++)
+                if (ExperienceCounts(owner, owner.Table.Size / owner.States) == null)
                 {
-                    if (!(n.Table.Data[e] >= 0) || double.IsInfinity(n.Table.Data[e]))
+                    return Fail(NativeTokenKind.Usage);
+                }
+                for (long e = 0; e < owner.Table.Size; e++)
+                {
+                    if (!(owner.Table.Data[e] >= 0) || double.IsInfinity(owner.Table.Data[e]))
                     {
                         return Fail(NativeTokenKind.InvalidProbabilityPotential);
                     }
                 }
             }
-            foreach (NodeObj n in nodes)
+            foreach (KeyValuePair<NodeObj, List<NodeObj>> group in groups)
             {
-                JunctionTreeObj tree = TreeOf(n);
-                Posterior posterior = posteriors[tree];
-                TableObj table = n.Table;
+                NodeObj owner = group.Key;
+                List<NodeObj> members = group.Value;
+                TableObj table = owner.Table;
+                int states = owner.States;
+                long rows = table.Size / states;
                 double[] family = new double[table.Size];
-                long[] entries = Entries(tree, n);
-                for (long i = 0; i < tree.Count; i++)
+                double[][] parents = new double[members.Count][];
+                for (int m = 0; m < members.Count; m++)
                 {
-                    family[entries[i]] += posterior.Weight[i] / posterior.Total;
+                    JunctionTreeObj tree = TreeOf(members[m]);
+                    Posterior posterior = posteriors[tree];
+                    long[] entries = Entries(tree, members[m]);
+                    parents[m] = new double[rows];
+                    for (long i = 0; i < tree.Count; i++)
+                    {
+                        double p = posterior.Weight[i] / posterior.Total;
+                        family[entries[i]] += p;
+                        parents[m][entries[i] / states] += p;
+                    }
                 }
-                NormaliseRows(table, n.States);
-                TableObj experience = Experience(n);
-                TableObj fading = HasFading(n) ? Fading(n) : null;
-                for (long j = 0; j < experience.Size; j++)
+                NormaliseRows(table, states);
+                double[] experience = ExperienceCounts(owner, rows);
+                TableObj fading = HasFading(owner) ? Fading(owner) : null;
+                for (long j = 0; j < rows; j++)
                 {
                     double pj = 0;
-                    for (int s = 0; s < n.States; s++)
+                    for (int m = 0; m < members.Count; m++)
                     {
-                        pj += family[j * n.States + s];
+                        pj += parents[m][j];
                     }
                     if (step > 0)
                     {
-                        for (int s = 0; s < n.States; s++)
+                        for (int s = 0; s < states; s++)
                         {
-                            long e = j * n.States + s;
-                            table.Data[e] = (1 - step * pj) * table.Data[e] + step * family[e];
+                            long e = j * states + s;
+                            table.Data[e] = (1 - step * pj / members.Count) * table.Data[e] + step * family[e] / members.Count;
                         }
-                        experience.Data[j] += pj;
+                        experience[j] += pj;
                         continue;
                     }
                     double f = fading == null ? 1 : fading.Data[j];
-                    double kept = (1 - (1 - f) * pj) * experience.Data[j];
+                    double kept = experience[j];
+                    for (int m = 0; m < members.Count; m++)
+                    {
+                        kept *= 1 - (1 - f) * parents[m][j];
+                    }
                     if (!(kept + pj > 0))
                     {
                         continue;
                     }
-                    for (int s = 0; s < n.States; s++)
+                    for (int s = 0; s < states; s++)
                     {
-                        long e = j * n.States + s;
+                        long e = j * states + s;
                         table.Data[e] = (kept * table.Data[e] + family[e]) / (kept + pj);
                     }
-                    experience.Data[j] = kept + pj;
+                    experience[j] = kept + pj;
                 }
+                SetExperience(owner, members, experience);
                 TableChanged(table);
+                foreach (NodeObj n in members)
+                {
+                    ShareTable(owner, n);
+                    TableChanged(n.Table);
+                }
             }
             return Ok();
         }

@@ -7,7 +7,10 @@
 // Experience and fading tables are made when the user first asks for them, over the node's
 // discrete parents (in parent order): an experience table starts at zero counts, a fading table
 // at factor 1 (no fading). They are the user's to delete like any other table; deleting one takes
-// it from the node. The nodes that have an experience table are the ones EM and adaptation learn.
+// it from the node. The nodes that have an experience table are the ones EM and adaptation learn;
+// learning and adapting class tables learn instead, for the nodes of a domain copied from one
+// class node, that class node's table (when it or one of them has an experience table), with the
+// class node's experience and fading tables, and write it to them all.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop
@@ -655,17 +658,17 @@ namespace BayesNet.Interop
 
         public static NativeTokenKind GetModelDefault(NativeRecord2112* domain)
         {
-            return LearnTables(domain);
+            return LearnTables(domain, false);
         }
 
         /// <summary>
-        /// Learns the class tables from the cases. Until domains record the class nodes their
-        /// nodes come from, each node is its own class: this is EM over the domain's own nodes,
-        /// as LearnTables.
+        /// Learns the class tables from the cases: EM as LearnTables, where the nodes of a domain
+        /// unfolded from a class that were copied from one class node pool their expected counts
+        /// into that class node's table, which they then all take.
         /// </summary>
         public static NativeTokenKind GetModelEvidenceOutcome(NativeRecord2112* domain)
         {
-            return LearnTables(domain);
+            return LearnTables(domain, true);
         }
 
         public static double GetModelMinValue(NativeRecord2112* domain)
@@ -685,21 +688,21 @@ namespace BayesNet.Interop
 
         public static NativeTokenKind GetModelFollowingOutcome(NativeRecord2112* domain)
         {
-            return Adapt(domain, 0);
+            return Adapt(domain, 0, false);
         }
 
         /// <summary>
-        /// Adapts the class tables to the entered evidence by fractional update; until domains
-        /// record their class nodes, each node is its own class, as in Adapt.
+        /// Adapts the class tables to the entered evidence by fractional update, the nodes copied
+        /// from one class node pooling their counts into its table (see Adapt).
         /// </summary>
         public static NativeTokenKind GetModelDataOutcome(NativeRecord2112* domain)
         {
-            return Adapt(domain, 0);
+            return Adapt(domain, 0, true);
         }
 
         /// <summary>
         /// Adapts the class tables to the entered evidence by one step of online EM with step size
-        /// value (0 &lt; value &lt;= 1); each node is its own class, as in Adapt.
+        /// value (0 &lt; value &lt;= 1), the nodes copied from one class node sharing its table.
         /// </summary>
         public static NativeTokenKind SetModelDataScore(NativeRecord2112* domain, double value)
         {
@@ -707,7 +710,7 @@ namespace BayesNet.Interop
             {
                 return Fail(NativeTokenKind.Usage);
             }
-            return Adapt(domain, value);
+            return Adapt(domain, value, true);
         }
 
         public static NativeTokenKind GetModelBeliefOutcome(NativeRecord2112* domain)

@@ -192,6 +192,113 @@ namespace HAPI.Tests
             }
         }
 
+        private static LabelledDCNode Binary(Class c, string name)
+        {
+            LabelledDCNode node = new LabelledDCNode(c);
+            node.SetName(name);
+            node.SetNumberOfStates(2);
+            return node;
+        }
+
+        /// <summary>
+        /// A class Top with a node A and two instances of a class Sub (input In, output Out, a
+        /// child of In with the table given): the first has In bound to A, the second to the
+        /// first's Out. Unfolded, it is A -> first_Out -> second_Out.
+        /// </summary>
+        private static Class TwoInstances(out Node output, params double[] table)
+        {
+            ClassCollection classes = new ClassCollection();
+            Class sub = classes.NewClass();
+            LabelledDCNode input = Binary(sub, "In");
+            LabelledDCNode outcome = Binary(sub, "Out");
+            outcome.AddParent(input);
+            PropagationTests.Set(outcome.GetTable(), table);
+            input.AddToInputs();
+            outcome.AddToOutputs();
+            Class top = classes.NewClass();
+            LabelledDCNode a = Binary(top, "A");
+            PropagationTests.Set(a.GetTable(), 0.5, 0.5);
+            InstanceNode first = top.NewInstance(sub);
+            first.SetName("first");
+            InstanceNode second = top.NewInstance(sub);
+            second.SetName("second");
+            first.SetInput(input, a);
+            second.SetInput(input, first.GetOutput(outcome));
+            output = outcome;
+            return top;
+        }
+
+        private static DiscreteNode Discrete(Domain domain, string name)
+        {
+            return (DiscreteNode)domain.GetNodeByName(name);
+        }
+
+        [Fact]
+        public void ClassTablesPoolTheCountsOfTheirInstances()
+        {
+            Node output;
+            Class top = TwoInstances(out output, 0.5, 0.5, 0.5, 0.5);
+            ((DiscreteChanceNode)output).GetExperienceTable();
+            Domain domain = new Domain(top);
+            DiscreteNode a = Discrete(domain, "A");
+            DiscreteNode first = Discrete(domain, "first_Out");
+            DiscreteNode second = Discrete(domain, "second_Out");
+            // A node the domain has of its own learns from its own cases only.
+            LabelledDCNode own = NetworkTests.Labelled(domain, "Own", "no", "yes");
+            own.AddParent(a);
+            own.GetTable().SetAllDataItems(1);
+            own.GetExperienceTable();
+            int[,] cases = { { 0, 0, 1, 1, 3 }, { 0, 1, 1, 0, 1 }, { 1, 1, 0, 1, 2 }, { 1, 0, 0, 1, 2 } };
+            for (int i = 0; i < cases.GetLength(0); i++)
+            {
+                long c = domain.NewCase();
+                a.SetCaseState(c, cases[i, 0]);
+                first.SetCaseState(c, cases[i, 1]);
+                second.SetCaseState(c, cases[i, 2]);
+                own.SetCaseState(c, cases[i, 3]);
+                domain.SetCaseCount(c, cases[i, 4]);
+            }
+            domain.Compile();
+            domain.LearnClassTables();
+
+            // The first instance counts (A, first_Out), the second (first_Out, second_Out): In = 0
+            // has Out = 0 in 3 + 2 and Out = 1 in 1 + 3; In = 1 has 2 + 2 and 2 + 1.
+            double[] pooled = { 5.0 / 9, 4.0 / 9, 4.0 / 7, 3.0 / 7 };
+            Assert.Equal(pooled, Data(output.GetTable()), new Tolerance(1e-12));
+            Assert.Equal(pooled, Data(first.GetTable()), new Tolerance(1e-12));
+            Assert.Equal(pooled, Data(second.GetTable()), new Tolerance(1e-12));
+            Assert.Equal(new[] { 9.0, 7.0 }, Data(((DiscreteChanceNode)output).GetExperienceTable()), new Tolerance(1e-9));
+            Assert.Equal(new[] { 0.5, 0.5 }, Data(a.GetTable()));
+            Assert.Equal(new[] { 0.25, 0.75, 0, 1 }, Data(own.GetTable()), new Tolerance(1e-12));
+        }
+
+        [Fact]
+        public void FractionalUpdateMovesTheClassTable()
+        {
+            Node output;
+            Class top = TwoInstances(out output, 0.9, 0.1, 0.3, 0.7);
+            Table experience = ((DiscreteChanceNode)output).GetExperienceTable();
+            experience.SetAllDataItems(10);
+            Domain domain = new Domain(top);
+            domain.Compile();
+            Discrete(domain, "A").SelectState(0);
+            Discrete(domain, "second_Out").SelectState(1);
+            domain.Propagate(Sum, Normal);
+            domain.AdaptClassTablesUsingFractionalUpdate();
+
+            // first_Out given the evidence is (0.9 * 0.1, 0.1 * 0.7) / 0.16, so In = 0 gets 1 from
+            // the first instance and 9/16 from the second; In = 1 gets 7/16 from the second.
+            double[] adapted =
+            {
+                (9 + 9.0 / 16) / (10 + 25.0 / 16), (1 + 7.0 / 16 + 9.0 / 16) / (10 + 25.0 / 16),
+                3 / (10 + 7.0 / 16), (7 + 7.0 / 16) / (10 + 7.0 / 16),
+            };
+            Assert.Equal(adapted, Data(output.GetTable()), new Tolerance(1e-12));
+            Assert.Equal(adapted, Data(domain.GetNodeByName("first_Out").GetTable()), new Tolerance(1e-12));
+            Assert.Equal(adapted, Data(domain.GetNodeByName("second_Out").GetTable()), new Tolerance(1e-12));
+            Assert.Equal(new[] { 10 + 25.0 / 16, 10 + 7.0 / 16 }, Data(experience), new Tolerance(1e-12));
+        }
+
         [Fact]
         public void EMLearnsConditionalGaussianTablesWithMissingValues()
         {
