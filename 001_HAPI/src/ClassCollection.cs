@@ -35,6 +35,18 @@ namespace HAPI
             NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
+        /// <summary>
+        /// Loads a collection saved by SaveAsKB; the password may be null for an unprotected file.
+        /// </summary>
+        public unsafe ClassCollection(string hkbFileName, string password)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(hkbFileName == null);
+            void* pointer = NativeBridge.CreateGroupFromNames(hkbFileName, password);
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            Handle = new Callbacks.ObjectHandle(this, pointer);
+            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+        }
+
         internal unsafe ClassCollection(void* pointer)
         {
             ExceptionIxsazo.ThrowIfNull(pointer);
@@ -116,6 +128,32 @@ namespace HAPI
         {
             void* slot = NativeBridge.GetGroupFirstChild(GetNativeHandle());
             return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
+        }
+
+        /// <summary>
+        /// Writes the classes to a file as text that ParseClasses reads.
+        /// </summary>
+        public unsafe void SaveAsNet(string fileName)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            ExceptionIxsazo.ThrowException(NativeBridge.FindGroupOutcomeByName(GetNativeHandle(), fileName));
+        }
+
+        /// <summary>
+        /// The classes as the text SaveAsNet writes.
+        /// </summary>
+        public unsafe string ToNetString()
+        {
+            return ExceptionIxsazo.CheckStringAndFree(NativeBridge.GetGroupLabel(GetNativeHandle()));
+        }
+
+        /// <summary>
+        /// Writes the collection as a knowledge base, protected by the password unless it is null.
+        /// </summary>
+        public unsafe void SaveAsKB(string fileName, string password)
+        {
+            ExceptionIxsazo.ThrowArgumentIsNull(fileName);
+            ExceptionIxsazo.ThrowException(NativeBridge.AddGroupProperty(GetNativeHandle(), fileName, password, password != null));
         }
 
         /// <summary>

@@ -3,7 +3,8 @@
 // MAP configurations from the weighed configurations of the last propagation; d-separation on the
 // graph; explanations and sensitivity functions by enumerating the configurations again with some
 // of the evidence or one table changed; simulation from the weighed configurations and, given the
-// sampled one, the Gaussian of the continuous nodes.
+// sampled one, the Gaussian of the continuous nodes (a real-valued function node's sampled value
+// is its expression's value in the samples of the nodes it rests on).
 using System;
 using System.Collections.Generic;
 
@@ -719,6 +720,37 @@ namespace BayesNet.Interop
                     n.SampleTree = tree;
                 }
             }
+        }
+
+        /// <summary>
+        /// The value of a real-valued function node in the states and values the last Simulate
+        /// sampled for the nodes it rests on; the usage error when one of them has no sample.
+        /// </summary>
+        private static NativeTokenKind SampledFunctionValue(NodeObj n, out double value)
+        {
+            value = 0;
+            List<NodeObj> discrete = new List<NodeObj>();
+            List<NodeObj> continuous = new List<NodeObj>();
+            FunctionInputs(n, discrete, continuous);
+            Dictionary<NodeObj, int> states = new Dictionary<NodeObj, int>();
+            Dictionary<NodeObj, double> values = new Dictionary<NodeObj, double>();
+            foreach (NodeObj d in discrete)
+            {
+                if (!d.HasSample)
+                {
+                    return NativeTokenKind.Usage;
+                }
+                states[d] = d.SampledState;
+            }
+            foreach (NodeObj c in continuous)
+            {
+                if (!c.HasSample)
+                {
+                    return NativeTokenKind.Usage;
+                }
+                values[c] = c.SampledValue;
+            }
+            return FunctionValueGiven(n, states, values, out value);
         }
 
         /// <summary>

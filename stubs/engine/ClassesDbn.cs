@@ -9,9 +9,15 @@
 // slice's interface given all the evidence into the interface, read the slices' results without
 // evidence, and repeat that as often as needed; then everything is put back. A continuous
 // interface node is carried by its mean and covariance with the others in each configuration of
-// the discrete ones.
+// the discrete ones. The predicted value of a real-valued function node is the expected value of
+// its expression under the predicted joint distribution of the nodes it rests on: a sum over the
+// configurations of the discrete ones and, over the Gaussian of the continuous ones given each
+// configuration, Gauss-Hermite quadrature (exact for a polynomial of degree below 2 x
+// HermitePoints in their values).
 using System;
 using System.Collections.Generic;
+using MathNet.Numerics.LinearAlgebra;
+using MathNet.Numerics.LinearAlgebra.Factorization;
 
 namespace BayesNet.Interop
 {
@@ -25,6 +31,8 @@ namespace BayesNet.Interop
         public List<double[]> Beliefs = new List<double[]>();
         public List<double> Means = new List<double>();
         public List<double> Variances = new List<double>();
+        public List<double> Values = new List<double>();
+        public List<NativeTokenKind> ValueResults = new List<NativeTokenKind>();
     }
 
     internal sealed class TableCopy
@@ -125,6 +133,8 @@ namespace BayesNet.Interop
                 track.Beliefs.Clear();
                 track.Means.Clear();
                 track.Variances.Clear();
+                track.Values.Clear();
+                track.ValueResults.Clear();
             }
         }
 
@@ -224,9 +234,11 @@ namespace BayesNet.Interop
                     n.Finding = null;
                     n.HasValue = false;
                 }
+                Dictionary<JunctionTreeObj, Posterior> priors = new Dictionary<JunctionTreeObj, Posterior>();
                 foreach (JunctionTreeObj tree in network.Trees)
                 {
                     Posterior prior = Enumerate(tree, false);
+                    priors[tree] = prior;
                     foreach (NodeObj n in tree.Nodes)
                     {
                         NodeResults(tree, prior, NativePhaseKind.Sum, n);
@@ -245,6 +257,12 @@ namespace BayesNet.Interop
                         {
                             track.Means.Add(n.Mean);
                             track.Variances.Add(n.Variance);
+                        }
+                        else if (IsFunctionOfReals(n))
+                        {
+                            double value;
+                            track.ValueResults.Add(ExpectedFunctionValue(n, priors, out value));
+                            track.Values.Add(value);
                         }
                     }
                 }
@@ -266,6 +284,246 @@ namespace BayesNet.Interop
                 ClearPredictions(network);
             }
             return result;
+        }
+
+        private const int HermitePoints = 16;
+        private static readonly Lazy<double[][]> hermiteRule = new Lazy<double[][]>(HermiteRule);
+
+        /// <summary>
+        /// One configuration (or several alike) of a junction tree's discrete nodes, as far as a
+        /// function node's inputs see it: its probability, their states, and the mean and
+        /// covariance of their continuous ones in it.
+        /// </summary>
+        private sealed class InputAtom
+        {
+            public double Weight;
+            public int[] States;
+            public double[] Mean;
+            public double[,] Covariance;
+        }
+
+        /// <summary>
+        /// The expected value of a real-valued function node under the prior of each junction
+        /// tree (the trees are independent without evidence).
+        /// </summary>
+        private static NativeTokenKind ExpectedFunctionValue(NodeObj n, Dictionary<JunctionTreeObj, Posterior> priors, out double value)
+        {
+            value = 0;
+            List<NodeObj> discrete = new List<NodeObj>();
+            List<NodeObj> continuous = new List<NodeObj>();
+            FunctionInputs(n, discrete, continuous);
+            List<JunctionTreeObj> trees = new List<JunctionTreeObj>();
+            List<NodeObj> inputs = new List<NodeObj>(discrete);
+            inputs.AddRange(continuous);
+            foreach (NodeObj input in inputs)
+            {
+                JunctionTreeObj tree = TreeOf(input);
+                if (tree == null || !priors.ContainsKey(tree))
+                {
+                    return NativeTokenKind.Usage;
+                }
+                if (!trees.Contains(tree))
+                {
+                    trees.Add(tree);
+                }
+            }
+            List<List<InputAtom>> atoms = new List<List<InputAtom>>();
+            foreach (JunctionTreeObj tree in trees)
+            {
+                List<InputAtom> list = AtomsOf(tree, priors[tree], discrete.FindAll(d => TreeOf(d) == tree), continuous.FindAll(c => TreeOf(c) == tree));
+                if (list == null)
+                {
+                    return NativeTokenKind.InconsistencyOrUnderflow;
+                }
+                atoms.Add(list);
+            }
+            double sum = 0;
+            NativeTokenKind result = SumOverAtoms(n, trees, atoms, discrete, continuous, 0, new List<InputAtom>(), 1, ref sum);
+            value = result == NativeTokenKind.Ok ? sum : 0;
+            return result;
+        }
+
+        /// <summary>
+        /// The tree's configurations of positive weight, normalised, seen through the given inputs
+        /// of it; alike ones are joined when it has no continuous input. Null when the tree has
+        /// no weight.
+        /// </summary>
+        private static List<InputAtom> AtomsOf(JunctionTreeObj tree, Posterior prior, List<NodeObj> discrete, List<NodeObj> continuous)
+        {
+            if (!(prior.Total > 0))
+            {
+                return null;
+            }
+            int[] positions = discrete.ConvertAll(d => tree.Discrete.IndexOf(d)).ToArray();
+            int[] places = continuous.ConvertAll(c => tree.Continuous.IndexOf(c)).ToArray();
+            List<InputAtom> atoms = new List<InputAtom>();
+            Dictionary<string, InputAtom> alike = new Dictionary<string, InputAtom>();
+            for (long i = 0; i < tree.Count; i++)
+            {
+                if (!(prior.Weight[i] > 0))
+                {
+                    continue;
+                }
+                InputAtom atom = new InputAtom();
+                atom.Weight = prior.Weight[i] / prior.Total;
+                atom.States = Array.ConvertAll(positions, k => StateIn(tree, i, k));
+                atom.Mean = Array.ConvertAll(places, k => prior.Mean[i][k]);
+                atom.Covariance = new double[places.Length, places.Length];
+                for (int a = 0; a < places.Length; a++)
+                {
+                    for (int b = 0; b < places.Length; b++)
+                    {
+                        atom.Covariance[a, b] = prior.Covariance[i][places[a], places[b]];
+                    }
+                }
+                InputAtom same;
+                string key = string.Join(",", atom.States);
+                if (places.Length == 0 && alike.TryGetValue(key, out same))
+                {
+                    same.Weight += atom.Weight;
+                    continue;
+                }
+                alike[key] = atom;
+                atoms.Add(atom);
+            }
+            return atoms;
+        }
+
+        /// <summary>
+        /// Adds to sum the expected value over each combination of one atom per tree, from the
+        /// tree at index on, weighted by the product of their weights.
+        /// </summary>
+        private static NativeTokenKind SumOverAtoms(NodeObj n, List<JunctionTreeObj> trees, List<List<InputAtom>> atoms, List<NodeObj> discrete, List<NodeObj> continuous, int index, List<InputAtom> chosen, double weight, ref double sum)
+        {
+            if (index < trees.Count)
+            {
+                foreach (InputAtom atom in atoms[index])
+                {
+                    chosen.Add(atom);
+                    NativeTokenKind result = SumOverAtoms(n, trees, atoms, discrete, continuous, index + 1, chosen, weight * atom.Weight, ref sum);
+                    chosen.RemoveAt(chosen.Count - 1);
+                    if (result != NativeTokenKind.Ok)
+                    {
+                        return result;
+                    }
+                }
+                return NativeTokenKind.Ok;
+            }
+            Dictionary<NodeObj, int> states = new Dictionary<NodeObj, int>();
+            List<NodeObj> order = new List<NodeObj>();
+            List<double> mean = new List<double>();
+            List<double[,]> blocks = new List<double[,]>();
+            for (int k = 0; k < trees.Count; k++)
+            {
+                List<NodeObj> treeDiscrete = discrete.FindAll(d => TreeOf(d) == trees[k]);
+                for (int j = 0; j < treeDiscrete.Count; j++)
+                {
+                    states[treeDiscrete[j]] = chosen[k].States[j];
+                }
+                order.AddRange(continuous.FindAll(c => TreeOf(c) == trees[k]));
+                mean.AddRange(chosen[k].Mean);
+                blocks.Add(chosen[k].Covariance);
+            }
+            int m = order.Count;
+            double[,] covariance = new double[m, m];
+            int at = 0;
+            foreach (double[,] block in blocks)
+            {
+                int size = block.GetLength(0);
+                for (int a = 0; a < size; a++)
+                {
+                    for (int b = 0; b < size; b++)
+                    {
+                        covariance[at + a, at + b] = block[a, b];
+                    }
+                }
+                at += size;
+            }
+            return Quadrature(n, states, order, mean.ToArray(), covariance, weight, ref sum);
+        }
+
+        /// <summary>
+        /// Adds to sum weight times the expected value of the function node when the continuous
+        /// nodes in order are jointly Gaussian: the mean plus a Cholesky factor times a grid of
+        /// Gauss-Hermite points (one point for a direction without variance).
+        /// </summary>
+        private static NativeTokenKind Quadrature(NodeObj n, Dictionary<NodeObj, int> states, List<NodeObj> order, double[] mean, double[,] covariance, double weight, ref double sum)
+        {
+            int m = order.Count;
+            double[,] factor = Cholesky(covariance);
+            double[] nodes = hermiteRule.Value[0];
+            double[] weights = hermiteRule.Value[1];
+            int[] counts = new int[m];
+            for (int j = 0; j < m; j++)
+            {
+                bool flat = true;
+                for (int r = 0; r < m; r++)
+                {
+                    flat &= factor[r, j] == 0;
+                }
+                counts[j] = flat ? 1 : nodes.Length;
+            }
+            int[] index = new int[m];
+            double[] z = new double[m];
+            Dictionary<NodeObj, double> values = new Dictionary<NodeObj, double>();
+            while (true)
+            {
+                double w = weight;
+                for (int j = 0; j < m; j++)
+                {
+                    z[j] = counts[j] == 1 ? 0 : nodes[index[j]];
+                    w *= counts[j] == 1 ? 1 : weights[index[j]];
+                }
+                for (int r = 0; r < m; r++)
+                {
+                    double x = mean[r];
+                    for (int j = 0; j <= r; j++)
+                    {
+                        x += factor[r, j] * z[j];
+                    }
+                    values[order[r]] = x;
+                }
+                double v;
+                NativeTokenKind result = FunctionValueGiven(n, states, values, out v);
+                if (result != NativeTokenKind.Ok)
+                {
+                    return result;
+                }
+                sum += w * v;
+                int d = 0;
+                while (d < m && ++index[d] == counts[d])
+                {
+                    index[d++] = 0;
+                }
+                if (d == m)
+                {
+                    return NativeTokenKind.Ok;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Gauss-Hermite points and weights for the standard normal distribution: the
+        /// eigenvalues of the Jacobi matrix of the Hermite polynomials He and the squares of the
+        /// first components of its unit eigenvectors (Golub-Welsch).
+        /// </summary>
+        private static double[][] HermiteRule()
+        {
+            Matrix<double> jacobi = Matrix<double>.Build.Dense(HermitePoints, HermitePoints);
+            for (int k = 1; k < HermitePoints; k++)
+            {
+                jacobi[k - 1, k] = Math.Sqrt(k);
+                jacobi[k, k - 1] = Math.Sqrt(k);
+            }
+            Evd<double> evd = jacobi.Evd(Symmetricity.Symmetric);
+            double[] nodes = new double[HermitePoints];
+            double[] weights = new double[HermitePoints];
+            for (int j = 0; j < HermitePoints; j++)
+            {
+                nodes[j] = evd.EigenValues[j].Real;
+                weights[j] = evd.EigenVectors[0, j] * evd.EigenVectors[0, j];
+            }
+            return new[] { nodes, weights };
         }
 
         private sealed class Evidence

@@ -1,7 +1,8 @@
 // Engine stand-in: unfolding a class into a domain (native-map.md section 13). Each node of the
-// class is copied into the domain, and each instance node is replaced, recursively, by the nodes
-// of its class: an input bound in the instance is replaced by the node bound to it, and an output
-// clone by the copy of its output. The copies of an instance's nodes are named after the instance
+// class is copied into the domain, with its table and model (naming the copies of the nodes its
+// expressions name), and each instance node is replaced, recursively, by the nodes of its class:
+// an input bound in the instance is replaced by the node bound to it, and an output clone by the
+// copy of its output. The copies of an instance's nodes are named after the instance
 // (I1_X). A time-sliced domain repeats this for each slice (T1_X, T2_X, ...), a temporal clone
 // being replaced by its master's copy in the slice before, and copied (T0_X) in the first slice;
 // those copies, the interface, are chained (each has the ones before it as parents, the discrete
@@ -217,8 +218,50 @@ namespace BayesNet.Interop
                     }
                     CopyTable(n, copy, map);
                 }
+                if (n.Model != null)
+                {
+                    CopyModel(n.Model, copy, map);
+                }
             }
             return NativeTokenKind.Ok;
+        }
+
+        /// <summary>
+        /// Gives copy a model like the given one over the copies of its nodes; none when the
+        /// model names a node that has no copy (one that is no parent any more).
+        /// </summary>
+        private static void CopyModel(ModelObj model, NodeObj copy, Dictionary<NodeObj, NodeObj> map)
+        {
+            if (!model.Nodes.TrueForAll(map.ContainsKey) || !System.Array.TrueForAll(model.Slots, e => e == null || Names(e, map)))
+            {
+                return;
+            }
+            ModelObj result = new ModelObj();
+            result.Owner = copy;
+            result.Nodes = model.Nodes.ConvertAll(n => map[n]);
+            result.SamplesPerInterval = model.SamplesPerInterval;
+            result.Slots = System.Array.ConvertAll(model.Slots, e => e == null ? null : CopyExpression(e, map));
+            Allocate(result, sizeof(NativeRecord64));
+            copy.Model = result;
+        }
+
+        /// <summary>
+        /// Whether every node the expression names has a copy.
+        /// </summary>
+        private static bool Names(ExprObj e, Dictionary<NodeObj, NodeObj> map)
+        {
+            return (e.Node == null || map.ContainsKey(e.Node)) && e.Operands.TrueForAll(o => Names(o, map));
+        }
+
+        private static ExprObj CopyExpression(ExprObj e, Dictionary<NodeObj, NodeObj> map)
+        {
+            ExprObj copy = Compose(e.Op, e.Operands.ConvertAll(o => CopyExpression(o, map)));
+            copy.Number = e.Number;
+            copy.Label = e.Label;
+            copy.Boolean = e.Boolean;
+            copy.Node = e.Node == null ? null : map[e.Node];
+            copy.Owned = true;
+            return copy;
         }
 
         /// <summary>

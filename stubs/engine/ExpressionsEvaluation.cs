@@ -7,7 +7,9 @@
 // label (labelled), truth (boolean), value (numbered), or for points of its interval (interval):
 // the model's samples per interval at the middles of equal parts of the interval (the finite end
 // of an unbounded one), over which the result is averaged. A continuous parent stands for its
-// entered value, a function-node parent for its own value.
+// entered value, a function-node parent for its own value. The value of a real-valued function
+// node may also be taken with given states and values of the nodes it rests on (the sampled ones,
+// or those of a point of a predicted distribution) in place of the evidence.
 //
 // The result of a model's expression for a discrete node gives the probabilities of its states:
 // a label, truth or number selects the state with that label, truth or value (for an interval
@@ -66,7 +68,8 @@ namespace BayesNet.Interop
 
         /// <summary>
         /// What an expression is evaluated in: the states of the discrete parents (from a table
-        /// configuration, or from the evidence) and the point each interval parent is at.
+        /// configuration, or from the evidence) and the point each interval parent is at; when
+        /// Values is given, the values of the continuous parents (in place of the entered ones).
         /// </summary>
         private sealed class Situation
         {
@@ -74,6 +77,7 @@ namespace BayesNet.Interop
             public bool FromEvidence;
             public Dictionary<NodeObj, int> States = new Dictionary<NodeObj, int>();
             public Dictionary<NodeObj, double> Points = new Dictionary<NodeObj, double>();
+            public Dictionary<NodeObj, double> Values;
         }
 
         // Types.
@@ -340,6 +344,65 @@ namespace BayesNet.Interop
             Situation s = new Situation();
             s.Model = model;
             s.FromEvidence = true;
+            return ModelValue(s, out value);
+        }
+
+        /// <summary>
+        /// The value of a real-valued function node with the discrete nodes it rests on (see
+        /// FunctionInputs) in the given states and the continuous ones at the given values; a
+        /// real-valued function parent takes its value from them too.
+        /// </summary>
+        private static NativeTokenKind FunctionValueGiven(NodeObj n, Dictionary<NodeObj, int> states, Dictionary<NodeObj, double> values, out double value)
+        {
+            value = 0;
+            ModelObj model = n.Model;
+            if (model == null)
+            {
+                return NativeTokenKind.NoValue;
+            }
+            if (!ModelIsValid(model))
+            {
+                return NativeTokenKind.Usage;
+            }
+            ModelSize(model);
+            Situation s = new Situation();
+            s.Model = model;
+            s.States = states;
+            s.Values = values;
+            return ModelValue(s, out value);
+        }
+
+        /// <summary>
+        /// The discrete and continuous nodes the value of a real-valued function node rests on:
+        /// its parents, and those of its real-valued function parents, recursively.
+        /// </summary>
+        private static void FunctionInputs(NodeObj n, List<NodeObj> discrete, List<NodeObj> continuous)
+        {
+            foreach (NodeObj p in n.Parents)
+            {
+                if (IsFunctionOfReals(p))
+                {
+                    FunctionInputs(p, discrete, continuous);
+                }
+                else if (p.IsDiscrete && !discrete.Contains(p))
+                {
+                    discrete.Add(p);
+                }
+                else if (p.Kind == NativeResultKind.Continuous && !continuous.Contains(p))
+                {
+                    continuous.Add(p);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The number the expression of the situation's slot gives, averaged over the points of
+        /// the interval parents.
+        /// </summary>
+        private static NativeTokenKind ModelValue(Situation s, out double value)
+        {
+            value = 0;
+            ModelObj model = s.Model;
             double sum = 0;
             try
             {
@@ -504,6 +567,24 @@ namespace BayesNet.Interop
                     case NativeStatusCode.Boolean: return state == 1;
                     default: return n.StateValues[state];
                 }
+            }
+            double given;
+            if (s.Values != null && s.Values.TryGetValue(n, out given))
+            {
+                return given;
+            }
+            if (s.Values != null && n.Kind == NativeResultKind.Continuous)
+            {
+                throw new EvaluationError(NativeTokenKind.NoValue);
+            }
+            if (s.Values != null)
+            {
+                NativeTokenKind code = FunctionValueGiven(n, s.States, s.Values, out given);
+                if (code != NativeTokenKind.Ok)
+                {
+                    throw new EvaluationError(code);
+                }
+                return given;
             }
             if (n.Kind == NativeResultKind.Continuous)
             {

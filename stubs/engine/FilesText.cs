@@ -307,9 +307,16 @@ namespace BayesNet.Interop
         static partial void ReadOtherStatement(NetText text, Network network, NetToken keyword, ref bool handled);
 
         /// <summary>
-        /// Lets the classes area write a node of a category the network text does not cover.
+        /// Lets the classes area write a node of its own (an instance node, say) in place of a
+        /// node block.
         /// </summary>
         static partial void WriteOtherNode(StringBuilder text, NodeObj node, ref bool written);
+
+        /// <summary>
+        /// Lets the classes area write statements of its own that name nodes, after the nodes and
+        /// before the parents.
+        /// </summary>
+        static partial void WriteOtherStatements(StringBuilder text, Network network);
 
         private static string Describe(NativeTokenKind code)
         {
@@ -710,6 +717,7 @@ namespace BayesNet.Interop
             {
                 WriteNode(text, node);
             }
+            WriteOtherStatements(text, network);
             foreach (NodeObj node in network.Nodes)
             {
                 if (node.Parents.Count > 0)
@@ -754,16 +762,16 @@ namespace BayesNet.Interop
 
         private static void WriteNode(StringBuilder text, NodeObj node)
         {
+            bool written = false;
+            WriteOtherNode(text, node, ref written);
+            if (written)
+            {
+                return;
+            }
             int category = node.Category - NativeModeKind.Function;
             if (category < 0 || category >= categoryWords.Length || node.Category == NativeModeKind.Instance)
             {
-                bool written = false;
-                WriteOtherNode(text, node, ref written);
-                if (!written)
-                {
-                    throw new NetTextError(0, "node '" + node.Name + "' cannot be written");
-                }
-                return;
+                throw new NetTextError(0, "node '" + node.Name + "' cannot be written");
             }
             text.Append("    node ").Append(node.Name).Append("\n    {\n");
             text.Append("        category ").Append(categoryWords[category]).Append(";\n");

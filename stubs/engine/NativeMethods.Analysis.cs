@@ -100,8 +100,8 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// The sampled value of a continuous node. A real-valued function node's value comes from
-        /// its expression, which the simulation does not evaluate: it fails with the usage error.
+        /// The sampled value of a continuous node, or of a real-valued function node: its
+        /// expression's value in the sampled states and values of the nodes it rests on.
         /// </summary>
         public static double GetNodeVarianceValue(NativeRecord576* node)
         {
@@ -109,6 +109,18 @@ namespace BayesNet.Interop
             if (n == null)
             {
                 return -1;
+            }
+            if (IsFunctionOfReals(n))
+            {
+                double value;
+                NativeTokenKind result = SampledFunctionValue(n, out value);
+                if (result != NativeTokenKind.Ok)
+                {
+                    Fail(result);
+                    return -1;
+                }
+                Ok();
+                return value;
             }
             if (n.Kind != NativeResultKind.Continuous || !n.HasSample)
             {

@@ -3,7 +3,8 @@
 // instance of another class of the same collection: its inputs are bound to nodes of the home
 // class, and each output of the instantiated class has an output clone in the home class that
 // the home's nodes may take as parent. Unfolding (ClassesUnfold.cs) turns a class into a domain,
-// or into a time-sliced domain whose window ClassesDbn.cs moves.
+// or into a time-sliced domain whose window ClassesDbn.cs moves; ClassesText.cs reads and writes
+// classes as text.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop
@@ -13,6 +14,12 @@ namespace BayesNet.Interop
         public List<Network> Classes = new List<Network>();
         public void* UserData;
         public int NameCounter;
+
+        /// <summary>
+        /// While classes are parsed into the collection: the callback that asks for a class they
+        /// instantiate and the collection does not hold (null for a knowledge base).
+        /// </summary>
+        public Callbacks.LogCallback InsertClass;
     }
 
     internal sealed partial class Network
@@ -211,18 +218,26 @@ namespace BayesNet.Interop
             {
                 return null;
             }
+            string name;
+            do
+            {
+                name = "Class" + (++collection.NameCounter);
+            }
+            while (ClassByName(collection, name) != null);
+            Network c = AddClass(collection, name);
+            Ok();
+            return c.Self;
+        }
+
+        private static Network AddClass(ClassCollectionObj collection, string name)
+        {
             Network c = new Network();
             c.IsClass = true;
             c.Collection = collection;
-            do
-            {
-                c.Name = "Class" + (++collection.NameCounter);
-            }
-            while (ClassByName(collection, c.Name) != null);
+            c.Name = name;
             Allocate(c, sizeof(NativeRecord2112));
             collection.Classes.Add(c);
-            Ok();
-            return c.Self;
+            return c;
         }
 
         private static Network ClassByName(ClassCollectionObj collection, string name)
@@ -298,18 +313,30 @@ namespace BayesNet.Interop
             return domain == null ? null : domain.Self;
         }
 
-        /// <summary>
-        /// Both classes must be of one collection, and instanceOf must not instantiate home
-        /// (directly or further down), nor be home.
-        /// </summary>
         public static void* GetTableIntersection(NativeBlock2112* table, NativeBlock2112* other)
         {
             Network home = FindClass(table);
             Network instanceOf = home == null ? null : FindClass(other);
-            if (instanceOf == null)
+            NodeObj n = instanceOf == null ? null : NewInstance(home, instanceOf);
+            if (n == null)
             {
                 return null;
             }
+            foreach (NodeObj output in instanceOf.Outputs)
+            {
+                AddOutputClone(n, output);
+            }
+            Ok();
+            return n.Self;
+        }
+
+        /// <summary>
+        /// An instance node without output clones; null, with the error set, unless both classes
+        /// are of one collection and instanceOf neither is home nor instantiates it (directly or
+        /// further down).
+        /// </summary>
+        private static NodeObj NewInstance(Network home, Network instanceOf)
+        {
             if (home.Collection != instanceOf.Collection)
             {
                 Fail(NativeTokenKind.Usage);
@@ -331,12 +358,7 @@ namespace BayesNet.Interop
             n.OutputClones = new Dictionary<NodeObj, NodeObj>();
             Allocate(n, sizeof(NativeRecord576));
             home.Nodes.Add(n);
-            foreach (NodeObj output in instanceOf.Outputs)
-            {
-                AddOutputClone(n, output);
-            }
-            Ok();
-            return n.Self;
+            return n;
         }
 
         /// <summary>
@@ -957,32 +979,181 @@ namespace BayesNet.Interop
             return n;
         }
 
+        /// <summary>
+        /// The expected value of a real-valued function node at a time point (see Predict).
+        /// </summary>
         public static double GetNodeStateOffset(NativeRecord576* node, ulong index)
         {
-            NotYetAvailable();
-            return -1;
+            NodeObj n = Find<NodeObj>(node);
+            if (n == null)
+            {
+                return -1;
+            }
+            if (!IsFunctionOfReals(n) || n.Track == null || index >= (ulong)n.Track.Values.Count)
+            {
+                Fail(NativeTokenKind.Usage);
+                return -1;
+            }
+            NativeTokenKind result = n.Track.ValueResults[(int)index];
+            if (result != NativeTokenKind.Ok)
+            {
+                Fail(result);
+                return -1;
+            }
+            Ok();
+            return n.Track.Values[(int)index];
         }
+
+        /// <summary>
+        /// Parses the classes of a file into the collection (ClassesText.cs); a class the file
+        /// instantiates and the collection does not hold is asked for through insertClass, and
+        /// the first fault goes to the callback with its line.
+        /// </summary>
         public static NativeTokenKind ParseGroupClasses(NativeRecord48A* group, sbyte* fileName, Callbacks.NotifyCallback cb, Callbacks.LogCallback insertClass)
         {
-            return NotYetAvailable();
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return pending;
+            }
+            string name = FromNativeString(fileName);
+            if (name == null)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            string text = ReadFile(name);
+            if (text == null)
+            {
+                return Fail(NativeTokenKind.IO);
+            }
+            TidyCollection(collection);
+            Callbacks.LogCallback outer = collection.InsertClass;
+            collection.InsertClass = insertClass;
+            List<Network> read = new List<Network>();
+            NetTextError fault = null;
+            bool finished = false;
+            try
+            {
+                ReadClasses(new NetText(text), collection, read);
+                finished = true;
+            }
+            catch (NetTextError error)
+            {
+                fault = error;
+            }
+            finally
+            {
+                collection.InsertClass = outer;
+                if (!finished)
+                {
+                    DropClasses(collection, read);
+                }
+            }
+            if (fault != null)
+            {
+                Report(cb, fault);
+                return pending;
+            }
+            return Ok();
         }
+
+        /// <summary>
+        /// Saves the collection's text in a file.
+        /// </summary>
         public static NativeTokenKind FindGroupOutcomeByName(NativeRecord48A* group, sbyte* name)
         {
-            return NotYetAvailable();
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return pending;
+            }
+            string fileName = FromNativeString(name);
+            string text = CollectionText(collection);
+            if (fileName == null || text == null)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            return WriteFile(fileName, text);
         }
+
+        /// <summary>
+        /// The collection's text, in a buffer the caller frees.
+        /// </summary>
         public static sbyte* GetGroupLabel(NativeRecord48A* group)
         {
-            NotYetAvailable();
-            return null;
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return null;
+            }
+            string text = CollectionText(collection);
+            if (text == null)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            Ok();
+            return ToNativeString(text);
         }
+
+        /// <summary>
+        /// Loads a collection from a knowledge base (FilesKB.cs); the password may be null for an
+        /// unprotected one. The knowledge base holds every class it instantiates.
+        /// </summary>
         public static NativeRecord48A* CreateGroupFromNames(sbyte* first, sbyte* second)
         {
-            NotYetAvailable();
-            return null;
+            string fileName = FromNativeString(first);
+            if (fileName == null)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            string file = ReadFile(fileName);
+            if (file == null)
+            {
+                Fail(NativeTokenKind.IO);
+                return null;
+            }
+            string body;
+            NativeTokenKind code = ReadKB(file, FromNativeString(second), out body);
+            if (code != NativeTokenKind.Ok)
+            {
+                Fail(code);
+                return null;
+            }
+            ClassCollectionObj collection = new ClassCollectionObj();
+            Allocate(collection, sizeof(NativeRecord48A));
+            try
+            {
+                ReadClasses(new NetText(body), collection, new List<Network>());
+            }
+            catch (NetTextError)
+            {
+                GetGroupOutcome((NativeRecord48A*)collection.Self);
+                Fail(NativeTokenKind.BadKBFormat);
+                return null;
+            }
+            Ok();
+            return (NativeRecord48A*)collection.Self;
         }
+
+        /// <summary>
+        /// Saves the collection as a knowledge base, protected by the password unless it is null.
+        /// </summary>
         public static NativeTokenKind AddGroupProperty(NativeRecord48A* group, sbyte* name, sbyte* value)
         {
-            return NotYetAvailable();
+            ClassCollectionObj collection = Find<ClassCollectionObj>(group);
+            if (collection == null)
+            {
+                return pending;
+            }
+            string fileName = FromNativeString(name);
+            string body = CollectionText(collection);
+            if (fileName == null || body == null)
+            {
+                return Fail(NativeTokenKind.Usage);
+            }
+            return WriteFile(fileName, WriteKB(body, FromNativeString(value)));
         }
     }
 }

@@ -272,7 +272,7 @@ namespace HAPI.Tests
             Assert.InRange(count[0] / 3000.0, 0.26, 0.34);
             Assert.InRange(sum[0] / count[0], 0.8, 1.2);
             Assert.InRange(sum[1] / count[1], 4.8, 5.2);
-            Assert.Throws<ExceptionUsage>(() => f.GetSampledValue());
+            Assert.Throws<ExceptionNoValue>(() => f.GetSampledValue());
 
             // An entered value is sampled as itself.
             x.EnterValue(2);
