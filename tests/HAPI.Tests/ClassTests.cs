@@ -1,13 +1,64 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using HAPI;
 using Xunit;
 
 namespace HAPI.Tests
 {
-    public class ClassTests
+    public class ClassTests : IDisposable
     {
         private const Domain.Equilibrium Sum = Domain.Equilibrium.H_EQUILIBRIUM_SUM;
         private const Domain.EvidenceMode Normal = Domain.EvidenceMode.H_EVIDENCE_MODE_NORMAL;
+
+        /// <summary>
+        /// Reads an instantiated class from "NAME.net" in its folder, when that file exists.
+        /// </summary>
+        private sealed class Listener : ClassParseListener
+        {
+            private readonly string folder;
+            public readonly List<string> Inserted = new List<string>();
+            public readonly List<long> Lines = new List<long>();
+
+            public Listener(string folder)
+            {
+                this.folder = folder;
+            }
+
+            public void ParseError(long line, string message)
+            {
+                Lines.Add(line);
+            }
+
+            public void InsertClass(string className, ClassCollection cc)
+            {
+                Inserted.Add(className);
+                string fileName = Path.Combine(folder, className + ".net");
+                if (File.Exists(fileName))
+                {
+                    cc.ParseClasses(fileName, this);
+                }
+            }
+        }
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public ClassTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        private string Write(string name, string text)
+        {
+            string fileName = Path.Combine(folder, name);
+            File.WriteAllText(fileName, text);
+            return fileName;
+        }
 
         private static LabelledDCNode Labelled(NetworkModel model, string name, params string[] states)
         {
@@ -373,6 +424,163 @@ namespace HAPI.Tests
             Assert.False(clone.IsAlive());
             Assert.Empty(b.GetParents());
             Assert.Empty(instance.GetOutputs());
+        }
+
+        [Fact]
+        public void ParsedClassesAskForTheClassesTheyInstantiate()
+        {
+            Write("Sub.net", "class Sub\n{\n    node In { states \"no\" \"yes\"; }\n    node Out { states \"no\" \"yes\"; }\n"
+                + "    inputs In;\n    outputs Out;\n    parents Out In;\n    table Out { data 0.9 0.1 0.3 0.7; }\n}\n");
+            string top = Write("Top.net", "class Top\n{\n    node A { states \"no\" \"yes\"; }\n    instance I Sub { label \"first\"; }\n"
+                + "    output IOut I Out { position 10 20; }\n    node B { states \"no\" \"yes\"; }\n    bind I In A;\n    parents B IOut;\n}\n");
+            ClassCollection classes = new ClassCollection();
+            Listener listener = new Listener(folder);
+            classes.ParseClasses(top, listener);
+
+            Assert.Equal(new[] { "Sub" }, listener.Inserted);
+            Assert.Equal(new[] { "Top", "Sub" }, classes.GetMembers().ConvertAll(c => c.GetName()));
+            Class sub = classes.GetClassByName("Sub");
+            InstanceNode instance = (InstanceNode)classes.GetClassByName("Top").GetNodeByName("I");
+            Assert.Same(sub, instance.GetInstanceClass());
+            Assert.Equal("first", instance.GetLabel());
+            Assert.Equal("A", instance.GetInput(sub.GetNodeByName("In")).GetName());
+            Assert.Equal("IOut", instance.GetOutput(sub.GetNodeByName("Out")).GetName());
+            Domain unfolded = new Domain(classes.GetClassByName("Top"));
+            Assert.Equal(new[] { "I_Out" }, Names(unfolded.GetNodeByName("B").GetParents()));
+            Assert.Equal(new[] { "A" }, Names(unfolded.GetNodeByName("I_Out").GetParents()));
+            Assert.Equal(0.3, unfolded.GetNodeByName("I_Out").GetTable().GetDataItem(2));
+        }
+
+        [Fact]
+        public void AFaultInClassesGivesItsLineAndLeavesNoneOfThem()
+        {
+            string file = Write("Bad.net", "class Good\n{\n    node X { states \"a\"; }\n}\nclass Bad\n{\n    instance J Missing { }\n}\n");
+            ClassCollection classes = new ClassCollection();
+            classes.NewClass().SetName("Kept");
+            Listener listener = new Listener(folder);
+            Assert.Throws<ExceptionParse>(() => classes.ParseClasses(file, listener));
+            Assert.Equal(new[] { "Missing" }, listener.Inserted);
+            Assert.Equal(new long[] { 7 }, listener.Lines);
+            Assert.Equal(new[] { "Kept" }, classes.GetMembers().ConvertAll(c => c.GetName()));
+
+            // A class the collection holds already cannot be read again.
+            Write("Kept.net", "class Kept\n{\n}\n");
+            Assert.Throws<ExceptionParse>(() => classes.ParseClasses(Path.Combine(folder, "Kept.net"), listener));
+            Assert.Equal(new long[] { 7, 1 }, listener.Lines);
+        }
+
+        [Fact]
+        public void CollectionsReadBackAsTheyWereWritten()
+        {
+            // Top is made before the class it instantiates, and Sub gets a second output after
+            // B, so the text must put Sub first and the new output clone after B.
+            ClassCollection classes = new ClassCollection();
+            Class top = classes.NewClass();
+            top.SetName("Top");
+            Class sub = Sub(classes, new[] { 0.9, 0.1, 0.3, 0.7 });
+            LabelledDCNode a = Labelled(top, "A", "no", "yes");
+            InstanceNode instance = top.NewInstance(sub);
+            instance.SetName("I");
+            instance.SetLabel("the instance");
+            instance.SetInput(sub.GetNodeByName("In"), a);
+            Node clone = instance.GetOutput(sub.GetNodeByName("Out"));
+            clone.SetLabel("seen");
+            clone.SetAttribute("color", "red");
+            LabelledDCNode b = Labelled(top, "B", "no", "yes");
+            b.AddParent(clone);
+            Labelled(sub, "Extra", "x", "y").AddToOutputs();
+            a.AddParent(a.CreateTemporalClone());
+            SetTable(a, 0.9, 0.1, 0.4, 0.6);
+
+            string text = classes.ToNetString();
+            Assert.True(text.IndexOf("class Sub") < text.IndexOf("class Top"));
+            string net = Path.Combine(folder, "classes.net");
+            classes.SaveAsNet(net);
+            ClassCollection read = new ClassCollection();
+            read.ParseClasses(net, new Listener(folder));
+            Assert.Equal(text, read.ToNetString());
+            InstanceNode copy = (InstanceNode)read.GetClassByName("Top").GetNodeByName("I");
+            Assert.Equal("A", copy.GetInput(read.GetClassByName("Sub").GetNodeByName("In")).GetName());
+            Assert.Same(read.GetClassByName("Top").GetNodeByName("A"), read.GetClassByName("Top").GetNodeByName("A").GetTemporalClone().GetTemporalMaster());
+
+            string locked = Path.Combine(folder, "locked.hkb");
+            classes.SaveAsKB(locked, "Secret");
+            Assert.Equal(text, new ClassCollection(locked, "Secret").ToNetString());
+            Assert.Throws<ExceptionBadKBPassword>(() => new ClassCollection(locked, "secret"));
+            Assert.Throws<ExceptionBadKBPassword>(() => new ClassCollection(locked, null));
+            string open = Path.Combine(folder, "open.hkb");
+            classes.SaveAsKB(open, null);
+            Assert.Equal(text, new ClassCollection(open, null).ToNetString());
+            Assert.Throws<ExceptionBadKBFormat>(() => new ClassCollection(net, null));
+        }
+
+        [Fact]
+        public void FunctionNodesTakeSampledAndPredictedValues()
+        {
+            // G = 2 F, F = N X - 1: the sampled values follow the samples of N and X.
+            Domain domain = new Domain();
+            NumberedDCNode n = new NumberedDCNode(domain);
+            n.SetName("N");
+            n.SetNumberOfStates(2);
+            n.SetStateValue(0, 1);
+            n.SetStateValue(1, 3);
+            SetTable(n, 0.3, 0.7);
+            ContinuousChanceNode x = new ContinuousChanceNode(domain);
+            x.SetName("X");
+            x.AddParent(n);
+            x.SetGamma(1, 0);
+            x.SetGamma(1, 1);
+            FunctionNode f = new FunctionNode(domain);
+            f.SetName("F");
+            f.AddParent(n);
+            f.AddParent(x);
+            FunctionNode g = new FunctionNode(domain);
+            g.AddParent(f);
+            NodeList none = f.GetChildren();
+            none.Clear();
+            new HModel(f, none).SetExpressionFromString(0, "N * X - 1", new Listener(folder));
+            new HModel(g, none).SetExpressionFromString(0, "2 * F", new Listener(folder));
+            domain.Compile();
+            Assert.Throws<ExceptionUsage>(() => f.GetSampledValue());
+            for (int i = 0; i < 3; i++)
+            {
+                domain.Simulate();
+                double value = n.GetStateValue(n.GetSampledState()) * x.GetSampledValue() - 1;
+                Assert.Equal(value, f.GetSampledValue(), 12);
+                Assert.Equal(2 * value, g.GetSampledValue(), 12);
+            }
+
+            // F = X^2, less 10 if it does not rain, X ~ N(0, 1) without rain and N(2, 0.5) with:
+            // its expected value is 1 + 3.5 q - 10 (1 - q) when it rains with probability q.
+            Class weather = new ClassCollection().NewClass();
+            LabelledDCNode rain = Labelled(weather, "Rain", "no", "yes");
+            Node before = rain.CreateTemporalClone();
+            rain.AddParent(before);
+            SetTable(before, 0.9, 0.1);
+            SetTable(rain, 0.7, 0.3, 0.2, 0.8);
+            ContinuousChanceNode level = new ContinuousChanceNode(weather);
+            level.SetName("X");
+            level.AddParent(rain);
+            level.SetGamma(1, 0);
+            level.SetAlpha(2, 1);
+            level.SetGamma(0.5, 1);
+            FunctionNode h = new FunctionNode(weather);
+            h.SetName("F");
+            h.AddParent(rain);
+            h.AddParent(level);
+            NodeList empty = h.GetChildren();
+            new HModel(h, empty).SetExpressionFromString(0, "X * X - if(Rain == \"yes\", 0, 10)", new Listener(folder));
+            Domain dbn = new Domain(weather, 2);
+            dbn.Compile();
+            dbn.ComputeDBNPredictions(3);
+            FunctionNode predicted = (FunctionNode)dbn.GetNodeByName("T1_F");
+            for (int t = 0; t < 3; t++)
+            {
+                double q = Discrete(dbn, "T1_Rain").GetPredictedBelief(1, t);
+                Assert.Equal(13.5 * q - 9, predicted.GetPredictedValue(t), 9);
+            }
+            Assert.NotEqual(predicted.GetPredictedValue(0), predicted.GetPredictedValue(2), 3);
+            Assert.Throws<ExceptionUsage>(() => predicted.GetPredictedValue(3));
         }
     }
 }
