@@ -209,6 +209,10 @@ namespace BayesNet.Interop
             {
                 return pending;
             }
+            if (network.Trees.Exists(t => !(t.Last.Total > 0)))
+            {
+                return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+            }
             Simulate(network);
             return Ok();
         }

@@ -1,6 +1,7 @@
 // Engine stand-in: domains, nodes, edges, states, names, labels and attributes (native-map.md
 // section 2).
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace BayesNet.Interop
@@ -405,6 +406,10 @@ namespace BayesNet.Interop
                 parent.Children.Add(copy);
             }
             CopyTable(n, copy, null);
+            if (n.Model != null)
+            {
+                CopyModel(n.Model, copy, n.Parents.ToDictionary(p => p));
+            }
             StructureChanged(n.Home);
             Ok();
             return copy.Self;
@@ -1104,6 +1109,10 @@ namespace BayesNet.Interop
             foreach (NodeObj n in network.Nodes)
             {
                 CopyTable(n, map[n], map);
+                if (n.Model != null)
+                {
+                    CopyModel(n.Model, map[n], map);
+                }
             }
             Ok();
             return copy.Self;

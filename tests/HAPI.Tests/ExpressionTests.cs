@@ -120,6 +120,8 @@ namespace HAPI.Tests
             Near(new double[] { 0, 1, 1, 0 }, Data(l));
             Assert.Equal("Poisson(A * 2)", poisson.GetExpression(0).ToString());
             Assert.IsType<NotExpression>(((IfExpression)choice.GetExpression(0)).GetArguments()[0]);
+            Domain copy = (Domain)domain.Clone();
+            Assert.Equal("Poisson(A * 2)", copy.GetNodeByName("N").GetModel().GetExpression(0).ToString());
         }
 
         [Fact]
