@@ -171,5 +171,29 @@ namespace HAPI.Tests
             Assert.Equal(0.75, domain.Compress(), 10);
             Assert.True(domain.IsCompressed());
         }
+
+        [Fact]
+        public void QuantilesFollowTheBeliefs()
+        {
+            Domain domain = new Domain();
+            NumberedDCNode n = new NumberedDCNode(domain);
+            n.SetNumberOfStates(3);
+            n.SetStateValue(0, 1);
+            n.SetStateValue(1, 2);
+            n.SetStateValue(2, 3);
+            Set(n.GetTable(), 0.2, 0.5, 0.3);
+            IntervalDCNode i = new IntervalDCNode(domain);
+            i.SetNumberOfStates(2);
+            i.SetStateValue(0, 0);
+            i.SetStateValue(1, 10);
+            i.SetStateValue(2, 20);
+            Set(i.GetTable(), 0.4, 0.6);
+            domain.Compile();
+            Assert.Equal(2, n.GetQuantile(0.5));
+            Assert.Equal(1, n.GetQuantile(0.2));
+            // Uniform within [10, 20): 0.4 + 0.3 reaches 0.7 half way.
+            Assert.Equal(15, i.GetQuantile(0.7), 10);
+            Assert.Throws<ExceptionUsage>(() => n.GetQuantile(1));
+        }
     }
 }
