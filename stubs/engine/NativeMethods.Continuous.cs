@@ -158,7 +158,8 @@ namespace BayesNet.Interop
         }
         /// <summary>
         /// The node's distribution given the evidence as a mixture: a table over the discrete
-        /// nodes it depends on, with its mean and variance in each of their configurations.
+        /// nodes it depends on (or that a continuous value it depends on depends on), with its
+        /// mean and variance in each of their configurations.
         /// </summary>
         public static void* GetNodeDistributionHandle(NativeRecord576* node)
         {
@@ -168,7 +169,7 @@ namespace BayesNet.Interop
                 return null;
             }
             JunctionTreeObj tree = TreeOf(n);
-            List<NodeObj> discrete = tree.Discrete.FindAll(d => Reaches(d, n));
+            List<NodeObj> discrete = tree.Discrete.FindAll(d => Reaches(d, n) || tree.Continuous.Exists(c => c.PropagatedHasValue && Reaches(d, c)));
             TableObj table = Marginal(tree, discrete, new List<NodeObj> { n });
             Ok();
             return table.Self;

@@ -111,7 +111,7 @@ namespace BayesNet.Interop
             {
                 return pending;
             }
-            List<NodeObj> decisions = Topological(network.Nodes.FindAll(n => n.Category == NativeModeKind.Decision));
+            List<NodeObj> decisions = Topological(network.Nodes).FindAll(n => n.Category == NativeModeKind.Decision);
             decisions.Reverse();
             bool changed = true;
             for (int pass = 0; changed && pass < 100; pass++)

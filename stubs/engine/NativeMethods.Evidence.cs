@@ -342,9 +342,9 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// The joint distribution of the given nodes of one junction tree given the evidence: a
-        /// table over the discrete ones, with the means and covariances of the continuous ones in
-        /// each of their configurations.
+        /// The joint distribution of the given nodes given the evidence: a table over the
+        /// discrete ones, with the means and covariances of the continuous ones in each of their
+        /// configurations. Nodes of different junction trees are independent.
         /// </summary>
         public static NativeBlock128* FindModelMatrix(NativeRecord2112* domain, NativeRecord576** nodes)
         {
@@ -354,13 +354,49 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            JunctionTreeObj tree = list.Count == 0 ? null : TreeOf(list[0]);
-            if (tree == null || list.Exists(n => TreeOf(n) != tree || n.Category == NativeModeKind.Utility) || new HashSet<NodeObj>(list).Count != list.Count)
+            if (list.Count == 0 || list.Exists(n => n.Home != network || TreeOf(n) == null || n.Category == NativeModeKind.Utility) || new HashSet<NodeObj>(list).Count != list.Count)
             {
                 Fail(NativeTokenKind.Usage);
                 return null;
             }
-            TableObj table = Marginal(tree, list.FindAll(n => n.IsDiscrete), list.FindAll(n => !n.IsDiscrete));
+            List<NodeObj> discrete = list.FindAll(n => n.IsDiscrete);
+            List<NodeObj> continuous = list.FindAll(n => !n.IsDiscrete);
+            TableObj table = NewTable(discrete, continuous);
+            for (long g = 0; g < table.Size; g++)
+            {
+                table.Data[g] = 1;
+            }
+            foreach (JunctionTreeObj tree in network.Trees)
+            {
+                List<NodeObj> treeDiscrete = discrete.FindAll(n => TreeOf(n) == tree);
+                List<NodeObj> treeContinuous = continuous.FindAll(n => TreeOf(n) == tree);
+                if (treeDiscrete.Count + treeContinuous.Count == 0)
+                {
+                    continue;
+                }
+                TableObj part = Marginal(tree, treeDiscrete, treeContinuous);
+                int[] states = new int[treeDiscrete.Count];
+                for (long g = 0; g < table.Size; g++)
+                {
+                    int[] all = table.ConfigurationOf(g);
+                    for (int k = 0; k < states.Length; k++)
+                    {
+                        states[k] = all[discrete.IndexOf(treeDiscrete[k])];
+                    }
+                    long i = part.IndexOf(states);
+                    table.Data[g] *= part.Data[i];
+                    for (int k = 0; k < treeContinuous.Count; k++)
+                    {
+                        int kk = continuous.IndexOf(treeContinuous[k]);
+                        table.Mean[g, kk] = part.Mean[i, k];
+                        for (int l = 0; l < treeContinuous.Count; l++)
+                        {
+                            table.Covariance[g, kk, continuous.IndexOf(treeContinuous[l])] = part.Covariance[i, k, l];
+                        }
+                    }
+                }
+                ReleaseTable(part);
+            }
             Ok();
             return (NativeBlock128*)table.Self;
         }

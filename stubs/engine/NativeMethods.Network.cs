@@ -760,6 +760,12 @@ namespace BayesNet.Interop
             }
             n.Parents.Insert(position, newParent);
             newParent.Children.Add(n);
+            double[] beta;
+            if (n.Table != null && n.Table.Beta.TryGetValue(oldParent, out beta))
+            {
+                n.Table.Beta.Remove(oldParent);
+                n.Table.Beta[newParent] = beta;
+            }
             Rebuild(n, oldParent, newParent);
             StructureChanged(n.Home);
             return Ok();

@@ -85,6 +85,35 @@ namespace HAPI.Tests
         }
 
         [Fact]
+        public void DistributionsKeepTheComponentsAValueBelowSeparates()
+        {
+            Domain domain = new Domain();
+            LabelledDCNode b = NetworkTests.Labelled(domain, "B", "b0", "b1");
+            PropagationTests.Set(b.GetTable(), 0.5, 0.5);
+            ContinuousChanceNode x = new ContinuousChanceNode(domain);
+            ContinuousChanceNode y = new ContinuousChanceNode(domain);
+            ContinuousChanceNode w = new ContinuousChanceNode(domain);
+            y.AddParent(b);
+            y.AddParent(w);
+            y.SetBeta(1, w, 0);
+            y.SwitchParent(w, x);
+            Assert.Equal(1, y.GetBeta(x, 0));
+            x.SetGamma(1, 0);
+            y.SetAlpha(10, 1);
+            y.SetBeta(1, x, 1);
+            y.SetGamma(1, 0);
+            y.SetGamma(1, 1);
+            domain.Compile();
+            y.EnterValue(5);
+            domain.Propagate(Domain.Equilibrium.H_EQUILIBRIUM_SUM, Domain.EvidenceMode.H_EVIDENCE_MODE_NORMAL);
+            // Given Y = 5, X is N(2.5, 0.5) when B = b0 and N(-2.5, 0.5) when B = b1.
+            Table distribution = x.GetDistribution();
+            Assert.Equal(new Node[] { b, x }, distribution.GetNodes());
+            Assert.Equal(2.5, distribution.GetMean(0, x), 10);
+            Assert.Equal(-2.5, distribution.GetMean(1, x), 10);
+        }
+
+        [Fact]
         public void IncorporatedValuesAndMissingValuesAreRejected()
         {
             LabelledDCNode d;

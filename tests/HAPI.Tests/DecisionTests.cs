@@ -55,6 +55,28 @@ namespace HAPI.Tests
         }
 
         [Fact]
+        public void LaterDecisionsAreImprovedFirstWhateverTheOrderOfCreation()
+        {
+            Domain domain = new Domain();
+            LabelledDDNode d2 = new LabelledDDNode(domain);
+            d2.SetNumberOfStates(2);
+            LabelledDDNode d1 = new LabelledDDNode(domain);
+            d1.SetNumberOfStates(2);
+            LabelledDCNode a = NetworkTests.Labelled(domain, "A", "a0", "a1");
+            a.AddParent(d1);
+            PropagationTests.Set(a.GetTable(), 1, 0, 0, 1);
+            d2.AddParent(a);
+            UtilityNode u = new UtilityNode(domain);
+            u.AddParent(d1);
+            u.AddParent(d2);
+            PropagationTests.Set(u.GetTable(), 6, 6, 0, 10);
+            domain.Compile();
+            domain.UpdatePolicies();
+            Assert.Equal(10, domain.GetExpectedUtility(), 10);
+            Assert.Equal(1, d1.GetBelief(1), 10);
+        }
+
+        [Fact]
         public void OnlyParentsThatInformTheUtilityAreRequisite()
         {
             LabelledDDNode d;

@@ -58,6 +58,12 @@ namespace HAPI.Tests
             Assert.False(domain.EvidenceToPropagate());
             Assert.Equal(1.0, b.GetPropagatedFinding(1));
 
+            NodeList pair = domain.GetNodes();
+            pair.RemoveAt(1);
+            Table joint = domain.GetMarginal(pair);
+            Assert.Equal(0.03 / 0.59 * 0.5, joint.GetDataItem(0), 10);
+            Assert.Equal(4, joint.GetSize());
+
             domain.RetractFindings();
             domain.Propagate(Sum, Normal);
             Assert.Equal(0.3, a.GetBelief(0), 10);
