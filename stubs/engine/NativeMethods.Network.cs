@@ -1146,7 +1146,8 @@ namespace BayesNet.Interop
 
         /// <summary>
         /// Reorders the states of a labelled node to the given labels, which must be its own;
-        /// the tables the node is in are permuted with them.
+        /// the tables the node is in, its case data, its children's experience and fading tables
+        /// and the slots of the models over it are permuted with them.
         /// </summary>
         public static NativeTokenKind SetNodeStates(NativeRecord576* node, sbyte** states)
         {
@@ -1171,6 +1172,37 @@ namespace BayesNet.Interop
             foreach (NodeObj child in n.Children)
             {
                 Rebuild(child, null, null, n, permutation);
+                foreach (TableObj table in new[] { HasExperience(child) ? Experience(child) : null, HasFading(child) ? Fading(child) : null })
+                {
+                    if (table != null)
+                    {
+                        Reshape(table, table.Nodes, null, null, n, permutation);
+                    }
+                }
+            }
+            for (int c = 0; c < n.CaseData.Count; c++)
+            {
+                if (n.CaseData[c] < n.States)
+                {
+                    n.CaseData[c] = System.Array.IndexOf(permutation, (int)n.CaseData[c]);
+                }
+            }
+            foreach (NodeObj other in n.Home.Nodes)
+            {
+                int k = other.Model == null ? -1 : other.Model.Nodes.IndexOf(n);
+                if (k >= 0)
+                {
+                    // Slot i has n in state s, whose expression was in the slot with n in
+                    // permutation[s].
+                    ExprObj[] slots = new ExprObj[ModelSize(other.Model)];
+                    long inner = other.Model.Nodes.Skip(k + 1).Aggregate(1L, (product, m) => product * m.States);
+                    for (long i = 0; i < slots.Length; i++)
+                    {
+                        long s = i / inner % n.States;
+                        slots[i] = other.Model.Slots[i + (permutation[s] - s) * inner];
+                    }
+                    other.Model.Slots = slots;
+                }
             }
             StructureChanged(n.Home);
             return Ok();

@@ -52,6 +52,26 @@ namespace HAPI.Tests
         }
 
         [Fact]
+        public void ReorderedStatesKeepTheirCasesExperienceAndModelSlots()
+        {
+            Domain domain = new Domain();
+            LabelledDCNode a = NetworkTests.Labelled(domain, "A", "no", "yes");
+            LabelledDCNode b = NetworkTests.Labelled(domain, "B", "x", "y");
+            b.AddParent(a);
+            a.SetCaseState(domain.NewCase(), 1);
+            Table experience = b.GetExperienceTable();
+            experience.SetDataItem(1, 7);
+            HModel model = new HModel(b, b.GetParents());
+            model.SetExpression(1, new LabelExpression("y"));
+
+            a.ReorderStates(new[] { "yes", "no" });
+            Assert.Equal(0, a.GetCaseState(0));
+            Assert.Equal(new[] { 7.0, 0.0 }, new[] { experience.GetDataItem(0), experience.GetDataItem(1) });
+            Assert.NotNull(model.GetExpression(0));
+            Assert.Null(model.GetExpression(1));
+        }
+
+        [Fact]
         public void ContinuousTablesHoldMomentsPerConfiguration()
         {
             Domain domain = new Domain();
