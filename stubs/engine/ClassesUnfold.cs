@@ -241,6 +241,7 @@ namespace BayesNet.Interop
             result.Nodes = model.Nodes.ConvertAll(n => map[n]);
             result.SamplesPerInterval = model.SamplesPerInterval;
             result.Slots = System.Array.ConvertAll(model.Slots, e => e == null ? null : CopyExpression(e, map));
+            result.Dims = model.Dims;
             Allocate(result, sizeof(NativeRecord64));
             copy.Model = result;
         }

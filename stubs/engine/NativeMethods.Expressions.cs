@@ -1,6 +1,7 @@
 // Engine stand-in: expressions, models (native-map.md section 9). The text of expressions is in
 // ExpressionsText.cs; their types, evaluation and table generation in ExpressionsEvaluation.cs.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace BayesNet.Interop
 {
@@ -39,6 +40,11 @@ namespace BayesNet.Interop
         public NodeObj Owner;
         public List<NodeObj> Nodes = new List<NodeObj>();
         public ExprObj[] Slots = new ExprObj[0];
+
+        /// <summary>
+        /// The state counts of Nodes when the slots were laid out.
+        /// </summary>
+        public int[] Dims = new int[0];
         public long SamplesPerInterval = 25;
     }
 
@@ -116,27 +122,39 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// The number of configurations of the model nodes; the slots follow it.
+        /// The number of configurations of the model nodes; the slots follow it, each keeping its
+        /// configuration when the nodes' state counts change (those no longer there are freed).
         /// </summary>
         private static long ModelSize(ModelObj model)
         {
-            long size = 1;
-            foreach (NodeObj n in model.Nodes)
+            int[] dims = model.Nodes.ConvertAll(n => n.States).ToArray();
+            long size = dims.Aggregate(1L, (product, d) => product * d);
+            if (size != model.Slots.Length || !dims.SequenceEqual(model.Dims))
             {
-                size *= n.States;
-            }
-            if (size != model.Slots.Length)
-            {
-                for (long i = size; i < model.Slots.Length; i++)
+                ExprObj[] slots = new ExprObj[size];
+                for (long old = 0; old < model.Slots.Length; old++)
                 {
-                    if (model.Slots[i] != null)
+                    long i = 0, rest = old, scale = 1;
+                    bool kept = true;
+                    for (int k = dims.Length - 1; k >= 0; k--)
                     {
-                        FreeExpression(model.Slots[i]);
+                        long s = rest % model.Dims[k];
+                        rest /= model.Dims[k];
+                        kept &= s < dims[k];
+                        i += s * scale;
+                        scale *= dims[k];
+                    }
+                    if (kept)
+                    {
+                        slots[i] = model.Slots[old];
+                    }
+                    else if (model.Slots[old] != null)
+                    {
+                        FreeExpression(model.Slots[old]);
                     }
                 }
-                ExprObj[] slots = new ExprObj[size];
-                System.Array.Copy(model.Slots, slots, System.Math.Min(size, model.Slots.Length));
                 model.Slots = slots;
+                model.Dims = dims;
             }
             return size;
         }

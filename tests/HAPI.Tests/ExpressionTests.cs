@@ -211,6 +211,29 @@ namespace HAPI.Tests
         }
 
         [Fact]
+        public void ModelSlotsKeepTheirConfigurationWhenStateCountsChange()
+        {
+            Domain domain = new Domain();
+            LabelledDCNode a = NetworkTests.Labelled(domain, "A", "a0", "a1");
+            LabelledDCNode b = NetworkTests.Labelled(domain, "B", "b0", "b1");
+            UtilityNode u = new UtilityNode(domain);
+            u.AddParent(a);
+            u.AddParent(b);
+            HModel model = new HModel(u, u.GetParents());
+            for (int i = 0; i < 4; i++)
+            {
+                model.SetExpression(i, new NumberExpression(i));
+            }
+            b.SetNumberOfStates(3);
+            string[] slots = new string[model.GetSize()];
+            for (int i = 0; i < slots.Length; i++)
+            {
+                slots[i] = model.GetExpression(i)?.ToString();
+            }
+            Assert.Equal(new[] { "0", "1", null, "2", "3", null }, slots);
+        }
+
+        [Fact]
         public void IntervalsAreSampledAndIntegrated()
         {
             Domain domain = new Domain();
