@@ -2,9 +2,10 @@
 //
 // Syntax, loosest first: a comparison (=, ==, !=, <>, <, <=, >, >=) of two differences; a
 // difference (a - b - c); a product or quotient (*, /); a negation (-a); a power (a ^ b, right to
-// left). A primary is a number (2, 0.5, 1e-3), a label in double quotes ("low", with \" and \\),
-// true or false, a node name, a function call (name(argument, ...), the name in any case), or an
-// expression in parentheses. A minus sign right before a number makes a negative number.
+// left). A primary is a number (2, 0.5, 1e-3; infinity is written 1e999), a label in double
+// quotes ("low", with \" and \\), true or false, a node name, a function call (name(argument,
+// ...), the name in any case), or an expression in parentheses. A minus sign right before a
+// number makes a negative number.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -154,7 +155,7 @@ namespace BayesNet.Interop
                     {
                         level = NegationLevel;
                     }
-                    return e.Number.ToString("R", CultureInfo.InvariantCulture);
+                    return double.IsInfinity(e.Number) ? (e.Number < 0 ? "-1e999" : "1e999") : e.Number.ToString("R", CultureInfo.InvariantCulture);
                 case NativeCommandKind.Label:
                     return "\"" + e.Label.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
                 case NativeCommandKind.Boolean:

@@ -155,6 +155,7 @@ namespace HAPI.Tests
                 ("-2 ^ 2", -4), ("(-2) ^ 2", 4), ("-(2)", -2), ("2 - -3", 5), ("2 - (3 - 1)", 0),
                 ("(3 - 1) * 2 / 4", 1), ("2 ^ 3 ^ 2", 512), ("(2 ^ 3) ^ 2", 64),
                 ("if(mod(-7, 3) == 2, 1E-05, 1)", 1e-5), ("if((1 < 2) != true, 1, 0)", 0),
+                ("1e999", double.PositiveInfinity), ("-1e999", double.NegativeInfinity),
             };
             foreach ((string text, double value) in cases)
             {
