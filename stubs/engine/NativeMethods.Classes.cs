@@ -123,7 +123,8 @@ namespace BayesNet.Interop
         /// Deleting a node goes through the plain node entry point, which knows nothing of
         /// classes; this drops what such a deletion left behind: inputs, outputs and bindings of
         /// deleted nodes, and the output clones of deleted instances or outputs, and the temporal
-        /// clones of deleted nodes (deleted with them).
+        /// clones of deleted nodes (deleted with them). A clone whose master's number of states
+        /// changed takes its master's states again.
         /// </summary>
         private static void TidyCollection(ClassCollectionObj collection)
         {
@@ -152,6 +153,15 @@ namespace BayesNet.Interop
                     if (n.TemporalClone != null && !IsLive(n.TemporalClone))
                     {
                         n.TemporalClone = null;
+                    }
+                    NodeObj master = IsLive(n.Master) ? n.Master : IsLive(n.TemporalMaster) ? n.TemporalMaster : null;
+                    if (master != null && master.States != n.States)
+                    {
+                        n.StateLabels = new List<string>(master.StateLabels);
+                        n.StateValues = new List<double>(master.StateValues);
+                        Rebuild(n);
+                        n.Children.ForEach(child => Rebuild(child));
+                        StructureChanged(c);
                     }
                     if (n.Category == NativeModeKind.Instance)
                     {
@@ -623,8 +633,11 @@ namespace BayesNet.Interop
                 {
                     return Fail(NativeTokenKind.Usage);
                 }
-                clone.Value.Master = output;
                 clones[output] = clone.Value;
+            }
+            foreach (KeyValuePair<NodeObj, NodeObj> clone in clones)
+            {
+                clone.Value.Master = clone.Key;
             }
             n.InstanceOf = c;
             n.Bindings = bindings;

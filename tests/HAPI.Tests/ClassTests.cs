@@ -427,6 +427,38 @@ namespace HAPI.Tests
         }
 
         [Fact]
+        public void AFailedSubstitutionKeepsTheMasters()
+        {
+            ClassCollection classes = new ClassCollection();
+            Class sub = Sub(classes, new[] { 0.9, 0.1, 0.3, 0.7 });
+            Labelled(sub, "Extra", "x", "y").AddToOutputs();
+            Class other = classes.NewClass();
+            Labelled(other, "Out", "no", "yes").AddToOutputs();
+            Labelled(other, "Extra", "x", "y", "z").AddToOutputs();
+            InstanceNode instance = classes.NewClass().NewInstance(sub);
+            Node clone = instance.GetOutput(sub.GetNodeByName("Out"));
+            Assert.Throws<ExceptionUsage>(() => instance.SubstituteClass(other));
+            Assert.Same(sub, instance.GetInstanceClass());
+            Assert.Same(sub.GetNodeByName("Out"), clone.GetMaster());
+        }
+
+        [Fact]
+        public void ClonesTakeTheirMastersNewStates()
+        {
+            ClassCollection classes = new ClassCollection();
+            Class sub = Sub(classes, new[] { 0.9, 0.1, 0.3, 0.7 });
+            Class top = classes.NewClass();
+            InstanceNode instance = top.NewInstance(sub);
+            instance.SetName("I");
+            LabelledDCNode b = Labelled(top, "B", "no", "yes");
+            b.AddParent(instance.GetOutput(sub.GetNodeByName("Out")));
+            b.AddParent(b.CreateTemporalClone());
+            ((DiscreteNode)sub.GetNodeByName("Out")).SetNumberOfStates(3);
+            b.SetNumberOfStates(3);
+            Assert.Equal(27, new Domain(top).GetNodeByName("B").GetTable().GetSize());
+        }
+
+        [Fact]
         public void ParsedClassesAskForTheClassesTheyInstantiate()
         {
             Write("Sub.net", "class Sub\n{\n    node In { states \"no\" \"yes\"; }\n    node Out { states \"no\" \"yes\"; }\n"
