@@ -420,6 +420,9 @@ namespace BayesNet.Interop
                     case "table":
                         ReadTable(text, network);
                         break;
+                    case "model":
+                        ReadModel(text, network);
+                        break;
                     case "concurrency":
                     case "grainsize":
                         {
@@ -627,8 +630,9 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// Reads "table NAME { data ...; alpha ...; gamma ...; beta PARENT ...; }" into the node's
-        /// own table, laid out by the statements before it.
+        /// Reads "table NAME { data ...; alpha ...; gamma ...; beta PARENT ...; experience ...;
+        /// fading ...; }" into the node's own table (and its experience and fading tables), laid
+        /// out by the statements before it.
         /// </summary>
         private static void ReadTable(NetText text, Network network)
         {
@@ -644,7 +648,16 @@ namespace BayesNet.Interop
             {
                 NetToken keyword = text.Word("a table statement or '}'");
                 NodeObj parent = null;
-                if (keyword.Text == "beta")
+                TableObj into = table;
+                if (keyword.Text == "experience" || keyword.Text == "fading")
+                {
+                    if (node.Category != NativeModeKind.Chance || !(node.IsDiscrete || (keyword.Text == "experience" && node.Kind == NativeResultKind.Continuous)))
+                    {
+                        throw new NetTextError(keyword.Line, "node '" + node.Name + "' has no " + keyword.Text + " table");
+                    }
+                    into = keyword.Text == "experience" ? Experience(node) : Fading(node);
+                }
+                else if (keyword.Text == "beta")
                 {
                     parent = ReadNodeName(text, network);
                     if (!table.Beta.ContainsKey(parent))
@@ -661,16 +674,18 @@ namespace BayesNet.Interop
                     throw new NetTextError(keyword.Line, "only a continuous node's table has '" + keyword.Text + "'");
                 }
                 List<double> values = text.Numbers("a number or ';'");
-                if (values.Count != table.Size)
+                if (values.Count != into.Size)
                 {
-                    throw new NetTextError(keyword.Line, "the table of '" + node.Name + "' has " + table.Size + " entries, not " + values.Count);
+                    throw new NetTextError(keyword.Line, "the " + (into == table ? "" : keyword.Text + " ") + "table of '" + node.Name + "' has " + into.Size + " entries, not " + values.Count);
                 }
                 for (int i = 0; i < values.Count; i++)
                 {
                     switch (keyword.Text)
                     {
                         case "data":
-                            table.Data[i] = values[i];
+                        case "experience":
+                        case "fading":
+                            into.Data[i] = values[i];
                             break;
                         case "alpha":
                             table.Mean[i, 0] = values[i];
@@ -687,6 +702,55 @@ namespace BayesNet.Interop
                             break;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Reads "model NAME NODE ... { samples N; expression INDEX "text"; }" into a new model of
+        /// the node over the model nodes given, with the expressions in the slots given.
+        /// </summary>
+        private static void ReadModel(NetText text, Network network)
+        {
+            NetToken name = text.Peek();
+            NodeObj node = ReadNodeName(text, network);
+            List<NodeObj> nodes = new List<NodeObj>();
+            while (!text.Take(NetTokenKind.Open))
+            {
+                nodes.Add(ReadNodeName(text, network));
+            }
+            NativeRecord64* model = FindClusterByNodes((NativeRecord576*)node.Self, (NativeRecord576**)List(network, nodes));
+            if (model == null)
+            {
+                throw new NetTextError(name.Line, Describe(pending));
+            }
+            while (!text.Take(NetTokenKind.Close))
+            {
+                NetToken keyword = text.Word("'samples', 'expression' or '}'");
+                if (keyword.Text == "samples")
+                {
+                    Check(GetClusterItemOutcome(model, (ulong)text.Integer("a number of samples")), keyword);
+                }
+                else if (keyword.Text == "expression")
+                {
+                    long index = text.Integer("a slot");
+                    string message = null;
+                    ExprObj e = ParseExpression(text.Text("an expression"), network, (position, error) => message = error);
+                    if (e == null)
+                    {
+                        throw new NetTextError(keyword.Line, message);
+                    }
+                    NativeTokenKind code = SetClusterProperty(model, (ulong)index, (NativeRecord24C*)e.Self);
+                    if (code != NativeTokenKind.Ok)
+                    {
+                        FreeExpression(e);
+                    }
+                    Check(code, keyword);
+                }
+                else
+                {
+                    throw new NetTextError(keyword.Line, "unknown model statement '" + keyword.Text + "'");
+                }
+                text.Expect(NetTokenKind.End, "';'");
             }
         }
 
@@ -746,6 +810,10 @@ namespace BayesNet.Interop
                 if (node.Table != null)
                 {
                     WriteTable(text, node);
+                }
+                if (node.Model != null && ModelIsValid(node.Model))
+                {
+                    WriteModel(text, node.Model);
                 }
             }
             text.Append("}\n");
@@ -826,6 +894,34 @@ namespace BayesNet.Interop
                     {
                         WriteNumbers(text, "beta " + parent.Name, table.Size, i => beta[i]);
                     }
+                }
+            }
+            if (HasExperience(node))
+            {
+                TableObj experience = Experience(node);
+                WriteNumbers(text, "experience", experience.Size, i => experience.Data[i]);
+            }
+            if (HasFading(node))
+            {
+                TableObj fading = Fading(node);
+                WriteNumbers(text, "fading", fading.Size, i => fading.Data[i]);
+            }
+            text.Append("    }\n");
+        }
+
+        private static void WriteModel(StringBuilder text, ModelObj model)
+        {
+            text.Append("    model ").Append(model.Owner.Name);
+            foreach (NodeObj n in model.Nodes)
+            {
+                text.Append(' ').Append(n.Name);
+            }
+            text.Append("\n    {\n        samples ").Append(model.SamplesPerInterval).Append(";\n");
+            for (long i = 0; i < ModelSize(model); i++)
+            {
+                if (model.Slots[i] != null)
+                {
+                    text.Append("        expression ").Append(i).Append(' ').Append(NetText.Quote(FormatExpression(model.Slots[i]))).Append(";\n");
                 }
             }
             text.Append("    }\n");

@@ -29,7 +29,13 @@
 //             data ...;                            the entries of the node's own table
 //             alpha ...; gamma ...;                a continuous node: mean and variance
 //             beta PARENT ...;                     and a regression coefficient per parent
+//             experience ...; fading ...;          its experience and fading tables, if any
 //         }
+//         model NAME NODE ...                      the node's model over the model nodes
+//         {
+//             samples N;                           samples per interval
+//             expression INDEX "text";             a slot's expression in the expressions'
+//         }                                        own syntax; unset slots are left out
 //     }
 //
 // Statements are read in order, so a node comes before the statements that name it, and a table
@@ -38,7 +44,6 @@
 // and "grainsize N;". The first fault stops the reading and goes to the listener with its line.
 // Classes use the same block for each class: the classes area reads and writes the statements of
 // its own (instance nodes, say) through ReadOtherStatement and WriteOtherNode (FilesText.cs).
-// Models and expressions are not part of the text yet.
 //
 // A case file holds one statement a node with evidence, in the same words:
 //     NAME state "label";   or   NAME state INDEX;      a selected state

@@ -89,6 +89,11 @@ namespace HAPI.Tests
                 grass.GetTable().SetDataItem(i, wet[i]);
             }
             gain.GetTable().SetDataItem(3, -7.25);
+            HModel model = new HModel(grass, grass.GetParents());
+            model.SetExpression(1, new LabelExpression("wet \"soaked\""));
+            model.SetNumberOfSamplesPerInterval(5);
+            grass.GetExperienceTable().SetDataItem(1, 4);
+            grass.GetFadingTable().SetDataItem(0, 0.5);
             return domain;
         }
 
@@ -115,6 +120,8 @@ namespace HAPI.Tests
             Assert.IsType<ContinuousChanceNode>(parsed.GetNodeByName("Height"));
             Assert.Equal(NetworkModel.Constraint.H_CONSTRAIN_EDGE_FORBIDDEN, parsed.GetNodeByName("Flag").GetEdgeConstraint(parsed.GetNodeByName("Rain")));
             Assert.Equal("tests", parsed.GetAttribute("author"));
+            Assert.Equal("\"wet \\\"soaked\\\"\"", grass.GetModel().GetExpression(1).ToString());
+            Assert.Equal(4.0, ((DiscreteChanceNode)grass).GetExperienceTable().GetDataItem(1));
 
             string kb = FileName("plain.kb");
             domain.SetConcurrencyLevel(3);
