@@ -1,10 +1,12 @@
 // Engine stand-in: cases taken from data sets and data files of cases (see
 // NativeMethods.Learning.cs). A data file of cases is CSV text as DataSetsCsv.cs describes it,
-// with commas: the first record names a node for each column, each later record is a case. A
-// field holds a state label of a discrete node or a number (invariant culture, as in the network
-// text) of a continuous node; an empty field leaves the node unset in that case. A data set's
-// columns are matched to the nodes the same way, by name, and its cells by the same rule; a
-// column that names no node taking case data is left out. Case counts are not part of either.
+// with the delimiter that follows the first node name: the first record names a node for each
+// column, each later record is a case. A field holds a state label of a discrete node or a number
+// (invariant culture, as in the network text): of a continuous node, or the value of a numbered
+// node's state or one in an interval node's state; an empty field leaves the node unset in that
+// case, and so do "*" and "?" in a file where they are no label. A data set's columns are matched
+// to the nodes the same way, by name, and its cells by the same rule; a column that names no node
+// taking case data is left out. Case counts are not part of either.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop
@@ -21,7 +23,8 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// The case entry a field stands for: the index of the state it labels, or the number it
+        /// The case entry a field stands for: the index of the state it labels (or, for a
+        /// numbered or interval node, of the state that holds the number it is), or the number it
         /// holds; NaN for an empty field; null when it stands for nothing the node has.
         /// </summary>
         private static double? CaseEntry(NodeObj n, string field)
@@ -30,12 +33,16 @@ namespace BayesNet.Interop
             {
                 return double.NaN;
             }
+            double value;
             if (n.IsDiscrete)
             {
                 int state = n.StateLabels.IndexOf(field);
+                if (state < 0 && (n.Subtype == NativeStatusCode.Numbered || n.Subtype == NativeStatusCode.Interval) && NetText.TryNumber(field, out value))
+                {
+                    state = (int)GetNodeStateForScore((NativeRecord576*)n.Self, value);
+                }
                 return state < 0 ? (double?)null : state;
             }
-            double value;
             if (!NetText.TryNumber(field, out value) || double.IsNaN(value) || double.IsInfinity(value))
             {
                 return null;
@@ -136,11 +143,17 @@ namespace BayesNet.Interop
             List<NodeObj> columns = null;
             List<double[]> rows = new List<double[]>();
             int at = 0, line = 1;
+            while (at < text.Length && (char.IsAsciiLetterOrDigit(text[at]) || text[at] == '_'))
+            {
+                at++;
+            }
+            char delimiter = at < text.Length && IsCsvDelimiter(text[at]) ? text[at] : ',';
+            at = 0;
             while (at < text.Length)
             {
                 int start = line;
                 List<string> fields = new List<string>();
-                string message = ReadCsvRecord(text, ',', ref at, ref line, fields);
+                string message = ReadCsvRecord(text, delimiter, ref at, ref line, fields);
                 if (message != null)
                 {
                     return Fail(NativeTokenKind.Parse, cb, line, message);
@@ -174,7 +187,7 @@ namespace BayesNet.Interop
                 double[] row = new double[columns.Count];
                 for (int k = 0; k < columns.Count; k++)
                 {
-                    double? entry = CaseEntry(columns[k], fields[k]);
+                    double? entry = CaseEntry(columns[k], fields[k]) ?? (fields[k] == "*" || fields[k] == "?" ? double.NaN : null);
                     if (entry == null)
                     {
                         return Fail(NativeTokenKind.Parse, cb, start, "'" + fields[k] + "' is not a " + (columns[k].IsDiscrete ? "state" : "value") + " of node '" + columns[k].Name + "'");
@@ -203,8 +216,9 @@ namespace BayesNet.Interop
         /// <summary>
         /// The cases as a data file of cases: a column for each node, a row for each case, with
         /// the node's state label or value, or missing where it has none (an empty field when
-        /// missing is null or empty). Null, with the usage error pending, when a state to write
-        /// has no label, or one another state of its node has too.
+        /// missing is null or empty); a state without a label is written as its value (numbered)
+        /// or a finite number in it (interval). Null, with the usage error pending, when what
+        /// would be written for a state does not read back as that state.
         /// </summary>
         private static string WriteCases(List<NodeObj> nodes, List<int> cases, char delimiter, string missing)
         {
@@ -221,8 +235,18 @@ namespace BayesNet.Interop
                     }
                     else if (n.IsDiscrete)
                     {
-                        string label = n.StateLabels[CaseState(n, c)];
-                        if (label == null || n.StateLabels.IndexOf(label) != n.StateLabels.LastIndexOf(label))
+                        int state = CaseState(n, c);
+                        string label = n.StateLabels[state];
+                        if (label == null && n.Subtype == NativeStatusCode.Numbered)
+                        {
+                            label = NetText.Number(n.StateValues[state]);
+                        }
+                        else if (label == null && n.Subtype == NativeStatusCode.Interval)
+                        {
+                            double low = n.StateValues[state], high = n.StateValues[state + 1];
+                            label = NetText.Number(!double.IsInfinity(low) ? low : !double.IsInfinity(high) ? System.Math.Min(high - 1, System.Math.BitDecrement(high)) : 0);
+                        }
+                        if (label == null || CaseEntry(n, label) != state)
                         {
                             Fail(NativeTokenKind.Usage);
                             return null;

@@ -125,7 +125,8 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves count cases, those indices gives, of the nodes as a data file of cases (see
         /// LearningCaseFiles.cs), with firstOption as the delimiter (a comma when null) and
-        /// secondOption in the fields of unset nodes (empty when null).
+        /// secondOption in the fields of unset nodes (empty when null). The file does not keep
+        /// secondOption: reading it back takes only an empty field, "*" and "?" as unset.
         /// </summary>
         public static NativeTokenKind ImportModelRecords(NativeRecord2112* domain, sbyte* source, NativeRecord576** nodes, long* indices, int count, sbyte* firstOption, sbyte* secondOption)
         {

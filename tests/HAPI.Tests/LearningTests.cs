@@ -555,6 +555,9 @@ namespace HAPI.Tests
                 Assert.Equal("A,H\n,-2\na1,\n", File.ReadAllText(file));
                 domain.SaveCases(file, nodes, new long[] { 1 }, ";", "?");
                 Assert.Equal("A;H\n?;-2\n", File.ReadAllText(file));
+                domain.ParseCases(file, new FileTests.Listener());
+                Assert.False(a.CaseIsSet(2));
+                Assert.Equal(-2.0, h.GetCaseValue(2));
 
                 File.WriteAllText(file, "A,B\n,b1\na1,\n\nb0,b0\n");
                 FileTests.Listener listener = new FileTests.Listener();
@@ -570,6 +573,24 @@ namespace HAPI.Tests
                 Assert.Throws<ExceptionParse>(() => other.ParseCases(file, listener));
                 Assert.Equal(new long[] { 5, 3 }, listener.Lines());
                 Assert.Equal(2, other.GetNumberOfCases());
+
+                // Numbered and interval nodes without labels go by their values.
+                Domain numbers = new Domain();
+                NumberedDCNode n = new NumberedDCNode(numbers);
+                n.SetName("N");
+                n.SetNumberOfStates(2);
+                n.SetStateValue(1, 2.5);
+                IntervalDCNode v = new IntervalDCNode(numbers);
+                v.SetName("V");
+                v.SetNumberOfStates(2);
+                v.SetStateValue(0, double.NegativeInfinity);
+                v.SetStateValue(1, 0);
+                v.SetStateValue(2, 1);
+                numbers.AddCasesAllRows(new DataSet("N,V\n2.5,-3\n0,0.5\n", ',', listener));
+                numbers.SaveCases(file, numbers.GetNodes(), new long[] { 0, 1 }, null, null);
+                Assert.Equal("N,V\n2.5,-1\n0,0\n", File.ReadAllText(file));
+                numbers.ParseCases(file, listener);
+                Assert.Equal(new long[] { 1, 0, 0, 1 }, new[] { n.GetCaseState(2), v.GetCaseState(2), n.GetCaseState(3), v.GetCaseState(3) });
             }
             finally
             {
