@@ -5,7 +5,8 @@
 // delimiter, a quote or a line break, or that is an empty text, is written between double quotes,
 // with each quote in it doubled; such a field may span lines. An empty field without quotes is an
 // unset cell. Lines end with a line feed when written; a carriage return before it, or alone, is
-// read as a line end too. A data set with more than one column skips blank lines.
+// read as a line end too. A data set with more than one column skips blank lines; a blank first
+// line is a data set without columns, whose rows are blank lines.
 using System.Collections.Generic;
 using System.Text;
 
@@ -35,6 +36,10 @@ namespace BayesNet.Interop
                 if (message != null)
                 {
                     return message;
+                }
+                if (fields.Count == 1 && fields[0] == null && data.Columns.Count == 0)
+                {
+                    fields.Clear();
                 }
                 if (header)
                 {

@@ -70,6 +70,7 @@ namespace HAPI.Tests
             Assert.Equal("", copy.GetDataItem(1, 0));
             Assert.Null(copy.GetDataItem(1, 1));
             Assert.Equal(text, copy.ToCSVString(';'));
+            Assert.Equal(0, new DataSet(new DataSet().ToCSVString(';'), ';', new FileTests.Listener()).GetNumberOfColumns());
 
             data.ReplaceDataItems(0, "", null);
             Assert.Null(data.GetDataItem(1, 0));
