@@ -155,6 +155,7 @@ namespace HAPI.Tests
                 ("-2 ^ 2", -4), ("(-2) ^ 2", 4), ("-(2)", -2), ("2 - -3", 5), ("2 - (3 - 1)", 0),
                 ("(3 - 1) * 2 / 4", 1), ("2 ^ 3 ^ 2", 512), ("(2 ^ 3) ^ 2", 64),
                 ("if(mod(-7, 3) == 2, 1E-05, 1)", 1e-5), ("if((1 < 2) != true, 1, 0)", 0),
+                ("1e999", double.PositiveInfinity), ("-1e999", double.NegativeInfinity),
             };
             foreach ((string text, double value) in cases)
             {
@@ -208,6 +209,29 @@ namespace HAPI.Tests
             Assert.Same(model, u.GetModel());
             model.Delete();
             Assert.Null(u.GetModel());
+        }
+
+        [Fact]
+        public void ModelSlotsKeepTheirConfigurationWhenStateCountsChange()
+        {
+            Domain domain = new Domain();
+            LabelledDCNode a = NetworkTests.Labelled(domain, "A", "a0", "a1");
+            LabelledDCNode b = NetworkTests.Labelled(domain, "B", "b0", "b1");
+            UtilityNode u = new UtilityNode(domain);
+            u.AddParent(a);
+            u.AddParent(b);
+            HModel model = new HModel(u, u.GetParents());
+            for (int i = 0; i < 4; i++)
+            {
+                model.SetExpression(i, new NumberExpression(i));
+            }
+            b.SetNumberOfStates(3);
+            string[] slots = new string[model.GetSize()];
+            for (int i = 0; i < slots.Length; i++)
+            {
+                slots[i] = model.GetExpression(i)?.ToString();
+            }
+            Assert.Equal(new[] { "0", "1", null, "2", "3", null }, slots);
         }
 
         [Fact]
