@@ -1174,8 +1174,11 @@ namespace BayesNet.Interop
             }
             n.StateLabels.Clear();
             n.StateLabels.AddRange(labels);
-            Rebuild(n, null, null, n, permutation);
-            foreach (NodeObj child in n.Children)
+            if (n.Finding != null)
+            {
+                n.Finding = System.Array.ConvertAll(permutation, old => n.Finding[old]);
+            }
+            foreach (NodeObj child in n.Children.Prepend(n))
             {
                 Rebuild(child, null, null, n, permutation);
                 foreach (TableObj table in new[] { HasExperience(child) ? Experience(child) : null, HasFading(child) ? Fading(child) : null })

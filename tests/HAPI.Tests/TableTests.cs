@@ -63,9 +63,11 @@ namespace HAPI.Tests
             experience.SetDataItem(1, 7);
             HModel model = new HModel(b, b.GetParents());
             model.SetExpression(1, new LabelExpression("y"));
+            a.SelectState(0);
 
             a.ReorderStates(new[] { "yes", "no" });
             Assert.Equal(0, a.GetCaseState(0));
+            Assert.Equal(1, a.GetEnteredFinding(a.GetStateIndex("no")));
             Assert.Equal(new[] { 7.0, 0.0 }, new[] { experience.GetDataItem(0), experience.GetDataItem(1) });
             Assert.NotNull(model.GetExpression(0));
             Assert.Null(model.GetExpression(1));
