@@ -16,6 +16,34 @@ namespace BayesNet.Interop
         private const int KBVersion = 1;
         private const int KBIterations = 10000;
 
+        /// <summary>
+        /// The network text of the knowledge-base file named first, opened with the password
+        /// second; null, with the error pending, when it can't be read.
+        /// </summary>
+        private static string ReadKBFile(sbyte* first, sbyte* second)
+        {
+            string fileName = FromNativeString(first);
+            if (fileName == null)
+            {
+                Fail(NativeTokenKind.Usage);
+                return null;
+            }
+            string file = ReadFile(fileName);
+            if (file == null)
+            {
+                Fail(NativeTokenKind.IO);
+                return null;
+            }
+            string body;
+            NativeTokenKind code = ReadKB(file, FromNativeString(second), out body);
+            if (code != NativeTokenKind.Ok)
+            {
+                Fail(code);
+                return null;
+            }
+            return body;
+        }
+
         private static string WriteKB(string body, string password)
         {
             StringBuilder text = new StringBuilder();

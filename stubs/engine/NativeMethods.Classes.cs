@@ -1115,23 +1115,9 @@ namespace BayesNet.Interop
         /// </summary>
         public static NativeRecord48A* CreateGroupFromNames(sbyte* first, sbyte* second)
         {
-            string fileName = FromNativeString(first);
-            if (fileName == null)
+            string body = ReadKBFile(first, second);
+            if (body == null)
             {
-                Fail(NativeTokenKind.Usage);
-                return null;
-            }
-            string file = ReadFile(fileName);
-            if (file == null)
-            {
-                Fail(NativeTokenKind.IO);
-                return null;
-            }
-            string body;
-            NativeTokenKind code = ReadKB(file, FromNativeString(second), out body);
-            if (code != NativeTokenKind.Ok)
-            {
-                Fail(code);
                 return null;
             }
             ClassCollectionObj collection = new ClassCollectionObj();
