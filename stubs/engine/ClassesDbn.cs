@@ -178,7 +178,6 @@ namespace BayesNet.Interop
             }
             network.Offset += (long)delta;
             ClearPredictions(network);
-            EvidenceChanged(network);
             foreach (JunctionTreeObj tree in network.Trees)
             {
                 Initialise(tree);
@@ -207,7 +206,6 @@ namespace BayesNet.Interop
                 n.Finding = null;
                 n.HasValue = false;
             }
-            EvidenceChanged(network);
             foreach (JunctionTreeObj tree in network.Trees)
             {
                 Initialise(tree);

@@ -330,27 +330,14 @@ namespace BayesNet.Interop
 
         private static NativeTokenKind FunctionValue(NodeObj n, out double value)
         {
-            value = 0;
-            ModelObj model = n.Model;
-            if (model == null)
-            {
-                return NativeTokenKind.NoValue;
-            }
-            if (!ModelIsValid(model))
-            {
-                return NativeTokenKind.Usage;
-            }
-            ModelSize(model);
-            Situation s = new Situation();
-            s.Model = model;
-            s.FromEvidence = true;
-            return ModelValue(s, out value);
+            return FunctionValueGiven(n, null, null, out value);
         }
 
         /// <summary>
         /// The value of a real-valued function node with the discrete nodes it rests on (see
         /// FunctionInputs) in the given states and the continuous ones at the given values; a
-        /// real-valued function parent takes its value from them too.
+        /// real-valued function parent takes its value from them too. Without states, from the
+        /// entered evidence.
         /// </summary>
         private static NativeTokenKind FunctionValueGiven(NodeObj n, Dictionary<NodeObj, int> states, Dictionary<NodeObj, double> values, out double value)
         {
@@ -367,6 +354,7 @@ namespace BayesNet.Interop
             ModelSize(model);
             Situation s = new Situation();
             s.Model = model;
+            s.FromEvidence = states == null;
             s.States = states;
             s.Values = values;
             return ModelValue(s, out value);

@@ -1085,10 +1085,6 @@ namespace BayesNet.Interop
                 value.Key.HasValue = true;
                 value.Key.Value = value.Value;
             }
-            if (findings.Count > 0 || values.Count > 0)
-            {
-                EvidenceChanged(network);
-            }
         }
     }
 }

@@ -57,7 +57,6 @@ namespace BayesNet.Interop
         public JunctionTreeObj Tree;
         public List<NodeObj> Members = new List<NodeObj>();
         public CliqueObj Next;
-        public List<CliqueObj> Neighbours = new List<CliqueObj>();
     }
 
     /// <summary>
@@ -177,10 +176,6 @@ namespace BayesNet.Interop
                     tree.TablesChanged = true;
                 }
             }
-        }
-
-        static partial void EvidenceChanged(Network network)
-        {
         }
 
         private static void Uncompile(Network network)
@@ -520,8 +515,8 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// One junction tree for each connected part of the moral graph: its cliques joined by a
-        /// maximum-weight spanning tree over the separator sizes, the first clique as the root.
+        /// One junction tree for each connected part of the moral graph: its cliques, the first one
+        /// as the root.
         /// </summary>
         private static List<JunctionTreeObj> BuildTrees(Network network)
         {
@@ -575,32 +570,6 @@ namespace BayesNet.Interop
                         clique.Members = members;
                         tree.Cliques.Add(clique);
                     }
-                }
-                List<CliqueObj> joined = new List<CliqueObj>();
-                joined.Add(tree.Cliques[0]);
-                while (joined.Count < tree.Cliques.Count)
-                {
-                    CliqueObj bestFrom = null, bestTo = null;
-                    int bestSize = -1;
-                    foreach (CliqueObj from in joined)
-                    {
-                        foreach (CliqueObj to in tree.Cliques)
-                        {
-                            if (!joined.Contains(to))
-                            {
-                                int size = from.Members.FindAll(to.Members.Contains).Count;
-                                if (size > bestSize)
-                                {
-                                    bestSize = size;
-                                    bestFrom = from;
-                                    bestTo = to;
-                                }
-                            }
-                        }
-                    }
-                    bestFrom.Neighbours.Add(bestTo);
-                    bestTo.Neighbours.Add(bestFrom);
-                    joined.Add(bestTo);
                 }
                 for (int i = 0; i + 1 < tree.Cliques.Count; i++)
                 {

@@ -59,7 +59,6 @@ namespace BayesNet.Interop
             }
             n.HasValue = true;
             n.Value = value;
-            EvidenceChanged(n.Home);
             return Ok();
         }
         public static double GetNodeStateProbability(NativeRecord576* node, ulong index)

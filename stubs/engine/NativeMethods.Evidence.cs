@@ -59,11 +59,6 @@ namespace BayesNet.Interop
     internal static unsafe partial class NativeMethods
     {
         /// <summary>
-        /// Called after the evidence of any node of the network changed.
-        /// </summary>
-        static partial void EvidenceChanged(Network network);
-
-        /// <summary>
         /// A node of a compiled network with results; a node outside the junction trees (a
         /// utility or real-valued function node) has none.
         /// </summary>
@@ -140,7 +135,6 @@ namespace BayesNet.Interop
                 Array.Fill(n.Finding, 1.0);
             }
             n.Finding[index] = value;
-            EvidenceChanged(n.Home);
             return Ok();
         }
 
@@ -205,7 +199,6 @@ namespace BayesNet.Interop
             }
             n.Finding = null;
             n.HasValue = false;
-            EvidenceChanged(n.Home);
             return Ok();
         }
 
@@ -222,7 +215,6 @@ namespace BayesNet.Interop
             }
             n.Finding = new double[n.States];
             n.Finding[index] = 1;
-            EvidenceChanged(n.Home);
             return Ok();
         }
 
@@ -529,7 +521,6 @@ namespace BayesNet.Interop
                 n.Finding = null;
                 n.HasValue = false;
             }
-            EvidenceChanged(network);
             return Ok();
         }
 

@@ -351,7 +351,6 @@ namespace BayesNet.Interop
                     n.Value = CaseData(n)[c];
                 }
             }
-            EvidenceChanged(network);
             return Ok();
         }
 
