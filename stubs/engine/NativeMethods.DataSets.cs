@@ -1,4 +1,4 @@
-// Engine stand-in: data sets (native-map.md section 11). A data set is a matrix of text cells
+// Engine stand-in: data sets. A data set is a matrix of text cells
 // under named columns; an unset cell is null. The CSV text it reads and writes is described in
 // DataSetsCsv.cs.
 using System.Collections.Generic;
@@ -224,27 +224,27 @@ namespace BayesNet.Interop
 
         public static long FindDataSetCellIndex(NativeBlock80* data_set, ulong index, sbyte* text)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return -1;
         }
         public static long FindDataSetCellIndexAt(NativeBlock80* data_set, ulong first, ulong second, sbyte* text)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return -1;
         }
         public static int GetDataSetRowCount(NativeBlock80* data_set, ulong index)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return -1;
         }
         public static int GetDataSetColumnCount(NativeBlock80* data_set, ulong index)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return -1;
         }
         public static int GetDataSetStateCount(NativeBlock80* data_set, ulong index)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return -1;
         }
 
@@ -282,27 +282,27 @@ namespace BayesNet.Interop
 
         public static sbyte** GetDataSetColumnNames(NativeBlock80* data_set, ulong index)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return null;
         }
         public static double* GetDataSetValues(NativeBlock80* data_set, ulong first, ulong second, ulong* count)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return null;
         }
         public static double* SetDataSetValues(NativeBlock80* data_set, ulong index, double value)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return null;
         }
         public static double* GetDataSetValuePointer(NativeBlock80* data_set, ulong first, ulong second)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return null;
         }
         public static NativeTokenKind SetDataSetRow(NativeBlock80* data_set, ulong index, double* values, ulong count)
         {
-            return NotYetAvailable();
+            return Fail(NativeTokenKind.Usage);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace BayesNet.Interop
 
         public static NativeTokenKind GetDataSetRecordOutcome(NativeBlock80* data_set, ulong index)
         {
-            return NotYetAvailable();
+            return Fail(NativeTokenKind.Usage);
         }
 
         /// <summary>

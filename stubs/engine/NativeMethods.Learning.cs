@@ -1,4 +1,4 @@
-// Engine stand-in: cases & learning (native-map.md section 10). A domain keeps a store of cases:
+// Engine stand-in: cases & learning. A domain keeps a store of cases:
 // each case has a count (its weight) and, for each node that takes case data (a discrete node or
 // a continuous chance node), a state or a value, or nothing. Learning works from those cases:
 // LearningEM.cs holds EM, the log-likelihood and adaptation, LearningStructure.cs the structure
@@ -746,7 +746,7 @@ namespace BayesNet.Interop
 
         public static NativeTokenKind FindModelByDataNodes(NativeRecord2112* domain, NativeRecord576** nodes)
         {
-            return NotYetAvailable();
+            return Fail(NativeTokenKind.Usage);
         }
     }
 }

@@ -284,7 +284,7 @@ namespace BayesNet.Interop
 
         public static void* GetNodeParentHandle(NativeRecord576* node)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
             return null;
         }
 
@@ -996,7 +996,7 @@ namespace BayesNet.Interop
 
         public static void ResetModel(NativeRecord2112* domain)
         {
-            NotYetAvailable();
+            Fail(NativeTokenKind.Usage);
         }
 
         public static void* GetModelHandle(NativeRecord2112* domain)

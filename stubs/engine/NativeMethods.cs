@@ -32,14 +32,6 @@ namespace BayesNet.Interop
             return code;
         }
 
-        /// <summary>
-        /// The one way an entry point of an area whose issue is not done yet may fail.
-        /// </summary>
-        private static NativeTokenKind NotYetAvailable()
-        {
-            return Fail(NativeTokenKind.Usage);
-        }
-
         private static void* Allocate(EngineObject state, int size)
         {
             void* block = NativeMemory.AllocZeroed((nuint)size);
