@@ -1,4 +1,4 @@
-// Engine stand-in: the work behind the analysis entry points (native-map.md section 8). Exact and
+// Engine stand-in: the work behind the analysis entry points. Exact and
 // plain, for small networks, on the inference core (Inference.cs): entropy, mutual information and
 // MAP configurations from the weighed configurations of the last propagation; d-separation on the
 // graph; explanations and sensitivity functions by enumerating the configurations again with some

@@ -1,4 +1,4 @@
-// Engine stand-in: the window of a time-sliced domain (native-map.md section 13). Slices 1 to N
+// Engine stand-in: the window of a time-sliced domain. Slices 1 to N
 // of the domain stand for the time points offset + 1 to offset + N, and its interface (the T0
 // nodes, see ClassesUnfold.cs) for time point offset: their chained tables hold the distribution
 // of the interface given the evidence of the time points before the window. Moving the window one

@@ -1,4 +1,4 @@
-// Engine stand-in: class collections as text (native-map.md sections 12 and 13). A collection is
+// Engine stand-in: class collections as text. A collection is
 // the blocks of its classes, each in the network text (NativeMethods.Files.cs) headed
 // "class NAME", a class after the classes it instantiates. A class block may also hold:
 //

@@ -1,4 +1,4 @@
-// Engine stand-in: unfolding a class into a domain (native-map.md section 13). Each node of the
+// Engine stand-in: unfolding a class into a domain. Each node of the
 // class is copied into the domain, with its table and model (naming the copies of the nodes its
 // expressions name), and each instance node is replaced, recursively, by the nodes of its class:
 // an input bound in the instance is replaced by the node bound to it, and an output clone by the

@@ -1,5 +1,5 @@
-// Engine stand-in: the inference core behind compilation, propagation, CG nodes and decisions
-// (native-map.md sections 4 to 7). Exact and plain, for small networks: a compiled network is
+// Engine stand-in: the inference core behind compilation, propagation, CG nodes and decisions.
+// Exact and plain, for small networks: a compiled network is
 // split into junction trees, one per connected part of its moral graph; propagating a junction
 // tree enumerates every configuration of its discrete nodes, weighs it by the tables, the
 // decision policies and the evidence, and, given the configuration, treats the continuous nodes

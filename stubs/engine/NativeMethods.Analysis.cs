@@ -1,4 +1,4 @@
-// Engine stand-in: analysis (native-map.md section 8). The work is done in Analysis.cs.
+// Engine stand-in: analysis. The work is done in Analysis.cs.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Engine stand-in: classes, instances & dbn (native-map.md section 13). A class is a Network with
+// Engine stand-in: classes, instances & dbn. A class is a Network with
 // IsClass set, held by one class collection; an instance node stands in its home class for an
 // instance of another class of the same collection: its inputs are bound to nodes of the home
 // class, and each output of the instantiated class has an output clone in the home class that

@@ -1,5 +1,5 @@
-// Engine stand-in: triangulation, compilation, junction trees and cliques (native-map.md section
-// 4). The work is done in Inference.cs.
+// Engine stand-in: triangulation, compilation, junction trees and cliques. The work is done in
+// Inference.cs.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop

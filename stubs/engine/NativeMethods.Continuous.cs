@@ -1,4 +1,4 @@
-// Engine stand-in: continuous (native-map.md section 6).
+// Engine stand-in: continuous.
 using System.Collections.Generic;
 
 namespace BayesNet.Interop

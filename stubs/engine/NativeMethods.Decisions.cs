@@ -1,4 +1,4 @@
-// Engine stand-in: decisions, utilities and policies (native-map.md section 7). Expected
+// Engine stand-in: decisions, utilities and policies. Expected
 // utilities come from the propagation in Inference.cs; UpdatePolicies improves one decision's
 // policy at a time, given the others, until none changes.
 using System;

@@ -1,4 +1,4 @@
-// Engine stand-in: evidence, propagation and beliefs (native-map.md section 5). The work is done
+// Engine stand-in: evidence, propagation and beliefs. The work is done
 // in Inference.cs.
 using System;
 using System.Collections.Generic;

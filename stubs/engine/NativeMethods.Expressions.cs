@@ -1,4 +1,4 @@
-// Engine stand-in: expressions, models (native-map.md section 9). The text of expressions is in
+// Engine stand-in: expressions, models. The text of expressions is in
 // ExpressionsText.cs; their types, evaluation and table generation in ExpressionsEvaluation.cs.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Engine stand-in: files (native-map.md section 12): network text, knowledge bases, case files
+// Engine stand-in: files: network text, knowledge bases, case files
 // and the CSV text of data sets (DataSetsCsv.cs). FilesText.cs reads and writes the texts below;
 // FilesKB.cs wraps a knowledge base.
 //

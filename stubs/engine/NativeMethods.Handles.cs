@@ -1,4 +1,4 @@
-// Engine stand-in: error codes, registry keys and user-data slots (native-map.md section 1).
+// Engine stand-in: error codes, registry keys and user-data slots.
 namespace BayesNet.Interop
 {
     internal static unsafe partial class NativeMethods

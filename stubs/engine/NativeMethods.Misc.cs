@@ -1,4 +1,4 @@
-// Engine stand-in: threading settings (native-map.md section 14). The stand-in computes on the
+// Engine stand-in: threading settings. The stand-in computes on the
 // calling thread; it keeps the settings the user gives.
 namespace BayesNet.Interop
 {

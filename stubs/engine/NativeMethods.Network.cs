@@ -1,5 +1,4 @@
-// Engine stand-in: domains, nodes, edges, states, names, labels and attributes (native-map.md
-// section 2).
+// Engine stand-in: domains, nodes, edges, states, names, labels and attributes.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Engine stand-in: tables (native-map.md section 3).
+// Engine stand-in: tables.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
