@@ -115,7 +115,6 @@ namespace HAPI {
     /// is handed back to the native side before the exception is rethrown.
     /// </summary>
     public unsafe void SetExpression(long index, Expression expression) {
-      ExceptionIxsazo.ThrowArgumentIsNull(expression);
       void* pointer = expression.CreateHandle();
       // Stops before assignment if building the native expression failed.
       ExceptionIxsazo.ThrowException();
@@ -123,10 +122,10 @@ namespace HAPI {
       {
         ExceptionIxsazo.ThrowException(RT.SetClusterProperty(GetHandle(), IntegerConverter.prune(index), pointer));
       }
-      catch (ExceptionIxsazo)
+      catch (ExceptionIxsazo e)
       {
         RT.GetPropertyOutcome(pointer);
-        throw;
+        throw e;
       }
     }
 
