@@ -97,15 +97,9 @@ namespace HAPI {
       return IntegerConverter.prune((ulong)n);
     }
 
-    /// <summary>
-    /// Returns null when no expression is set for the index.
-    /// </summary>
     public unsafe Expression GetExpression(long index) {
       void* pointer = RT.GetClusterEntry(GetHandle(), IntegerConverter.prune(index));
-      if (pointer == null) {
-        ExceptionIxsazo.ThrowException();
-        return null;
-      }
+      ExceptionIxsazo.ThrowIfNull(pointer);
       Expression e = Expression.FromHandle(pointer);
       return e;
     }

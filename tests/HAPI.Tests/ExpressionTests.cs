@@ -141,7 +141,7 @@ namespace HAPI.Tests
             Assert.Throws<ExceptionParse>(() => model.SetExpressionFromString(0, "Poisson(Z)", listener));
             Assert.Equal(8, listener.Errors[2].Position);
             Assert.Throws<ExceptionParse>(() => model.SetExpressionFromString(0, "Normal(A)", listener));
-            Assert.Null(model.GetExpression(0));
+            Assert.Throws<ExceptionUsage>(() => model.GetExpression(0));
         }
 
         [Fact]
@@ -226,12 +226,14 @@ namespace HAPI.Tests
                 model.SetExpression(i, new NumberExpression(i));
             }
             b.SetNumberOfStates(3);
-            string[] slots = new string[model.GetSize()];
-            for (int i = 0; i < slots.Length; i++)
+            Assert.Equal(6, model.GetSize());
+            int[] filled = { 0, 1, 3, 4 };
+            for (int k = 0; k < filled.Length; k++)
             {
-                slots[i] = model.GetExpression(i)?.ToString();
+                Assert.Equal(k.ToString(), model.GetExpression(filled[k]).ToString());
             }
-            Assert.Equal(new[] { "0", "1", null, "2", "3", null }, slots);
+            Assert.Throws<ExceptionUsage>(() => model.GetExpression(2));
+            Assert.Throws<ExceptionUsage>(() => model.GetExpression(5));
         }
 
         [Fact]

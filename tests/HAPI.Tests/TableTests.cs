@@ -70,7 +70,7 @@ namespace HAPI.Tests
             Assert.Equal(1, a.GetEnteredFinding(a.GetStateIndex("no")));
             Assert.Equal(new[] { 7.0, 0.0 }, new[] { experience.GetDataItem(0), experience.GetDataItem(1) });
             Assert.NotNull(model.GetExpression(0));
-            Assert.Null(model.GetExpression(1));
+            Assert.Throws<ExceptionUsage>(() => model.GetExpression(1));
         }
 
         [Fact]
