@@ -119,7 +119,7 @@ namespace HAPI
                 case Callbacks.Constants.TokenKind.Value29:
                     throw new ExceptionTableTooLarge();
                 case Callbacks.Constants.TokenKind.Value30:
-                    throw new ExceptionIxsazo(error);
+                    throw new ExceptionInvalidEvidence();
                 case Callbacks.Constants.TokenKind.Value31:
                     throw new ExceptionCaseStateTooLarge();
                 case Callbacks.Constants.TokenKind.Value32:

@@ -64,8 +64,8 @@ namespace HAPI
                 // time is a long narrowed by IntegerConverter.prune to the native integer width
                 // before the call.
                 value = BayesNet.Interop.NativeBridge.GetNodeStateOffset(GetNativeHandle(), IntegerConverter.prune(time));
-                // A negative return is treated as failure, so a legitimately negative predicted
-                // value would raise an error here.
+                // A negative return throws only if the engine reports an error, so a negative
+                // predicted value is returned.
                 ExceptionIxsazo.ThrowIfUnderZero(value);
                 a = value;
             }

@@ -53,8 +53,8 @@ namespace HAPI
             double a;
             unsafe {
                 double stateValue;
-                // s is narrowed by prune before the call. Any negative result is treated as
-                // failure, so negative interval bounds raise an error.
+                // s is narrowed by prune before the call. A negative result throws only if the
+                // engine reports an error, so negative interval bounds are returned.
                 stateValue = BayesNet.Interop.NativeBridge.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
                 ExceptionIxsazo.ThrowIfUnderZero(stateValue);
                 a = stateValue;
@@ -76,7 +76,7 @@ namespace HAPI
         }
         /// <summary>
         /// Returns the value at the given cumulative probability. A negative result raises an
-        /// error, so negative quantiles cannot be returned.
+        /// error only if the engine reports one, so negative quantiles are returned.
         /// </summary>
         public double GetQuantile(double probability)
         {

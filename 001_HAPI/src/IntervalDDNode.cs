@@ -52,8 +52,8 @@ namespace HAPI
             double a;
             unsafe {
                 double stateValue;
-                // s is narrowed by prune. A negative result is taken as an error, so negative
-                // bounds are not returned.
+                // s is narrowed by prune. A negative result is an error only if the engine reports
+                // one, so negative bounds are returned.
                 stateValue = BayesNet.Interop.NativeBridge.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
                 ExceptionIxsazo.ThrowIfUnderZero(stateValue);
                 a = stateValue;
@@ -73,7 +73,7 @@ namespace HAPI
             }
         }
         /// <summary>
-        /// Quantile for a probability; a negative result is always treated as failure.
+        /// Quantile for a probability; a negative result is a failure only if the engine reports one.
         /// </summary>
         public double GetQuantile(double probability)
         {

@@ -72,7 +72,7 @@ namespace HAPI
             }
         }
         /// <summary>
-        /// Probability-to-value lookup; a negative result raises an error.
+        /// Probability-to-value lookup; a negative result raises the engine's pending error, if any.
         /// </summary>
         public double GetQuantile(double probability)
         {

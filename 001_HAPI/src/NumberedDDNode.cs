@@ -26,7 +26,7 @@ namespace HAPI {
     }
 
     public unsafe double GetStateValue(long s) {
-      // Any negative result throws, so a negative state value also leads to an error here.
+      // A negative result throws only if the engine reports an error, so negative state values pass.
       double value = (double)RT.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
       ExceptionIxsazo.ThrowIfUnderZero(value);
       double retval = value;
@@ -39,7 +39,7 @@ namespace HAPI {
     }
     
     public unsafe double GetQuantile(double probability) {
-      // Any negative result throws, so a negative quantile also leads to an error here.
+      // A negative result throws only if the engine reports an error, so negative quantiles pass.
       double quantile = (double)RT.GetNodeTableScore(GetNativeHandle(), probability);
       ExceptionIxsazo.ThrowIfUnderZero(quantile);
       double retval = quantile;

@@ -469,7 +469,7 @@ namespace HAPI
     public unsafe void SubstituteClass( Class newClass )
     {
       ExceptionIxsazo.ThrowArgumentIsNull( newClass );
-      ExceptionIxsazo.ThrowArgumentIsNull( newClass );
+      ExceptionIxsazo.ThrowArgumentNotAlive( !newClass.IsAlive() );
       ExceptionIxsazo.ThrowException( NativeApi.InstanceSubstituteClass( GetNativePointer(), newClass.GetNativePointer() ) );
     }
 

@@ -108,10 +108,8 @@ namespace HAPI
                     throw new ExceptionCompressed ();
                 case ErrorCode.TABLE_OVERFLOW:
                     throw new ExceptionTableTooLarge ();
-                // INVALID_TABLE raises the base type here, even though ExceptionInvalidEvidence is
-                // built from the same code.
                 case ErrorCode.INVALID_TABLE:
-                    throw new ExceptionIxsazo (error);
+                    throw new ExceptionInvalidEvidence ();
                 case ErrorCode.CASE_STATE_OVERFLOW:
                     throw new ExceptionCaseStateTooLarge ();
                 case ErrorCode.CASE_NO_VALUE:

@@ -114,7 +114,7 @@ namespace HAPI
         public unsafe void SubstituteClass(Class newClass)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(newClass);
-            ExceptionIxsazo.ThrowArgumentIsNull(newClass);
+            ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe
             {
                 ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15625(hhh8056(), newClass.hhh8056()));

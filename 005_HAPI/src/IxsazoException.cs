@@ -546,7 +546,7 @@ namespace HAPI
 				case NativeTypes.Enums.ErrorCode.TableTooLarge:
 					throw new ExceptionTableTooLarge();
 				case NativeTypes.Enums.ErrorCode.InvalidEvidence:
-					throw new ExceptionIxsazo(error);
+					throw new ExceptionInvalidEvidence();
 				case NativeTypes.Enums.ErrorCode.CaseStateTooLarge:
 					throw new ExceptionCaseStateTooLarge();
 				case NativeTypes.Enums.ErrorCode.NoValue:

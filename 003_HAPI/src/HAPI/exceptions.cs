@@ -125,7 +125,7 @@ public class ExceptionIxsazo : System.Exception
         case Core.NodeKinds.ErrorCode.TableTooLarge:
           throw new ExceptionTableTooLarge();
         case Core.NodeKinds.ErrorCode.InvalidEvidence:
-          break;
+          throw new ExceptionInvalidEvidence();
         case Core.NodeKinds.ErrorCode.CaseStateTooLarge:
           throw new ExceptionCaseStateTooLarge();
         case Core.NodeKinds.ErrorCode.NoValue:
@@ -161,7 +161,7 @@ public class ExceptionIxsazo : System.Exception
         case Core.NodeKinds.ErrorCode.Error:
           throw new ExceptionError();
       }
-      // Any code without its own case, including Unclassified, InvalidEvidence and values the
+      // Any code without its own case, including Unclassified and values the
       // switch does not list, reaches this line and is thrown as the base type. Its message is
       // built from the native name and description of that code.
       throw new ExceptionIxsazo(error);
