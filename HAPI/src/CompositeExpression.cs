@@ -41,7 +41,7 @@ namespace HAPI
                     operands[made] = arguments[made].CreateHandle();
                 }
                 operands[arguments.Count] = null;
-                void* pointer = NativeBridge.AssignPropertyKind((Callbacks.Constants.CommandKind)GetOperator(), operands);
+                void* pointer = NativeBridge.AssignPropertyKind((Callbacks.Constants.OperatorKind)GetOperator(), operands);
                 ExceptionIxsazo.ThrowIfNull(pointer);
                 made = 0;
                 return pointer;

@@ -29,7 +29,7 @@ namespace HAPI
 		/// Constructs a new continuous chance node and adds it to the network.
 		/// </summary>
 		public ContinuousChanceNode(NetworkModel belongsTo) 
-			: base(belongsTo, Callbacks.Constants.ModeKind.Value7, Callbacks.Constants.ResultKind.Value1, Callbacks.Constants.StatusCode.Value30)
+			: base(belongsTo, Callbacks.Constants.NodeCategory.Chance, Callbacks.Constants.NodeKind.Continuous, Callbacks.Constants.NodeSubtype.Labelled)
 		{}
 
 		#endregion Constructors

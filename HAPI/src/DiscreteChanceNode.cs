@@ -4,7 +4,7 @@ using BayesNet.Interop;
 
 namespace HAPI {
 	/// <summary>
-	/// Discrete chance nodes; each constructor fixes the category to ModeKind.Value7, the chance
+	/// Discrete chance nodes; each constructor fixes the category to NodeCategory.Chance, the chance
 	/// category.
 	/// </summary>
 	[System.Runtime.InteropServices.Guid("afb8b524-8c57-a5e8-23c1-e874371259c8")]
@@ -13,8 +13,8 @@ namespace HAPI {
 
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteChanceNode (NetworkModel m, Callbacks.Constants.StatusCode s) 
-		: base (m, Callbacks.Constants.ModeKind.Value7, s) {}
+		internal DiscreteChanceNode (NetworkModel m, Callbacks.Constants.NodeSubtype s) 
+		: base (m, Callbacks.Constants.NodeCategory.Chance, s) {}
 
 		//Constructor only available to MyClass
 		// =====================================================================
@@ -22,7 +22,7 @@ namespace HAPI {
 		
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteChanceNode(Callbacks.ObjectHandle hn, Callbacks.Constants.StatusCode s) : base(hn, Callbacks.Constants.ModeKind.Value7, s) { }
+		internal DiscreteChanceNode(Callbacks.ObjectHandle hn, Callbacks.Constants.NodeSubtype s) : base(hn, Callbacks.Constants.NodeCategory.Chance, s) { }
 
 		// <methods>
 		public override Node.Category GetCategory () {

@@ -4,7 +4,7 @@ using BayesNet.Interop;
 
 namespace HAPI {
 	/// <summary>
-	/// Decision nodes use category ModeKind.Value8 and only the discrete kind.
+	/// Decision nodes use category NodeCategory.Decision and only the discrete kind.
 	/// </summary>
 	[System.Runtime.InteropServices.Guid("da21c2df-b645-4d69-109d-151f50c87ab0")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
@@ -16,8 +16,8 @@ namespace HAPI {
 
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteDecisionNode (NetworkModel m, Callbacks.Constants.StatusCode s) 
-		: base (m, Callbacks.Constants.ModeKind.Value8, s) {}
+		internal DiscreteDecisionNode (NetworkModel m, Callbacks.Constants.NodeSubtype s) 
+		: base (m, Callbacks.Constants.NodeCategory.Decision, s) {}
 
 		//Constructor only available to MyClass
 		// =====================================================================
@@ -25,7 +25,7 @@ namespace HAPI {
 		
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteDecisionNode (Callbacks.ObjectHandle hn, Callbacks.Constants.StatusCode s) : base (hn, Callbacks.Constants.ModeKind.Value8, s) {}
+		internal DiscreteDecisionNode (Callbacks.ObjectHandle hn, Callbacks.Constants.NodeSubtype s) : base (hn, Callbacks.Constants.NodeCategory.Decision, s) {}
 		// GetRequisiteParents
 		// =====================================================================
 		public unsafe NodeList GetRequisiteParents () {

@@ -2,8 +2,8 @@
 
 namespace HAPI {
 	/// <summary>
-	/// Discrete function nodes use category ModeKind.Value5, which FromNativeHandle pairs with the
-	/// discrete kind.
+	/// Discrete function nodes use category NodeCategory.Function, which FromNativeHandle pairs with
+	/// the discrete kind.
 	/// </summary>
 	[System.Runtime.InteropServices.Guid("750f673e-3664-4d98-f3a6-d0da3a7d6b13")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
@@ -16,8 +16,8 @@ namespace HAPI {
 
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteFunctionNode (NetworkModel m, Callbacks.Constants.StatusCode s) 
-		: base (m, Callbacks.Constants.ModeKind.Value5, s) {}
+		internal DiscreteFunctionNode (NetworkModel m, Callbacks.Constants.NodeSubtype s) 
+		: base (m, Callbacks.Constants.NodeCategory.Function, s) {}
 
 		//Constructor only available to MyClass
 		// =====================================================================
@@ -25,7 +25,7 @@ namespace HAPI {
 		
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteFunctionNode(Callbacks.ObjectHandle hn, Callbacks.Constants.StatusCode s) : base (hn, Callbacks.Constants.ModeKind.Value5, s) { }
+		internal DiscreteFunctionNode(Callbacks.ObjectHandle hn, Callbacks.Constants.NodeSubtype s) : base (hn, Callbacks.Constants.NodeCategory.Function, s) { }
 		// </methods>
 	}
 }

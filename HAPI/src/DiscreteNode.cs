@@ -4,7 +4,7 @@ using BayesNet.Interop;
 
 namespace HAPI {
 	/// <summary>
-	/// Base for discrete nodes; every discrete constructor passes ResultKind.Value0, the discrete
+	/// Base for discrete nodes; every discrete constructor passes NodeKind.Discrete, the discrete
 	/// kind.
 	/// </summary>
 	[System.Runtime.InteropServices.Guid("fa918fa9-2c8d-d96d-c954-1d9dc2435381")]
@@ -16,8 +16,8 @@ namespace HAPI {
 
 		// Constructor only available to MyClass
 		// =====================================================================
-		internal DiscreteNode (NetworkModel m, Callbacks.Constants.ModeKind c, Callbacks.Constants.StatusCode s)
-			: base (m, c, Callbacks.Constants.ResultKind.Value0, s) {}
+		internal DiscreteNode (NetworkModel m, Callbacks.Constants.NodeCategory c, Callbacks.Constants.NodeSubtype s)
+			: base (m, c, Callbacks.Constants.NodeKind.Discrete, s) {}
 
 		// Constructor only available to MyClass
 		// =====================================================================
@@ -25,7 +25,7 @@ namespace HAPI {
 
 		// Constructor only available to MyClass
 		// =====================================================================
-		internal unsafe DiscreteNode(Callbacks.ObjectHandle hn, Callbacks.Constants.ModeKind c, Callbacks.Constants.StatusCode s) : base(hn) {
+		internal unsafe DiscreteNode(Callbacks.ObjectHandle hn, Callbacks.Constants.NodeCategory c, Callbacks.Constants.NodeSubtype s) : base(hn) {
 			// The base constructor has already taken over the handle; the native call below
 			// changes the node's subtype in place.
 			void* hPtr = this.GetNativeHandle();

@@ -19,7 +19,7 @@ namespace HAPI
         /// goes through CheckString, so a null from the engine raises the engine's pending error
         /// while this exception is still being constructed.
         /// </summary>
-        internal ExceptionIxsazo(Callbacks.Constants.TokenKind error)
+        internal ExceptionIxsazo(Callbacks.Constants.ErrorCode error)
             : base(CheckString(NativeBridge.GetHandleName(error)) + ": " + CheckString(NativeBridge.GetHandleLabel(error)))
         {
             // Every constructor records the new instance as the most recent exception at
@@ -39,120 +39,120 @@ namespace HAPI
         }
 
         /// <summary>
-        /// Entry point for callers holding a SymbolKind. The cast keeps the numeric value, so this
+        /// Entry point for callers holding a ReturnCode. The cast keeps the numeric value, so this
         /// relies on both enums using the same numbers for the same error.
         /// </summary>
-        internal static void ThrowException(Callbacks.Constants.SymbolKind error)
+        internal static void ThrowException(Callbacks.Constants.ReturnCode error)
         {
-            ThrowException(((Callbacks.Constants.TokenKind)error));
+            ThrowException(((Callbacks.Constants.ErrorCode)error));
         }
 
         /// <summary>
-        /// Maps one engine error code to its typed exception. Value0 means no error and returns
+        /// Maps one engine error code to its typed exception. Ok means no error and returns
         /// without throwing. Every other code throws: codes with a dedicated type get that type,
         /// and the rest get the base ExceptionIxsazo, whose message comes from the engine.
         /// </summary>
-        private static void ThrowException(Callbacks.Constants.TokenKind error)
+        private static void ThrowException(Callbacks.Constants.ErrorCode error)
         {
-            // Value0 is filtered out here, so the switch only ever sees real error codes.
-            if (error != Callbacks.Constants.TokenKind.Value0)
+            // Ok is filtered out here, so the switch only ever sees real error codes.
+            if (error != Callbacks.Constants.ErrorCode.Ok)
             switch (error)
             {
-                case Callbacks.Constants.TokenKind.Value0:
+                case Callbacks.Constants.ErrorCode.Ok:
                     break;
-                case Callbacks.Constants.TokenKind.Value1:
+                case Callbacks.Constants.ErrorCode.Usage:
                     throw new ExceptionUsage();
-                case Callbacks.Constants.TokenKind.Value2:
+                case Callbacks.Constants.ErrorCode.IO:
                     throw new ExceptionIO();
-                case Callbacks.Constants.TokenKind.Value3:
+                case Callbacks.Constants.ErrorCode.Memory:
                     throw new ExceptionMemory();
-                case Callbacks.Constants.TokenKind.Value4:
+                case Callbacks.Constants.ErrorCode.CGLIMIDsNotSupported:
                     throw new ExceptionCGLIMIDsNotSupported();
-                case Callbacks.Constants.TokenKind.Value5:
+                case Callbacks.Constants.ErrorCode.Twice:
                     throw new ExceptionTwice();
-                case Callbacks.Constants.TokenKind.Value6:
+                case Callbacks.Constants.ErrorCode.InvalidName:
                     throw new ExceptionInvalidName();
-                case Callbacks.Constants.TokenKind.Value7:
+                case Callbacks.Constants.ErrorCode.CyclicNetwork:
                     throw new ExceptionCyclicNetwork();
-                case Callbacks.Constants.TokenKind.Value8:
+                case Callbacks.Constants.ErrorCode.CyclicFunctionalDependency:
                     throw new ExceptionCyclicFunctionalDependency();
-                case Callbacks.Constants.TokenKind.Value9:
+                case Callbacks.Constants.ErrorCode.FunctionalDependency:
                     throw new ExceptionFunctionalDependency();
-                case Callbacks.Constants.TokenKind.Value10:
+                case Callbacks.Constants.ErrorCode.SizeTooLarge:
                     throw new ExceptionSizeTooLarge();
-                case Callbacks.Constants.TokenKind.Value11:
+                case Callbacks.Constants.ErrorCode.FastRetraction:
                     throw new ExceptionFastRetraction();
-                case Callbacks.Constants.TokenKind.Value12:
+                case Callbacks.Constants.ErrorCode.Rounding:
                     throw new ExceptionRounding();
-                case Callbacks.Constants.TokenKind.Value13:
+                case Callbacks.Constants.ErrorCode.BadKBPassword:
                     throw new ExceptionBadKBPassword();
-                case Callbacks.Constants.TokenKind.Value14:
+                case Callbacks.Constants.ErrorCode.BadKBVersion:
                     throw new ExceptionBadKBVersion();
-                case Callbacks.Constants.TokenKind.Value15:
+                case Callbacks.Constants.ErrorCode.Value15:
                     throw new ExceptionIxsazo(error);
-                case Callbacks.Constants.TokenKind.Value16:
+                case Callbacks.Constants.ErrorCode.BadKBFormat:
                     throw new ExceptionBadKBFormat();
-                case Callbacks.Constants.TokenKind.Value17:
+                case Callbacks.Constants.ErrorCode.NotCompiled:
                     throw new ExceptionNotCompiled();
-                case Callbacks.Constants.TokenKind.Value18:
+                case Callbacks.Constants.ErrorCode.InvalidProbabilityPotential:
                     throw new ExceptionInvalidProbabilityPotential();
-                case Callbacks.Constants.TokenKind.Value19:
+                case Callbacks.Constants.ErrorCode.ChainGraph:
                     throw new ExceptionChainGraph();
-                case Callbacks.Constants.TokenKind.Value20:
+                case Callbacks.Constants.ErrorCode.Enumeration:
                     throw new ExceptionEnumeration();
-                case Callbacks.Constants.TokenKind.Value21:
+                case Callbacks.Constants.ErrorCode.NoEquilibrium:
                     throw new ExceptionNoEquilibrium();
-                case Callbacks.Constants.TokenKind.Value22:
+                case Callbacks.Constants.ErrorCode.LowDensity:
                     throw new ExceptionLowDensity();
-                case Callbacks.Constants.TokenKind.Value23:
+                case Callbacks.Constants.ErrorCode.ZeroVariance:
                     throw new ExceptionZeroVariance();
-                case Callbacks.Constants.TokenKind.Value24:
+                case Callbacks.Constants.ErrorCode.InconsistencyOrUnderflow:
                     throw new ExceptionInconsistencyOrUnderflow();
-                case Callbacks.Constants.TokenKind.Value25:
+                case Callbacks.Constants.ErrorCode.Overflow:
                     throw new ExceptionOverflow();
-                case Callbacks.Constants.TokenKind.Value26:
+                case Callbacks.Constants.ErrorCode.CGEvidenceIncorporated:
                     throw new ExceptionCGEvidenceIncorporated();
-                case Callbacks.Constants.TokenKind.Value27:
+                case Callbacks.Constants.ErrorCode.Normalization:
                     throw new ExceptionNormalization();
-                case Callbacks.Constants.TokenKind.Value28:
+                case Callbacks.Constants.ErrorCode.Compressed:
                     throw new ExceptionCompressed();
-                case Callbacks.Constants.TokenKind.Value29:
+                case Callbacks.Constants.ErrorCode.TableTooLarge:
                     throw new ExceptionTableTooLarge();
-                case Callbacks.Constants.TokenKind.Value30:
+                case Callbacks.Constants.ErrorCode.InvalidEvidence:
                     throw new ExceptionInvalidEvidence();
-                case Callbacks.Constants.TokenKind.Value31:
+                case Callbacks.Constants.ErrorCode.CaseStateTooLarge:
                     throw new ExceptionCaseStateTooLarge();
-                case Callbacks.Constants.TokenKind.Value32:
+                case Callbacks.Constants.ErrorCode.NoValue:
                     throw new ExceptionNoValue();
-                case Callbacks.Constants.TokenKind.Value33:
+                case Callbacks.Constants.ErrorCode.Parse:
                     throw new ExceptionParse();
-                case Callbacks.Constants.TokenKind.Value34:
+                case Callbacks.Constants.ErrorCode.InvalidExpression:
                     throw new ExceptionInvalidExpression();
-                case Callbacks.Constants.TokenKind.Value35:
+                case Callbacks.Constants.ErrorCode.Syntax:
                     throw new ExceptionSyntax();
-                case Callbacks.Constants.TokenKind.Value36:
+                case Callbacks.Constants.ErrorCode.DivisionByZero:
                     throw new ExceptionDivisionByZero();
-                case Callbacks.Constants.TokenKind.Value37:
+                case Callbacks.Constants.ErrorCode.InappropriateArguments:
                     throw new ExceptionInappropriateArguments();
-                case Callbacks.Constants.TokenKind.Value38:
+                case Callbacks.Constants.ErrorCode.ComputationFailed:
                     throw new ExceptionComputationFailed();
-                case Callbacks.Constants.TokenKind.Value39:
+                case Callbacks.Constants.ErrorCode.InsufficientStateRange:
                     throw new ExceptionInsufficientStateRange();
-                case Callbacks.Constants.TokenKind.Value40:
+                case Callbacks.Constants.ErrorCode.InvalidStateValues:
                     throw new ExceptionInvalidStateValues();
-                case Callbacks.Constants.TokenKind.Value41:
+                case Callbacks.Constants.ErrorCode.CyclicInstanceHierarchy:
                     throw new ExceptionCyclicInstanceHierarchy();
-                case Callbacks.Constants.TokenKind.Value42:
+                case Callbacks.Constants.ErrorCode.IllegalBinding:
                     throw new ExceptionIllegalBinding();
-                case Callbacks.Constants.TokenKind.Value43:
+                case Callbacks.Constants.ErrorCode.Locale:
                     throw new ExceptionLocale();
-                case Callbacks.Constants.TokenKind.Value44:
+                case Callbacks.Constants.ErrorCode.InvalidLicense:
                     throw new ExceptionInvalidLicense();
-                case Callbacks.Constants.TokenKind.Value45:
+                case Callbacks.Constants.ErrorCode.ExpiredLicense:
                     throw new ExceptionExpiredLicense();
-                case Callbacks.Constants.TokenKind.Value46:
+                case Callbacks.Constants.ErrorCode.Demo:
                     throw new ExceptionDemo();
-                case Callbacks.Constants.TokenKind.Value47:
+                case Callbacks.Constants.ErrorCode.Error:
                     throw new ExceptionError();
                 // Codes added to the engine later land here, so an unknown code still surfaces as
                 // an exception carrying the engine's own name and label.
@@ -167,9 +167,9 @@ namespace HAPI
         /// </summary>
         internal static void ThrowException()
         {
-            // Value0 from the engine means nothing is pending.
-            Callbacks.Constants.TokenKind h_error = NativeBridge.CreateBlankHandle();
-            if (h_error != Callbacks.Constants.TokenKind.Value0)
+            // Ok from the engine means nothing is pending.
+            Callbacks.Constants.ErrorCode h_error = NativeBridge.CreateBlankHandle();
+            if (h_error != Callbacks.Constants.ErrorCode.Ok)
                 ThrowException(h_error);
             // Clears the recorded exception so that a later success does not still report an old
             // failure.
@@ -381,7 +381,7 @@ namespace HAPI
         /// code. The code used here should match the code that the mapping switch uses to select
         /// this type.
         /// </summary>
-        internal ExceptionBadKBFormat() : base(Callbacks.Constants.TokenKind.Value16)
+        internal ExceptionBadKBFormat() : base(Callbacks.Constants.ErrorCode.BadKBFormat)
         {
         }
 
@@ -405,7 +405,7 @@ namespace HAPI
         /// The message comes from the engine's name and label for the password error code.
         /// </summary>
         internal ExceptionBadKBPassword()
-            : base(Callbacks.Constants.TokenKind.Value13)
+            : base(Callbacks.Constants.ErrorCode.BadKBPassword)
         {
         }
 
@@ -426,7 +426,7 @@ namespace HAPI
         /// The message comes from the engine's name and label for the version error code.
         /// </summary>
         internal ExceptionBadKBVersion()
-            : base(Callbacks.Constants.TokenKind.Value14)
+            : base(Callbacks.Constants.ErrorCode.BadKBVersion)
         {
         }
 
@@ -447,7 +447,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionCaseStateTooLarge()
-            : base(Callbacks.Constants.TokenKind.Value31)
+            : base(Callbacks.Constants.ErrorCode.CaseStateTooLarge)
         {
         }
 
@@ -468,7 +468,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionCGEvidenceIncorporated()
-            : base(Callbacks.Constants.TokenKind.Value26)
+            : base(Callbacks.Constants.ErrorCode.CGEvidenceIncorporated)
         {
         }
 
@@ -489,7 +489,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionCGLIMIDsNotSupported()
-            : base(Callbacks.Constants.TokenKind.Value4)
+            : base(Callbacks.Constants.ErrorCode.CGLIMIDsNotSupported)
         {
         }
 
@@ -511,7 +511,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionChainGraph()
-            : base(Callbacks.Constants.TokenKind.Value19)
+            : base(Callbacks.Constants.ErrorCode.ChainGraph)
         {
 
         }
@@ -532,7 +532,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionCompressed() : base(Callbacks.Constants.TokenKind.Value28)
+        internal ExceptionCompressed() : base(Callbacks.Constants.ErrorCode.Compressed)
         {
         }
 
@@ -553,7 +553,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionComputationFailed()
-            : base(Callbacks.Constants.TokenKind.Value38)
+            : base(Callbacks.Constants.ErrorCode.ComputationFailed)
         {
         }
 
@@ -575,7 +575,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionCyclicFunctionalDependency()
-            : base(Callbacks.Constants.TokenKind.Value8)
+            : base(Callbacks.Constants.ErrorCode.CyclicFunctionalDependency)
         {
 
         }
@@ -599,7 +599,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionCyclicInstanceHierarchy()
-            : base(Callbacks.Constants.TokenKind.Value41)
+            : base(Callbacks.Constants.ErrorCode.CyclicInstanceHierarchy)
         {
 
         }
@@ -621,7 +621,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionCyclicNetwork() : base(Callbacks.Constants.TokenKind.Value7)
+        internal ExceptionCyclicNetwork() : base(Callbacks.Constants.ErrorCode.CyclicNetwork)
         {
 
         }
@@ -642,7 +642,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionDemo() : base(Callbacks.Constants.TokenKind.Value46)
+        internal ExceptionDemo() : base(Callbacks.Constants.ErrorCode.Demo)
         {
         }
 
@@ -663,7 +663,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionDivisionByZero()
-            : base(Callbacks.Constants.TokenKind.Value36)
+            : base(Callbacks.Constants.ErrorCode.DivisionByZero)
         {
         }
 
@@ -684,7 +684,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionEnumeration()
-            : base(Callbacks.Constants.TokenKind.Value20)
+            : base(Callbacks.Constants.ErrorCode.Enumeration)
         {
         }
 
@@ -704,7 +704,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionError() : base(Callbacks.Constants.TokenKind.Value47)
+        internal ExceptionError() : base(Callbacks.Constants.ErrorCode.Error)
         {
         }
 
@@ -725,7 +725,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionExpiredLicense()
-            : base(Callbacks.Constants.TokenKind.Value45)
+            : base(Callbacks.Constants.ErrorCode.ExpiredLicense)
         {
         }
 
@@ -746,7 +746,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionFastRetraction()
-            : base(Callbacks.Constants.TokenKind.Value11)
+            : base(Callbacks.Constants.ErrorCode.FastRetraction)
         {
         }
 
@@ -767,7 +767,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionFunctionalDependency()
-            : base(Callbacks.Constants.TokenKind.Value9)
+            : base(Callbacks.Constants.ErrorCode.FunctionalDependency)
         {
 
         }
@@ -788,7 +788,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionIllegalBinding() : base(Callbacks.Constants.TokenKind.Value42)
+        internal ExceptionIllegalBinding() : base(Callbacks.Constants.ErrorCode.IllegalBinding)
         {
         }
 
@@ -809,7 +809,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInappropriateArguments()
-            : base(Callbacks.Constants.TokenKind.Value37)
+            : base(Callbacks.Constants.ErrorCode.InappropriateArguments)
         {
         }
 
@@ -830,7 +830,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInconsistencyOrUnderflow()
-            : base(Callbacks.Constants.TokenKind.Value24)
+            : base(Callbacks.Constants.ErrorCode.InconsistencyOrUnderflow)
         {
         }
 
@@ -851,7 +851,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInsufficientStateRange()
-            : base(Callbacks.Constants.TokenKind.Value39)
+            : base(Callbacks.Constants.ErrorCode.InsufficientStateRange)
         {
         }
 
@@ -869,10 +869,10 @@ namespace HAPI
     public class ExceptionInvalidEvidence : ExceptionIxsazo
     {
         /// <summary>
-        /// The message comes from the engine text for Value30.
+        /// The message comes from the engine text for InvalidEvidence.
         /// </summary>
         internal ExceptionInvalidEvidence()
-            : base(Callbacks.Constants.TokenKind.Value30)
+            : base(Callbacks.Constants.ErrorCode.InvalidEvidence)
         {
         }
 
@@ -893,7 +893,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInvalidExpression()
-            : base(Callbacks.Constants.TokenKind.Value34)
+            : base(Callbacks.Constants.ErrorCode.InvalidExpression)
         {
 
         }
@@ -915,7 +915,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInvalidLicense()
-            : base(Callbacks.Constants.TokenKind.Value44)
+            : base(Callbacks.Constants.ErrorCode.InvalidLicense)
         {
 
         }
@@ -936,7 +936,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionInvalidName() : base(Callbacks.Constants.TokenKind.Value6)
+        internal ExceptionInvalidName() : base(Callbacks.Constants.ErrorCode.InvalidName)
         {
 
         }
@@ -958,7 +958,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInvalidProbabilityPotential()
-            : base(Callbacks.Constants.TokenKind.Value18)
+            : base(Callbacks.Constants.ErrorCode.InvalidProbabilityPotential)
         {
         }
 
@@ -979,7 +979,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionInvalidStateValues()
-            : base(Callbacks.Constants.TokenKind.Value40)
+            : base(Callbacks.Constants.ErrorCode.InvalidStateValues)
         {
         }
 
@@ -1000,7 +1000,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionIO()
-            : base(Callbacks.Constants.TokenKind.Value2)
+            : base(Callbacks.Constants.ErrorCode.IO)
         {
         }
 
@@ -1021,7 +1021,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionLocale()
-            : base(Callbacks.Constants.TokenKind.Value43)
+            : base(Callbacks.Constants.ErrorCode.Locale)
         {
 
         }
@@ -1042,7 +1042,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionLowDensity() : base(Callbacks.Constants.TokenKind.Value22)
+        internal ExceptionLowDensity() : base(Callbacks.Constants.ErrorCode.LowDensity)
         {
         }
 
@@ -1064,7 +1064,7 @@ namespace HAPI
         /// calls into the engine even though an allocation has already failed.
         /// </summary>
         internal ExceptionMemory()
-            : base(Callbacks.Constants.TokenKind.Value3)
+            : base(Callbacks.Constants.ErrorCode.Memory)
         {
 
         }
@@ -1085,7 +1085,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionNoEquilibrium():base(Callbacks.Constants.TokenKind.Value21)
+        internal ExceptionNoEquilibrium():base(Callbacks.Constants.ErrorCode.NoEquilibrium)
         {
 
         }
@@ -1106,7 +1106,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionNormalization()
-            : base(Callbacks.Constants.TokenKind.Value27)
+            : base(Callbacks.Constants.ErrorCode.Normalization)
         {
 
         }
@@ -1127,7 +1127,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionNotCompiled() : base(Callbacks.Constants.TokenKind.Value17)
+        internal ExceptionNotCompiled() : base(Callbacks.Constants.ErrorCode.NotCompiled)
         {
 
         }
@@ -1151,7 +1151,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionNoValue()
-            : base(Callbacks.Constants.TokenKind.Value32)
+            : base(Callbacks.Constants.ErrorCode.NoValue)
         {
 
         }
@@ -1193,7 +1193,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionOverflow() : base(Callbacks.Constants.TokenKind.Value25)
+        internal ExceptionOverflow() : base(Callbacks.Constants.ErrorCode.Overflow)
         {
 
         }
@@ -1214,7 +1214,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionParse() : base(Callbacks.Constants.TokenKind.Value33)
+        internal ExceptionParse() : base(Callbacks.Constants.ErrorCode.Parse)
         {
 
         }
@@ -1236,7 +1236,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionRounding()
-            : base(Callbacks.Constants.TokenKind.Value12)
+            : base(Callbacks.Constants.ErrorCode.Rounding)
         {
         }
 
@@ -1258,7 +1258,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionSizeTooLarge()
-            : base(Callbacks.Constants.TokenKind.Value10)
+            : base(Callbacks.Constants.ErrorCode.SizeTooLarge)
         {
         }
 
@@ -1279,7 +1279,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionSyntax()
-            : base(Callbacks.Constants.TokenKind.Value35)
+            : base(Callbacks.Constants.ErrorCode.Syntax)
         {
 
         }
@@ -1301,7 +1301,7 @@ namespace HAPI
         /// The message comes from the engine text for this type's code.
         /// </summary>
         internal ExceptionTableTooLarge()
-            : base(Callbacks.Constants.TokenKind.Value29)
+            : base(Callbacks.Constants.ErrorCode.TableTooLarge)
         {
 
         }
@@ -1322,7 +1322,7 @@ namespace HAPI
         /// <summary>
         /// The message comes from the engine text for this type's code.
         /// </summary>
-        internal ExceptionTwice() : base(Callbacks.Constants.TokenKind.Value5)
+        internal ExceptionTwice() : base(Callbacks.Constants.ErrorCode.Twice)
         {
 
         }

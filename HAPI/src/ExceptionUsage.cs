@@ -13,7 +13,7 @@ namespace HAPI
         /// Passes a predefined message token to the base exception instead of free text; used when
         /// no specific message is supplied.
         /// </summary>
-        internal ExceptionUsage() : base (Callbacks.Constants.TokenKind.Value1)
+        internal ExceptionUsage() : base (Callbacks.Constants.ErrorCode.Usage)
         {
         }
         /// <summary>

@@ -13,7 +13,7 @@ namespace HAPI
         /// Uses a predefined message token, so the default text comes from the shared constants
         /// rather than from this class.
         /// </summary>
-        internal ExceptionZeroVariance() : base (Callbacks.Constants.TokenKind.Value23)
+        internal ExceptionZeroVariance() : base (Callbacks.Constants.ErrorCode.ZeroVariance)
         {
         }
         /// <summary>

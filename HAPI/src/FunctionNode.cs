@@ -13,7 +13,7 @@ namespace HAPI
         /// Creates a new native node in the given model; the three constants select the native node
         /// type passed to the base.
         /// </summary>
-        public FunctionNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.ModeKind.Value5, Callbacks.Constants.ResultKind.ValueMinus1A, Callbacks.Constants.StatusCode.Value30)
+        public FunctionNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeCategory.Function, Callbacks.Constants.NodeKind.Other, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         /// <summary>

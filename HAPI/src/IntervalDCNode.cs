@@ -13,13 +13,13 @@ namespace HAPI
         /// <summary>
         /// Creates a new native node; the constant selects the interval subtype.
         /// </summary>
-        public IntervalDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Interval)
         {
         }
         /// <summary>
         /// Reuses an existing node's handle and applies the interval subtype to it.
         /// </summary>
-        public IntervalDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Interval)
         {
         }
         internal unsafe IntervalDCNode(void* pointer) : base(pointer)

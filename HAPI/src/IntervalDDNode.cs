@@ -13,13 +13,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native decision node with the interval subtype constant.
         /// </summary>
-        public IntervalDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Interval)
         {
         }
         /// <summary>
         /// Wraps an existing node's handle as an interval decision node.
         /// </summary>
-        public IntervalDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Interval)
         {
         }
         internal unsafe IntervalDDNode(void* pointer) : base(pointer)

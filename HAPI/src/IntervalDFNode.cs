@@ -13,13 +13,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native function node with the interval subtype.
         /// </summary>
-        public IntervalDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Interval)
         {
         }
         /// <summary>
         /// Reuses the handle of an existing function node.
         /// </summary>
-        public IntervalDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+        public IntervalDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Interval)
         {
         }
         internal unsafe IntervalDFNode(void* pointer) : base(pointer)

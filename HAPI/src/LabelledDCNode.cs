@@ -12,13 +12,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native labelled chance node; the constant selects the labelled subtype.
         /// </summary>
-        public LabelledDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         /// <summary>
         /// Reuses an existing handle as a labelled node.
         /// </summary>
-        public LabelledDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         internal unsafe LabelledDCNode(void* pointer) : base(pointer)

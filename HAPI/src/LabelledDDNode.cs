@@ -12,13 +12,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native labelled decision node.
         /// </summary>
-        public LabelledDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         /// <summary>
         /// Wraps an existing node's handle with the labelled subtype.
         /// </summary>
-        public LabelledDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         internal unsafe LabelledDDNode(void* pointer) : base(pointer)

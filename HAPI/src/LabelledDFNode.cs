@@ -12,13 +12,13 @@ namespace HAPI
         /// <summary>
         /// Creates a native labelled function node.
         /// </summary>
-        public LabelledDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         /// <summary>
         /// Reuses the handle of an existing function node.
         /// </summary>
-        public LabelledDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+        public LabelledDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Labelled)
         {
         }
         internal unsafe LabelledDFNode(void* pointer) : base(pointer)

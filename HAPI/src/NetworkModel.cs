@@ -12,7 +12,7 @@ namespace HAPI
     public abstract class NetworkModel
     {
         /// <summary>
-        /// The numbers are cast straight to LevelKind for the native edge-constraint calls.
+        /// The numbers are cast straight to EdgeConstraint for the native edge-constraint calls.
         /// </summary>
         public enum Constraint : int
         {

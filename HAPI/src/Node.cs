@@ -19,7 +19,7 @@ namespace HAPI {
 		// =====================================================================
 		public enum Category {
 			/// <summary>
-			/// These values match the category switch in FromNativeHandle, where Value5 to Value9
+			/// These values match the category switch in FromNativeHandle, where codes 5 to 9
 			/// pick the function, instance, chance, decision and utility wrappers.
 			/// </summary>
 			H_CATEGORY_FUNCTION = 5,
@@ -89,7 +89,7 @@ namespace HAPI {
 
 		//Constructor only available to MyClass
 		// =====================================================================
-		internal unsafe Node (NetworkModel m, Callbacks.Constants.ModeKind c, Callbacks.Constants.ResultKind k, Callbacks.Constants.StatusCode sk) {
+		internal unsafe Node (NetworkModel m, Callbacks.Constants.NodeCategory c, Callbacks.Constants.NodeKind k, Callbacks.Constants.NodeSubtype sk) {
 			// The model must be non-null and alive before the native node is created inside it.
 			ExceptionIxsazo.ThrowArgumentIsNull (m);
 			ExceptionIxsazo.ThrowArgumentNotAlive (! m.IsAlive ());
@@ -153,8 +153,8 @@ namespace HAPI {
 				return null;
 			}
 			Node node;
-			Callbacks.Constants.ResultKind sk;
-			Callbacks.Constants.StatusCode k;
+			Callbacks.Constants.NodeKind sk;
+			Callbacks.Constants.NodeSubtype k;
 			// -1 means no wrapper is registered yet; any other value is a registry key written by
 			// Init.
 			int userData = NativeBridge.GetNodeStateCount (hNode);
@@ -165,23 +165,23 @@ namespace HAPI {
 			} else {
 				// Unregistered node: picks the concrete wrapper from category, then kind, then
 				// subtype; each constructor registers itself through Init.
-				Callbacks.Constants.ModeKind c = NativeBridge.GetNodeCategory (hNode);
+				Callbacks.Constants.NodeCategory c = NativeBridge.GetNodeCategory (hNode);
 				switch (c) {
-					case Callbacks.Constants.ModeKind.Value5: // H_CATEGORY_FUNCTION:
+					case Callbacks.Constants.NodeCategory.Function: // H_CATEGORY_FUNCTION:
 						sk = NativeBridge.GetNodeKind (hNode);
 						switch (sk) {
-							case Callbacks.Constants.ResultKind.ValueMinus1A: // H_SUBKIND_FUNCTION:
+							case Callbacks.Constants.NodeKind.Other: // H_SUBKIND_FUNCTION:
 								node = new FunctionNode (hNode);
 								break;
-							case Callbacks.Constants.ResultKind.Value0: // H_SUBKIND_DISCRETE:
+							case Callbacks.Constants.NodeKind.Discrete: // H_SUBKIND_DISCRETE:
 								k = NativeBridge.GetNodeSubtype (hNode);
 								// Subtypes 30 to 33 select labelled, boolean, numbered and
 								// interval wrappers; the same mapping recurs for chance and
 								// decision nodes.
-								if (k == Callbacks.Constants.StatusCode.Value30) node	= new LabelledDFNode (hNode);
-								else if (k == Callbacks.Constants.StatusCode.Value31) node = new BooleanDFNode (hNode);
-								else if (k == Callbacks.Constants.StatusCode.Value32) node = new NumberedDFNode (hNode);
-								else if (k == Callbacks.Constants.StatusCode.Value33) node = new IntervalDFNode (hNode);
+								if (k == Callbacks.Constants.NodeSubtype.Labelled) node	= new LabelledDFNode (hNode);
+								else if (k == Callbacks.Constants.NodeSubtype.Boolean) node = new BooleanDFNode (hNode);
+								else if (k == Callbacks.Constants.NodeSubtype.Numbered) node = new NumberedDFNode (hNode);
+								else if (k == Callbacks.Constants.NodeSubtype.Interval) node = new IntervalDFNode (hNode);
 								else {
 									// ThrowException raises any pending native error;
 									// ExceptionError covers the case where none was set.
@@ -194,24 +194,24 @@ namespace HAPI {
 								throw new ExceptionError ();
 						}
 						break;
-					case Callbacks.Constants.ModeKind.Value6: // H_CATEGORY_INSTANCE:
+					case Callbacks.Constants.NodeCategory.Instance: // H_CATEGORY_INSTANCE:
 						node = new InstanceNode (hNode);
 						break;
-					case Callbacks.Constants.ModeKind.Value7: // H_CATEGORY_CHANCE:
+					case Callbacks.Constants.NodeCategory.Chance: // H_CATEGORY_CHANCE:
 						sk = NativeBridge.GetNodeKind (hNode);
 						switch (sk) {
-							case Callbacks.Constants.ResultKind.Value0: // H_SUBKIND_DISCRETE:
+							case Callbacks.Constants.NodeKind.Discrete: // H_SUBKIND_DISCRETE:
 								k = NativeBridge.GetNodeSubtype (hNode);
-								if (k == Callbacks.Constants.StatusCode.Value30)	node = new LabelledDCNode (hNode);
-								else if (k == Callbacks.Constants.StatusCode.Value31) node = new BooleanDCNode (hNode);
-								else if (k == Callbacks.Constants.StatusCode.Value32) node = new NumberedDCNode (hNode);
-								else if (k == Callbacks.Constants.StatusCode.Value33) node = new IntervalDCNode (hNode);
+								if (k == Callbacks.Constants.NodeSubtype.Labelled)	node = new LabelledDCNode (hNode);
+								else if (k == Callbacks.Constants.NodeSubtype.Boolean) node = new BooleanDCNode (hNode);
+								else if (k == Callbacks.Constants.NodeSubtype.Numbered) node = new NumberedDCNode (hNode);
+								else if (k == Callbacks.Constants.NodeSubtype.Interval) node = new IntervalDCNode (hNode);
 								else {
 									ExceptionIxsazo.ThrowException();
 									throw new ExceptionError();
 								}
 								break;
-							case Callbacks.Constants.ResultKind.Value1: // H_SUBKIND_CONTINUOUS:
+							case Callbacks.Constants.NodeKind.Continuous: // H_SUBKIND_CONTINUOUS:
 								node = new ContinuousChanceNode (hNode);
 								break;
 							default:
@@ -219,25 +219,25 @@ namespace HAPI {
 								throw new ExceptionError ();
 						}
 						break;
-					case Callbacks.Constants.ModeKind.Value8: // H_CATEGORY_DECISION :
+					case Callbacks.Constants.NodeCategory.Decision: // H_CATEGORY_DECISION :
 						sk = NativeBridge.GetNodeKind (hNode);
 						// Decision nodes are accepted only with discrete kind; anything else is an
 						// error.
-						if (sk != Callbacks.Constants.ResultKind.Value0) {
+						if (sk != Callbacks.Constants.NodeKind.Discrete) {
 							ExceptionIxsazo.ThrowException();
 							throw new ExceptionError();
 						}
 						k = NativeBridge.GetNodeSubtype (hNode);
-						if (k == Callbacks.Constants.StatusCode.Value30)	node = new LabelledDDNode (hNode);
-						else if (k == Callbacks.Constants.StatusCode.Value31) node = new BooleanDDNode (hNode);
-						else if (k == Callbacks.Constants.StatusCode.Value32) node = new NumberedDDNode (hNode);
-						else if (k == Callbacks.Constants.StatusCode.Value33) node = new IntervalDDNode (hNode);
+						if (k == Callbacks.Constants.NodeSubtype.Labelled)	node = new LabelledDDNode (hNode);
+						else if (k == Callbacks.Constants.NodeSubtype.Boolean) node = new BooleanDDNode (hNode);
+						else if (k == Callbacks.Constants.NodeSubtype.Numbered) node = new NumberedDDNode (hNode);
+						else if (k == Callbacks.Constants.NodeSubtype.Interval) node = new IntervalDDNode (hNode);
 						else {
 							ExceptionIxsazo.ThrowException();
 							throw new ExceptionError();
 						}
 						break;
-					case Callbacks.Constants.ModeKind.Value9: // H_CATEGORY_UTILITY:
+					case Callbacks.Constants.NodeCategory.Utility: // H_CATEGORY_UTILITY:
 						node = new UtilityNode (hNode);
 						break;
 					// Category not handled here; raise the native error, or a generic one if none
@@ -541,7 +541,7 @@ namespace HAPI {
 		public unsafe void SetEdgeConstraint (Node node, NetworkModel.Constraint constraint) {
 			ExceptionIxsazo.ThrowArgumentIsNull (node);
 			ExceptionIxsazo.ThrowArgumentNotAlive(! node.IsAlive());
-			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeRelation (GetNativeHandle (), node.GetNativeHandle (), (Callbacks.Constants.LevelKind) constraint));
+			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeRelation (GetNativeHandle (), node.GetNativeHandle (), (Callbacks.Constants.EdgeConstraint) constraint));
 		}
 
 		// SetLabel

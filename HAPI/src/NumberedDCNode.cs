@@ -11,8 +11,8 @@ namespace HAPI {
   public class NumberedDCNode : DiscreteChanceNode, NumericDiscreteNode {
 
     /** @cond */
-    public NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
-    public NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Numbered) { }
+    public NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Numbered) { }
     internal unsafe NumberedDCNode(void* h) : base(h) { }
     /** @endcond */
 

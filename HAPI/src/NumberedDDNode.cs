@@ -11,8 +11,8 @@ namespace HAPI {
   public class NumberedDDNode : DiscreteDecisionNode, NumericDiscreteNode {
 
     /** @cond */
-    public NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
-    public NumberedDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Numbered) { }
+    public NumberedDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Numbered) { }
     internal unsafe NumberedDDNode(void* h) : base(h) { }
     /** @endcond */
 

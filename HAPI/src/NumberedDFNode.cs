@@ -11,8 +11,8 @@ namespace HAPI {
   public class NumberedDFNode : DiscreteFunctionNode, NumericDiscreteNode {
 
     /** @cond */
-    public NumberedDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32) { }
-    public NumberedDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32) { }
+    public NumberedDFNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Numbered) { }
+    public NumberedDFNode(DiscreteFunctionNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Numbered) { }
     internal unsafe NumberedDFNode(void* h) : base(h) { }
     /** @endcond */
 

@@ -29,7 +29,7 @@ namespace HAPI
 		/// Creates a new native utility node in the given network, using fixed construction codes.
 		/// </summary>
 		public UtilityNode( NetworkModel belongsTo )
-			: base( belongsTo, Callbacks.Constants.ModeKind.Value9, Callbacks.Constants.ResultKind.ValueMinus1A, Callbacks.Constants.StatusCode.Value30 )
+			: base( belongsTo, Callbacks.Constants.NodeCategory.Utility, Callbacks.Constants.NodeKind.Other, Callbacks.Constants.NodeSubtype.Labelled )
 		{
 		}
 

@@ -5,9 +5,9 @@ using BayesNet.Interop;
 using ObjectHandle = Callbacks.ObjectHandle;
 using HandleRegistry = Callbacks.HandleRegistry;
 using NotifyCallback = Callbacks.NotifyCallback;
-using PhaseKind = Callbacks.Constants.PhaseKind;
-using OptionKind = Callbacks.Constants.OptionKind;
-using FlagKind = Callbacks.Constants.FlagKind;
+using EquilibriumKind = Callbacks.Constants.EquilibriumKind;
+using EvidenceModeKind = Callbacks.Constants.EvidenceModeKind;
+using TriangulationKind = Callbacks.Constants.TriangulationKind;
 namespace HAPI
 {
     [Guid("3070798c-eb88-83ae-0549-265b6ac20d2b")]
@@ -19,13 +19,13 @@ namespace HAPI
         /// including NONE and undefined casts, falls through to the NONE slot, so an out-of-range
         /// enum never reaches native code unchanged.
         /// </summary>
-        internal static PhaseKind toC(Equilibrium eq)
+        internal static EquilibriumKind toC(Equilibrium eq)
         {
             switch (eq)
             {
-                case Domain.Equilibrium.H_EQUILIBRIUM_SUM: return PhaseKind.Value11;
-                case Domain.Equilibrium.H_EQUILIBRIUM_MAX: return PhaseKind.Value12;
-                default: return PhaseKind.Value10;
+                case Domain.Equilibrium.H_EQUILIBRIUM_SUM: return EquilibriumKind.Sum;
+                case Domain.Equilibrium.H_EQUILIBRIUM_MAX: return EquilibriumKind.Max;
+                default: return EquilibriumKind.None;
             }
         }
 
@@ -34,11 +34,11 @@ namespace HAPI
         /// value is treated as fast retraction rather than rejected. The enum's numeric value, 20
         /// or 21, is passed through as the option kind.
         /// </summary>
-        internal static OptionKind toC(EvidenceMode mode)
+        internal static EvidenceModeKind toC(EvidenceMode mode)
         {
             return mode != EvidenceMode.H_EVIDENCE_MODE_NORMAL
-                ? (OptionKind)EvidenceMode.H_EVIDENCE_MODE_FAST_RETRACTION
-                : (OptionKind)EvidenceMode.H_EVIDENCE_MODE_NORMAL;
+                ? (EvidenceModeKind)EvidenceMode.H_EVIDENCE_MODE_FAST_RETRACTION
+                : (EvidenceModeKind)EvidenceMode.H_EVIDENCE_MODE_NORMAL;
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace HAPI
 
         public unsafe void Triangulate(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.ApplyModelPolicy(GetNativeHandle(), (FlagKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.ApplyModelPolicy(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe void TriangulateWithOrder(global::HAPI.NodeList order)
@@ -817,12 +817,12 @@ namespace HAPI
 
         public unsafe void TriangulateDBN(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelPolicy(GetNativeHandle(), (FlagKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelPolicy(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe void TriangulateDBNForBK(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.CheckModelPolicy(GetNativeHandle(), (FlagKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.CheckModelPolicy(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe long GetDBNWindowOffset()
@@ -901,7 +901,7 @@ namespace HAPI
         }
 
         /// <summary>
-        /// The numeric values are cast straight to OptionKind, so they must stay equal to the
+        /// The numeric values are cast straight to EvidenceModeKind, so they must stay equal to the
         /// native option codes.
         /// </summary>
         public enum EvidenceMode : int
@@ -911,8 +911,8 @@ namespace HAPI
         }
 
         /// <summary>
-        /// Each value is cast directly to FlagKind for the native triangulation calls, so the
-        /// numbers must match the native codes.
+        /// Each value is cast directly to TriangulationKind for the native triangulation calls, so
+        /// the numbers must match the native codes.
         /// </summary>
         public enum TriangulationMethod : int
         {

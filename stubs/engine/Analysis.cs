@@ -263,7 +263,7 @@ namespace BayesNet.Interop
         /// positive and at least min, most probable first (ties in the order of the states). Nodes
         /// of different junction trees are independent, so each tree's part is found apart.
         /// </summary>
-        private static NativeTokenKind FindMap(Network network, List<NodeObj> nodes, double min, List<MapConfiguration> found)
+        private static NativeErrorCode FindMap(Network network, List<NodeObj> nodes, double min, List<MapConfiguration> found)
         {
             List<MapConfiguration> partial = new List<MapConfiguration>();
             MapConfiguration empty = new MapConfiguration();
@@ -293,7 +293,7 @@ namespace BayesNet.Interop
                 }
                 if (size > MaxConfigurations)
                 {
-                    return NativeTokenKind.SizeTooLarge;
+                    return NativeErrorCode.SizeTooLarge;
                 }
                 double[] marginal = new double[size];
                 int[] states = new int[tree.Discrete.Count];
@@ -315,7 +315,7 @@ namespace BayesNet.Interop
                         {
                             if (next.Count == MaxConfigurations)
                             {
-                                return NativeTokenKind.SizeTooLarge;
+                                return NativeErrorCode.SizeTooLarge;
                             }
                             MapConfiguration d = new MapConfiguration();
                             d.States = (int[])c.States.Clone();
@@ -342,7 +342,7 @@ namespace BayesNet.Interop
                 return order;
             });
             found.AddRange(partial);
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         // Explanations.
@@ -405,7 +405,7 @@ namespace BayesNet.Interop
         /// X != x when there is no Y; best first. Subsets that neither hypothesis allows are left
         /// out.
         /// </summary>
-        private static NativeTokenKind Explain(NodeObj x, int xs, NodeObj y, int ys, long max, List<Explanation> found)
+        private static NativeErrorCode Explain(NodeObj x, int xs, NodeObj y, int ys, long max, List<Explanation> found)
         {
             JunctionTreeObj tx = TreeOf(x);
             JunctionTreeObj ty = y == null ? tx : TreeOf(y);
@@ -415,13 +415,13 @@ namespace BayesNet.Interop
             double h2 = y == null ? Mass(tx, priorX, x, xs, true) : Mass(ty, priorY, y, ys, false);
             if (!(h1 > 0 && h2 > 0))
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
             List<NodeObj> evidence = new List<NodeObj>();
             foreach (NodeObj n in x.Home.Nodes)
             {
                 JunctionTreeObj t = TreeOf(n);
-                if (n != x && n != y && n.EvidenceEntered && (t == tx || t == ty) && n.Category != NativeModeKind.Utility)
+                if (n != x && n != y && n.EvidenceEntered && (t == tx || t == ty) && n.Category != NativeNodeCategory.Utility)
                 {
                     evidence.Add(n);
                 }
@@ -465,7 +465,7 @@ namespace BayesNet.Interop
             }
             ranks.Sort((a, b) => all[a].Score != all[b].Score ? all[b].Score.CompareTo(all[a].Score) : a.CompareTo(b));
             found.AddRange(ranks.ConvertAll(j => all[j]));
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         private static void Subsets(List<NodeObj> items, int size, int from, List<NodeObj> chosen, Action<List<NodeObj>> visit)
@@ -487,7 +487,7 @@ namespace BayesNet.Interop
 
         private static bool HasParameters(NodeObj n)
         {
-            return n.IsDiscrete && n.Category == NativeModeKind.Chance;
+            return n.IsDiscrete && n.Category == NativeNodeCategory.Chance;
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace BayesNet.Interop
         /// X's table set to ones; the weight of the configurations through each entry of X's table
         /// then makes both probabilities linear in any one parameter.
         /// </summary>
-        private static NativeTokenKind Sensitivity(Network network, List<NodeObj> outputs, int[] states, List<SensitivityOutput> found)
+        private static NativeErrorCode Sensitivity(Network network, List<NodeObj> outputs, int[] states, List<SensitivityOutput> found)
         {
             HashSet<NodeObj> hard = new HashSet<NodeObj>(), soft = new HashSet<NodeObj>();
             EvidenceNodes(network, hard, soft);
@@ -582,7 +582,7 @@ namespace BayesNet.Interop
                     double evidence = Weigh(saved, through);
                     if (!(evidence > 0))
                     {
-                        return NativeTokenKind.InconsistencyOrUnderflow;
+                        return NativeErrorCode.InconsistencyOrUnderflow;
                     }
                     for (int j = 0; j < here.Count; j++)
                     {
@@ -600,7 +600,7 @@ namespace BayesNet.Interop
                 }
             }
             found.AddRange(results);
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         private static double Weigh(double[] table, double[] through)
@@ -726,7 +726,7 @@ namespace BayesNet.Interop
         /// The value of a real-valued function node in the states and values the last Simulate
         /// sampled for the nodes it rests on; the usage error when one of them has no sample.
         /// </summary>
-        private static NativeTokenKind SampledFunctionValue(NodeObj n, out double value)
+        private static NativeErrorCode SampledFunctionValue(NodeObj n, out double value)
         {
             value = 0;
             List<NodeObj> discrete = new List<NodeObj>();
@@ -738,7 +738,7 @@ namespace BayesNet.Interop
             {
                 if (!d.HasSample)
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
                 states[d] = d.SampledState;
             }
@@ -746,7 +746,7 @@ namespace BayesNet.Interop
             {
                 if (!c.HasSample)
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
                 values[c] = c.SampledValue;
             }

@@ -32,7 +32,7 @@ namespace BayesNet.Interop
         public List<double> Means = new List<double>();
         public List<double> Variances = new List<double>();
         public List<double> Values = new List<double>();
-        public List<NativeTokenKind> ValueResults = new List<NativeTokenKind>();
+        public List<NativeErrorCode> ValueResults = new List<NativeErrorCode>();
     }
 
     internal sealed class TableCopy
@@ -78,7 +78,7 @@ namespace BayesNet.Interop
             Network network = Find<Network>(domain);
             if (network != null && network.Slices == 0)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return network;
@@ -141,7 +141,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Moves the window delta slices on and propagates the evidence left in it.
         /// </summary>
-        private static NativeTokenKind MoveWindow(Network network, ulong delta)
+        private static NativeErrorCode MoveWindow(Network network, ulong delta)
         {
             if (network.Offset == 0)
             {
@@ -151,8 +151,8 @@ namespace BayesNet.Interop
             Dictionary<NodeObj, Evidence> evidence = SaveEvidence(network);
             for (ulong step = 0; step < delta; step++)
             {
-                NativeTokenKind result = Carry(network, 1, true);
-                if (result != NativeTokenKind.Ok)
+                NativeErrorCode result = Carry(network, 1, true);
+                if (result != NativeErrorCode.Ok)
                 {
                     RestoreInterface(before);
                     RestoreEvidence(evidence);
@@ -181,13 +181,13 @@ namespace BayesNet.Interop
             foreach (JunctionTreeObj tree in network.Trees)
             {
                 Initialise(tree);
-                NativeTokenKind result = Propagate(tree, NativePhaseKind.Sum, NativeOptionKind.Normal);
-                if (result != NativeTokenKind.Ok)
+                NativeErrorCode result = Propagate(tree, NativeEquilibriumKind.Sum, NativeEvidenceModeKind.Normal);
+                if (result != NativeErrorCode.Ok)
                 {
                     return result;
                 }
             }
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The results of the next count time points after the window, given the evidence.
         /// </summary>
-        private static NativeTokenKind Predict(Network network, ulong count)
+        private static NativeErrorCode Predict(Network network, ulong count)
         {
             List<TableCopy> tables = CopyInterface(network);
             Dictionary<NodeObj, Evidence> evidence = SaveEvidence(network);
@@ -223,9 +223,9 @@ namespace BayesNet.Interop
             List<Snapshot> memories = network.Trees.ConvertAll(t => t.Memory);
             List<bool> changed = network.Trees.ConvertAll(t => t.TablesChanged);
             ClearPredictions(network);
-            NativeTokenKind result = Carry(network, network.Slices, true);
+            NativeErrorCode result = Carry(network, network.Slices, true);
             ulong made = 0;
-            while (result == NativeTokenKind.Ok && made < count)
+            while (result == NativeErrorCode.Ok && made < count)
             {
                 foreach (NodeObj n in network.Nodes)
                 {
@@ -239,7 +239,7 @@ namespace BayesNet.Interop
                     priors[tree] = prior;
                     foreach (NodeObj n in tree.Nodes)
                     {
-                        NodeResults(tree, prior, NativePhaseKind.Sum, n);
+                        NodeResults(tree, prior, NativeEquilibriumKind.Sum, n);
                     }
                 }
                 for (int t = 0; t < network.Slices && made < count; t++, made++)
@@ -277,7 +277,7 @@ namespace BayesNet.Interop
                 network.Trees[i].Memory = memories[i];
                 network.Trees[i].TablesChanged = changed[i];
             }
-            if (result != NativeTokenKind.Ok)
+            if (result != NativeErrorCode.Ok)
             {
                 ClearPredictions(network);
             }
@@ -304,7 +304,7 @@ namespace BayesNet.Interop
         /// The expected value of a real-valued function node under the prior of each junction
         /// tree (the trees are independent without evidence).
         /// </summary>
-        private static NativeTokenKind ExpectedFunctionValue(NodeObj n, Dictionary<JunctionTreeObj, Posterior> priors, out double value)
+        private static NativeErrorCode ExpectedFunctionValue(NodeObj n, Dictionary<JunctionTreeObj, Posterior> priors, out double value)
         {
             value = 0;
             List<NodeObj> discrete = new List<NodeObj>();
@@ -318,7 +318,7 @@ namespace BayesNet.Interop
                 JunctionTreeObj tree = TreeOf(input);
                 if (tree == null || !priors.ContainsKey(tree))
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
                 if (!trees.Contains(tree))
                 {
@@ -331,13 +331,13 @@ namespace BayesNet.Interop
                 List<InputAtom> list = AtomsOf(tree, priors[tree], discrete.FindAll(d => TreeOf(d) == tree), continuous.FindAll(c => TreeOf(c) == tree));
                 if (list == null)
                 {
-                    return NativeTokenKind.InconsistencyOrUnderflow;
+                    return NativeErrorCode.InconsistencyOrUnderflow;
                 }
                 atoms.Add(list);
             }
             double sum = 0;
-            NativeTokenKind result = SumOverAtoms(n, trees, atoms, discrete, continuous, 0, new List<InputAtom>(), 1, ref sum);
-            value = result == NativeTokenKind.Ok ? sum : 0;
+            NativeErrorCode result = SumOverAtoms(n, trees, atoms, discrete, continuous, 0, new List<InputAtom>(), 1, ref sum);
+            value = result == NativeErrorCode.Ok ? sum : 0;
             return result;
         }
 
@@ -391,21 +391,21 @@ namespace BayesNet.Interop
         /// Adds to sum the expected value over each combination of one atom per tree, from the
         /// tree at index on, weighted by the product of their weights.
         /// </summary>
-        private static NativeTokenKind SumOverAtoms(NodeObj n, List<JunctionTreeObj> trees, List<List<InputAtom>> atoms, List<NodeObj> discrete, List<NodeObj> continuous, int index, List<InputAtom> chosen, double weight, ref double sum)
+        private static NativeErrorCode SumOverAtoms(NodeObj n, List<JunctionTreeObj> trees, List<List<InputAtom>> atoms, List<NodeObj> discrete, List<NodeObj> continuous, int index, List<InputAtom> chosen, double weight, ref double sum)
         {
             if (index < trees.Count)
             {
                 foreach (InputAtom atom in atoms[index])
                 {
                     chosen.Add(atom);
-                    NativeTokenKind result = SumOverAtoms(n, trees, atoms, discrete, continuous, index + 1, chosen, weight * atom.Weight, ref sum);
+                    NativeErrorCode result = SumOverAtoms(n, trees, atoms, discrete, continuous, index + 1, chosen, weight * atom.Weight, ref sum);
                     chosen.RemoveAt(chosen.Count - 1);
-                    if (result != NativeTokenKind.Ok)
+                    if (result != NativeErrorCode.Ok)
                     {
                         return result;
                     }
                 }
-                return NativeTokenKind.Ok;
+                return NativeErrorCode.Ok;
             }
             Dictionary<NodeObj, int> states = new Dictionary<NodeObj, int>();
             List<NodeObj> order = new List<NodeObj>();
@@ -445,7 +445,7 @@ namespace BayesNet.Interop
         /// nodes in order are jointly Gaussian: the mean plus a Cholesky factor times a grid of
         /// Gauss-Hermite points (one point for a direction without variance).
         /// </summary>
-        private static NativeTokenKind Quadrature(NodeObj n, Dictionary<NodeObj, int> states, List<NodeObj> order, double[] mean, double[,] covariance, double weight, ref double sum)
+        private static NativeErrorCode Quadrature(NodeObj n, Dictionary<NodeObj, int> states, List<NodeObj> order, double[] mean, double[,] covariance, double weight, ref double sum)
         {
             int m = order.Count;
             double[,] factor = Cholesky(covariance);
@@ -482,8 +482,8 @@ namespace BayesNet.Interop
                     values[order[r]] = x;
                 }
                 double v;
-                NativeTokenKind result = FunctionValueGiven(n, states, values, out v);
-                if (result != NativeTokenKind.Ok)
+                NativeErrorCode result = FunctionValueGiven(n, states, values, out v);
+                if (result != NativeErrorCode.Ok)
                 {
                     return result;
                 }
@@ -495,7 +495,7 @@ namespace BayesNet.Interop
                 }
                 if (d == m)
                 {
-                    return NativeTokenKind.Ok;
+                    return NativeErrorCode.Ok;
                 }
             }
         }
@@ -559,7 +559,7 @@ namespace BayesNet.Interop
         /// Puts in the interface's tables the distribution of its tracks' nodes in the given slice
         /// (from 1), given the evidence up to that slice (or none).
         /// </summary>
-        private static NativeTokenKind Carry(Network network, int slice, bool evidence)
+        private static NativeErrorCode Carry(Network network, int slice, bool evidence)
         {
             Dictionary<NodeObj, Evidence> saved = SaveEvidence(network);
             foreach (NodeObj n in network.Nodes)
@@ -572,7 +572,7 @@ namespace BayesNet.Interop
             }
             List<NodeObj> targets = network.Interface.ConvertAll(n => n.Track.Nodes[slice - 1]);
             Dictionary<JunctionTreeObj, TableObj> marginals = new Dictionary<JunctionTreeObj, TableObj>();
-            NativeTokenKind result = NativeTokenKind.Ok;
+            NativeErrorCode result = NativeErrorCode.Ok;
             foreach (JunctionTreeObj tree in network.Trees)
             {
                 List<NodeObj> discrete = new List<NodeObj>();
@@ -592,7 +592,7 @@ namespace BayesNet.Interop
                 Posterior posterior = Enumerate(tree, true);
                 if (!(posterior.Total > 0))
                 {
-                    result = NativeTokenKind.InconsistencyOrUnderflow;
+                    result = NativeErrorCode.InconsistencyOrUnderflow;
                     break;
                 }
                 Posterior last = tree.Last;
@@ -601,7 +601,7 @@ namespace BayesNet.Interop
                 tree.Last = last;
             }
             RestoreEvidence(saved);
-            if (result == NativeTokenKind.Ok)
+            if (result == NativeErrorCode.Ok)
             {
                 bool factored = TriangulatedForBK(network);
                 foreach (NodeObj n in network.Interface)

@@ -40,17 +40,17 @@ namespace BayesNet.Interop
                 NetToken name = text.Word("a class name");
                 if (!validName.IsMatch(name.Text))
                 {
-                    throw new NetTextError(name.Line, Describe(NativeTokenKind.InvalidName));
+                    throw new NetTextError(name.Line, Describe(NativeErrorCode.InvalidName));
                 }
                 if (ClassByName(collection, name.Text) != null)
                 {
-                    throw new NetTextError(name.Line, Describe(NativeTokenKind.Twice));
+                    throw new NetTextError(name.Line, Describe(NativeErrorCode.Twice));
                 }
                 Network c = AddClass(collection, name.Text);
                 read.Add(c);
                 text.Expect(NetTokenKind.Open, "'{'");
                 ReadNetworkBody(text, c, false);
-                foreach (NodeObj n in c.Nodes.FindAll(n => n.Category == NativeModeKind.Instance))
+                foreach (NodeObj n in c.Nodes.FindAll(n => n.Category == NativeNodeCategory.Instance))
                 {
                     foreach (NodeObj output in n.InstanceOf.Outputs)
                     {
@@ -99,7 +99,7 @@ namespace BayesNet.Interop
             List<Network> order = new List<Network>();
             while (order.Count < collection.Classes.Count)
             {
-                order.Add(collection.Classes.Find(c => !order.Contains(c) && c.Nodes.TrueForAll(n => n.Category != NativeModeKind.Instance || order.Contains(n.InstanceOf))));
+                order.Add(collection.Classes.Find(c => !order.Contains(c) && c.Nodes.TrueForAll(n => n.Category != NativeNodeCategory.Instance || order.Contains(n.InstanceOf))));
             }
             StringBuilder text = new StringBuilder();
             try
@@ -231,7 +231,7 @@ namespace BayesNet.Interop
         {
             NetToken at = text.Peek();
             NodeObj instance = ReadNodeName(text, home);
-            if (instance.Category != NativeModeKind.Instance)
+            if (instance.Category != NativeNodeCategory.Instance)
             {
                 throw new NetTextError(at.Line, "'" + instance.Name + "' is not an instance node");
             }
@@ -241,7 +241,7 @@ namespace BayesNet.Interop
         private static void Rename(NodeObj n, NetToken name)
         {
             sbyte* nativeName = ToNativeString(name.Text);
-            NativeTokenKind code = GetNodeOutcomeByName((NativeRecord576*)n.Self, nativeName);
+            NativeErrorCode code = GetNodeOutcomeByName((NativeRecord576*)n.Self, nativeName);
             FreeNativeString(nativeName);
             Check(code, name);
         }
@@ -292,7 +292,7 @@ namespace BayesNet.Interop
             {
                 return;
             }
-            if (node.Category == NativeModeKind.Instance)
+            if (node.Category == NativeNodeCategory.Instance)
             {
                 text.Append("    instance ").Append(node.Name).Append(' ').Append(node.InstanceOf.Name);
             }
@@ -332,7 +332,7 @@ namespace BayesNet.Interop
             WriteNames(text, "outputs", network.Outputs);
             foreach (NodeObj n in network.Nodes)
             {
-                if (n.Category != NativeModeKind.Instance)
+                if (n.Category != NativeNodeCategory.Instance)
                 {
                     continue;
                 }

@@ -70,11 +70,11 @@ namespace BayesNet.Interop
             domain.Slices = slices;
             Allocate(domain, sizeof(NativeRecord2112));
             domain.Attributes = CopyAttributes(c.Attributes);
-            NativeTokenKind result = NativeTokenKind.Ok;
+            NativeErrorCode result = NativeErrorCode.Ok;
             Dictionary<string, Dictionary<NodeObj, NodeObj>> previous = null;
             Dictionary<string, DbnTrack> tracks = new Dictionary<string, DbnTrack>();
             List<KeyValuePair<NodeObj, string>> initial = new List<KeyValuePair<NodeObj, string>>();
-            for (int t = slices == 0 ? 0 : 1; t <= slices && result == NativeTokenKind.Ok; t++)
+            for (int t = slices == 0 ? 0 : 1; t <= slices && result == NativeErrorCode.Ok; t++)
             {
                 Unfolding u = new Unfolding();
                 u.Domain = domain;
@@ -92,15 +92,15 @@ namespace BayesNet.Interop
                 }
                 previous = u.Maps;
             }
-            if (result == NativeTokenKind.Ok && slices > 0)
+            if (result == NativeErrorCode.Ok && slices > 0)
             {
                 ChainInterface(domain, tracks, initial);
             }
-            if (result == NativeTokenKind.Ok && IsCyclic(domain))
+            if (result == NativeErrorCode.Ok && IsCyclic(domain))
             {
-                result = NativeTokenKind.CyclicNetwork;
+                result = NativeErrorCode.CyclicNetwork;
             }
-            if (result != NativeTokenKind.Ok)
+            if (result != NativeErrorCode.Ok)
             {
                 DeleteNetwork(domain);
                 Fail(result);
@@ -114,21 +114,21 @@ namespace BayesNet.Interop
         /// Unfolds class c reached through the instance nodes of path (outermost first), with its
         /// inputs bound to the domain nodes given in bindings.
         /// </summary>
-        private static NativeTokenKind UnfoldClass(Unfolding u, Network c, List<NodeObj> path, string key, string prefix, Dictionary<NodeObj, NodeObj> bindings)
+        private static NativeErrorCode UnfoldClass(Unfolding u, Network c, List<NodeObj> path, string key, string prefix, Dictionary<NodeObj, NodeObj> bindings)
         {
             Dictionary<NodeObj, NodeObj> map = new Dictionary<NodeObj, NodeObj>();
             u.Maps[key] = map;
             List<NodeObj> copied = new List<NodeObj>();
             foreach (NodeObj n in c.Nodes)
             {
-                if (n.Category == NativeModeKind.Instance)
+                if (n.Category == NativeNodeCategory.Instance)
                 {
                     continue;
                 }
                 bool temporal = n.TemporalMaster != null;
                 if ((n.Master != null || temporal || bindings.ContainsKey(n)) && n.Parents.Count > 0)
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
                 NodeObj actual;
                 if (n.Master != null)
@@ -178,10 +178,10 @@ namespace BayesNet.Interop
             HashSet<NodeObj> done = new HashSet<NodeObj>();
             foreach (NodeObj n in c.Nodes)
             {
-                if (n.Category == NativeModeKind.Instance)
+                if (n.Category == NativeNodeCategory.Instance)
                 {
-                    NativeTokenKind result = UnfoldInstance(u, n, map, path, key, prefix, busy, done);
-                    if (result != NativeTokenKind.Ok)
+                    NativeErrorCode result = UnfoldInstance(u, n, map, path, key, prefix, busy, done);
+                    if (result != NativeErrorCode.Ok)
                     {
                         return result;
                     }
@@ -195,12 +195,12 @@ namespace BayesNet.Interop
                     NodeObj q;
                     if (!map.TryGetValue(parent, out q) || q.Kind != parent.Kind || copy.Parents.Contains(q))
                     {
-                        return NativeTokenKind.Usage;
+                        return NativeErrorCode.Usage;
                     }
                     copy.Parents.Add(q);
                     q.Children.Add(copy);
                 }
-                foreach (KeyValuePair<NodeObj, NativeLevelKind> constraint in n.Constraints)
+                foreach (KeyValuePair<NodeObj, NativeEdgeConstraint> constraint in n.Constraints)
                 {
                     if (copied.Contains(constraint.Key))
                     {
@@ -213,7 +213,7 @@ namespace BayesNet.Interop
                     {
                         if (map[n.Table.Nodes[k]].States != n.Table.Dims[k])
                         {
-                            return NativeTokenKind.Usage;
+                            return NativeErrorCode.Usage;
                         }
                     }
                     CopyTable(n, copy, map);
@@ -223,7 +223,7 @@ namespace BayesNet.Interop
                     CopyModel(n.Model, copy, map);
                 }
             }
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         /// <summary>
@@ -271,24 +271,24 @@ namespace BayesNet.Interop
         /// while its inputs are being found depends on itself. The instance path's key is the
         /// outer key followed by the instance node's address.
         /// </summary>
-        private static NativeTokenKind UnfoldInstance(Unfolding u, NodeObj instance, Dictionary<NodeObj, NodeObj> map, List<NodeObj> path, string key, string prefix, HashSet<NodeObj> busy, HashSet<NodeObj> done)
+        private static NativeErrorCode UnfoldInstance(Unfolding u, NodeObj instance, Dictionary<NodeObj, NodeObj> map, List<NodeObj> path, string key, string prefix, HashSet<NodeObj> busy, HashSet<NodeObj> done)
         {
             if (done.Contains(instance))
             {
-                return NativeTokenKind.Ok;
+                return NativeErrorCode.Ok;
             }
             if (!busy.Add(instance))
             {
-                return NativeTokenKind.CyclicNetwork;
+                return NativeErrorCode.CyclicNetwork;
             }
-            NativeTokenKind result;
+            NativeErrorCode result;
             Dictionary<NodeObj, NodeObj> bindings = new Dictionary<NodeObj, NodeObj>();
             foreach (KeyValuePair<NodeObj, NodeObj> binding in instance.Bindings)
             {
                 if (binding.Value.Master != null)
                 {
                     result = UnfoldInstance(u, binding.Value.Instance, map, path, key, prefix, busy, done);
-                    if (result != NativeTokenKind.Ok)
+                    if (result != NativeErrorCode.Ok)
                     {
                         return result;
                     }
@@ -296,7 +296,7 @@ namespace BayesNet.Interop
                 NodeObj actual;
                 if (!map.TryGetValue(binding.Value, out actual))
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
                 bindings[binding.Key] = actual;
             }
@@ -304,7 +304,7 @@ namespace BayesNet.Interop
             inner.Add(instance);
             string innerKey = key + ((ulong)instance.Self).ToString("x") + "/";
             result = UnfoldClass(u, instance.InstanceOf, inner, innerKey, prefix + instance.Name + "_", bindings);
-            if (result != NativeTokenKind.Ok)
+            if (result != NativeErrorCode.Ok)
             {
                 return result;
             }
@@ -314,7 +314,7 @@ namespace BayesNet.Interop
             }
             busy.Remove(instance);
             done.Add(instance);
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         /// <summary>

@@ -52,9 +52,9 @@ namespace BayesNet.Interop
     internal sealed unsafe partial class NodeObj : EngineObject
     {
         public Network Home;
-        public NativeModeKind Category;
-        public NativeResultKind Kind;
-        public NativeStatusCode Subtype;
+        public NativeNodeCategory Category;
+        public NativeNodeKind Kind;
+        public NativeNodeSubtype Subtype;
         public string Name;
         public string Label = "";
         public List<string> StateLabels = new List<string>();
@@ -65,11 +65,11 @@ namespace BayesNet.Interop
         public AttributeObj Attributes;
         public int X;
         public int Y;
-        public Dictionary<NodeObj, NativeLevelKind> Constraints = new Dictionary<NodeObj, NativeLevelKind>();
+        public Dictionary<NodeObj, NativeEdgeConstraint> Constraints = new Dictionary<NodeObj, NativeEdgeConstraint>();
 
         public bool IsDiscrete
         {
-            get { return Kind == NativeResultKind.Discrete; }
+            get { return Kind == NativeNodeKind.Discrete; }
         }
 
         public int States

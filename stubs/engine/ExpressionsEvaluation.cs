@@ -58,9 +58,9 @@ namespace BayesNet.Interop
 
         private sealed class EvaluationError : Exception
         {
-            public readonly NativeTokenKind Code;
+            public readonly NativeErrorCode Code;
 
-            public EvaluationError(NativeTokenKind code)
+            public EvaluationError(NativeErrorCode code)
             {
                 Code = code;
             }
@@ -84,7 +84,7 @@ namespace BayesNet.Interop
 
         private static bool IsFunctionOfReals(NodeObj n)
         {
-            return n.Category == NativeModeKind.Function && n.Kind == NativeResultKind.Other;
+            return n.Category == NativeNodeCategory.Function && n.Kind == NativeNodeKind.Other;
         }
 
         private static ExprType NodeType(NodeObj n)
@@ -93,12 +93,12 @@ namespace BayesNet.Interop
             {
                 switch (n.Subtype)
                 {
-                    case NativeStatusCode.Labelled: return ExprType.Label;
-                    case NativeStatusCode.Boolean: return ExprType.Boolean;
+                    case NativeNodeSubtype.Labelled: return ExprType.Label;
+                    case NativeNodeSubtype.Boolean: return ExprType.Boolean;
                     default: return ExprType.Number;
                 }
             }
-            return n.Kind == NativeResultKind.Continuous || IsFunctionOfReals(n) ? ExprType.Number : ExprType.Invalid;
+            return n.Kind == NativeNodeKind.Continuous || IsFunctionOfReals(n) ? ExprType.Number : ExprType.Invalid;
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace BayesNet.Interop
         /// </summary>
         private static bool MayName(ModelObj model, NodeObj n)
         {
-            return n.Self != null && model.Owner.Parents.Contains(n) && (n.Kind != NativeResultKind.Continuous || IsFunctionOfReals(model.Owner));
+            return n.Self != null && model.Owner.Parents.Contains(n) && (n.Kind != NativeNodeKind.Continuous || IsFunctionOfReals(model.Owner));
         }
 
         private static bool IsDistribution(ExprType t)
@@ -119,10 +119,10 @@ namespace BayesNet.Interop
         {
             switch (e.Op)
             {
-                case NativeCommandKind.Number: return ExprType.Number;
-                case NativeCommandKind.Label: return ExprType.Label;
-                case NativeCommandKind.Boolean: return ExprType.Boolean;
-                case NativeCommandKind.Node: return MayName(model, e.Node) ? NodeType(e.Node) : ExprType.Invalid;
+                case NativeOperatorKind.Number: return ExprType.Number;
+                case NativeOperatorKind.Label: return ExprType.Label;
+                case NativeOperatorKind.Boolean: return ExprType.Boolean;
+                case NativeOperatorKind.Node: return MayName(model, e.Node) ? NodeType(e.Node) : ExprType.Invalid;
             }
             if (!ArityFits(e.Op, e.Operands.Count))
             {
@@ -136,18 +136,18 @@ namespace BayesNet.Interop
             NodeObj owner = model.Owner;
             switch (e.Op)
             {
-                case NativeCommandKind.Equal:
-                case NativeCommandKind.NotEqual:
+                case NativeOperatorKind.Equal:
+                case NativeOperatorKind.NotEqual:
                     return t[0] == t[1] && (t[0] == ExprType.Number || t[0] == ExprType.Boolean || t[0] == ExprType.Label) ? ExprType.Boolean : ExprType.Invalid;
-                case NativeCommandKind.LessThan:
-                case NativeCommandKind.LessThanOrEqual:
-                case NativeCommandKind.GreaterThan:
-                case NativeCommandKind.GreaterThanOrEqual:
+                case NativeOperatorKind.LessThan:
+                case NativeOperatorKind.LessThanOrEqual:
+                case NativeOperatorKind.GreaterThan:
+                case NativeOperatorKind.GreaterThanOrEqual:
                     return All(t, ExprType.Number) ? ExprType.Boolean : ExprType.Invalid;
-                case NativeCommandKind.Not:
-                case NativeCommandKind.Or:
+                case NativeOperatorKind.Not:
+                case NativeOperatorKind.Or:
                     return All(t, ExprType.Boolean) ? ExprType.Boolean : ExprType.Invalid;
-                case NativeCommandKind.If:
+                case NativeOperatorKind.If:
                     if (t[0] != ExprType.Boolean)
                     {
                         return ExprType.Invalid;
@@ -157,17 +157,17 @@ namespace BayesNet.Interop
                         return t[1];
                     }
                     return IsDistribution(t[1]) && IsDistribution(t[2]) ? ExprType.ContinuousDistribution : ExprType.Invalid;
-                case NativeCommandKind.Probability:
+                case NativeOperatorKind.Probability:
                     return t[0] == ExprType.Boolean ? ExprType.Number : ExprType.Invalid;
-                case NativeCommandKind.StateIndex:
-                    return e.Operands[0].Op == NativeCommandKind.Node && e.Operands[0].Node.IsDiscrete ? ExprType.Number : ExprType.Invalid;
-                case NativeCommandKind.Quantile:
-                case NativeCommandKind.Variance:
-                    return e.Operands[0].Op == NativeCommandKind.Node && All(t, ExprType.Number) ? ExprType.Number : ExprType.Invalid;
-                case NativeCommandKind.Distribution:
+                case NativeOperatorKind.StateIndex:
+                    return e.Operands[0].Op == NativeOperatorKind.Node && e.Operands[0].Node.IsDiscrete ? ExprType.Number : ExprType.Invalid;
+                case NativeOperatorKind.Quantile:
+                case NativeOperatorKind.Variance:
+                    return e.Operands[0].Op == NativeOperatorKind.Node && All(t, ExprType.Number) ? ExprType.Number : ExprType.Invalid;
+                case NativeOperatorKind.Distribution:
                     return owner.IsDiscrete && e.Operands.Count == owner.States && All(t, ExprType.Number) ? ExprType.States : ExprType.Invalid;
-                case NativeCommandKind.NoisyOr:
-                    if (!owner.IsDiscrete || owner.Subtype != NativeStatusCode.Boolean)
+                case NativeOperatorKind.NoisyOr:
+                    if (!owner.IsDiscrete || owner.Subtype != NativeNodeSubtype.Boolean)
                     {
                         return ExprType.Invalid;
                     }
@@ -179,20 +179,20 @@ namespace BayesNet.Interop
                         }
                     }
                     return ExprType.States;
-                case NativeCommandKind.Poisson:
-                case NativeCommandKind.Geometric:
-                case NativeCommandKind.NegativeBinomial:
+                case NativeOperatorKind.Poisson:
+                case NativeOperatorKind.Geometric:
+                case NativeOperatorKind.NegativeBinomial:
                     return All(t, ExprType.Number) ? ExprType.DiscreteDistribution : ExprType.Invalid;
-                case NativeCommandKind.Normal:
-                case NativeCommandKind.LogNormal:
-                case NativeCommandKind.Gamma:
-                case NativeCommandKind.Weibull:
-                case NativeCommandKind.Exponential:
-                case NativeCommandKind.Uniform:
-                case NativeCommandKind.Triangular:
-                case NativeCommandKind.PERT:
+                case NativeOperatorKind.Normal:
+                case NativeOperatorKind.LogNormal:
+                case NativeOperatorKind.Gamma:
+                case NativeOperatorKind.Weibull:
+                case NativeOperatorKind.Exponential:
+                case NativeOperatorKind.Uniform:
+                case NativeOperatorKind.Triangular:
+                case NativeOperatorKind.PERT:
                     return All(t, ExprType.Number) ? ExprType.ContinuousDistribution : ExprType.Invalid;
-                case NativeCommandKind.Truncate:
+                case NativeOperatorKind.Truncate:
                     int at = t.Count == 3 || !IsDistribution(t[0]) ? 1 : 0;
                     for (int i = 0; i < t.Count; i++)
                     {
@@ -224,23 +224,23 @@ namespace BayesNet.Interop
             {
                 return t == ExprType.Number;
             }
-            bool chance = owner.Category == NativeModeKind.Chance;
+            bool chance = owner.Category == NativeNodeCategory.Chance;
             switch (owner.Subtype)
             {
-                case NativeStatusCode.Labelled:
+                case NativeNodeSubtype.Labelled:
                     return t == ExprType.Label || (chance && t == ExprType.States);
-                case NativeStatusCode.Boolean:
+                case NativeNodeSubtype.Boolean:
                     return t == ExprType.Boolean || (chance && t == ExprType.States);
-                case NativeStatusCode.Numbered:
+                case NativeNodeSubtype.Numbered:
                     return t == ExprType.Number || (chance && (t == ExprType.States || t == ExprType.DiscreteDistribution));
                 default:
                     return t == ExprType.Number || (chance && (t == ExprType.States || IsDistribution(t)));
             }
         }
 
-        private static NativeTokenKind CheckExpression(ModelObj model, ExprObj e)
+        private static NativeErrorCode CheckExpression(ModelObj model, ExprObj e)
         {
-            return Fits(model.Owner, TypeOf(e, model)) ? NativeTokenKind.Ok : NativeTokenKind.InvalidExpression;
+            return Fits(model.Owner, TypeOf(e, model)) ? NativeErrorCode.Ok : NativeErrorCode.InvalidExpression;
         }
 
         /// <summary>
@@ -264,25 +264,25 @@ namespace BayesNet.Interop
         /// Fills the node's table from its model, one configuration of its discrete parents at a
         /// time; the table is left as it was when any configuration fails.
         /// </summary>
-        private static NativeTokenKind GenerateTable(NodeObj n)
+        private static NativeErrorCode GenerateTable(NodeObj n)
         {
             ModelObj model = n.Model;
             TableObj table = n.Table;
             int count = n.IsDiscrete ? n.States : 1;
             if (!ModelIsValid(model) || count == 0)
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
             long size = ModelSize(model);
             for (long i = 0; i < size; i++)
             {
                 if (model.Slots[i] == null)
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
-                if (CheckExpression(model, model.Slots[i]) != NativeTokenKind.Ok)
+                if (CheckExpression(model, model.Slots[i]) != NativeErrorCode.Ok)
                 {
-                    return NativeTokenKind.InvalidExpression;
+                    return NativeErrorCode.InvalidExpression;
                 }
             }
             List<NodeObj> parents = new List<NodeObj>(table.Nodes);
@@ -325,10 +325,10 @@ namespace BayesNet.Interop
                 table.Data[i] = data[i];
             }
             TableChanged(table);
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
-        private static NativeTokenKind FunctionValue(NodeObj n, out double value)
+        private static NativeErrorCode FunctionValue(NodeObj n, out double value)
         {
             return FunctionValueGiven(n, null, null, out value);
         }
@@ -339,17 +339,17 @@ namespace BayesNet.Interop
         /// real-valued function parent takes its value from them too. Without states, from the
         /// entered evidence.
         /// </summary>
-        private static NativeTokenKind FunctionValueGiven(NodeObj n, Dictionary<NodeObj, int> states, Dictionary<NodeObj, double> values, out double value)
+        private static NativeErrorCode FunctionValueGiven(NodeObj n, Dictionary<NodeObj, int> states, Dictionary<NodeObj, double> values, out double value)
         {
             value = 0;
             ModelObj model = n.Model;
             if (model == null)
             {
-                return NativeTokenKind.NoValue;
+                return NativeErrorCode.NoValue;
             }
             if (!ModelIsValid(model))
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
             ModelSize(model);
             Situation s = new Situation();
@@ -376,7 +376,7 @@ namespace BayesNet.Interop
                 {
                     discrete.Add(p);
                 }
-                else if (p.Kind == NativeResultKind.Continuous && !continuous.Contains(p))
+                else if (p.Kind == NativeNodeKind.Continuous && !continuous.Contains(p))
                 {
                     continuous.Add(p);
                 }
@@ -387,7 +387,7 @@ namespace BayesNet.Interop
         /// The number the expression of the situation's slot gives, averaged over the points of
         /// the interval parents.
         /// </summary>
-        private static NativeTokenKind ModelValue(Situation s, out double value)
+        private static NativeErrorCode ModelValue(Situation s, out double value)
         {
             value = 0;
             ModelObj model = s.Model;
@@ -397,11 +397,11 @@ namespace BayesNet.Interop
                 ExprObj e = model.Slots[SlotOf(model, s)];
                 if (e == null)
                 {
-                    return NativeTokenKind.NoValue;
+                    return NativeErrorCode.NoValue;
                 }
-                if (CheckExpression(model, e) != NativeTokenKind.Ok)
+                if (CheckExpression(model, e) != NativeErrorCode.Ok)
                 {
-                    return NativeTokenKind.InvalidExpression;
+                    return NativeErrorCode.InvalidExpression;
                 }
                 ForEachPoint(PointNodes(e), s, 1, w => sum += w * (double)Evaluate(e, s));
             }
@@ -410,7 +410,7 @@ namespace BayesNet.Interop
                 return error.Code;
             }
             value = sum;
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         private static long SlotOf(ModelObj model, Situation s)
@@ -442,7 +442,7 @@ namespace BayesNet.Interop
             }
             if (state < 0)
             {
-                throw new EvaluationError(NativeTokenKind.NoValue);
+                throw new EvaluationError(NativeErrorCode.NoValue);
             }
             return state;
         }
@@ -463,17 +463,17 @@ namespace BayesNet.Interop
         {
             switch (e.Op)
             {
-                case NativeCommandKind.Node:
-                    if (e.Node.IsDiscrete && e.Node.Subtype == NativeStatusCode.Interval && !nodes.Contains(e.Node))
+                case NativeOperatorKind.Node:
+                    if (e.Node.IsDiscrete && e.Node.Subtype == NativeNodeSubtype.Interval && !nodes.Contains(e.Node))
                     {
                         nodes.Add(e.Node);
                     }
                     return;
-                case NativeCommandKind.Probability:
-                case NativeCommandKind.StateIndex:
-                case NativeCommandKind.Variance:
+                case NativeOperatorKind.Probability:
+                case NativeOperatorKind.StateIndex:
+                case NativeOperatorKind.Variance:
                     return;
-                case NativeCommandKind.Quantile:
+                case NativeOperatorKind.Quantile:
                     CollectPointNodes(e.Operands[1], nodes);
                     return;
             }
@@ -507,7 +507,7 @@ namespace BayesNet.Interop
             {
                 return new[] { lowFinite ? low : high };
             }
-            throw new EvaluationError(NativeTokenKind.InsufficientStateRange);
+            throw new EvaluationError(NativeErrorCode.InsufficientStateRange);
         }
 
         /// <summary>
@@ -544,15 +544,15 @@ namespace BayesNet.Interop
         {
             if (n.IsDiscrete)
             {
-                if (n.Subtype == NativeStatusCode.Interval)
+                if (n.Subtype == NativeNodeSubtype.Interval)
                 {
                     return s.Points[n];
                 }
                 int state = StateOf(n, s);
                 switch (n.Subtype)
                 {
-                    case NativeStatusCode.Labelled: return n.StateLabels[state] ?? "";
-                    case NativeStatusCode.Boolean: return state == 1;
+                    case NativeNodeSubtype.Labelled: return n.StateLabels[state] ?? "";
+                    case NativeNodeSubtype.Boolean: return state == 1;
                     default: return n.StateValues[state];
                 }
             }
@@ -561,30 +561,30 @@ namespace BayesNet.Interop
             {
                 return given;
             }
-            if (s.Values != null && n.Kind == NativeResultKind.Continuous)
+            if (s.Values != null && n.Kind == NativeNodeKind.Continuous)
             {
-                throw new EvaluationError(NativeTokenKind.NoValue);
+                throw new EvaluationError(NativeErrorCode.NoValue);
             }
             if (s.Values != null)
             {
-                NativeTokenKind code = FunctionValueGiven(n, s.States, s.Values, out given);
-                if (code != NativeTokenKind.Ok)
+                NativeErrorCode code = FunctionValueGiven(n, s.States, s.Values, out given);
+                if (code != NativeErrorCode.Ok)
                 {
                     throw new EvaluationError(code);
                 }
                 return given;
             }
-            if (n.Kind == NativeResultKind.Continuous)
+            if (n.Kind == NativeNodeKind.Continuous)
             {
                 if (!n.HasValue)
                 {
-                    throw new EvaluationError(NativeTokenKind.NoValue);
+                    throw new EvaluationError(NativeErrorCode.NoValue);
                 }
                 return n.Value;
             }
             double value;
-            NativeTokenKind result = FunctionValue(n, out value);
-            if (result != NativeTokenKind.Ok)
+            NativeErrorCode result = FunctionValue(n, out value);
+            if (result != NativeErrorCode.Ok)
             {
                 throw new EvaluationError(result);
             }
@@ -597,7 +597,7 @@ namespace BayesNet.Interop
         /// </summary>
         private static double[] ValuesOf(NodeObj n, Situation s)
         {
-            if (n.IsDiscrete && n.Subtype == NativeStatusCode.Interval)
+            if (n.IsDiscrete && n.Subtype == NativeNodeSubtype.Interval)
             {
                 return IntervalPoints(n, s);
             }
@@ -612,13 +612,13 @@ namespace BayesNet.Interop
         {
             switch (e.Op)
             {
-                case NativeCommandKind.Number: return e.Number;
-                case NativeCommandKind.Label: return e.Label;
-                case NativeCommandKind.Boolean: return e.Boolean;
-                case NativeCommandKind.Node: return ValueOf(e.Node, s);
-                case NativeCommandKind.If:
+                case NativeOperatorKind.Number: return e.Number;
+                case NativeOperatorKind.Label: return e.Label;
+                case NativeOperatorKind.Boolean: return e.Boolean;
+                case NativeOperatorKind.Node: return ValueOf(e.Node, s);
+                case NativeOperatorKind.If:
                     return (bool)Evaluate(e.Operands[0], s) ? Evaluate(e.Operands[1], s) : Evaluate(e.Operands[2], s);
-                case NativeCommandKind.Probability:
+                case NativeOperatorKind.Probability:
                     double probability = 0;
                     ExprObj condition = e.Operands[0];
                     ForEachPoint(PointNodes(condition), s, 1, w =>
@@ -629,27 +629,27 @@ namespace BayesNet.Interop
                         }
                     });
                     return probability;
-                case NativeCommandKind.StateIndex:
+                case NativeOperatorKind.StateIndex:
                     return (double)StateOf(e.Operands[0].Node, s);
-                case NativeCommandKind.Quantile:
+                case NativeOperatorKind.Quantile:
                     return Quantile(ValuesOf(e.Operands[0].Node, s), (double)Evaluate(e.Operands[1], s));
-                case NativeCommandKind.Variance:
+                case NativeOperatorKind.Variance:
                     return Variance(ValuesOf(e.Operands[0].Node, s));
             }
             List<object> a = e.Operands.ConvertAll(operand => Evaluate(operand, s));
             switch (e.Op)
             {
-                case NativeCommandKind.Equal: return a[0].Equals(a[1]);
-                case NativeCommandKind.NotEqual: return !a[0].Equals(a[1]);
-                case NativeCommandKind.LessThan: return (double)a[0] < (double)a[1];
-                case NativeCommandKind.LessThanOrEqual: return (double)a[0] <= (double)a[1];
-                case NativeCommandKind.GreaterThan: return (double)a[0] > (double)a[1];
-                case NativeCommandKind.GreaterThanOrEqual: return (double)a[0] >= (double)a[1];
-                case NativeCommandKind.Not: return !(bool)a[0];
-                case NativeCommandKind.Or: return a.Exists(b => (bool)b);
-                case NativeCommandKind.Distribution: return a.ConvertAll(p => (double)p).ToArray();
-                case NativeCommandKind.NoisyOr: return NoisyOr(a);
-                case NativeCommandKind.Truncate: return Truncate(a);
+                case NativeOperatorKind.Equal: return a[0].Equals(a[1]);
+                case NativeOperatorKind.NotEqual: return !a[0].Equals(a[1]);
+                case NativeOperatorKind.LessThan: return (double)a[0] < (double)a[1];
+                case NativeOperatorKind.LessThanOrEqual: return (double)a[0] <= (double)a[1];
+                case NativeOperatorKind.GreaterThan: return (double)a[0] > (double)a[1];
+                case NativeOperatorKind.GreaterThanOrEqual: return (double)a[0] >= (double)a[1];
+                case NativeOperatorKind.Not: return !(bool)a[0];
+                case NativeOperatorKind.Or: return a.Exists(b => (bool)b);
+                case NativeOperatorKind.Distribution: return a.ConvertAll(p => (double)p).ToArray();
+                case NativeOperatorKind.NoisyOr: return NoisyOr(a);
+                case NativeOperatorKind.Truncate: return Truncate(a);
             }
             double[] x = a.ConvertAll(v => v as double? ?? double.NaN).ToArray();
             if (IsDistributionOperator(e.Op))
@@ -659,21 +659,21 @@ namespace BayesNet.Interop
             return Arithmetic(e.Op, x);
         }
 
-        private static bool IsDistributionOperator(NativeCommandKind op)
+        private static bool IsDistributionOperator(NativeOperatorKind op)
         {
             switch (op)
             {
-                case NativeCommandKind.Poisson:
-                case NativeCommandKind.Geometric:
-                case NativeCommandKind.NegativeBinomial:
-                case NativeCommandKind.Normal:
-                case NativeCommandKind.LogNormal:
-                case NativeCommandKind.Gamma:
-                case NativeCommandKind.Weibull:
-                case NativeCommandKind.Exponential:
-                case NativeCommandKind.Uniform:
-                case NativeCommandKind.Triangular:
-                case NativeCommandKind.PERT:
+                case NativeOperatorKind.Poisson:
+                case NativeOperatorKind.Geometric:
+                case NativeOperatorKind.NegativeBinomial:
+                case NativeOperatorKind.Normal:
+                case NativeOperatorKind.LogNormal:
+                case NativeOperatorKind.Gamma:
+                case NativeOperatorKind.Weibull:
+                case NativeOperatorKind.Exponential:
+                case NativeOperatorKind.Uniform:
+                case NativeOperatorKind.Triangular:
+                case NativeOperatorKind.PERT:
                     return true;
             }
             return false;
@@ -683,54 +683,54 @@ namespace BayesNet.Interop
         /// The result of a function of numbers; an argument outside its domain is inappropriate,
         /// a result too large for a double an overflow.
         /// </summary>
-        private static double Arithmetic(NativeCommandKind op, double[] x)
+        private static double Arithmetic(NativeOperatorKind op, double[] x)
         {
             double result;
             switch (op)
             {
-                case NativeCommandKind.Negate: result = -x[0]; break;
-                case NativeCommandKind.Subtract: result = x[0] - x[1]; break;
-                case NativeCommandKind.Multiply: result = x[0] * x[1]; break;
-                case NativeCommandKind.Divide:
-                case NativeCommandKind.Mod:
+                case NativeOperatorKind.Negate: result = -x[0]; break;
+                case NativeOperatorKind.Subtract: result = x[0] - x[1]; break;
+                case NativeOperatorKind.Multiply: result = x[0] * x[1]; break;
+                case NativeOperatorKind.Divide:
+                case NativeOperatorKind.Mod:
                     if (x[1] == 0)
                     {
-                        throw new EvaluationError(NativeTokenKind.DivisionByZero);
+                        throw new EvaluationError(NativeErrorCode.DivisionByZero);
                     }
-                    result = op == NativeCommandKind.Divide ? x[0] / x[1] : x[0] - x[1] * Math.Floor(x[0] / x[1]);
+                    result = op == NativeOperatorKind.Divide ? x[0] / x[1] : x[0] - x[1] * Math.Floor(x[0] / x[1]);
                     break;
-                case NativeCommandKind.Power: result = Math.Pow(x[0], x[1]); break;
-                case NativeCommandKind.Min: result = Min(x); break;
-                case NativeCommandKind.Max: result = -Min(Array.ConvertAll(x, v => -v)); break;
-                case NativeCommandKind.Ceil: result = Math.Ceiling(x[0]); break;
-                case NativeCommandKind.Floor: result = Math.Floor(x[0]); break;
-                case NativeCommandKind.Cos: result = Math.Cos(x[0]); break;
-                case NativeCommandKind.Cosh: result = Math.Cosh(x[0]); break;
-                case NativeCommandKind.Sin: result = Math.Sin(x[0]); break;
-                case NativeCommandKind.Sinh: result = Math.Sinh(x[0]); break;
-                case NativeCommandKind.Tan: result = Math.Tan(x[0]); break;
-                case NativeCommandKind.Tanh: result = Math.Tanh(x[0]); break;
-                case NativeCommandKind.Exp: result = Math.Exp(x[0]); break;
-                case NativeCommandKind.Sqrt: result = x[0] < 0 ? double.NaN : Math.Sqrt(x[0]); break;
-                case NativeCommandKind.Log:
-                case NativeCommandKind.Log2:
-                case NativeCommandKind.Log10:
+                case NativeOperatorKind.Power: result = Math.Pow(x[0], x[1]); break;
+                case NativeOperatorKind.Min: result = Min(x); break;
+                case NativeOperatorKind.Max: result = -Min(Array.ConvertAll(x, v => -v)); break;
+                case NativeOperatorKind.Ceil: result = Math.Ceiling(x[0]); break;
+                case NativeOperatorKind.Floor: result = Math.Floor(x[0]); break;
+                case NativeOperatorKind.Cos: result = Math.Cos(x[0]); break;
+                case NativeOperatorKind.Cosh: result = Math.Cosh(x[0]); break;
+                case NativeOperatorKind.Sin: result = Math.Sin(x[0]); break;
+                case NativeOperatorKind.Sinh: result = Math.Sinh(x[0]); break;
+                case NativeOperatorKind.Tan: result = Math.Tan(x[0]); break;
+                case NativeOperatorKind.Tanh: result = Math.Tanh(x[0]); break;
+                case NativeOperatorKind.Exp: result = Math.Exp(x[0]); break;
+                case NativeOperatorKind.Sqrt: result = x[0] < 0 ? double.NaN : Math.Sqrt(x[0]); break;
+                case NativeOperatorKind.Log:
+                case NativeOperatorKind.Log2:
+                case NativeOperatorKind.Log10:
                     if (x[0] <= 0)
                     {
-                        throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                        throw new EvaluationError(NativeErrorCode.InappropriateArguments);
                     }
-                    result = op == NativeCommandKind.Log ? Math.Log(x[0]) : op == NativeCommandKind.Log2 ? Math.Log2(x[0]) : Math.Log10(x[0]);
+                    result = op == NativeOperatorKind.Log ? Math.Log(x[0]) : op == NativeOperatorKind.Log2 ? Math.Log2(x[0]) : Math.Log10(x[0]);
                     break;
                 default:
-                    throw new EvaluationError(NativeTokenKind.InvalidExpression);
+                    throw new EvaluationError(NativeErrorCode.InvalidExpression);
             }
             if (double.IsNaN(result))
             {
-                throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                throw new EvaluationError(NativeErrorCode.InappropriateArguments);
             }
             if (double.IsInfinity(result) && Array.TrueForAll(x, v => !double.IsInfinity(v)))
             {
-                throw new EvaluationError(NativeTokenKind.Overflow);
+                throw new EvaluationError(NativeErrorCode.Overflow);
             }
             return result;
         }
@@ -752,7 +752,7 @@ namespace BayesNet.Interop
         {
             if (!(p >= 0 && p <= 1))
             {
-                throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                throw new EvaluationError(NativeErrorCode.InappropriateArguments);
             }
             double[] sorted = (double[])values.Clone();
             Array.Sort(sorted);
@@ -783,7 +783,7 @@ namespace BayesNet.Interop
                 double p = (double)a[i + 1];
                 if (!(p >= 0 && p <= 1))
                 {
-                    throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                    throw new EvaluationError(NativeErrorCode.InappropriateArguments);
                 }
                 if ((bool)a[i])
                 {
@@ -793,40 +793,40 @@ namespace BayesNet.Interop
             return new[] { fails, 1 - fails };
         }
 
-        private static NumericDistribution Distribution(NativeCommandKind op, double[] x)
+        private static NumericDistribution Distribution(NativeOperatorKind op, double[] x)
         {
             double location = 0;
             try
             {
                 switch (op)
                 {
-                    case NativeCommandKind.Poisson:
+                    case NativeOperatorKind.Poisson:
                         return Discrete(new Poisson(x[0]));
-                    case NativeCommandKind.Geometric:
+                    case NativeOperatorKind.Geometric:
                         return Discrete(new NegativeBinomial(1, x[0]));
-                    case NativeCommandKind.NegativeBinomial:
+                    case NativeOperatorKind.NegativeBinomial:
                         return Discrete(new NegativeBinomial(x[0], x[1]));
-                    case NativeCommandKind.Normal:
+                    case NativeOperatorKind.Normal:
                         Positive(x[1]);
                         return Continuous(new Normal(x[0], Math.Sqrt(x[1])), 0);
-                    case NativeCommandKind.LogNormal:
+                    case NativeOperatorKind.LogNormal:
                         Positive(x[1]);
                         location = x.Length > 2 ? x[2] : 0;
                         return Continuous(new LogNormal(x[0], Math.Sqrt(x[1])), location);
-                    case NativeCommandKind.Gamma:
+                    case NativeOperatorKind.Gamma:
                         location = x.Length > 2 ? x[2] : 0;
                         return Continuous(Gamma.WithShapeScale(x[0], x[1]), location);
-                    case NativeCommandKind.Weibull:
+                    case NativeOperatorKind.Weibull:
                         location = x.Length > 2 ? x[2] : 0;
                         return Continuous(new Weibull(x[0], x[1]), location);
-                    case NativeCommandKind.Exponential:
+                    case NativeOperatorKind.Exponential:
                         Positive(x[0]);
                         location = x.Length > 1 ? x[1] : 0;
                         return Continuous(new Exponential(1 / x[0]), location);
-                    case NativeCommandKind.Uniform:
+                    case NativeOperatorKind.Uniform:
                         Positive(x[1] - x[0]);
                         return Continuous(new ContinuousUniform(x[0], x[1]), 0);
-                    case NativeCommandKind.Triangular:
+                    case NativeOperatorKind.Triangular:
                         Positive(x[2] - x[0]);
                         return Continuous(new Triangular(x[0], x[2], x[1]), 0);
                     default:
@@ -835,7 +835,7 @@ namespace BayesNet.Interop
             }
             catch (ArgumentException)
             {
-                throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                throw new EvaluationError(NativeErrorCode.InappropriateArguments);
             }
         }
 
@@ -843,7 +843,7 @@ namespace BayesNet.Interop
         {
             if (!(x > 0))
             {
-                throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                throw new EvaluationError(NativeErrorCode.InappropriateArguments);
             }
         }
 
@@ -880,7 +880,7 @@ namespace BayesNet.Interop
             Positive(shape);
             if (!(mode >= min && mode <= max))
             {
-                throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                throw new EvaluationError(NativeErrorCode.InappropriateArguments);
             }
             Beta beta = new Beta(1 + shape * (mode - min) / range, 1 + shape * (max - mode) / range);
             return Numeric(false, x => x <= min ? 0 : x >= max ? 1 : beta.CumulativeDistribution((x - min) / range), null);
@@ -897,7 +897,7 @@ namespace BayesNet.Interop
             double high = a.Count == 3 ? (double)a[2] : at == 0 ? (double)a[1] : double.PositiveInfinity;
             if (!(low <= high))
             {
-                throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                throw new EvaluationError(NativeErrorCode.InappropriateArguments);
             }
             if (d.Discrete)
             {
@@ -926,7 +926,7 @@ namespace BayesNet.Interop
                 p = new double[n.States];
                 for (int i = 0; i < n.States; i++)
                 {
-                    p[i] = n.Subtype == NativeStatusCode.Interval ? IntervalProbability(d, n.StateValues[i], n.StateValues[i + 1]) : PointProbability(d, n.StateValues[i]);
+                    p[i] = n.Subtype == NativeNodeSubtype.Interval ? IntervalProbability(d, n.StateValues[i], n.StateValues[i + 1]) : PointProbability(d, n.StateValues[i]);
                 }
             }
             if (p != null)
@@ -936,13 +936,13 @@ namespace BayesNet.Interop
                 {
                     if (!(q >= 0 && q < double.PositiveInfinity))
                     {
-                        throw new EvaluationError(NativeTokenKind.InappropriateArguments);
+                        throw new EvaluationError(NativeErrorCode.InappropriateArguments);
                     }
                     sum += q;
                 }
                 if (sum <= 0)
                 {
-                    throw new EvaluationError(d != null ? NativeTokenKind.InsufficientStateRange : NativeTokenKind.InappropriateArguments);
+                    throw new EvaluationError(d != null ? NativeErrorCode.InsufficientStateRange : NativeErrorCode.InappropriateArguments);
                 }
                 for (int i = 0; i < row.Length; i++)
                 {
@@ -959,7 +959,7 @@ namespace BayesNet.Interop
             {
                 state = (bool)v ? 1 : 0;
             }
-            else if (n.Subtype == NativeStatusCode.Numbered)
+            else if (n.Subtype == NativeNodeSubtype.Numbered)
             {
                 state = n.StateValues.IndexOf((double)v);
             }
@@ -977,7 +977,7 @@ namespace BayesNet.Interop
             }
             if (state < 0)
             {
-                throw new EvaluationError(NativeTokenKind.InsufficientStateRange);
+                throw new EvaluationError(NativeErrorCode.InsufficientStateRange);
             }
             row[state] += w;
         }

@@ -19,64 +19,64 @@ namespace BayesNet.Interop
         /// The name, in the text, of each operator written as a function call, and the least and
         /// most operands each composite operator takes (-1: any number).
         /// </summary>
-        private static readonly Dictionary<NativeCommandKind, (string Name, int Least, int Most)> operators = new Dictionary<NativeCommandKind, (string, int, int)>
+        private static readonly Dictionary<NativeOperatorKind, (string Name, int Least, int Most)> operators = new Dictionary<NativeOperatorKind, (string, int, int)>
         {
-            { NativeCommandKind.Ceil, ("ceil", 1, 1) },
-            { NativeCommandKind.Cos, ("cos", 1, 1) },
-            { NativeCommandKind.Cosh, ("cosh", 1, 1) },
-            { NativeCommandKind.Distribution, ("Distribution", 1, -1) },
-            { NativeCommandKind.Divide, (null, 2, 2) },
-            { NativeCommandKind.Equal, (null, 2, 2) },
-            { NativeCommandKind.Exp, ("exp", 1, 1) },
-            { NativeCommandKind.Exponential, ("Exponential", 1, 2) },
-            { NativeCommandKind.Floor, ("floor", 1, 1) },
-            { NativeCommandKind.Gamma, ("Gamma", 2, 3) },
-            { NativeCommandKind.Geometric, ("Geometric", 1, 1) },
-            { NativeCommandKind.GreaterThan, (null, 2, 2) },
-            { NativeCommandKind.GreaterThanOrEqual, (null, 2, 2) },
-            { NativeCommandKind.If, ("if", 3, 3) },
-            { NativeCommandKind.LessThan, (null, 2, 2) },
-            { NativeCommandKind.LessThanOrEqual, (null, 2, 2) },
-            { NativeCommandKind.Log, ("log", 1, 1) },
-            { NativeCommandKind.Log10, ("log10", 1, 1) },
-            { NativeCommandKind.Log2, ("log2", 1, 1) },
-            { NativeCommandKind.LogNormal, ("LogNormal", 2, 3) },
-            { NativeCommandKind.Max, ("max", 1, -1) },
-            { NativeCommandKind.Min, ("min", 1, -1) },
-            { NativeCommandKind.Mod, ("mod", 2, 2) },
-            { NativeCommandKind.Multiply, (null, 2, 2) },
-            { NativeCommandKind.Negate, (null, 1, 1) },
-            { NativeCommandKind.NegativeBinomial, ("NegativeBinomial", 2, 2) },
-            { NativeCommandKind.NoisyOr, ("NoisyOR", 2, -1) },
-            { NativeCommandKind.Normal, ("Normal", 2, 2) },
-            { NativeCommandKind.Not, ("not", 1, 1) },
-            { NativeCommandKind.NotEqual, (null, 2, 2) },
-            { NativeCommandKind.Or, ("or", 1, -1) },
-            { NativeCommandKind.PERT, ("PERT", 3, 4) },
-            { NativeCommandKind.Poisson, ("Poisson", 1, 1) },
-            { NativeCommandKind.Power, (null, 2, 2) },
-            { NativeCommandKind.Probability, ("Probability", 1, 1) },
-            { NativeCommandKind.Quantile, ("Quantile", 2, 2) },
-            { NativeCommandKind.Sin, ("sin", 1, 1) },
-            { NativeCommandKind.Sinh, ("sinh", 1, 1) },
-            { NativeCommandKind.Sqrt, ("sqrt", 1, 1) },
-            { NativeCommandKind.StateIndex, ("StateIndex", 1, 1) },
-            { NativeCommandKind.Subtract, (null, 2, 2) },
-            { NativeCommandKind.Tan, ("tan", 1, 1) },
-            { NativeCommandKind.Tanh, ("tanh", 1, 1) },
-            { NativeCommandKind.Triangular, ("Triangular", 3, 3) },
-            { NativeCommandKind.Truncate, ("Truncate", 2, 3) },
-            { NativeCommandKind.Uniform, ("Uniform", 2, 2) },
-            { NativeCommandKind.Variance, ("Variance", 1, 1) },
-            { NativeCommandKind.Weibull, ("Weibull", 2, 3) },
+            { NativeOperatorKind.Ceil, ("ceil", 1, 1) },
+            { NativeOperatorKind.Cos, ("cos", 1, 1) },
+            { NativeOperatorKind.Cosh, ("cosh", 1, 1) },
+            { NativeOperatorKind.Distribution, ("Distribution", 1, -1) },
+            { NativeOperatorKind.Divide, (null, 2, 2) },
+            { NativeOperatorKind.Equal, (null, 2, 2) },
+            { NativeOperatorKind.Exp, ("exp", 1, 1) },
+            { NativeOperatorKind.Exponential, ("Exponential", 1, 2) },
+            { NativeOperatorKind.Floor, ("floor", 1, 1) },
+            { NativeOperatorKind.Gamma, ("Gamma", 2, 3) },
+            { NativeOperatorKind.Geometric, ("Geometric", 1, 1) },
+            { NativeOperatorKind.GreaterThan, (null, 2, 2) },
+            { NativeOperatorKind.GreaterThanOrEqual, (null, 2, 2) },
+            { NativeOperatorKind.If, ("if", 3, 3) },
+            { NativeOperatorKind.LessThan, (null, 2, 2) },
+            { NativeOperatorKind.LessThanOrEqual, (null, 2, 2) },
+            { NativeOperatorKind.Log, ("log", 1, 1) },
+            { NativeOperatorKind.Log10, ("log10", 1, 1) },
+            { NativeOperatorKind.Log2, ("log2", 1, 1) },
+            { NativeOperatorKind.LogNormal, ("LogNormal", 2, 3) },
+            { NativeOperatorKind.Max, ("max", 1, -1) },
+            { NativeOperatorKind.Min, ("min", 1, -1) },
+            { NativeOperatorKind.Mod, ("mod", 2, 2) },
+            { NativeOperatorKind.Multiply, (null, 2, 2) },
+            { NativeOperatorKind.Negate, (null, 1, 1) },
+            { NativeOperatorKind.NegativeBinomial, ("NegativeBinomial", 2, 2) },
+            { NativeOperatorKind.NoisyOr, ("NoisyOR", 2, -1) },
+            { NativeOperatorKind.Normal, ("Normal", 2, 2) },
+            { NativeOperatorKind.Not, ("not", 1, 1) },
+            { NativeOperatorKind.NotEqual, (null, 2, 2) },
+            { NativeOperatorKind.Or, ("or", 1, -1) },
+            { NativeOperatorKind.PERT, ("PERT", 3, 4) },
+            { NativeOperatorKind.Poisson, ("Poisson", 1, 1) },
+            { NativeOperatorKind.Power, (null, 2, 2) },
+            { NativeOperatorKind.Probability, ("Probability", 1, 1) },
+            { NativeOperatorKind.Quantile, ("Quantile", 2, 2) },
+            { NativeOperatorKind.Sin, ("sin", 1, 1) },
+            { NativeOperatorKind.Sinh, ("sinh", 1, 1) },
+            { NativeOperatorKind.Sqrt, ("sqrt", 1, 1) },
+            { NativeOperatorKind.StateIndex, ("StateIndex", 1, 1) },
+            { NativeOperatorKind.Subtract, (null, 2, 2) },
+            { NativeOperatorKind.Tan, ("tan", 1, 1) },
+            { NativeOperatorKind.Tanh, ("tanh", 1, 1) },
+            { NativeOperatorKind.Triangular, ("Triangular", 3, 3) },
+            { NativeOperatorKind.Truncate, ("Truncate", 2, 3) },
+            { NativeOperatorKind.Uniform, ("Uniform", 2, 2) },
+            { NativeOperatorKind.Variance, ("Variance", 1, 1) },
+            { NativeOperatorKind.Weibull, ("Weibull", 2, 3) },
         };
 
-        private static readonly Dictionary<string, NativeCommandKind> functionNames = FunctionNames();
+        private static readonly Dictionary<string, NativeOperatorKind> functionNames = FunctionNames();
 
-        private static Dictionary<string, NativeCommandKind> FunctionNames()
+        private static Dictionary<string, NativeOperatorKind> FunctionNames()
         {
-            Dictionary<string, NativeCommandKind> names = new Dictionary<string, NativeCommandKind>(StringComparer.OrdinalIgnoreCase);
-            foreach (KeyValuePair<NativeCommandKind, (string Name, int Least, int Most)> op in operators)
+            Dictionary<string, NativeOperatorKind> names = new Dictionary<string, NativeOperatorKind>(StringComparer.OrdinalIgnoreCase);
+            foreach (KeyValuePair<NativeOperatorKind, (string Name, int Least, int Most)> op in operators)
             {
                 if (op.Value.Name != null)
                 {
@@ -89,14 +89,14 @@ namespace BayesNet.Interop
         /// <summary>
         /// Whether the operator takes that many operands; a noisy-or takes them in pairs.
         /// </summary>
-        private static bool ArityFits(NativeCommandKind op, int count)
+        private static bool ArityFits(NativeOperatorKind op, int count)
         {
             (string Name, int Least, int Most) info = operators[op];
             if (count < info.Least || (info.Most >= 0 && count > info.Most))
             {
                 return false;
             }
-            return op != NativeCommandKind.NoisyOr || count % 2 == 0;
+            return op != NativeOperatorKind.NoisyOr || count % 2 == 0;
         }
 
         // Writing. Each level of the syntax has a number, loosest first; an operand of a looser
@@ -109,32 +109,32 @@ namespace BayesNet.Interop
         private const int PowerLevel = 5;
         private const int PrimaryLevel = 6;
 
-        private static string InfixSymbol(NativeCommandKind op)
+        private static string InfixSymbol(NativeOperatorKind op)
         {
             switch (op)
             {
-                case NativeCommandKind.Equal: return "==";
-                case NativeCommandKind.NotEqual: return "!=";
-                case NativeCommandKind.LessThan: return "<";
-                case NativeCommandKind.LessThanOrEqual: return "<=";
-                case NativeCommandKind.GreaterThan: return ">";
-                case NativeCommandKind.GreaterThanOrEqual: return ">=";
-                case NativeCommandKind.Subtract: return "-";
-                case NativeCommandKind.Multiply: return "*";
-                case NativeCommandKind.Divide: return "/";
-                case NativeCommandKind.Power: return "^";
+                case NativeOperatorKind.Equal: return "==";
+                case NativeOperatorKind.NotEqual: return "!=";
+                case NativeOperatorKind.LessThan: return "<";
+                case NativeOperatorKind.LessThanOrEqual: return "<=";
+                case NativeOperatorKind.GreaterThan: return ">";
+                case NativeOperatorKind.GreaterThanOrEqual: return ">=";
+                case NativeOperatorKind.Subtract: return "-";
+                case NativeOperatorKind.Multiply: return "*";
+                case NativeOperatorKind.Divide: return "/";
+                case NativeOperatorKind.Power: return "^";
             }
             return null;
         }
 
-        private static int InfixLevel(NativeCommandKind op)
+        private static int InfixLevel(NativeOperatorKind op)
         {
             switch (op)
             {
-                case NativeCommandKind.Subtract: return DifferenceLevel;
-                case NativeCommandKind.Multiply:
-                case NativeCommandKind.Divide: return ProductLevel;
-                case NativeCommandKind.Power: return PowerLevel;
+                case NativeOperatorKind.Subtract: return DifferenceLevel;
+                case NativeOperatorKind.Multiply:
+                case NativeOperatorKind.Divide: return ProductLevel;
+                case NativeOperatorKind.Power: return PowerLevel;
             }
             return ComparisonLevel;
         }
@@ -150,22 +150,22 @@ namespace BayesNet.Interop
             level = PrimaryLevel;
             switch (e.Op)
             {
-                case NativeCommandKind.Number:
+                case NativeOperatorKind.Number:
                     if (e.Number < 0 || (e.Number == 0 && double.IsNegative(e.Number)))
                     {
                         level = NegationLevel;
                     }
                     return double.IsInfinity(e.Number) ? (e.Number < 0 ? "-1e999" : "1e999") : e.Number.ToString("R", CultureInfo.InvariantCulture);
-                case NativeCommandKind.Label:
+                case NativeOperatorKind.Label:
                     return "\"" + e.Label.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
-                case NativeCommandKind.Boolean:
+                case NativeOperatorKind.Boolean:
                     return e.Boolean ? "true" : "false";
-                case NativeCommandKind.Node:
+                case NativeOperatorKind.Node:
                     return e.Node.Name;
-                case NativeCommandKind.Negate:
+                case NativeOperatorKind.Negate:
                     level = NegationLevel;
                     ExprObj operand = e.Operands[0];
-                    return operand.Op == NativeCommandKind.Number ? "-(" + FormatExpression(operand) + ")" : "-" + Operand(operand, NegationLevel);
+                    return operand.Op == NativeOperatorKind.Number ? "-(" + FormatExpression(operand) + ")" : "-" + Operand(operand, NegationLevel);
             }
             string symbol = InfixSymbol(e.Op);
             if (symbol != null)
@@ -210,7 +210,7 @@ namespace BayesNet.Interop
             /// <summary>
             /// The code, position and message of the first error.
             /// </summary>
-            public NativeTokenKind Error;
+            public NativeErrorCode Error;
             public int ErrorPosition;
             public string ErrorMessage;
 
@@ -224,7 +224,7 @@ namespace BayesNet.Interop
             {
             }
 
-            private ParseFailure Failure(NativeTokenKind code, int at, string message)
+            private ParseFailure Failure(NativeErrorCode code, int at, string message)
             {
                 Error = code;
                 ErrorPosition = at;
@@ -265,13 +265,13 @@ namespace BayesNet.Interop
             {
                 if (position >= text.Length)
                 {
-                    return Failure(NativeTokenKind.Syntax, position, "unexpected end of the expression");
+                    return Failure(NativeErrorCode.Syntax, position, "unexpected end of the expression");
                 }
                 if (text[position] == '+')
                 {
-                    return Failure(NativeTokenKind.Syntax, position, "'+' is not an operator of expressions");
+                    return Failure(NativeErrorCode.Syntax, position, "'+' is not an operator of expressions");
                 }
-                return Failure(NativeTokenKind.Syntax, position, "unexpected '" + text[position] + "'");
+                return Failure(NativeErrorCode.Syntax, position, "unexpected '" + text[position] + "'");
             }
 
             /// <summary>
@@ -299,30 +299,30 @@ namespace BayesNet.Interop
             private ExprObj Comparison()
             {
                 ExprObj left = Difference();
-                NativeCommandKind op;
+                NativeOperatorKind op;
                 if (Accept("==") || Accept("="))
                 {
-                    op = NativeCommandKind.Equal;
+                    op = NativeOperatorKind.Equal;
                 }
                 else if (Accept("!=") || Accept("<>"))
                 {
-                    op = NativeCommandKind.NotEqual;
+                    op = NativeOperatorKind.NotEqual;
                 }
                 else if (Accept("<="))
                 {
-                    op = NativeCommandKind.LessThanOrEqual;
+                    op = NativeOperatorKind.LessThanOrEqual;
                 }
                 else if (Accept("<"))
                 {
-                    op = NativeCommandKind.LessThan;
+                    op = NativeOperatorKind.LessThan;
                 }
                 else if (Accept(">="))
                 {
-                    op = NativeCommandKind.GreaterThanOrEqual;
+                    op = NativeOperatorKind.GreaterThanOrEqual;
                 }
                 else if (Accept(">"))
                 {
-                    op = NativeCommandKind.GreaterThan;
+                    op = NativeOperatorKind.GreaterThan;
                 }
                 else
                 {
@@ -336,7 +336,7 @@ namespace BayesNet.Interop
                 ExprObj left = Product();
                 while (Accept("-"))
                 {
-                    left = Composite(NativeCommandKind.Subtract, left, Product());
+                    left = Composite(NativeOperatorKind.Subtract, left, Product());
                 }
                 return left;
             }
@@ -348,11 +348,11 @@ namespace BayesNet.Interop
                 {
                     if (Accept("*"))
                     {
-                        left = Composite(NativeCommandKind.Multiply, left, Negation());
+                        left = Composite(NativeOperatorKind.Multiply, left, Negation());
                     }
                     else if (Accept("/"))
                     {
-                        left = Composite(NativeCommandKind.Divide, left, Negation());
+                        left = Composite(NativeOperatorKind.Divide, left, Negation());
                     }
                     else
                     {
@@ -379,7 +379,7 @@ namespace BayesNet.Interop
                     }
                     position = start;
                 }
-                return Composite(NativeCommandKind.Negate, Negation());
+                return Composite(NativeOperatorKind.Negate, Negation());
             }
 
             private ExprObj Power()
@@ -387,7 +387,7 @@ namespace BayesNet.Interop
                 ExprObj b = Primary();
                 if (Accept("^"))
                 {
-                    return Composite(NativeCommandKind.Power, b, Negation());
+                    return Composite(NativeOperatorKind.Power, b, Negation());
                 }
                 return b;
             }
@@ -448,10 +448,10 @@ namespace BayesNet.Interop
                 double value;
                 if (!double.TryParse(text.Substring(start, position - start), NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out value))
                 {
-                    throw Failure(NativeTokenKind.Syntax, start, "'" + text.Substring(start, position - start) + "' is not a number");
+                    throw Failure(NativeErrorCode.Syntax, start, "'" + text.Substring(start, position - start) + "' is not a number");
                 }
                 ExprObj e = new ExprObj();
-                e.Op = NativeCommandKind.Number;
+                e.Op = NativeOperatorKind.Number;
                 e.Number = value;
                 return e;
             }
@@ -470,11 +470,11 @@ namespace BayesNet.Interop
                 }
                 if (position >= text.Length)
                 {
-                    throw Failure(NativeTokenKind.Syntax, start, "the label has no closing '\"'");
+                    throw Failure(NativeErrorCode.Syntax, start, "the label has no closing '\"'");
                 }
                 position++;
                 ExprObj e = new ExprObj();
-                e.Op = NativeCommandKind.Label;
+                e.Op = NativeOperatorKind.Label;
                 e.Label = label.ToString();
                 return e;
             }
@@ -489,10 +489,10 @@ namespace BayesNet.Interop
                 string name = text.Substring(start, position - start);
                 if (Accept("("))
                 {
-                    NativeCommandKind op;
+                    NativeOperatorKind op;
                     if (!functionNames.TryGetValue(name, out op))
                     {
-                        throw Failure(NativeTokenKind.Parse, start, "'" + name + "' is not a function");
+                        throw Failure(NativeErrorCode.Parse, start, "'" + name + "' is not a function");
                     }
                     List<ExprObj> operands = new List<ExprObj>();
                     if (!Accept(")"))
@@ -506,27 +506,27 @@ namespace BayesNet.Interop
                     }
                     if (!ArityFits(op, operands.Count))
                     {
-                        throw Failure(NativeTokenKind.Parse, start, "'" + name + "' does not take " + operands.Count + " arguments");
+                        throw Failure(NativeErrorCode.Parse, start, "'" + name + "' does not take " + operands.Count + " arguments");
                     }
                     return Composite(op, operands.ToArray());
                 }
                 ExprObj e = new ExprObj();
                 if (string.Equals(name, "true", StringComparison.OrdinalIgnoreCase) || string.Equals(name, "false", StringComparison.OrdinalIgnoreCase))
                 {
-                    e.Op = NativeCommandKind.Boolean;
+                    e.Op = NativeOperatorKind.Boolean;
                     e.Boolean = name.Length == 4;
                     return e;
                 }
-                e.Op = NativeCommandKind.Node;
+                e.Op = NativeOperatorKind.Node;
                 e.Node = NodeByName(network, name);
                 if (e.Node == null)
                 {
-                    throw Failure(NativeTokenKind.Parse, start, "no node is named '" + name + "'");
+                    throw Failure(NativeErrorCode.Parse, start, "no node is named '" + name + "'");
                 }
                 return e;
             }
 
-            private static ExprObj Composite(NativeCommandKind op, params ExprObj[] operands)
+            private static ExprObj Composite(NativeOperatorKind op, params ExprObj[] operands)
             {
                 ExprObj e = new ExprObj();
                 e.Op = op;

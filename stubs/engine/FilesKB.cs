@@ -25,18 +25,18 @@ namespace BayesNet.Interop
             string fileName = FromNativeString(first);
             if (fileName == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             string file = ReadFile(fileName);
             if (file == null)
             {
-                Fail(NativeTokenKind.IO);
+                Fail(NativeErrorCode.IO);
                 return null;
             }
             string body;
-            NativeTokenKind code = ReadKB(file, FromNativeString(second), out body);
-            if (code != NativeTokenKind.Ok)
+            NativeErrorCode code = ReadKB(file, FromNativeString(second), out body);
+            if (code != NativeErrorCode.Ok)
             {
                 Fail(code);
                 return null;
@@ -78,28 +78,28 @@ namespace BayesNet.Interop
         /// The network text of a knowledge-base file, opened with the password where it is
         /// protected.
         /// </summary>
-        private static NativeTokenKind ReadKB(string file, string password, out string body)
+        private static NativeErrorCode ReadKB(string file, string password, out string body)
         {
             body = null;
             string[] lines = file.Split('\n', 3);
             string[] format = lines[0].Split(' ');
             if (lines.Length < 3 || format.Length != 2 || format[0] != KBFormat)
             {
-                return NativeTokenKind.BadKBFormat;
+                return NativeErrorCode.BadKBFormat;
             }
             if (format[1] != KBVersion.ToString())
             {
-                return NativeTokenKind.BadKBVersion;
+                return NativeErrorCode.BadKBVersion;
             }
             if (lines[1] == "open")
             {
                 body = lines[2];
-                return NativeTokenKind.Ok;
+                return NativeErrorCode.Ok;
             }
             string[] protection = lines[1].Split(' ');
             if (protection.Length != 4 || protection[0] != "protected")
             {
-                return NativeTokenKind.BadKBFormat;
+                return NativeErrorCode.BadKBFormat;
             }
             try
             {
@@ -109,14 +109,14 @@ namespace BayesNet.Interop
                 byte[] cipher = Convert.FromBase64String(lines[2].Trim());
                 if (password == null)
                 {
-                    return NativeTokenKind.BadKBPassword;
+                    return NativeErrorCode.BadKBPassword;
                 }
                 byte[] key;
                 byte[] check;
                 DeriveKB(password, salt, out key, out check);
                 if (!CryptographicOperations.FixedTimeEquals(check, expected))
                 {
-                    return NativeTokenKind.BadKBPassword;
+                    return NativeErrorCode.BadKBPassword;
                 }
                 using (Aes aes = Aes.Create())
                 {
@@ -126,9 +126,9 @@ namespace BayesNet.Interop
             }
             catch (Exception error) when (error is FormatException || error is CryptographicException || error is ArgumentException)
             {
-                return NativeTokenKind.BadKBFormat;
+                return NativeErrorCode.BadKBFormat;
             }
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
     }
 }

@@ -318,14 +318,14 @@ namespace BayesNet.Interop
         /// </summary>
         static partial void WriteOtherStatements(StringBuilder text, Network network);
 
-        private static string Describe(NativeTokenKind code)
+        private static string Describe(NativeErrorCode code)
         {
             return errorTexts[(int)code][1];
         }
 
-        private static void Check(NativeTokenKind code, NetToken at)
+        private static void Check(NativeErrorCode code, NetToken at)
         {
-            if (code != NativeTokenKind.Ok)
+            if (code != NativeErrorCode.Ok)
             {
                 throw new NetTextError(at.Line, Describe(code));
             }
@@ -357,7 +357,7 @@ namespace BayesNet.Interop
                 NetToken name = text.Next();
                 if (!validName.IsMatch(name.Text))
                 {
-                    throw new NetTextError(name.Line, Describe(NativeTokenKind.InvalidName));
+                    throw new NetTextError(name.Line, Describe(NativeErrorCode.InvalidName));
                 }
                 network.Name = name.Text;
             }
@@ -413,7 +413,7 @@ namespace BayesNet.Interop
                             NodeObj b = ReadNodeName(text, network);
                             NetToken level = text.Word("a constraint");
                             int index = IndexOfWord(constraintWords, level, "a constraint");
-                            Check(AddNodeRelation((NativeRecord576*)a.Self, (NativeRecord576*)b.Self, NativeLevelKind.None + index), level);
+                            Check(AddNodeRelation((NativeRecord576*)a.Self, (NativeRecord576*)b.Self, NativeEdgeConstraint.None + index), level);
                             text.Expect(NetTokenKind.End, "';'");
                             break;
                         }
@@ -469,7 +469,7 @@ namespace BayesNet.Interop
             string value = text.Text("an attribute value");
             if (!validName.IsMatch(key.Text))
             {
-                throw new NetTextError(key.Line, Describe(NativeTokenKind.InvalidName));
+                throw new NetTextError(key.Line, Describe(NativeErrorCode.InvalidName));
             }
             SetAttribute(ref first, key.Text, value);
         }
@@ -492,10 +492,10 @@ namespace BayesNet.Interop
         {
             NetToken name = text.Word("a node name");
             text.Expect(NetTokenKind.Open, "'{'");
-            NativeModeKind category = NativeModeKind.Chance;
-            NativeResultKind kind = NativeResultKind.Discrete;
+            NativeNodeCategory category = NativeNodeCategory.Chance;
+            NativeNodeKind kind = NativeNodeKind.Discrete;
             bool kindGiven = false;
-            NativeStatusCode subtype = NativeStatusCode.Labelled;
+            NativeNodeSubtype subtype = NativeNodeSubtype.Labelled;
             NetToken statesAt = null;
             List<string> states = null;
             NetToken valuesAt = null;
@@ -510,14 +510,14 @@ namespace BayesNet.Interop
                 switch (keyword.Text)
                 {
                     case "category":
-                        category = NativeModeKind.Function + IndexOfWord(categoryWords, text.Word("a category"), "a category");
+                        category = NativeNodeCategory.Function + IndexOfWord(categoryWords, text.Word("a category"), "a category");
                         break;
                     case "kind":
-                        kind = NativeResultKind.Other + IndexOfWord(kindWords, text.Word("a kind"), "a kind");
+                        kind = NativeNodeKind.Other + IndexOfWord(kindWords, text.Word("a kind"), "a kind");
                         kindGiven = true;
                         break;
                     case "subtype":
-                        subtype = NativeStatusCode.Labelled + IndexOfWord(subtypeWords, text.Word("a subtype"), "a subtype");
+                        subtype = NativeNodeSubtype.Labelled + IndexOfWord(subtypeWords, text.Word("a subtype"), "a subtype");
                         break;
                     case "label":
                         label = text.Text("a label");
@@ -566,9 +566,9 @@ namespace BayesNet.Interop
                 }
                 text.Expect(NetTokenKind.End, "';'");
             }
-            if (!kindGiven && category == NativeModeKind.Utility)
+            if (!kindGiven && category == NativeNodeCategory.Utility)
             {
-                kind = NativeResultKind.Other;
+                kind = NativeNodeKind.Other;
             }
             NodeObj node = Find<NodeObj>(CreateNodeOfKind((NativeRecord2112*)network.Self, category, kind, subtype, 0));
             if (node == null)
@@ -577,7 +577,7 @@ namespace BayesNet.Interop
             }
             NativeRecord576* self = (NativeRecord576*)node.Self;
             sbyte* nativeName = ToNativeString(name.Text);
-            NativeTokenKind code = GetNodeOutcomeByName(self, nativeName);
+            NativeErrorCode code = GetNodeOutcomeByName(self, nativeName);
             FreeNativeString(nativeName);
             Check(code, name);
             if (states != null)
@@ -597,7 +597,7 @@ namespace BayesNet.Interop
             }
             if (values != null)
             {
-                if (!node.IsDiscrete || (node.Subtype != NativeStatusCode.Numbered && node.Subtype != NativeStatusCode.Interval))
+                if (!node.IsDiscrete || (node.Subtype != NativeNodeSubtype.Numbered && node.Subtype != NativeNodeSubtype.Interval))
                 {
                     throw new NetTextError(valuesAt.Line, "only a numbered or interval node has state values");
                 }
@@ -623,7 +623,7 @@ namespace BayesNet.Interop
             {
                 if (!validName.IsMatch(attributeKeys[i].Text))
                 {
-                    throw new NetTextError(attributeKeys[i].Line, Describe(NativeTokenKind.InvalidName));
+                    throw new NetTextError(attributeKeys[i].Line, Describe(NativeErrorCode.InvalidName));
                 }
                 SetAttribute(ref node.Attributes, attributeKeys[i].Text, attributeValues[i]);
             }
@@ -651,7 +651,7 @@ namespace BayesNet.Interop
                 TableObj into = table;
                 if (keyword.Text == "experience" || keyword.Text == "fading")
                 {
-                    if (node.Category != NativeModeKind.Chance || !(node.IsDiscrete || (keyword.Text == "experience" && node.Kind == NativeResultKind.Continuous)))
+                    if (node.Category != NativeNodeCategory.Chance || !(node.IsDiscrete || (keyword.Text == "experience" && node.Kind == NativeNodeKind.Continuous)))
                     {
                         throw new NetTextError(keyword.Line, "node '" + node.Name + "' has no " + keyword.Text + " table");
                     }
@@ -669,7 +669,7 @@ namespace BayesNet.Interop
                 {
                     throw new NetTextError(keyword.Line, "unknown table statement '" + keyword.Text + "'");
                 }
-                else if (keyword.Text != "data" && node.Kind != NativeResultKind.Continuous)
+                else if (keyword.Text != "data" && node.Kind != NativeNodeKind.Continuous)
                 {
                     throw new NetTextError(keyword.Line, "only a continuous node's table has '" + keyword.Text + "'");
                 }
@@ -739,8 +739,8 @@ namespace BayesNet.Interop
                     {
                         throw new NetTextError(keyword.Line, message);
                     }
-                    NativeTokenKind code = SetClusterProperty(model, (ulong)index, (NativeRecord24C*)e.Self);
-                    if (code != NativeTokenKind.Ok)
+                    NativeErrorCode code = SetClusterProperty(model, (ulong)index, (NativeRecord24C*)e.Self);
+                    if (code != NativeErrorCode.Ok)
                     {
                         FreeExpression(e);
                     }
@@ -797,11 +797,11 @@ namespace BayesNet.Interop
             for (int i = 0; i < network.Nodes.Count; i++)
             {
                 NodeObj node = network.Nodes[i];
-                foreach (KeyValuePair<NodeObj, NativeLevelKind> constraint in node.Constraints)
+                foreach (KeyValuePair<NodeObj, NativeEdgeConstraint> constraint in node.Constraints)
                 {
-                    if (network.Nodes.IndexOf(constraint.Key) > i && constraint.Value != NativeLevelKind.None)
+                    if (network.Nodes.IndexOf(constraint.Key) > i && constraint.Value != NativeEdgeConstraint.None)
                     {
-                        text.Append("    constraint ").Append(node.Name).Append(' ').Append(constraint.Key.Name).Append(' ').Append(constraintWords[constraint.Value - NativeLevelKind.None]).Append(";\n");
+                        text.Append("    constraint ").Append(node.Name).Append(' ').Append(constraint.Key.Name).Append(' ').Append(constraintWords[constraint.Value - NativeEdgeConstraint.None]).Append(";\n");
                     }
                 }
             }
@@ -836,17 +836,17 @@ namespace BayesNet.Interop
             {
                 return;
             }
-            int category = node.Category - NativeModeKind.Function;
-            if (category < 0 || category >= categoryWords.Length || node.Category == NativeModeKind.Instance)
+            int category = node.Category - NativeNodeCategory.Function;
+            if (category < 0 || category >= categoryWords.Length || node.Category == NativeNodeCategory.Instance)
             {
                 throw new NetTextError(0, "node '" + node.Name + "' cannot be written");
             }
             text.Append("    node ").Append(node.Name).Append("\n    {\n");
             text.Append("        category ").Append(categoryWords[category]).Append(";\n");
-            text.Append("        kind ").Append(kindWords[node.Kind - NativeResultKind.Other]).Append(";\n");
+            text.Append("        kind ").Append(kindWords[node.Kind - NativeNodeKind.Other]).Append(";\n");
             if (node.IsDiscrete)
             {
-                text.Append("        subtype ").Append(subtypeWords[node.Subtype - NativeStatusCode.Labelled]).Append(";\n");
+                text.Append("        subtype ").Append(subtypeWords[node.Subtype - NativeNodeSubtype.Labelled]).Append(";\n");
             }
             if (!string.IsNullOrEmpty(node.Label))
             {
@@ -864,7 +864,7 @@ namespace BayesNet.Interop
                     text.Append(' ').Append(NetText.Quote(label));
                 }
                 text.Append(";\n");
-                if (node.Subtype == NativeStatusCode.Numbered || node.Subtype == NativeStatusCode.Interval)
+                if (node.Subtype == NativeNodeSubtype.Numbered || node.Subtype == NativeNodeSubtype.Interval)
                 {
                     text.Append("        values");
                     foreach (double value in node.StateValues)
@@ -883,7 +883,7 @@ namespace BayesNet.Interop
             TableObj table = node.Table;
             text.Append("    table ").Append(node.Name).Append("\n    {\n");
             WriteNumbers(text, "data", table.Size, i => table.Data[i]);
-            if (node.Kind == NativeResultKind.Continuous)
+            if (node.Kind == NativeNodeKind.Continuous)
             {
                 WriteNumbers(text, "alpha", table.Size, i => table.Mean[i, 0]);
                 WriteNumbers(text, "gamma", table.Size, i => table.Covariance[i, 0, 0]);
@@ -964,7 +964,7 @@ namespace BayesNet.Interop
                         text.Append(";\n");
                     }
                 }
-                else if (node.Kind == NativeResultKind.Continuous && node.HasValue)
+                else if (node.Kind == NativeNodeKind.Continuous && node.HasValue)
                 {
                     text.Append(node.Name).Append(" value ").Append(NetText.Number(node.Value)).Append(";\n");
                 }
@@ -1011,7 +1011,7 @@ namespace BayesNet.Interop
                 NetToken keyword = text.Word("'state', 'finding' or 'value'");
                 if (keyword.Text == "value")
                 {
-                    if (node.Kind != NativeResultKind.Continuous)
+                    if (node.Kind != NativeNodeKind.Continuous)
                     {
                         throw new NetTextError(keyword.Line, "only a continuous node takes a value");
                     }

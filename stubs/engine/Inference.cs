@@ -73,8 +73,8 @@ namespace BayesNet.Interop
         public int[] Radix;
         public long Count;
         public HashSet<long> Pruned = new HashSet<long>();
-        public NativePhaseKind Equilibrium = NativePhaseKind.None;
-        public NativeOptionKind Mode = NativeOptionKind.Normal;
+        public NativeEquilibriumKind Equilibrium = NativeEquilibriumKind.None;
+        public NativeEvidenceModeKind Mode = NativeEvidenceModeKind.Normal;
         public bool TablesChanged;
         public double Normalization = 1;
         public double LogNormalization;
@@ -119,8 +119,8 @@ namespace BayesNet.Interop
     internal sealed class Snapshot
     {
         public Posterior Posterior;
-        public NativePhaseKind Equilibrium;
-        public NativeOptionKind Mode;
+        public NativeEquilibriumKind Equilibrium;
+        public NativeEvidenceModeKind Mode;
         public double Normalization;
         public double LogNormalization;
         public double Conflict;
@@ -210,7 +210,7 @@ namespace BayesNet.Interop
         /// </summary>
         private static bool InTrees(NodeObj n)
         {
-            return n.Category != NativeModeKind.Utility && n.Category != NativeModeKind.Instance && (n.IsDiscrete || n.Kind == NativeResultKind.Continuous);
+            return n.Category != NativeNodeCategory.Utility && n.Category != NativeNodeCategory.Instance && (n.IsDiscrete || n.Kind == NativeNodeKind.Continuous);
         }
 
         private static Dictionary<NodeObj, HashSet<NodeObj>> MoralGraph(Network network)
@@ -225,7 +225,7 @@ namespace BayesNet.Interop
             }
             foreach (NodeObj n in network.Nodes)
             {
-                if (!InTrees(n) && n.Category != NativeModeKind.Utility)
+                if (!InTrees(n) && n.Category != NativeNodeCategory.Utility)
                 {
                     continue;
                 }
@@ -258,7 +258,7 @@ namespace BayesNet.Interop
         /// continuous nodes go before discrete ones. Gives the order, the maximal cliques and their
         /// total weight.
         /// </summary>
-        private static double Eliminate(Dictionary<NodeObj, HashSet<NodeObj>> moral, NativeFlagKind method, List<NodeObj> given, out List<NodeObj> order, out List<List<NodeObj>> cliques)
+        private static double Eliminate(Dictionary<NodeObj, HashSet<NodeObj>> moral, NativeTriangulationKind method, List<NodeObj> given, out List<NodeObj> order, out List<List<NodeObj>> cliques)
         {
             Dictionary<NodeObj, HashSet<NodeObj>> graph = new Dictionary<NodeObj, HashSet<NodeObj>>();
             foreach (KeyValuePair<NodeObj, HashSet<NodeObj>> entry in moral)
@@ -326,14 +326,14 @@ namespace BayesNet.Interop
             return total;
         }
 
-        private static double Score(Dictionary<NodeObj, HashSet<NodeObj>> graph, NodeObj n, NativeFlagKind method)
+        private static double Score(Dictionary<NodeObj, HashSet<NodeObj>> graph, NodeObj n, NativeTriangulationKind method)
         {
             HashSet<NodeObj> neighbours = graph[n];
             switch (method)
             {
-                case NativeFlagKind.CliqueSize:
+                case NativeTriangulationKind.CliqueSize:
                     return neighbours.Count + 1;
-                case NativeFlagKind.CliqueWeight:
+                case NativeTriangulationKind.CliqueWeight:
                     double weight = Weight(n);
                     foreach (NodeObj m in neighbours)
                     {
@@ -348,7 +348,7 @@ namespace BayesNet.Interop
                         {
                             if (a.Name.CompareTo(b.Name) < 0 && !graph[a].Contains(b))
                             {
-                                fill += method == NativeFlagKind.FillInSize ? 1 : Weight(a) * Weight(b);
+                                fill += method == NativeTriangulationKind.FillInSize ? 1 : Weight(a) * Weight(b);
                             }
                         }
                     }
@@ -361,11 +361,11 @@ namespace BayesNet.Interop
         /// best greedy takes the one of them whose cliques weigh least; total weight also tries
         /// the initial triangulation, and every order when there are few nodes.
         /// </summary>
-        private static NativeTokenKind Triangulate(Network network, NativeFlagKind method, List<NodeObj> given)
+        private static NativeErrorCode Triangulate(Network network, NativeTriangulationKind method, List<NodeObj> given)
         {
-            if (method < NativeFlagKind.CliqueSize || method > NativeFlagKind.BestGreedy)
+            if (method < NativeTriangulationKind.CliqueSize || method > NativeTriangulationKind.BestGreedy)
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
             Dictionary<NodeObj, HashSet<NodeObj>> moral = MoralGraph(network);
             List<NodeObj> order;
@@ -374,23 +374,23 @@ namespace BayesNet.Interop
             {
                 if (given.Count != moral.Count || new HashSet<NodeObj>(given).Count != given.Count || !given.TrueForAll(moral.ContainsKey))
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
                 Eliminate(moral, method, given, out order, out cliques);
             }
-            else if (method <= NativeFlagKind.FillInWeight)
+            else if (method <= NativeTriangulationKind.FillInWeight)
             {
                 Eliminate(moral, method, null, out order, out cliques);
             }
             else
             {
                 List<List<NodeObj>> candidates = new List<List<NodeObj>>();
-                for (NativeFlagKind m = NativeFlagKind.CliqueSize; m <= NativeFlagKind.FillInWeight; m++)
+                for (NativeTriangulationKind m = NativeTriangulationKind.CliqueSize; m <= NativeTriangulationKind.FillInWeight; m++)
                 {
                     Eliminate(moral, m, null, out order, out cliques);
                     candidates.Add(order);
                 }
-                if (method == NativeFlagKind.TotalWeight)
+                if (method == NativeTriangulationKind.TotalWeight)
                 {
                     List<NodeObj> initial = network.InitialTriangulation;
                     if (initial != null && initial.Count == moral.Count && initial.TrueForAll(moral.ContainsKey))
@@ -423,7 +423,7 @@ namespace BayesNet.Interop
             network.EliminationOrder = order;
             network.Cliques = cliques;
             network.Triangulated = true;
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         private static void Permutations(List<NodeObj> nodes, int k, List<List<NodeObj>> into)
@@ -446,33 +446,33 @@ namespace BayesNet.Interop
 
         // Compilation.
 
-        private static NativeTokenKind Compile(Network network)
+        private static NativeErrorCode Compile(Network network)
         {
             foreach (NodeObj n in network.Nodes)
             {
                 if (n.IsDiscrete && n.States == 0)
                 {
-                    return NativeTokenKind.Usage;
+                    return NativeErrorCode.Usage;
                 }
-                if ((n.Category == NativeModeKind.Utility || n.Category == NativeModeKind.Decision) && n.Parents.Exists(p => p.Kind == NativeResultKind.Continuous))
+                if ((n.Category == NativeNodeCategory.Utility || n.Category == NativeNodeCategory.Decision) && n.Parents.Exists(p => p.Kind == NativeNodeKind.Continuous))
                 {
-                    return NativeTokenKind.CGLIMIDsNotSupported;
+                    return NativeErrorCode.CGLIMIDsNotSupported;
                 }
-                if (n.Table != null && n.Category != NativeModeKind.Utility)
+                if (n.Table != null && n.Category != NativeNodeCategory.Utility)
                 {
                     for (long i = 0; i < n.Table.Size; i++)
                     {
                         if (n.Table.Data[i] < 0)
                         {
-                            return NativeTokenKind.InvalidProbabilityPotential;
+                            return NativeErrorCode.InvalidProbabilityPotential;
                         }
                     }
                 }
             }
             if (!network.Triangulated)
             {
-                NativeTokenKind triangulated = Triangulate(network, NativeFlagKind.BestGreedy, null);
-                if (triangulated != NativeTokenKind.Ok)
+                NativeErrorCode triangulated = Triangulate(network, NativeTriangulationKind.BestGreedy, null);
+                if (triangulated != NativeErrorCode.Ok)
                 {
                     return triangulated;
                 }
@@ -486,7 +486,7 @@ namespace BayesNet.Interop
                 }
                 if (size > int.MaxValue)
                 {
-                    return NativeTokenKind.TableTooLarge;
+                    return NativeErrorCode.TableTooLarge;
                 }
             }
             List<JunctionTreeObj> trees = BuildTrees(network);
@@ -494,7 +494,7 @@ namespace BayesNet.Interop
             {
                 if (tree.Count > MaxConfigurations)
                 {
-                    return NativeTokenKind.SizeTooLarge;
+                    return NativeErrorCode.SizeTooLarge;
                 }
             }
             foreach (JunctionTreeObj tree in trees)
@@ -511,7 +511,7 @@ namespace BayesNet.Interop
             {
                 Initialise(tree);
             }
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace BayesNet.Interop
             }
             foreach (NodeObj u in network.Nodes)
             {
-                if (u.Category == NativeModeKind.Utility && trees.Count > 0)
+                if (u.Category == NativeNodeCategory.Utility && trees.Count > 0)
                 {
                     NodeObj parent = u.Parents.Find(p => p.IsDiscrete);
                     JunctionTreeObj tree = parent == null ? trees[0] : trees.Find(t => t.Discrete.Contains(parent));
@@ -679,7 +679,7 @@ namespace BayesNet.Interop
                 for (int k = 0; k < n && w > 0; k++)
                 {
                     NodeObj v = tree.Discrete[k];
-                    if (v.Category == NativeModeKind.Decision)
+                    if (v.Category == NativeNodeCategory.Decision)
                     {
                         if (v != free)
                         {
@@ -810,23 +810,23 @@ namespace BayesNet.Interop
             tree.Normalization = prior.Total;
             tree.LogNormalization = Math.Log(prior.Total);
             tree.Conflict = 1;
-            Apply(tree, prior, NativePhaseKind.Sum, false);
-            tree.Equilibrium = NativePhaseKind.Sum;
-            tree.Mode = NativeOptionKind.Normal;
+            Apply(tree, prior, NativeEquilibriumKind.Sum, false);
+            tree.Equilibrium = NativeEquilibriumKind.Sum;
+            tree.Mode = NativeEvidenceModeKind.Normal;
             tree.TablesChanged = false;
             tree.Memory = Save(tree);
         }
 
-        private static NativeTokenKind Propagate(JunctionTreeObj tree, NativePhaseKind equilibrium, NativeOptionKind mode)
+        private static NativeErrorCode Propagate(JunctionTreeObj tree, NativeEquilibriumKind equilibrium, NativeEvidenceModeKind mode)
         {
-            if ((equilibrium != NativePhaseKind.Sum && equilibrium != NativePhaseKind.Max) || (mode != NativeOptionKind.Normal && mode != NativeOptionKind.FastRetraction))
+            if ((equilibrium != NativeEquilibriumKind.Sum && equilibrium != NativeEquilibriumKind.Max) || (mode != NativeEvidenceModeKind.Normal && mode != NativeEvidenceModeKind.FastRetraction))
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
             Posterior posterior = Enumerate(tree, true);
             if (!(posterior.Total > 0))
             {
-                return NativeTokenKind.InconsistencyOrUnderflow;
+                return NativeErrorCode.InconsistencyOrUnderflow;
             }
             Posterior prior = Enumerate(tree, false);
             double conflict = prior.Total / posterior.Total;
@@ -863,10 +863,10 @@ namespace BayesNet.Interop
                 }
             }
             tree.Conflict = conflict;
-            tree.Normalization = equilibrium == NativePhaseKind.Max ? posterior.Max : posterior.Total;
+            tree.Normalization = equilibrium == NativeEquilibriumKind.Max ? posterior.Max : posterior.Total;
             tree.LogNormalization = Math.Log(tree.Normalization);
             Apply(tree, posterior, equilibrium, true);
-            if (mode == NativeOptionKind.FastRetraction)
+            if (mode == NativeEvidenceModeKind.FastRetraction)
             {
                 foreach (NodeObj v in tree.Nodes)
                 {
@@ -889,13 +889,13 @@ namespace BayesNet.Interop
             tree.Equilibrium = equilibrium;
             tree.Mode = mode;
             tree.TablesChanged = false;
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         /// <summary>
         /// Sets the results of every node of the tree from the weighed configurations.
         /// </summary>
-        private static void Apply(JunctionTreeObj tree, Posterior posterior, NativePhaseKind equilibrium, bool evidence)
+        private static void Apply(JunctionTreeObj tree, Posterior posterior, NativeEquilibriumKind equilibrium, bool evidence)
         {
             tree.Last = posterior;
             foreach (NodeObj n in tree.Nodes)
@@ -903,7 +903,7 @@ namespace BayesNet.Interop
                 NodeResults(tree, posterior, equilibrium, n);
                 if (n.IsDiscrete)
                 {
-                    Posterior free = n.Category == NativeModeKind.Decision ? Enumerate(tree, evidence, null, n) : posterior;
+                    Posterior free = n.Category == NativeNodeCategory.Decision ? Enumerate(tree, evidence, null, n) : posterior;
                     n.StateUtility = new double[n.States];
                     double[] mass = new double[n.States];
                     int k = tree.Discrete.IndexOf(n);
@@ -946,7 +946,7 @@ namespace BayesNet.Interop
         /// A discrete node's beliefs (in max equilibrium: the weight of the best configuration
         /// with each state, relative to the best of all), or a continuous node's mean and variance.
         /// </summary>
-        private static void NodeResults(JunctionTreeObj tree, Posterior posterior, NativePhaseKind equilibrium, NodeObj n)
+        private static void NodeResults(JunctionTreeObj tree, Posterior posterior, NativeEquilibriumKind equilibrium, NodeObj n)
         {
             if (n.IsDiscrete)
             {
@@ -955,9 +955,9 @@ namespace BayesNet.Interop
                 for (long i = 0; i < tree.Count; i++)
                 {
                     int s = StateIn(tree, i, k);
-                    n.Belief[s] = equilibrium == NativePhaseKind.Max ? Math.Max(n.Belief[s], posterior.Weight[i]) : n.Belief[s] + posterior.Weight[i];
+                    n.Belief[s] = equilibrium == NativeEquilibriumKind.Max ? Math.Max(n.Belief[s], posterior.Weight[i]) : n.Belief[s] + posterior.Weight[i];
                 }
-                double scale = equilibrium == NativePhaseKind.Max ? posterior.Max : posterior.Total;
+                double scale = equilibrium == NativeEquilibriumKind.Max ? posterior.Max : posterior.Total;
                 for (int s = 0; s < n.States; s++)
                 {
                     n.Belief[s] = scale > 0 ? n.Belief[s] / scale : 0;

@@ -37,7 +37,7 @@ namespace BayesNet.Interop
             if (n.IsDiscrete)
             {
                 int state = n.StateLabels.IndexOf(field);
-                if (state < 0 && (n.Subtype == NativeStatusCode.Numbered || n.Subtype == NativeStatusCode.Interval) && NetText.TryNumber(field, out value))
+                if (state < 0 && (n.Subtype == NativeNodeSubtype.Numbered || n.Subtype == NativeNodeSubtype.Interval) && NetText.TryNumber(field, out value))
                 {
                     state = (int)GetNodeStateForScore((NativeRecord576*)n.Self, value);
                 }
@@ -82,7 +82,7 @@ namespace BayesNet.Interop
             }
             if (column >= (ulong)data.Columns.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             NodeObj n = CaseNode(network, data.Columns[(int)column]);
@@ -95,7 +95,7 @@ namespace BayesNet.Interop
         /// not name the same node, and every cell of a matched column must stand for a state or
         /// value of its node; otherwise no case is added.
         /// </summary>
-        private static NativeTokenKind AddCases(void* domain, void* data_set, ulong first, ulong count)
+        private static NativeErrorCode AddCases(void* domain, void* data_set, ulong first, ulong count)
         {
             Network network = FindDomain(domain);
             DataSetObj data = Find<DataSetObj>(data_set);
@@ -105,14 +105,14 @@ namespace BayesNet.Interop
             }
             if (first > (ulong)data.Rows.Count || count > (ulong)data.Rows.Count - first)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             List<NodeObj> columns = data.Columns.ConvertAll(name => CaseNode(network, name));
             for (int k = 0; k < columns.Count; k++)
             {
                 if (columns[k] != null && columns.IndexOf(columns[k]) != k)
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
             }
             List<double[]> rows = new List<double[]>();
@@ -124,7 +124,7 @@ namespace BayesNet.Interop
                     double? entry = columns[k] == null ? double.NaN : CaseEntry(columns[k], data.Rows[r][k]);
                     if (entry == null)
                     {
-                        return Fail(NativeTokenKind.Usage);
+                        return Fail(NativeErrorCode.Usage);
                     }
                     row[k] = entry.Value;
                 }
@@ -138,7 +138,7 @@ namespace BayesNet.Interop
         /// Reads a data file of cases and appends its cases; the first fault goes to the callback
         /// with its line, and then no case is added.
         /// </summary>
-        private static NativeTokenKind ReadCases(Network network, string text, Callbacks.NotifyCallback cb)
+        private static NativeErrorCode ReadCases(Network network, string text, Callbacks.NotifyCallback cb)
         {
             List<NodeObj> columns = null;
             List<double[]> rows = new List<double[]>();
@@ -156,7 +156,7 @@ namespace BayesNet.Interop
                 string message = ReadCsvRecord(text, delimiter, ref at, ref line, fields);
                 if (message != null)
                 {
-                    return Fail(NativeTokenKind.Parse, cb, line, message);
+                    return Fail(NativeErrorCode.Parse, cb, line, message);
                 }
                 if (columns == null)
                 {
@@ -166,11 +166,11 @@ namespace BayesNet.Interop
                         NodeObj n = name == null ? null : CaseNode(network, name);
                         if (n == null)
                         {
-                            return Fail(NativeTokenKind.Parse, cb, start, "no node that takes case data is named '" + name + "'");
+                            return Fail(NativeErrorCode.Parse, cb, start, "no node that takes case data is named '" + name + "'");
                         }
                         if (columns.Contains(n))
                         {
-                            return Fail(NativeTokenKind.Parse, cb, start, "node '" + name + "' has two columns");
+                            return Fail(NativeErrorCode.Parse, cb, start, "node '" + name + "' has two columns");
                         }
                         columns.Add(n);
                     }
@@ -182,7 +182,7 @@ namespace BayesNet.Interop
                 }
                 if (fields.Count != columns.Count)
                 {
-                    return Fail(NativeTokenKind.Parse, cb, start, "the case has " + fields.Count + " fields, but there are " + columns.Count + " columns");
+                    return Fail(NativeErrorCode.Parse, cb, start, "the case has " + fields.Count + " fields, but there are " + columns.Count + " columns");
                 }
                 double[] row = new double[columns.Count];
                 for (int k = 0; k < columns.Count; k++)
@@ -190,7 +190,7 @@ namespace BayesNet.Interop
                     double? entry = CaseEntry(columns[k], fields[k]) ?? (fields[k] == "*" || fields[k] == "?" ? double.NaN : null);
                     if (entry == null)
                     {
-                        return Fail(NativeTokenKind.Parse, cb, start, "'" + fields[k] + "' is not a " + (columns[k].IsDiscrete ? "state" : "value") + " of node '" + columns[k].Name + "'");
+                        return Fail(NativeErrorCode.Parse, cb, start, "'" + fields[k] + "' is not a " + (columns[k].IsDiscrete ? "state" : "value") + " of node '" + columns[k].Name + "'");
                     }
                     row[k] = entry.Value;
                 }
@@ -198,13 +198,13 @@ namespace BayesNet.Interop
             }
             if (columns == null)
             {
-                return Fail(NativeTokenKind.Parse, cb, line, "the file has no row of node names");
+                return Fail(NativeErrorCode.Parse, cb, line, "the file has no row of node names");
             }
             AppendCases(network, columns, rows);
             return Ok();
         }
 
-        private static NativeTokenKind Fail(NativeTokenKind code, Callbacks.NotifyCallback cb, int line, string message)
+        private static NativeErrorCode Fail(NativeErrorCode code, Callbacks.NotifyCallback cb, int line, string message)
         {
             if (cb != null)
             {
@@ -237,18 +237,18 @@ namespace BayesNet.Interop
                     {
                         int state = CaseState(n, c);
                         string label = n.StateLabels[state];
-                        if (label == null && n.Subtype == NativeStatusCode.Numbered)
+                        if (label == null && n.Subtype == NativeNodeSubtype.Numbered)
                         {
                             label = NetText.Number(n.StateValues[state]);
                         }
-                        else if (label == null && n.Subtype == NativeStatusCode.Interval)
+                        else if (label == null && n.Subtype == NativeNodeSubtype.Interval)
                         {
                             double low = n.StateValues[state], high = n.StateValues[state + 1];
                             label = NetText.Number(!double.IsInfinity(low) ? low : !double.IsInfinity(high) ? System.Math.Min(high - 1, System.Math.BitDecrement(high)) : 0);
                         }
                         if (label == null || CaseEntry(n, label) != state)
                         {
-                            Fail(NativeTokenKind.Usage);
+                            Fail(NativeErrorCode.Usage);
                             return null;
                         }
                         row.Add(label);

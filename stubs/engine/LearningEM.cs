@@ -126,7 +126,7 @@ namespace BayesNet.Interop
             long k = 0;
             foreach (NodeObj n in network.Nodes)
             {
-                if (n.Category != NativeModeKind.Chance || n.Table == null)
+                if (n.Category != NativeNodeCategory.Chance || n.Table == null)
                 {
                     continue;
                 }
@@ -134,7 +134,7 @@ namespace BayesNet.Interop
                 {
                     k += n.Table.Size / n.States * (n.States - 1);
                 }
-                else if (n.Kind == NativeResultKind.Continuous)
+                else if (n.Kind == NativeNodeKind.Continuous)
                 {
                     k += n.Table.Size * (2 + n.Table.Beta.Count);
                 }
@@ -157,7 +157,7 @@ namespace BayesNet.Interop
             }
             if (!network.Compiled)
             {
-                Fail(NativeTokenKind.NotCompiled);
+                Fail(NativeErrorCode.NotCompiled);
                 return -1;
             }
             double cases = 0;
@@ -167,7 +167,7 @@ namespace BayesNet.Interop
             }
             if (kind == 2 && !(cases > 0))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             double result = ForEachCase(network, null);
@@ -355,7 +355,7 @@ namespace BayesNet.Interop
             Dictionary<NodeObj, List<NodeObj>> copies = new Dictionary<NodeObj, List<NodeObj>>();
             foreach (NodeObj n in network.Nodes)
             {
-                if (n.Category != NativeModeKind.Chance || n.Table == null || !(n.IsDiscrete || continuousToo))
+                if (n.Category != NativeNodeCategory.Chance || n.Table == null || !(n.IsDiscrete || continuousToo))
                 {
                     continue;
                 }
@@ -486,7 +486,7 @@ namespace BayesNet.Interop
                 l.Experience = ExperienceCounts(owner, l.Rows);
                 if (l.Experience == null)
                 {
-                    Fail(NativeTokenKind.Usage);
+                    Fail(NativeErrorCode.Usage);
                     return null;
                 }
                 l.Counts = new double[owner.Table.Size];
@@ -523,7 +523,7 @@ namespace BayesNet.Interop
             }
             if (learners.Count == 0)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return learners;
@@ -795,7 +795,7 @@ namespace BayesNet.Interop
         /// iterations. The experience counts then grow by the expected counts of the last pass.
         /// The domain must be compiled and have a case with a positive count.
         /// </summary>
-        private static NativeTokenKind LearnTables(void* domain, bool classes)
+        private static NativeErrorCode LearnTables(void* domain, bool classes)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -804,11 +804,11 @@ namespace BayesNet.Interop
             }
             if (!network.Compiled)
             {
-                return Fail(NativeTokenKind.NotCompiled);
+                return Fail(NativeErrorCode.NotCompiled);
             }
             if (!HasCases(network))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             List<Learner> learners = Learners(network, classes);
             if (learners == null)
@@ -818,7 +818,7 @@ namespace BayesNet.Interop
             if (!Start(network, learners))
             {
                 Restore(learners);
-                return Fail(NativeTokenKind.InvalidProbabilityPotential);
+                return Fail(NativeErrorCode.InvalidProbabilityPotential);
             }
             Share(learners);
             double previous = double.NegativeInfinity;
@@ -837,7 +837,7 @@ namespace BayesNet.Interop
                 if (double.IsNegativeInfinity(logLikelihood))
                 {
                     Restore(learners);
-                    return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+                    return Fail(NativeErrorCode.InconsistencyOrUnderflow);
                 }
                 bool converged = iteration > 0 && logLikelihood - previous <= network.LogLikelihoodTolerance * Math.Abs(logLikelihood);
                 if (converged || (network.MaxEMIterations > 0 && iteration == network.MaxEMIterations))
@@ -884,7 +884,7 @@ namespace BayesNet.Interop
         /// For a node that takes its own table (M = 1) these are the usual updates. The
         /// experience and fading tables are the owner's. The domain must be compiled.
         /// </summary>
-        private static NativeTokenKind Adapt(void* domain, double step, bool classes)
+        private static NativeErrorCode Adapt(void* domain, double step, bool classes)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -893,12 +893,12 @@ namespace BayesNet.Interop
             }
             if (!network.Compiled)
             {
-                return Fail(NativeTokenKind.NotCompiled);
+                return Fail(NativeErrorCode.NotCompiled);
             }
             List<KeyValuePair<NodeObj, List<NodeObj>>> groups = Groups(network, classes, false);
             if (groups.Count == 0)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             Dictionary<JunctionTreeObj, Posterior> posteriors = new Dictionary<JunctionTreeObj, Posterior>();
             foreach (KeyValuePair<NodeObj, List<NodeObj>> group in groups)
@@ -911,7 +911,7 @@ namespace BayesNet.Interop
                         Posterior posterior = Enumerate(tree, true);
                         if (!(posterior.Total > 0))
                         {
-                            return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+                            return Fail(NativeErrorCode.InconsistencyOrUnderflow);
                         }
                         posteriors[tree] = posterior;
                     }
@@ -922,18 +922,18 @@ namespace BayesNet.Interop
                 {
                     if (!(fading.Data[j] >= 0 && fading.Data[j] <= 1))
                     {
-                        return Fail(NativeTokenKind.Usage);
+                        return Fail(NativeErrorCode.Usage);
                     }
                 }
                 if (ExperienceCounts(owner, owner.Table.Size / owner.States) == null)
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
                 for (long e = 0; e < owner.Table.Size; e++)
                 {
                     if (!(owner.Table.Data[e] >= 0) || double.IsInfinity(owner.Table.Data[e]))
                     {
-                        return Fail(NativeTokenKind.InvalidProbabilityPotential);
+                        return Fail(NativeErrorCode.InvalidProbabilityPotential);
                     }
                 }
             }
@@ -1015,7 +1015,7 @@ namespace BayesNet.Interop
         /// count. Each step has the learning rate; it stops after the iterations limit, or before
         /// a step that would lower that sum. The domain must be compiled.
         /// </summary>
-        private static NativeTokenKind FineTuneNB(void* domain, void* node)
+        private static NativeErrorCode FineTuneNB(void* domain, void* node)
         {
             Network network = FindDomain(domain);
             NodeObj target = Find<NodeObj>(node);
@@ -1023,13 +1023,13 @@ namespace BayesNet.Interop
             {
                 return pending;
             }
-            if (target.Home != network || target.Category != NativeModeKind.Chance || !target.IsDiscrete)
+            if (target.Home != network || target.Category != NativeNodeCategory.Chance || !target.IsDiscrete)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (!network.Compiled)
             {
-                return Fail(NativeTokenKind.NotCompiled);
+                return Fail(NativeErrorCode.NotCompiled);
             }
             double weight = 0;
             for (int c = 0; c < network.CaseCounts.Count; c++)
@@ -1041,10 +1041,10 @@ namespace BayesNet.Interop
             }
             if (!(weight > 0))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             JunctionTreeObj tree = TreeOf(target);
-            List<NodeObj> tuned = target.Children.FindAll(n => n.Category == NativeModeKind.Chance && n.IsDiscrete);
+            List<NodeObj> tuned = target.Children.FindAll(n => n.Category == NativeNodeCategory.Chance && n.IsDiscrete);
             tuned.Insert(0, target);
             List<long[]> entries = new List<long[]>();
             List<double[]> saved = new List<double[]>();
@@ -1055,7 +1055,7 @@ namespace BayesNet.Interop
                 if (!NormaliseRows(n.Table, n.States))
                 {
                     RestoreData(tuned, saved);
-                    return Fail(NativeTokenKind.InvalidProbabilityPotential);
+                    return Fail(NativeErrorCode.InvalidProbabilityPotential);
                 }
             }
             List<double[]> gradient;
@@ -1063,7 +1063,7 @@ namespace BayesNet.Interop
             if (double.IsNegativeInfinity(score))
             {
                 RestoreData(tuned, saved);
-                return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+                return Fail(NativeErrorCode.InconsistencyOrUnderflow);
             }
             for (long k = 0; k < network.NBIterationsLimit; k++)
             {

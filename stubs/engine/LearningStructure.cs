@@ -18,7 +18,7 @@ namespace BayesNet.Interop
     {
         private static List<NodeObj> DiscreteChanceNodes(Network network)
         {
-            return network.Nodes.FindAll(n => n.Category == NativeModeKind.Chance && n.IsDiscrete);
+            return network.Nodes.FindAll(n => n.Category == NativeNodeCategory.Chance && n.IsDiscrete);
         }
 
         /// <summary>
@@ -225,10 +225,10 @@ namespace BayesNet.Interop
             return 0.5 * Math.Log(2 * Math.PI) + (x + 0.5) * Math.Log(t) - t + Math.Log(sum);
         }
 
-        private static NativeLevelKind Constraint(NodeObj a, NodeObj b)
+        private static NativeEdgeConstraint Constraint(NodeObj a, NodeObj b)
         {
-            NativeLevelKind level;
-            return a.Constraints.TryGetValue(b, out level) ? level : NativeLevelKind.None;
+            NativeEdgeConstraint level;
+            return a.Constraints.TryGetValue(b, out level) ? level : NativeEdgeConstraint.None;
         }
 
         /// <summary>
@@ -236,8 +236,8 @@ namespace BayesNet.Interop
         /// </summary>
         private static bool Allowed(NodeObj a, NodeObj b)
         {
-            NativeLevelKind level = Constraint(a, b);
-            return level != NativeLevelKind.EdgeForbidden && level != NativeLevelKind.NotParent && level != NativeLevelKind.Child;
+            NativeEdgeConstraint level = Constraint(a, b);
+            return level != NativeEdgeConstraint.EdgeForbidden && level != NativeEdgeConstraint.NotParent && level != NativeEdgeConstraint.Child;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace BayesNet.Interop
             foreach (KeyValuePair<NodeObj, NodeObj> edge in edges)
             {
                 NodeObj parent = edge.Key, child = edge.Value;
-                if (AddParentNode((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self) != NativeTokenKind.Ok && Allowed(child, parent))
+                if (AddParentNode((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self) != NativeErrorCode.Ok && Allowed(child, parent))
                 {
                     AddParentNode((NativeRecord576*)parent.Self, (NativeRecord576*)child.Self);
                 }
@@ -296,7 +296,7 @@ namespace BayesNet.Interop
         /// is oriented, in the nodes' order, the way that makes no new collider or cycle, and the
         /// rules are applied again.
         /// </summary>
-        private static NativeTokenKind LearnStructure(void* domain)
+        private static NativeErrorCode LearnStructure(void* domain)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -305,7 +305,7 @@ namespace BayesNet.Interop
             }
             if (!HasCases(network))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             List<NodeObj> nodes = DiscreteChanceNodes(network);
             int k = nodes.Count;
@@ -317,9 +317,9 @@ namespace BayesNet.Interop
             {
                 for (int y = 0; y < k; y++)
                 {
-                    NativeLevelKind level = Constraint(nodes[x], nodes[y]);
+                    NativeEdgeConstraint level = Constraint(nodes[x], nodes[y]);
                     adjacent[x, y] = x != y && (Allowed(nodes[x], nodes[y]) || Allowed(nodes[y], nodes[x]));
-                    required[x, y] = level == NativeLevelKind.EdgeRequired || level == NativeLevelKind.Parent || level == NativeLevelKind.Child;
+                    required[x, y] = level == NativeEdgeConstraint.EdgeRequired || level == NativeEdgeConstraint.Parent || level == NativeEdgeConstraint.Child;
                 }
             }
             List<int>[,] separators = new List<int>[k, k];
@@ -518,7 +518,7 @@ namespace BayesNet.Interop
         /// directed away from it. With a target, the information is given the target, the target
         /// is left out of the tree and made a parent of every other node.
         /// </summary>
-        private static NativeTokenKind LearnTree(void* domain, void* rootNode, void* targetNode)
+        private static NativeErrorCode LearnTree(void* domain, void* rootNode, void* targetNode)
         {
             Network network = FindDomain(domain);
             NodeObj root = rootNode == null ? null : Find<NodeObj>(rootNode);
@@ -530,11 +530,11 @@ namespace BayesNet.Interop
             List<NodeObj> nodes = DiscreteChanceNodes(network);
             if ((root != null && !nodes.Contains(root)) || (target != null && !nodes.Contains(target)) || (root != null && root == target))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (!HasCases(network))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             List<NodeObj> members = nodes.FindAll(n => n != target);
             List<KeyValuePair<NodeObj, NodeObj>> edges = new List<KeyValuePair<NodeObj, NodeObj>>();
@@ -591,7 +591,7 @@ namespace BayesNet.Interop
         /// target, whose states are the pairs of their states. A hidden node's children take the
         /// parts of its state (their tables say so); its own table starts uniform.
         /// </summary>
-        private static NativeTokenKind LearnHNB(void* domain, void* node)
+        private static NativeErrorCode LearnHNB(void* domain, void* node)
         {
             Network network = FindDomain(domain);
             NodeObj target = Find<NodeObj>(node);
@@ -602,11 +602,11 @@ namespace BayesNet.Interop
             List<NodeObj> nodes = DiscreteChanceNodes(network);
             if (!nodes.Contains(target))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (!HasCases(network))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             double[] weights = network.CaseCounts.ToArray();
             List<int[]> given = new List<int[]> { Column(target) };
@@ -640,7 +640,7 @@ namespace BayesNet.Interop
                     break;
                 }
                 NodeObj x = tops[first], y = tops[second];
-                NodeObj hidden = Find<NodeObj>(CreateNodeOfKind((NativeRecord2112*)network.Self, NativeModeKind.Chance, NativeResultKind.Discrete, NativeStatusCode.Labelled, 0));
+                NodeObj hidden = Find<NodeObj>(CreateNodeOfKind((NativeRecord2112*)network.Self, NativeNodeCategory.Chance, NativeNodeKind.Discrete, NativeNodeSubtype.Labelled, 0));
                 GetNodeOutcomeAt((NativeRecord576*)hidden.Self, (ulong)(x.States * y.States));
                 for (int s = 0; s < hidden.States; s++)
                 {

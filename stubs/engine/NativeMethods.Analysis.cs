@@ -15,7 +15,7 @@ namespace BayesNet.Interop
             NodeObj n = FindPropagated(node);
             if (n != null && !n.IsDiscrete)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -29,7 +29,7 @@ namespace BayesNet.Interop
             List<NodeObj> list = Nodes(nodes);
             if (list != null && list.Exists(n => n.Home != network))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return list;
@@ -48,7 +48,7 @@ namespace BayesNet.Interop
             AnalysisResult<T> r = result(network);
             if (r == null || !r.Current || (indexed && index >= (ulong)r.Items.Count))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -74,9 +74,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (x.Home != y.Home || x.Category != NativeModeKind.Chance || y.Category != NativeModeKind.Chance)
+            if (x.Home != y.Home || x.Category != NativeNodeCategory.Chance || y.Category != NativeNodeCategory.Chance)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -92,7 +92,7 @@ namespace BayesNet.Interop
             }
             if (!n.IsDiscrete || !n.HasSample)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -113,8 +113,8 @@ namespace BayesNet.Interop
             if (IsFunctionOfReals(n))
             {
                 double value;
-                NativeTokenKind result = SampledFunctionValue(n, out value);
-                if (result != NativeTokenKind.Ok)
+                NativeErrorCode result = SampledFunctionValue(n, out value);
+                if (result != NativeErrorCode.Ok)
                 {
                     Fail(result);
                     return -1;
@@ -122,9 +122,9 @@ namespace BayesNet.Interop
                 Ok();
                 return value;
             }
-            if (n.Kind != NativeResultKind.Continuous || !n.HasSample)
+            if (n.Kind != NativeNodeKind.Continuous || !n.HasSample)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -173,7 +173,7 @@ namespace BayesNet.Interop
             }
             if (!(high >= 0) || double.IsInfinity(high) || double.IsNaN(low) || double.IsInfinity(low))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -191,7 +191,7 @@ namespace BayesNet.Interop
             return GeneratorOf(network).NextDouble();
         }
 
-        public static NativeTokenKind SetModelFlags(NativeRecord2112* domain, uint flags)
+        public static NativeErrorCode SetModelFlags(NativeRecord2112* domain, uint flags)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -202,7 +202,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetModelNodeDefault(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelNodeDefault(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -211,7 +211,7 @@ namespace BayesNet.Interop
             }
             if (network.Trees.Exists(t => !(t.Last.Total > 0)))
             {
-                return Fail(NativeTokenKind.InconsistencyOrUnderflow);
+                return Fail(NativeErrorCode.InconsistencyOrUnderflow);
             }
             Simulate(network);
             return Ok();
@@ -220,7 +220,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sensitivity data for the output node being in state index.
         /// </summary>
-        public static NativeTokenKind GetNodeValueOutcome(NativeRecord576* node, ulong index)
+        public static NativeErrorCode GetNodeValueOutcome(NativeRecord576* node, ulong index)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -230,22 +230,22 @@ namespace BayesNet.Interop
             return ComputeSensitivity(n.Home, new List<NodeObj> { n }, new ulong[] { index });
         }
 
-        private static NativeTokenKind ComputeSensitivity(Network network, List<NodeObj> outputs, ulong[] states)
+        private static NativeErrorCode ComputeSensitivity(Network network, List<NodeObj> outputs, ulong[] states)
         {
             if (!network.Compiled)
             {
-                return Fail(NativeTokenKind.NotCompiled);
+                return Fail(NativeErrorCode.NotCompiled);
             }
             for (int j = 0; j < outputs.Count; j++)
             {
                 if (!HasParameters(outputs[j]) || states[j] >= (ulong)outputs[j].States)
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
             }
             AnalysisResult<SensitivityOutput> result = new AnalysisResult<SensitivityOutput>(network);
-            NativeTokenKind code = Sensitivity(network, outputs, Array.ConvertAll(states, s => (int)s), result.Items);
-            if (code != NativeTokenKind.Ok)
+            NativeErrorCode code = Sensitivity(network, outputs, Array.ConvertAll(states, s => (int)s), result.Items);
+            if (code != NativeErrorCode.Ok)
             {
                 return Fail(code);
             }
@@ -257,7 +257,7 @@ namespace BayesNet.Interop
         /// alpha, beta, gamma and delta of parameter index of the node's table for the given
         /// output: P(output | evidence) = (alpha t + beta) / (gamma t + delta).
         /// </summary>
-        private static NativeTokenKind SensitivityConstants(NativeRecord576* node, ulong index, ulong output, double* alpha, double* beta, double* gamma, double* delta)
+        private static NativeErrorCode SensitivityConstants(NativeRecord576* node, ulong index, ulong output, double* alpha, double* beta, double* gamma, double* delta)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -271,7 +271,7 @@ namespace BayesNet.Interop
             }
             if (!HasParameters(n) || index >= (ulong)n.Table.Size || alpha == null || beta == null || gamma == null || delta == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             SensitivityOutput r = result.Items[(int)output];
             double[] constants;
@@ -292,7 +292,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind ComputeNodeStatistics(NativeRecord576* node, ulong index, double* first, double* second, double* third, double* fourth)
+        public static NativeErrorCode ComputeNodeStatistics(NativeRecord576* node, ulong index, double* first, double* second, double* third, double* fourth)
         {
             return SensitivityConstants(node, index, 0, first, second, third, fourth);
         }
@@ -312,7 +312,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sensitivity data for several outputs at once: node j in state states[j].
         /// </summary>
-        public static NativeTokenKind QueryModelStates(NativeRecord2112* domain, NativeRecord576** nodes, ulong* states)
+        public static NativeErrorCode QueryModelStates(NativeRecord2112* domain, NativeRecord576** nodes, ulong* states)
         {
             Network network = Find<Network>(domain);
             List<NodeObj> outputs = network == null ? null : NodesOf(network, nodes);
@@ -322,7 +322,7 @@ namespace BayesNet.Interop
             }
             if (outputs.Count == 0 || states == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             ulong[] copy = new ulong[outputs.Count];
             for (int j = 0; j < copy.Length; j++)
@@ -332,7 +332,7 @@ namespace BayesNet.Interop
             return ComputeSensitivity(network, outputs, copy);
         }
 
-        public static NativeTokenKind QueryNodeStatistics(NativeRecord576* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue)
+        public static NativeErrorCode QueryNodeStatistics(NativeRecord576* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue)
         {
             return SensitivityConstants(node, first, second, firstValue, secondValue, thirdValue, fourthValue);
         }
@@ -383,7 +383,7 @@ namespace BayesNet.Interop
             return result == null ? -1 : result.Items[(int)index].Probability;
         }
 
-        public static NativeTokenKind FindModelByWeight(NativeRecord2112* domain, NativeRecord576** nodes, double value)
+        public static NativeErrorCode FindModelByWeight(NativeRecord2112* domain, NativeRecord576** nodes, double value)
         {
             Network network = FindCompiled(domain);
             List<NodeObj> list = network == null ? null : NodesOf(network, nodes);
@@ -393,11 +393,11 @@ namespace BayesNet.Interop
             }
             if (list.Count == 0 || new HashSet<NodeObj>(list).Count != list.Count || list.Exists(n => !n.IsDiscrete || TreeOf(n) == null) || !(value >= 0 && value <= 1))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             AnalysisResult<MapConfiguration> result = new AnalysisResult<MapConfiguration>(network);
-            NativeTokenKind code = FindMap(network, list, value, result.Items);
-            if (code != NativeTokenKind.Ok)
+            NativeErrorCode code = FindMap(network, list, value, result.Items);
+            if (code != NativeErrorCode.Ok)
             {
                 return Fail(code);
             }
@@ -412,9 +412,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (n.Category != NativeModeKind.Utility || !n.HasSample)
+            if (n.Category != NativeNodeCategory.Utility || !n.HasSample)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -425,7 +425,7 @@ namespace BayesNet.Interop
         /// Explanations of the hypothesis X = x, against Y = y or, with no Y, against X != x: the
         /// subsets of at most count evidence nodes, by their Bayes factor.
         /// </summary>
-        public static NativeTokenKind GetNodePairOutcome(NativeRecord576* X, ulong x, NativeRecord576* Y, ulong y, ulong count)
+        public static NativeErrorCode GetNodePairOutcome(NativeRecord576* X, ulong x, NativeRecord576* Y, ulong y, ulong count)
         {
             NodeObj hypothesis = FindPropagatedDiscrete(X);
             if (hypothesis == null)
@@ -442,16 +442,16 @@ namespace BayesNet.Interop
                 }
                 if (alternative.Home != hypothesis.Home || y >= (ulong)alternative.States)
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
             }
             if (x >= (ulong)hypothesis.States || count == 0)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             AnalysisResult<Explanation> result = new AnalysisResult<Explanation>(hypothesis.Home);
-            NativeTokenKind code = Explain(hypothesis, (int)x, alternative, (int)y, (long)Math.Min(count, int.MaxValue), result.Items);
-            if (code != NativeTokenKind.Ok)
+            NativeErrorCode code = Explain(hypothesis, (int)x, alternative, (int)y, (long)Math.Min(count, int.MaxValue), result.Items);
+            if (code != NativeErrorCode.Ok)
             {
                 return Fail(code);
             }

@@ -71,7 +71,7 @@ namespace BayesNet.Interop
             Network network = Find<Network>(block);
             if (network != null && !network.IsClass)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             if (network != null)
@@ -87,9 +87,9 @@ namespace BayesNet.Interop
         private static NodeObj FindClassNode(void* block)
         {
             NodeObj n = Find<NodeObj>(block);
-            if (n != null && (!n.Home.IsClass || n.Category == NativeModeKind.Instance))
+            if (n != null && (!n.Home.IsClass || n.Category == NativeNodeCategory.Instance))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             if (n != null)
@@ -97,7 +97,7 @@ namespace BayesNet.Interop
                 TidyCollection(n.Home.Collection);
                 if (!IsLive(n))
                 {
-                    Fail(NativeTokenKind.Usage);
+                    Fail(NativeErrorCode.Usage);
                     return null;
                 }
             }
@@ -107,9 +107,9 @@ namespace BayesNet.Interop
         private static NodeObj FindInstance(void* block)
         {
             NodeObj n = Find<NodeObj>(block);
-            if (n != null && n.Category != NativeModeKind.Instance)
+            if (n != null && n.Category != NativeNodeCategory.Instance)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             if (n != null)
@@ -163,7 +163,7 @@ namespace BayesNet.Interop
                         n.Children.ForEach(child => Rebuild(child));
                         StructureChanged(c);
                     }
-                    if (n.Category == NativeModeKind.Instance)
+                    if (n.Category == NativeNodeCategory.Instance)
                     {
                         foreach (NodeObj formal in new List<NodeObj>(n.Bindings.Keys))
                         {
@@ -202,7 +202,7 @@ namespace BayesNet.Interop
             return Allocate(new ClassCollectionObj(), sizeof(NativeRecord48A));
         }
 
-        public static NativeTokenKind GetGroupOutcome(NativeRecord48A* group)
+        public static NativeErrorCode GetGroupOutcome(NativeRecord48A* group)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -265,7 +265,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A class that other classes instantiate cannot be deleted.
         /// </summary>
-        public static NativeTokenKind GetTableOutcome(NativeBlock2112* table)
+        public static NativeErrorCode GetTableOutcome(NativeBlock2112* table)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -274,7 +274,7 @@ namespace BayesNet.Interop
             }
             if (InstancesOf(c).Count > 0)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             c.Collection.Classes.Remove(c);
             DeleteNetwork(c);
@@ -288,7 +288,7 @@ namespace BayesNet.Interop
             {
                 foreach (NodeObj n in other.Nodes)
                 {
-                    if (n.Category == NativeModeKind.Instance && n.InstanceOf == c)
+                    if (n.Category == NativeNodeCategory.Instance && n.InstanceOf == c)
                     {
                         instances.Add(n);
                     }
@@ -304,7 +304,7 @@ namespace BayesNet.Interop
         {
             foreach (NodeObj n in c.Nodes)
             {
-                if (n.Category == NativeModeKind.Instance && (n.InstanceOf == other || Instantiates(n.InstanceOf, other)))
+                if (n.Category == NativeNodeCategory.Instance && (n.InstanceOf == other || Instantiates(n.InstanceOf, other)))
                 {
                     return true;
                 }
@@ -349,20 +349,20 @@ namespace BayesNet.Interop
         {
             if (home.Collection != instanceOf.Collection)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             if (home == instanceOf || Instantiates(instanceOf, home))
             {
-                Fail(NativeTokenKind.CyclicInstanceHierarchy);
+                Fail(NativeErrorCode.CyclicInstanceHierarchy);
                 return null;
             }
             NodeObj n = new NodeObj();
             n.Home = home;
-            n.Category = NativeModeKind.Instance;
-            n.Kind = NativeResultKind.Other;
-            n.Subtype = NativeStatusCode.Labelled;
-            n.Name = NewName(home, NativeModeKind.Instance);
+            n.Category = NativeNodeCategory.Instance;
+            n.Kind = NativeNodeKind.Other;
+            n.Subtype = NativeNodeSubtype.Labelled;
+            n.Name = NewName(home, NativeNodeCategory.Instance);
             n.InstanceOf = instanceOf;
             n.Bindings = new Dictionary<NodeObj, NodeObj>();
             n.OutputClones = new Dictionary<NodeObj, NodeObj>();
@@ -386,16 +386,16 @@ namespace BayesNet.Interop
         /// An input is a chance or decision node of a class without parents: in an instance it
         /// is replaced by the node bound to it, and where it is unbound it keeps its own table.
         /// </summary>
-        public static NativeTokenKind GetNodeParents(NativeRecord576* node)
+        public static NativeErrorCode GetNodeParents(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
             {
                 return pending;
             }
-            if ((n.Category != NativeModeKind.Chance && n.Category != NativeModeKind.Decision) || n.Parents.Count > 0 || n.Master != null || n.TemporalMaster != null)
+            if ((n.Category != NativeNodeCategory.Chance && n.Category != NativeNodeCategory.Decision) || n.Parents.Count > 0 || n.Master != null || n.TemporalMaster != null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (!n.Home.Inputs.Contains(n))
             {
@@ -407,16 +407,16 @@ namespace BayesNet.Interop
         /// <summary>
         /// Every instance of the class gets an output clone of the new output.
         /// </summary>
-        public static NativeTokenKind GetNodeChildrenOutcome(NativeRecord576* node)
+        public static NativeErrorCode GetNodeChildrenOutcome(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
             {
                 return pending;
             }
-            if (n.Category == NativeModeKind.Utility)
+            if (n.Category == NativeNodeCategory.Utility)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (!n.Home.Outputs.Contains(n))
             {
@@ -470,7 +470,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The instances of the class lose their bindings of the input.
         /// </summary>
-        public static NativeTokenKind GetNodeParentOutcome(NativeRecord576* node)
+        public static NativeErrorCode GetNodeParentOutcome(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -479,7 +479,7 @@ namespace BayesNet.Interop
             }
             if (!n.Home.Inputs.Remove(n))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             TidyCollection(n.Home.Collection);
             return Ok();
@@ -488,7 +488,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The output clones of the output are deleted with their edges.
         /// </summary>
-        public static NativeTokenKind GetNodeChildOutcome(NativeRecord576* node)
+        public static NativeErrorCode GetNodeChildOutcome(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -497,7 +497,7 @@ namespace BayesNet.Interop
             }
             if (!n.Home.Outputs.Remove(n))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             TidyCollection(n.Home.Collection);
             return Ok();
@@ -516,7 +516,7 @@ namespace BayesNet.Interop
             }
             if (!n.InstanceOf.Inputs.Contains(formal))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             NodeObj actual;
@@ -546,7 +546,7 @@ namespace BayesNet.Interop
             NodeObj clone;
             if (!n.OutputClones.TryGetValue(output, out clone))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -568,7 +568,7 @@ namespace BayesNet.Interop
         /// The actual node must be a node of the instance's home class of the formal input's kind
         /// (and number of states), and not an instance node.
         /// </summary>
-        public static NativeTokenKind AddNodeWithEvidence(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
+        public static NativeErrorCode AddNodeWithEvidence(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
         {
             NodeObj n = FindInstance(node);
             NodeObj formal = n == null ? null : Find<NodeObj>(first);
@@ -579,11 +579,11 @@ namespace BayesNet.Interop
             }
             if (!n.InstanceOf.Inputs.Contains(formal))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (!CanBind(formal, actual) || actual.Home != n.Home)
             {
-                return Fail(NativeTokenKind.IllegalBinding);
+                return Fail(NativeErrorCode.IllegalBinding);
             }
             n.Bindings[formal] = actual;
             return Ok();
@@ -591,7 +591,7 @@ namespace BayesNet.Interop
 
         private static bool CanBind(NodeObj formal, NodeObj actual)
         {
-            return actual.Category != NativeModeKind.Instance && actual.Category != NativeModeKind.Utility && actual.Kind == formal.Kind && actual.States == formal.States;
+            return actual.Category != NativeNodeCategory.Instance && actual.Category != NativeNodeCategory.Utility && actual.Kind == formal.Kind && actual.States == formal.States;
         }
 
         /// <summary>
@@ -599,7 +599,7 @@ namespace BayesNet.Interop
         /// bindings and outputs like those that have output clones; the clones then stand for the
         /// new outputs, and the new class's other outputs get clones.
         /// </summary>
-        public static NativeTokenKind SetTableEvidence(NativeRecord576* node, NativeBlock2112* table)
+        public static NativeErrorCode SetTableEvidence(NativeRecord576* node, NativeBlock2112* table)
         {
             NodeObj n = FindInstance(node);
             Network c = n == null ? null : FindClass(table);
@@ -609,11 +609,11 @@ namespace BayesNet.Interop
             }
             if (c.Collection != n.Home.Collection)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (c == n.Home || Instantiates(c, n.Home))
             {
-                return Fail(NativeTokenKind.CyclicInstanceHierarchy);
+                return Fail(NativeErrorCode.CyclicInstanceHierarchy);
             }
             Dictionary<NodeObj, NodeObj> bindings = new Dictionary<NodeObj, NodeObj>();
             foreach (KeyValuePair<NodeObj, NodeObj> binding in n.Bindings)
@@ -621,7 +621,7 @@ namespace BayesNet.Interop
                 NodeObj formal = c.Inputs.Find(i => i.Name == binding.Key.Name);
                 if (formal == null || !CanBind(formal, binding.Value))
                 {
-                    return Fail(NativeTokenKind.IllegalBinding);
+                    return Fail(NativeErrorCode.IllegalBinding);
                 }
                 bindings[formal] = binding.Value;
             }
@@ -631,7 +631,7 @@ namespace BayesNet.Interop
                 NodeObj output = c.Outputs.Find(o => o.Name == clone.Key.Name);
                 if (output == null || output.Category != clone.Value.Category || output.Kind != clone.Value.Kind || output.States != clone.Value.States)
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
                 clones[output] = clone.Value;
             }
@@ -652,7 +652,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind SetNodeEvidence(NativeRecord576* node, NativeRecord576* other)
+        public static NativeErrorCode SetNodeEvidence(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj n = FindInstance(node);
             NodeObj formal = n == null ? null : Find<NodeObj>(other);
@@ -662,7 +662,7 @@ namespace BayesNet.Interop
             }
             if (!n.InstanceOf.Inputs.Contains(formal))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.Bindings.Remove(formal);
             return Ok();
@@ -718,7 +718,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Class names are unique in their collection.
         /// </summary>
-        public static NativeTokenKind FindTableByName(NativeBlock2112* table, sbyte* name)
+        public static NativeErrorCode FindTableByName(NativeBlock2112* table, sbyte* name)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -728,12 +728,12 @@ namespace BayesNet.Interop
             string text = FromNativeString(name);
             if (text == null || !validName.IsMatch(text))
             {
-                return Fail(NativeTokenKind.InvalidName);
+                return Fail(NativeErrorCode.InvalidName);
             }
             Network other = ClassByName(c.Collection, text);
             if (other != null && other != c)
             {
-                return Fail(NativeTokenKind.Twice);
+                return Fail(NativeErrorCode.Twice);
             }
             c.Name = text;
             return Ok();
@@ -788,7 +788,7 @@ namespace BayesNet.Interop
             }
             if (index == 0 || index > int.MaxValue)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Network domain = Unfold(c, (int)index);
@@ -807,16 +807,16 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            if (n.Category == NativeModeKind.Utility || n.Master != null || n.TemporalMaster != null || n.TemporalClone != null)
+            if (n.Category == NativeNodeCategory.Utility || n.Master != null || n.TemporalMaster != null || n.TemporalClone != null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             NodeObj clone = CopyNode(n, n.Home, NewName(n.Home, n.Category));
             if (n.Table != null)
             {
                 List<NodeObj> continuous = new List<NodeObj>();
-                if (n.Kind == NativeResultKind.Continuous)
+                if (n.Kind == NativeNodeKind.Continuous)
                 {
                     continuous.Add(clone);
                 }
@@ -856,15 +856,15 @@ namespace BayesNet.Interop
         /// Any triangulation of a time-sliced domain holds its interface in one clique (its
         /// nodes are chained), as moving the window needs.
         /// </summary>
-        public static NativeTokenKind RemoveModelPolicy(NativeRecord2112* domain, NativeFlagKind flag)
+        public static NativeErrorCode RemoveModelPolicy(NativeRecord2112* domain, NativeTriangulationKind flag)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
             {
                 return pending;
             }
-            NativeTokenKind result = Triangulate(network, flag, null);
-            if (result != NativeTokenKind.Ok)
+            NativeErrorCode result = Triangulate(network, flag, null);
+            if (result != NativeErrorCode.Ok)
             {
                 return Fail(result);
             }
@@ -872,15 +872,15 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind CheckModelPolicy(NativeRecord2112* domain, NativeFlagKind flag)
+        public static NativeErrorCode CheckModelPolicy(NativeRecord2112* domain, NativeTriangulationKind flag)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
             {
                 return pending;
             }
-            NativeTokenKind result = Triangulate(network, flag, null);
-            if (result != NativeTokenKind.Ok)
+            NativeErrorCode result = Triangulate(network, flag, null);
+            if (result != NativeErrorCode.Ok)
             {
                 return Fail(result);
             }
@@ -899,7 +899,7 @@ namespace BayesNet.Interop
             return network.Offset;
         }
 
-        public static NativeTokenKind SetModelStateAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetModelStateAt(NativeRecord2112* domain, ulong index)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -908,13 +908,13 @@ namespace BayesNet.Interop
             }
             if (!network.Compiled)
             {
-                return Fail(NativeTokenKind.NotCompiled);
+                return Fail(NativeErrorCode.NotCompiled);
             }
-            NativeTokenKind result = MoveWindow(network, index);
-            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
+            NativeErrorCode result = MoveWindow(network, index);
+            return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
-        public static NativeTokenKind GetModelStateDefault(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelStateDefault(NativeRecord2112* domain)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -925,7 +925,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetModelStateByIndex(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelStateByIndex(NativeRecord2112* domain, ulong index)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -934,10 +934,10 @@ namespace BayesNet.Interop
             }
             if (!network.Compiled)
             {
-                return Fail(NativeTokenKind.NotCompiled);
+                return Fail(NativeErrorCode.NotCompiled);
             }
-            NativeTokenKind result = Predict(network, index);
-            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
+            NativeErrorCode result = Predict(network, index);
+            return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
         /// <summary>
@@ -952,7 +952,7 @@ namespace BayesNet.Interop
             }
             if (n.Track == null || first >= (ulong)n.States || second >= (ulong)n.Track.Beliefs.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -984,9 +984,9 @@ namespace BayesNet.Interop
         private static NodeObj FindPredictedContinuous(void* node, ulong index)
         {
             NodeObj n = Find<NodeObj>(node);
-            if (n != null && (n.Kind != NativeResultKind.Continuous || n.Track == null || index >= (ulong)n.Track.Means.Count))
+            if (n != null && (n.Kind != NativeNodeKind.Continuous || n.Track == null || index >= (ulong)n.Track.Means.Count))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -1004,11 +1004,11 @@ namespace BayesNet.Interop
             }
             if (!IsFunctionOfReals(n) || n.Track == null || index >= (ulong)n.Track.Values.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
-            NativeTokenKind result = n.Track.ValueResults[(int)index];
-            if (result != NativeTokenKind.Ok)
+            NativeErrorCode result = n.Track.ValueResults[(int)index];
+            if (result != NativeErrorCode.Ok)
             {
                 Fail(result);
                 return -1;
@@ -1022,7 +1022,7 @@ namespace BayesNet.Interop
         /// instantiates and the collection does not hold is asked for through insertClass, and
         /// the first fault goes to the callback with its line.
         /// </summary>
-        public static NativeTokenKind ParseGroupClasses(NativeRecord48A* group, sbyte* fileName, Callbacks.NotifyCallback cb, Callbacks.LogCallback insertClass)
+        public static NativeErrorCode ParseGroupClasses(NativeRecord48A* group, sbyte* fileName, Callbacks.NotifyCallback cb, Callbacks.LogCallback insertClass)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -1032,12 +1032,12 @@ namespace BayesNet.Interop
             string name = FromNativeString(fileName);
             if (name == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             string text = ReadFile(name);
             if (text == null)
             {
-                return Fail(NativeTokenKind.IO);
+                return Fail(NativeErrorCode.IO);
             }
             TidyCollection(collection);
             Callbacks.LogCallback outer = collection.InsertClass;
@@ -1073,7 +1073,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the collection's text in a file.
         /// </summary>
-        public static NativeTokenKind FindGroupOutcomeByName(NativeRecord48A* group, sbyte* name)
+        public static NativeErrorCode FindGroupOutcomeByName(NativeRecord48A* group, sbyte* name)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -1084,7 +1084,7 @@ namespace BayesNet.Interop
             string text = CollectionText(collection);
             if (fileName == null || text == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return WriteFile(fileName, text);
         }
@@ -1102,7 +1102,7 @@ namespace BayesNet.Interop
             string text = CollectionText(collection);
             if (text == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -1129,7 +1129,7 @@ namespace BayesNet.Interop
             catch (NetTextError)
             {
                 GetGroupOutcome((NativeRecord48A*)collection.Self);
-                Fail(NativeTokenKind.BadKBFormat);
+                Fail(NativeErrorCode.BadKBFormat);
                 return null;
             }
             Ok();
@@ -1139,7 +1139,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the collection as a knowledge base, protected by the password unless it is null.
         /// </summary>
-        public static NativeTokenKind AddGroupProperty(NativeRecord48A* group, sbyte* name, sbyte* value)
+        public static NativeErrorCode AddGroupProperty(NativeRecord48A* group, sbyte* name, sbyte* value)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -1150,7 +1150,7 @@ namespace BayesNet.Interop
             string body = CollectionText(collection);
             if (fileName == null || body == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return WriteFile(fileName, WriteKB(body, FromNativeString(value)));
         }

@@ -11,7 +11,7 @@ namespace BayesNet.Interop
             Network network = Find<Network>(domain);
             if (network != null && !network.Compiled)
             {
-                Fail(NativeTokenKind.NotCompiled);
+                Fail(NativeErrorCode.NotCompiled);
                 return null;
             }
             return network;
@@ -41,13 +41,13 @@ namespace BayesNet.Interop
             }
             if (!n.Home.Compiled)
             {
-                Fail(NativeTokenKind.NotCompiled);
+                Fail(NativeErrorCode.NotCompiled);
                 return null;
             }
             JunctionTreeObj tree = TreeOf(n);
             if (tree == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -67,7 +67,7 @@ namespace BayesNet.Interop
             }
             if (!(value >= 0 && value < 1))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             double kept = 1;
@@ -91,7 +91,7 @@ namespace BayesNet.Interop
             return kept;
         }
 
-        public static NativeTokenKind GetModelCurrentOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelCurrentOutcome(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -102,8 +102,8 @@ namespace BayesNet.Interop
             {
                 return Ok();
             }
-            NativeTokenKind result = Compile(network);
-            if (result != NativeTokenKind.Ok)
+            NativeErrorCode result = Compile(network);
+            if (result != NativeErrorCode.Ok)
             {
                 Uncompile(network);
                 return Fail(result);
@@ -111,18 +111,18 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind ApplyModelPolicy(NativeRecord2112* domain, NativeFlagKind flag)
+        public static NativeErrorCode ApplyModelPolicy(NativeRecord2112* domain, NativeTriangulationKind flag)
         {
             Network network = Find<Network>(domain);
             if (network == null)
             {
                 return pending;
             }
-            NativeTokenKind result = Triangulate(network, flag, null);
-            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
+            NativeErrorCode result = Triangulate(network, flag, null);
+            return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
-        public static NativeTokenKind FindModelByNodes(NativeRecord2112* domain, NativeRecord576** nodes)
+        public static NativeErrorCode FindModelByNodes(NativeRecord2112* domain, NativeRecord576** nodes)
         {
             Network network = Find<Network>(domain);
             List<NodeObj> order = Nodes(nodes);
@@ -130,8 +130,8 @@ namespace BayesNet.Interop
             {
                 return pending;
             }
-            NativeTokenKind result = Triangulate(network, NativeFlagKind.CliqueSize, order);
-            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
+            NativeErrorCode result = Triangulate(network, NativeTriangulationKind.CliqueSize, order);
+            return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace BayesNet.Interop
             }
             if (!network.Triangulated)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -222,7 +222,7 @@ namespace BayesNet.Interop
             }
             if (network.Trees.Count == 0)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -273,7 +273,7 @@ namespace BayesNet.Interop
             return network.Compressed ? 1 : 0;
         }
 
-        public static NativeTokenKind GetModelNodeOutcome(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelNodeOutcome(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -282,13 +282,13 @@ namespace BayesNet.Interop
             }
             if (index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.MaxSeparators = (long)index;
             return Ok();
         }
 
-        public static NativeTokenKind GetModelEdgeOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelEdgeOutcome(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -402,7 +402,7 @@ namespace BayesNet.Interop
             return total;
         }
 
-        public static NativeTokenKind ReduceModelToNodes(NativeRecord2112* domain, NativeRecord576** nodes)
+        public static NativeErrorCode ReduceModelToNodes(NativeRecord2112* domain, NativeRecord576** nodes)
         {
             Network network = Find<Network>(domain);
             List<NodeObj> order = Nodes(nodes);
@@ -412,13 +412,13 @@ namespace BayesNet.Interop
             }
             if (order.Exists(n => n.Home != network))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.InitialTriangulation = order;
             return Ok();
         }
 
-        public static NativeTokenKind GetModelOutcomeAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelOutcomeAt(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -427,7 +427,7 @@ namespace BayesNet.Interop
             }
             if (index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.MaxSeparatorSize = (long)index;
             return Ok();

@@ -13,9 +13,9 @@ namespace BayesNet.Interop
         private static NodeObj FindContinuousResult(void* node)
         {
             NodeObj n = FindPropagated(node);
-            if (n != null && n.Kind != NativeResultKind.Continuous)
+            if (n != null && n.Kind != NativeNodeKind.Continuous)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -29,9 +29,9 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            if (n.Kind != NativeResultKind.Continuous || index >= (ulong)n.Table.Size)
+            if (n.Kind != NativeNodeKind.Continuous || index >= (ulong)n.Table.Size)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             i = (int)index;
@@ -42,20 +42,20 @@ namespace BayesNet.Interop
         /// A value that a fast-retraction propagation incorporated can't be changed until the
         /// network is initialised again.
         /// </summary>
-        public static NativeTokenKind SetNodeScore(NativeRecord576* node, double value)
+        public static NativeErrorCode SetNodeScore(NativeRecord576* node, double value)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
             {
                 return pending;
             }
-            if (n.Kind != NativeResultKind.Continuous)
+            if (n.Kind != NativeNodeKind.Continuous)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
-            if (n.PropagatedHasValue && n.PropagatedValue != value && n.Home.Compiled && TreeOf(n).Mode == NativeOptionKind.FastRetraction)
+            if (n.PropagatedHasValue && n.PropagatedValue != value && n.Home.Compiled && TreeOf(n).Mode == NativeEvidenceModeKind.FastRetraction)
             {
-                return Fail(NativeTokenKind.CGEvidenceIncorporated);
+                return Fail(NativeErrorCode.CGEvidenceIncorporated);
             }
             n.HasValue = true;
             n.Value = value;
@@ -83,7 +83,7 @@ namespace BayesNet.Interop
             }
             if (!n.Table.Beta.ContainsKey(parent))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -110,7 +110,7 @@ namespace BayesNet.Interop
             Ok();
             return n.Mean;
         }
-        public static NativeTokenKind SetNodeProbabilityAt(NativeRecord576* node, double value, ulong index)
+        public static NativeErrorCode SetNodeProbabilityAt(NativeRecord576* node, double value, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -122,7 +122,7 @@ namespace BayesNet.Interop
             TableChanged(n.Table);
             return Ok();
         }
-        public static NativeTokenKind SetNodeConditionalProbability(NativeRecord576* node, double value, NativeRecord576* other, ulong index)
+        public static NativeErrorCode SetNodeConditionalProbability(NativeRecord576* node, double value, NativeRecord576* other, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -133,13 +133,13 @@ namespace BayesNet.Interop
             }
             if (!n.Table.Beta.ContainsKey(parent))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.Table.Beta[parent][i] = value;
             TableChanged(n.Table);
             return Ok();
         }
-        public static NativeTokenKind SetNodeScoreAt(NativeRecord576* node, double value, ulong index)
+        public static NativeErrorCode SetNodeScoreAt(NativeRecord576* node, double value, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -149,7 +149,7 @@ namespace BayesNet.Interop
             }
             if (!(value >= 0))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.Table.Covariance[i, 0, 0] = value;
             TableChanged(n.Table);
@@ -180,9 +180,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (n.Kind != NativeResultKind.Continuous || !n.HasValue)
+            if (n.Kind != NativeNodeKind.Continuous || !n.HasValue)
             {
-                Fail(n.Kind != NativeResultKind.Continuous ? NativeTokenKind.Usage : NativeTokenKind.NoValue);
+                Fail(n.Kind != NativeNodeKind.Continuous ? NativeErrorCode.Usage : NativeErrorCode.NoValue);
                 return -1;
             }
             Ok();
@@ -195,9 +195,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (n.Kind != NativeResultKind.Continuous || !n.PropagatedHasValue)
+            if (n.Kind != NativeNodeKind.Continuous || !n.PropagatedHasValue)
             {
-                Fail(n.Kind != NativeResultKind.Continuous ? NativeTokenKind.Usage : NativeTokenKind.NoValue);
+                Fail(n.Kind != NativeNodeKind.Continuous ? NativeErrorCode.Usage : NativeErrorCode.NoValue);
                 return -1;
             }
             Ok();

@@ -23,7 +23,7 @@ namespace BayesNet.Interop
             return Allocate(new DataSetObj(), sizeof(NativeBlock80));
         }
 
-        public static NativeTokenKind GetDataSetOutcome(NativeBlock80* data_set)
+        public static NativeErrorCode GetDataSetOutcome(NativeBlock80* data_set)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -87,7 +87,7 @@ namespace BayesNet.Interop
             string text = FromNativeString(name);
             if (string.IsNullOrEmpty(text))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             data.Columns.Add(text);
@@ -102,7 +102,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Moves column first to position second; the columns between shift by one.
         /// </summary>
-        public static NativeTokenKind GetDataSetCellOutcome(NativeBlock80* data_set, ulong first, ulong second)
+        public static NativeErrorCode GetDataSetCellOutcome(NativeBlock80* data_set, ulong first, ulong second)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -111,7 +111,7 @@ namespace BayesNet.Interop
             }
             if (first >= (ulong)data.Columns.Count || second >= (ulong)data.Columns.Count)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             Move(data.Columns, (int)first, (int)second);
             foreach (List<string> row in data.Rows)
@@ -124,7 +124,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Moves row first to position second; the rows between shift by one.
         /// </summary>
-        public static NativeTokenKind GetDataSetRowOutcome(NativeBlock80* data_set, ulong first, ulong second)
+        public static NativeErrorCode GetDataSetRowOutcome(NativeBlock80* data_set, ulong first, ulong second)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -133,7 +133,7 @@ namespace BayesNet.Interop
             }
             if (first >= (ulong)data.Rows.Count || second >= (ulong)data.Rows.Count)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             Move(data.Rows, (int)first, (int)second);
             return Ok();
@@ -146,7 +146,7 @@ namespace BayesNet.Interop
             items.Insert(to, item);
         }
 
-        public static NativeTokenKind GetDataSetRowAt(NativeBlock80* data_set, ulong index)
+        public static NativeErrorCode GetDataSetRowAt(NativeBlock80* data_set, ulong index)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -155,13 +155,13 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)data.Rows.Count)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             data.Rows.RemoveAt((int)index);
             return Ok();
         }
 
-        public static NativeTokenKind GetDataSetColumnAt(NativeBlock80* data_set, ulong index)
+        public static NativeErrorCode GetDataSetColumnAt(NativeBlock80* data_set, ulong index)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -170,7 +170,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)data.Columns.Count)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             data.Columns.RemoveAt((int)index);
             foreach (List<string> row in data.Rows)
@@ -188,7 +188,7 @@ namespace BayesNet.Interop
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data != null && (row >= (ulong)data.Rows.Count || column >= (ulong)data.Columns.Count))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return data;
@@ -197,7 +197,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the cell (row, column); a null text unsets it.
         /// </summary>
-        public static NativeTokenKind SetDataSetCell(NativeBlock80* data_set, ulong first, ulong second, sbyte* text)
+        public static NativeErrorCode SetDataSetCell(NativeBlock80* data_set, ulong first, ulong second, sbyte* text)
         {
             DataSetObj data = FindCell(data_set, first, second);
             if (data == null)
@@ -224,27 +224,27 @@ namespace BayesNet.Interop
 
         public static long FindDataSetCellIndex(NativeBlock80* data_set, ulong index, sbyte* text)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return -1;
         }
         public static long FindDataSetCellIndexAt(NativeBlock80* data_set, ulong first, ulong second, sbyte* text)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return -1;
         }
         public static int GetDataSetRowCount(NativeBlock80* data_set, ulong index)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return -1;
         }
         public static int GetDataSetColumnCount(NativeBlock80* data_set, ulong index)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return -1;
         }
         public static int GetDataSetStateCount(NativeBlock80* data_set, ulong index)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return -1;
         }
 
@@ -257,14 +257,14 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)data.Columns.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
             return Intern(data.Columns[(int)index]);
         }
 
-        public static NativeTokenKind AddDataSetColumn(NativeBlock80* data_set, ulong index, sbyte* name)
+        public static NativeErrorCode AddDataSetColumn(NativeBlock80* data_set, ulong index, sbyte* name)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -274,7 +274,7 @@ namespace BayesNet.Interop
             string text = FromNativeString(name);
             if (index >= (ulong)data.Columns.Count || string.IsNullOrEmpty(text))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             data.Columns[(int)index] = text;
             return Ok();
@@ -282,34 +282,34 @@ namespace BayesNet.Interop
 
         public static sbyte** GetDataSetColumnNames(NativeBlock80* data_set, ulong index)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return null;
         }
         public static double* GetDataSetValues(NativeBlock80* data_set, ulong first, ulong second, ulong* count)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return null;
         }
         public static double* SetDataSetValues(NativeBlock80* data_set, ulong index, double value)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return null;
         }
         public static double* GetDataSetValuePointer(NativeBlock80* data_set, ulong first, ulong second)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return null;
         }
-        public static NativeTokenKind SetDataSetRow(NativeBlock80* data_set, ulong index, double* values, ulong count)
+        public static NativeErrorCode SetDataSetRow(NativeBlock80* data_set, ulong index, double* values, ulong count)
         {
-            return Fail(NativeTokenKind.Usage);
+            return Fail(NativeErrorCode.Usage);
         }
 
         /// <summary>
         /// Gives every cell of the column that holds value (null: every unset cell) the new value
         /// (null: unsets them).
         /// </summary>
-        public static NativeTokenKind ReplaceDataSetValue(NativeBlock80* data_set, ulong column, sbyte* value, sbyte* newValue)
+        public static NativeErrorCode ReplaceDataSetValue(NativeBlock80* data_set, ulong column, sbyte* value, sbyte* newValue)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -318,7 +318,7 @@ namespace BayesNet.Interop
             }
             if (column >= (ulong)data.Columns.Count)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             string old = FromNativeString(value);
             string replacement = FromNativeString(newValue);
@@ -332,9 +332,9 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetDataSetRecordOutcome(NativeBlock80* data_set, ulong index)
+        public static NativeErrorCode GetDataSetRecordOutcome(NativeBlock80* data_set, ulong index)
         {
-            return Fail(NativeTokenKind.Usage);
+            return Fail(NativeErrorCode.Usage);
         }
 
         /// <summary>
@@ -347,13 +347,13 @@ namespace BayesNet.Interop
             string source = FromNativeString(csvStringOrFileName);
             if (source == null || !IsCsvDelimiter(separator))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             string text = source.IndexOfAny(new[] { '\n', '\r' }) >= 0 ? source : ReadFile(source);
             if (text == null)
             {
-                Fail(NativeTokenKind.IO);
+                Fail(NativeErrorCode.IO);
                 return null;
             }
             DataSetObj data = new DataSetObj();
@@ -365,7 +365,7 @@ namespace BayesNet.Interop
                 {
                     cb((ulong)line, message);
                 }
-                Fail(NativeTokenKind.Parse);
+                Fail(NativeErrorCode.Parse);
                 return null;
             }
             Allocate(data, sizeof(NativeBlock80));

@@ -19,14 +19,14 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (n.Category == NativeModeKind.Utility)
+            if (n.Category == NativeNodeCategory.Utility)
             {
                 Ok();
                 return n.Utility;
             }
             if (!n.IsDiscrete || index >= (ulong)n.States)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -36,9 +36,9 @@ namespace BayesNet.Interop
         private static NodeObj FindUtility(void* node)
         {
             NodeObj n = FindPropagated(node);
-            if (n != null && n.Category != NativeModeKind.Utility)
+            if (n != null && n.Category != NativeNodeCategory.Utility)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -104,14 +104,14 @@ namespace BayesNet.Interop
         /// with the highest expected utility given the evidence and the other policies; repeats
         /// until no policy changes, then propagates again.
         /// </summary>
-        public static NativeTokenKind GetModelSummaryOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelSummaryOutcome(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
             {
                 return pending;
             }
-            List<NodeObj> decisions = Topological(network.Nodes).FindAll(n => n.Category == NativeModeKind.Decision);
+            List<NodeObj> decisions = Topological(network.Nodes).FindAll(n => n.Category == NativeNodeCategory.Decision);
             decisions.Reverse();
             bool changed = true;
             for (int pass = 0; changed && pass < 100; pass++)
@@ -124,8 +124,8 @@ namespace BayesNet.Interop
             }
             foreach (JunctionTreeObj tree in network.Trees)
             {
-                NativeTokenKind result = Propagate(tree, tree.Equilibrium == NativePhaseKind.Max ? NativePhaseKind.Max : NativePhaseKind.Sum, tree.Mode);
-                if (result != NativeTokenKind.Ok)
+                NativeErrorCode result = Propagate(tree, tree.Equilibrium == NativeEquilibriumKind.Max ? NativeEquilibriumKind.Max : NativeEquilibriumKind.Sum, tree.Mode);
+                if (result != NativeErrorCode.Ok)
                 {
                     return Fail(result);
                 }
@@ -185,7 +185,7 @@ namespace BayesNet.Interop
         /// </summary>
         private static List<NodeObj> RequisiteParents(NodeObj d)
         {
-            List<NodeObj> utilities = d.Home.Nodes.FindAll(u => u.Category == NativeModeKind.Utility && Reaches(d, u));
+            List<NodeObj> utilities = d.Home.Nodes.FindAll(u => u.Category == NativeNodeCategory.Utility && Reaches(d, u));
             List<NodeObj> result = new List<NodeObj>();
             foreach (NodeObj p in d.Parents)
             {
@@ -261,9 +261,9 @@ namespace BayesNet.Interop
         private static NodeObj FindDecision(void* node)
         {
             NodeObj n = Find<NodeObj>(node);
-            if (n != null && n.Category != NativeModeKind.Decision)
+            if (n != null && n.Category != NativeNodeCategory.Decision)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -299,7 +299,7 @@ namespace BayesNet.Interop
                 if (!result.Contains(a))
                 {
                     result.Add(a);
-                    (a.Category == NativeModeKind.Decision ? RequisiteParents(a) : a.Parents).ForEach(open.Push);
+                    (a.Category == NativeNodeCategory.Decision ? RequisiteParents(a) : a.Parents).ForEach(open.Push);
                 }
             }
             Ok();

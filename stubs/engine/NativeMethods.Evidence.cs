@@ -71,12 +71,12 @@ namespace BayesNet.Interop
             }
             if (!n.Home.Compiled)
             {
-                Fail(NativeTokenKind.NotCompiled);
+                Fail(NativeErrorCode.NotCompiled);
                 return null;
             }
             if (TreeOf(n) == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -118,7 +118,7 @@ namespace BayesNet.Interop
             return Flag(node, n => NodeObj.IsLikelihood(n.PropagatedFinding));
         }
 
-        public static NativeTokenKind SetNodeStateWeight(NativeRecord576* node, ulong index, double value)
+        public static NativeErrorCode SetNodeStateWeight(NativeRecord576* node, ulong index, double value)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -127,7 +127,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)n.States || !(value >= 0))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             if (n.Finding == null)
             {
@@ -147,7 +147,7 @@ namespace BayesNet.Interop
             }
             if (!n.IsDiscrete || index >= (ulong)n.States)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -163,7 +163,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)n.States)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             double[] finding = propagated ? n.PropagatedFinding : n.Finding;
@@ -186,23 +186,23 @@ namespace BayesNet.Interop
         /// a fast-retraction propagation incorporated can't be retracted until the network is
         /// initialised again.
         /// </summary>
-        public static NativeTokenKind GetNodeNextOutcome(NativeRecord576* node)
+        public static NativeErrorCode GetNodeNextOutcome(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
             {
                 return pending;
             }
-            if (n.PropagatedHasValue && n.Home.Compiled && TreeOf(n).Mode == NativeOptionKind.FastRetraction)
+            if (n.PropagatedHasValue && n.Home.Compiled && TreeOf(n).Mode == NativeEvidenceModeKind.FastRetraction)
             {
-                return Fail(NativeTokenKind.CGEvidenceIncorporated);
+                return Fail(NativeErrorCode.CGEvidenceIncorporated);
             }
             n.Finding = null;
             n.HasValue = false;
             return Ok();
         }
 
-        public static NativeTokenKind SetNodeOutcomeAt(NativeRecord576* node, ulong index)
+        public static NativeErrorCode SetNodeOutcomeAt(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -211,7 +211,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)n.States)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.Finding = new double[n.States];
             n.Finding[index] = 1;
@@ -275,7 +275,7 @@ namespace BayesNet.Interop
             return DomainFlag(domain, n => n.PropagatedHasValue);
         }
 
-        public static int GetModelEquilibriumIndex(NativeRecord2112* domain, NativePhaseKind equilibrium)
+        public static int GetModelEquilibriumIndex(NativeRecord2112* domain, NativeEquilibriumKind equilibrium)
         {
             return AllTrees(domain, t => t.Equilibrium == equilibrium);
         }
@@ -285,7 +285,7 @@ namespace BayesNet.Interop
             return DomainFlag(domain, n => n.EvidencePropagated);
         }
 
-        public static int GetModelKindCount(NativeRecord2112* domain, NativeOptionKind option)
+        public static int GetModelKindCount(NativeRecord2112* domain, NativeEvidenceModeKind option)
         {
             return AllTrees(domain, t => t.Mode == option);
         }
@@ -346,9 +346,9 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            if (list.Count == 0 || list.Exists(n => n.Home != network || TreeOf(n) == null || n.Category == NativeModeKind.Utility) || new HashSet<NodeObj>(list).Count != list.Count)
+            if (list.Count == 0 || list.Exists(n => n.Home != network || TreeOf(n) == null || n.Category == NativeNodeCategory.Utility) || new HashSet<NodeObj>(list).Count != list.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             List<NodeObj> discrete = list.FindAll(n => n.IsDiscrete);
@@ -443,7 +443,7 @@ namespace BayesNet.Interop
             return table;
         }
 
-        public static NativeTokenKind GetModelFollowingOutcomeItem(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelFollowingOutcomeItem(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -465,7 +465,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Propagates every junction tree; if the evidence is impossible in one, nothing changes.
         /// </summary>
-        public static NativeTokenKind SetModelKindOf(NativeRecord2112* domain, NativePhaseKind phase, NativeOptionKind option)
+        public static NativeErrorCode SetModelKindOf(NativeRecord2112* domain, NativeEquilibriumKind phase, NativeEvidenceModeKind option)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -475,8 +475,8 @@ namespace BayesNet.Interop
             List<Snapshot> before = network.Trees.ConvertAll(Save);
             foreach (JunctionTreeObj tree in network.Trees)
             {
-                NativeTokenKind result = Propagate(tree, phase, option);
-                if (result != NativeTokenKind.Ok)
+                NativeErrorCode result = Propagate(tree, phase, option);
+                if (result != NativeErrorCode.Ok)
                 {
                     for (int i = 0; i < network.Trees.Count; i++)
                     {
@@ -488,7 +488,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetModelDefaultOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelDefaultOutcome(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -502,7 +502,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetModelPreviousOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelPreviousOutcome(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -511,9 +511,9 @@ namespace BayesNet.Interop
             }
             foreach (NodeObj n in network.Nodes)
             {
-                if (n.PropagatedHasValue && network.Compiled && TreeOf(n).Mode == NativeOptionKind.FastRetraction)
+                if (n.PropagatedHasValue && network.Compiled && TreeOf(n).Mode == NativeEvidenceModeKind.FastRetraction)
                 {
-                    return Fail(NativeTokenKind.CGEvidenceIncorporated);
+                    return Fail(NativeErrorCode.CGEvidenceIncorporated);
                 }
             }
             foreach (NodeObj n in network.Nodes)
@@ -524,7 +524,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetModelFirstOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelFirstOutcome(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -554,7 +554,7 @@ namespace BayesNet.Interop
             return TreeFlag(sample, t => AnyNode(t.Continuous, n => n.PropagatedHasValue) == 1);
         }
 
-        public static int GetSampleIndexOf(NativeRecord232* sample, NativePhaseKind phase)
+        public static int GetSampleIndexOf(NativeRecord232* sample, NativeEquilibriumKind phase)
         {
             return TreeFlag(sample, t => t.Equilibrium == phase);
         }
@@ -564,7 +564,7 @@ namespace BayesNet.Interop
             return TreeFlag(sample, t => AnyNode(t.Nodes, n => n.EvidencePropagated) == 1);
         }
 
-        public static int GetSampleKindCount(NativeRecord232* sample, NativeOptionKind option)
+        public static int GetSampleKindCount(NativeRecord232* sample, NativeEvidenceModeKind option)
         {
             return TreeFlag(sample, t => t.Mode == option);
         }
@@ -590,15 +590,15 @@ namespace BayesNet.Interop
             return TreeFlag(sample, t => AnyNode(t.Nodes, n => NodeObj.IsLikelihood(n.PropagatedFinding)) == 1);
         }
 
-        public static NativeTokenKind SetSampleKindOf(NativeRecord232* sample, NativePhaseKind phase, NativeOptionKind option)
+        public static NativeErrorCode SetSampleKindOf(NativeRecord232* sample, NativeEquilibriumKind phase, NativeEvidenceModeKind option)
         {
             JunctionTreeObj tree = Find<JunctionTreeObj>(sample);
             if (tree == null)
             {
                 return pending;
             }
-            NativeTokenKind result = Propagate(tree, phase, option);
-            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
+            NativeErrorCode result = Propagate(tree, phase, option);
+            return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
         public static int GetSampleOrder(NativeRecord232* sample)
@@ -617,9 +617,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (!n.IsDiscrete || (n.Subtype != NativeStatusCode.Numbered && n.Subtype != NativeStatusCode.Interval) || !(value > 0 && value < 1))
+            if (!n.IsDiscrete || (n.Subtype != NativeNodeSubtype.Numbered && n.Subtype != NativeNodeSubtype.Interval) || !(value > 0 && value < 1))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             double cumulative = 0;
@@ -629,7 +629,7 @@ namespace BayesNet.Interop
                 if (next >= value && n.Belief[s] > 0)
                 {
                     Ok();
-                    if (n.Subtype == NativeStatusCode.Numbered)
+                    if (n.Subtype == NativeNodeSubtype.Numbered)
                     {
                         return n.StateValues[s];
                     }
@@ -638,7 +638,7 @@ namespace BayesNet.Interop
                 }
                 cumulative = next;
             }
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return -1;
         }
     }

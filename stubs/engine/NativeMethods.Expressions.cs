@@ -11,7 +11,7 @@ namespace BayesNet.Interop
     /// </summary>
     internal sealed class ExprObj : EngineObject
     {
-        public NativeCommandKind Op;
+        public NativeOperatorKind Op;
         public double Number;
         public string Label;
         public bool Boolean;
@@ -27,7 +27,7 @@ namespace BayesNet.Interop
 
         public bool IsComposite
         {
-            get { return Op > NativeCommandKind.Node; }
+            get { return Op > NativeOperatorKind.Node; }
         }
     }
 
@@ -98,7 +98,7 @@ namespace BayesNet.Interop
             Release(e);
         }
 
-        private static ExprObj NewExpression(NativeCommandKind op)
+        private static ExprObj NewExpression(NativeOperatorKind op)
         {
             ExprObj e = new ExprObj();
             e.Op = op;
@@ -109,7 +109,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A composite expression that takes over the given operands.
         /// </summary>
-        private static ExprObj Compose(NativeCommandKind op, List<ExprObj> operands)
+        private static ExprObj Compose(NativeOperatorKind op, List<ExprObj> operands)
         {
             ExprObj e = NewExpression(op);
             e.Operands = operands;
@@ -159,7 +159,7 @@ namespace BayesNet.Interop
             return size;
         }
 
-        public static NativeTokenKind GetNodeDefaultOutcome(NativeRecord576* node)
+        public static NativeErrorCode GetNodeDefaultOutcome(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -168,17 +168,17 @@ namespace BayesNet.Interop
             }
             if (n.Model == null || n.Table == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
-            NativeTokenKind result = GenerateTable(n);
-            return result == NativeTokenKind.Ok ? Ok() : Fail(result);
+            NativeErrorCode result = GenerateTable(n);
+            return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
         /// <summary>
         /// Generates the table of every node of the network that has a model and a table; stops at
         /// the first failure.
         /// </summary>
-        public static NativeTokenKind GetModelStatus(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelStatus(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -189,8 +189,8 @@ namespace BayesNet.Interop
             {
                 if (n.Model != null && n.Table != null)
                 {
-                    NativeTokenKind result = GenerateTable(n);
-                    if (result != NativeTokenKind.Ok)
+                    NativeErrorCode result = GenerateTable(n);
+                    if (result != NativeErrorCode.Ok)
                     {
                         return Fail(result);
                     }
@@ -210,7 +210,7 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            bool allowed = (n.Category == NativeModeKind.Chance && n.IsDiscrete) || n.Category == NativeModeKind.Utility || n.Category == NativeModeKind.Function;
+            bool allowed = (n.Category == NativeNodeCategory.Chance && n.IsDiscrete) || n.Category == NativeNodeCategory.Utility || n.Category == NativeNodeCategory.Function;
             List<NodeObj> modelNodes = new List<NodeObj>();
             for (NativeRecord576** p = nodes; p != null && *p != null; p++)
             {
@@ -227,7 +227,7 @@ namespace BayesNet.Interop
             }
             if (!allowed || nodes == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             if (n.Model != null)
@@ -244,7 +244,7 @@ namespace BayesNet.Interop
             return (NativeRecord64*)model.Self;
         }
 
-        public static NativeTokenKind GetClusterOutcome(NativeRecord64* cluster)
+        public static NativeErrorCode GetClusterOutcome(NativeRecord64* cluster)
         {
             ModelObj model = Find<ModelObj>(cluster);
             if (model == null)
@@ -291,7 +291,7 @@ namespace BayesNet.Interop
             return (ulong)ModelSize(model);
         }
 
-        public static NativeTokenKind GetClusterItemOutcome(NativeRecord64* cluster, ulong index)
+        public static NativeErrorCode GetClusterItemOutcome(NativeRecord64* cluster, ulong index)
         {
             ModelObj model = Find<ModelObj>(cluster);
             if (model == null)
@@ -300,7 +300,7 @@ namespace BayesNet.Interop
             }
             if (index == 0 || index > int.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             model.SamplesPerInterval = (long)index;
             return Ok();
@@ -338,13 +338,13 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            ExprObj e = NewExpression(NativeCommandKind.Node);
+            ExprObj e = NewExpression(NativeOperatorKind.Node);
             e.Node = n;
             Ok();
             return e.Self;
         }
 
-        public static NativeCommandKind GetPropertyKind(NativeRecord24C* property)
+        public static NativeOperatorKind GetPropertyKind(NativeRecord24C* property)
         {
             ExprObj e = Find<ExprObj>(property);
             if (e == null)
@@ -379,10 +379,10 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            void* result = e.Op == NativeCommandKind.Node ? e.Node.Self : e.IsComposite ? e.Operands[0].Self : null;
+            void* result = e.Op == NativeOperatorKind.Node ? e.Node.Self : e.IsComposite ? e.Operands[0].Self : null;
             if (result == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -408,7 +408,7 @@ namespace BayesNet.Interop
         /// </summary>
         public static void* AllocateBuffer(int size)
         {
-            ExprObj e = NewExpression(NativeCommandKind.Boolean);
+            ExprObj e = NewExpression(NativeOperatorKind.Boolean);
             e.Boolean = size != 0;
             Ok();
             return e.Self;
@@ -421,9 +421,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (e.Op != NativeCommandKind.Boolean)
+            if (e.Op != NativeOperatorKind.Boolean)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -434,10 +434,10 @@ namespace BayesNet.Interop
         {
             if (name == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
-            ExprObj e = NewExpression(NativeCommandKind.Label);
+            ExprObj e = NewExpression(NativeOperatorKind.Label);
             e.Label = FromNativeString(name);
             Ok();
             return (NativeRecord24C*)e.Self;
@@ -445,7 +445,7 @@ namespace BayesNet.Interop
 
         public static void* CreateScoreHandle(double value)
         {
-            ExprObj e = NewExpression(NativeCommandKind.Number);
+            ExprObj e = NewExpression(NativeOperatorKind.Number);
             e.Number = value;
             Ok();
             return e.Self;
@@ -455,11 +455,11 @@ namespace BayesNet.Interop
         /// A composite expression of the operator over the null-terminated operands, which must be
         /// free expressions, as many as the operator takes; it takes them over.
         /// </summary>
-        public static void* AssignPropertyKind(NativeCommandKind kind, NativeRecord24C** properties)
+        public static void* AssignPropertyKind(NativeOperatorKind kind, NativeRecord24C** properties)
         {
-            if (kind <= NativeCommandKind.Node || kind > NativeCommandKind.Weibull || properties == null)
+            if (kind <= NativeOperatorKind.Node || kind > NativeOperatorKind.Weibull || properties == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             List<ExprObj> operands = new List<ExprObj>();
@@ -472,14 +472,14 @@ namespace BayesNet.Interop
                 }
                 if (operand.Owned || operands.Contains(operand))
                 {
-                    Fail(NativeTokenKind.Usage);
+                    Fail(NativeErrorCode.Usage);
                     return null;
                 }
                 operands.Add(operand);
             }
             if (!ArityFits(kind, operands.Count))
             {
-                Fail(NativeTokenKind.InvalidExpression);
+                Fail(NativeErrorCode.InvalidExpression);
                 return null;
             }
             Ok();
@@ -489,7 +489,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Deletes a free expression and its operands.
         /// </summary>
-        public static NativeTokenKind GetPropertyOutcome(NativeRecord24C* property)
+        public static NativeErrorCode GetPropertyOutcome(NativeRecord24C* property)
         {
             ExprObj e = Find<ExprObj>(property);
             if (e == null)
@@ -498,7 +498,7 @@ namespace BayesNet.Interop
             }
             if (e.Owned)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             FreeExpression(e);
             return Ok();
@@ -516,7 +516,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)ModelSize(model))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -528,7 +528,7 @@ namespace BayesNet.Interop
         /// The model takes over the free expression, which must be of a type that fits its node,
         /// and deletes the expression it held there.
         /// </summary>
-        public static NativeTokenKind SetClusterProperty(NativeRecord64* cluster, ulong index, NativeRecord24C* property)
+        public static NativeErrorCode SetClusterProperty(NativeRecord64* cluster, ulong index, NativeRecord24C* property)
         {
             ModelObj model = Find<ModelObj>(cluster);
             ExprObj e = Find<ExprObj>(property);
@@ -538,10 +538,10 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)ModelSize(model) || e.Owned)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
-            NativeTokenKind check = CheckExpression(model, e);
-            if (check != NativeTokenKind.Ok)
+            NativeErrorCode check = CheckExpression(model, e);
+            if (check != NativeErrorCode.Ok)
             {
                 return Fail(check);
             }
@@ -561,9 +561,9 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            if (e.Op != NativeCommandKind.Label)
+            if (e.Op != NativeOperatorKind.Label)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -577,9 +577,9 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (e.Op != NativeCommandKind.Number)
+            if (e.Op != NativeOperatorKind.Number)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             Ok();
@@ -600,7 +600,7 @@ namespace BayesNet.Interop
             string text = FromNativeString(expression);
             if (text == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             ExprObj e = ParseExpression(text, model.Owner.Home, cb);
@@ -623,14 +623,14 @@ namespace BayesNet.Interop
             {
                 return -1;
             }
-            if (n.Category != NativeModeKind.Function || n.IsDiscrete)
+            if (n.Category != NativeNodeCategory.Function || n.IsDiscrete)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             double value;
-            NativeTokenKind result = FunctionValue(n, out value);
-            if (result != NativeTokenKind.Ok)
+            NativeErrorCode result = FunctionValue(n, out value);
+            if (result != NativeErrorCode.Ok)
             {
                 Fail(result);
                 return -1;

@@ -61,7 +61,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the network text in a file.
         /// </summary>
-        public static NativeTokenKind FindModelByName(NativeRecord2112* domain, sbyte* name)
+        public static NativeErrorCode FindModelByName(NativeRecord2112* domain, sbyte* name)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -72,7 +72,7 @@ namespace BayesNet.Interop
             string text = NetworkText(network);
             if (fileName == null || text == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return WriteFile(fileName, text);
         }
@@ -80,7 +80,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the domain as a knowledge base, protected by the password unless it is null.
         /// </summary>
-        public static NativeTokenKind InsertModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
+        public static NativeErrorCode InsertModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -90,7 +90,7 @@ namespace BayesNet.Interop
             string fileName = FromNativeString(name);
             if (fileName == null || network.IsClass)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             string body;
             try
@@ -99,7 +99,7 @@ namespace BayesNet.Interop
             }
             catch (NetTextError)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return WriteFile(fileName, WriteKB(body, FromNativeString(value)));
         }
@@ -107,7 +107,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the entered evidence as a case file.
         /// </summary>
-        public static NativeTokenKind FindModelProperty(NativeRecord2112* domain, sbyte* name)
+        public static NativeErrorCode FindModelProperty(NativeRecord2112* domain, sbyte* name)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -117,7 +117,7 @@ namespace BayesNet.Interop
             string fileName = FromNativeString(name);
             if (fileName == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return WriteFile(fileName, WriteCase(network));
         }
@@ -128,7 +128,7 @@ namespace BayesNet.Interop
         /// secondOption in the fields of unset nodes (empty when null). The file does not keep
         /// secondOption: reading it back takes only an empty field, "*" and "?" as unset.
         /// </summary>
-        public static NativeTokenKind ImportModelRecords(NativeRecord2112* domain, sbyte* source, NativeRecord576** nodes, long* indices, int count, sbyte* firstOption, sbyte* secondOption)
+        public static NativeErrorCode ImportModelRecords(NativeRecord2112* domain, sbyte* source, NativeRecord576** nodes, long* indices, int count, sbyte* firstOption, sbyte* secondOption)
         {
             Network network = FindDomain(domain);
             List<NodeObj> columns = nodes == null ? null : Nodes(nodes);
@@ -140,13 +140,13 @@ namespace BayesNet.Interop
             string delimiter = FromNativeString(firstOption) ?? ",";
             if (fileName == null || columns == null || count < 0 || (count > 0 && indices == null) || delimiter.Length != 1 || !IsCsvDelimiter(delimiter[0]))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             foreach (NodeObj n in columns)
             {
                 if (n.Home != network || !TakesCases(n) || columns.IndexOf(n) != columns.LastIndexOf(n))
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
             }
             List<int> cases = new List<int>();
@@ -154,7 +154,7 @@ namespace BayesNet.Interop
             {
                 if (indices[i] < 0 || indices[i] >= network.CaseCounts.Count)
                 {
-                    return Fail(NativeTokenKind.Usage);
+                    return Fail(NativeErrorCode.Usage);
                 }
                 cases.Add((int)indices[i]);
             }
@@ -185,7 +185,7 @@ namespace BayesNet.Interop
             catch (NetTextError)
             {
                 DeleteNetwork(network);
-                Fail(NativeTokenKind.BadKBFormat);
+                Fail(NativeErrorCode.BadKBFormat);
                 return null;
             }
             Ok();
@@ -204,7 +204,7 @@ namespace BayesNet.Interop
             }
             if (!IsCsvDelimiter(index))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -224,7 +224,7 @@ namespace BayesNet.Interop
             string text = NetworkText(network);
             if (text == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -234,7 +234,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the data set as CSV text in a file, with the delimiter value.
         /// </summary>
-        public static NativeTokenKind AddDataSetValue(NativeBlock80* data_set, sbyte* name, int value)
+        public static NativeErrorCode AddDataSetValue(NativeBlock80* data_set, sbyte* name, int value)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -244,7 +244,7 @@ namespace BayesNet.Interop
             string fileName = FromNativeString(name);
             if (fileName == null || !IsCsvDelimiter(value))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return WriteFile(fileName, WriteCsv(data, (char)value));
         }
@@ -258,13 +258,13 @@ namespace BayesNet.Interop
             string source = FromNativeString(netStringOrFileName);
             if (source == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             string text = source.IndexOfAny(new[] { '\n', '\r', '{' }) >= 0 ? source : ReadFile(source);
             if (text == null)
             {
-                Fail(NativeTokenKind.IO);
+                Fail(NativeErrorCode.IO);
                 return null;
             }
             Network network = new Network();
@@ -285,7 +285,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Reads a case file and enters its evidence on the nodes it names.
         /// </summary>
-        public static NativeTokenKind ParseModelCase(NativeRecord2112* domain, sbyte* fileName, Callbacks.NotifyCallback cb)
+        public static NativeErrorCode ParseModelCase(NativeRecord2112* domain, sbyte* fileName, Callbacks.NotifyCallback cb)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -295,12 +295,12 @@ namespace BayesNet.Interop
             string name = FromNativeString(fileName);
             if (name == null || network.IsClass)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             string text = ReadFile(name);
             if (text == null)
             {
-                return Fail(NativeTokenKind.IO);
+                return Fail(NativeErrorCode.IO);
             }
             try
             {
@@ -318,7 +318,7 @@ namespace BayesNet.Interop
         /// Reads a data file of cases (see LearningCaseFiles.cs) and appends its cases to the
         /// domain's; a fault goes to the callback with its line, and then no case is added.
         /// </summary>
-        public static NativeTokenKind ParseModelCases(NativeRecord2112* domain, sbyte* fileName, Callbacks.NotifyCallback cb)
+        public static NativeErrorCode ParseModelCases(NativeRecord2112* domain, sbyte* fileName, Callbacks.NotifyCallback cb)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -328,12 +328,12 @@ namespace BayesNet.Interop
             string name = FromNativeString(fileName);
             if (name == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             string text = ReadFile(name);
             if (text == null)
             {
-                return Fail(NativeTokenKind.IO);
+                return Fail(NativeErrorCode.IO);
             }
             return ReadCases(network, text, cb);
         }
@@ -347,7 +347,7 @@ namespace BayesNet.Interop
             {
                 cb((ulong)error.Line, error.Message);
             }
-            Fail(NativeTokenKind.Parse);
+            Fail(NativeErrorCode.Parse);
             return null;
         }
 
@@ -381,7 +381,7 @@ namespace BayesNet.Interop
             }
         }
 
-        private static NativeTokenKind WriteFile(string fileName, string text)
+        private static NativeErrorCode WriteFile(string fileName, string text)
         {
             try
             {
@@ -389,7 +389,7 @@ namespace BayesNet.Interop
             }
             catch (Exception error) when (error is IOException || error is UnauthorizedAccessException || error is ArgumentException || error is NotSupportedException)
             {
-                return Fail(NativeTokenKind.IO);
+                return Fail(NativeErrorCode.IO);
             }
             return Ok();
         }

@@ -55,32 +55,32 @@ namespace BayesNet.Interop
             new[] { "error", "an error occurred" },
         };
 
-        public static NativeTokenKind CreateBlankHandle()
+        public static NativeErrorCode CreateBlankHandle()
         {
             return pending;
         }
 
-        public static sbyte* GetHandleName(NativeTokenKind token)
+        public static sbyte* GetHandleName(NativeErrorCode token)
         {
             return ErrorText(token, 0);
         }
 
-        public static sbyte* GetHandleLabel(NativeTokenKind token)
+        public static sbyte* GetHandleLabel(NativeErrorCode token)
         {
             return ErrorText(token, 1);
         }
 
-        private static sbyte* ErrorText(NativeTokenKind token, int part)
+        private static sbyte* ErrorText(NativeErrorCode token, int part)
         {
             if ((int)token < 0 || (int)token >= errorTexts.Length)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return Intern(errorTexts[(int)token][part]);
         }
 
-        public static NativeTokenKind ConnectModelNodes(NativeRecord2112* domain, void* other)
+        public static NativeErrorCode ConnectModelNodes(NativeRecord2112* domain, void* other)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -91,7 +91,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind ConnectGroupNodes(NativeRecord48A* group, void* other)
+        public static NativeErrorCode ConnectGroupNodes(NativeRecord48A* group, void* other)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -138,7 +138,7 @@ namespace BayesNet.Interop
             return c.UserData;
         }
 
-        public static NativeTokenKind FindTableChild(NativeBlock2112* table, void* other)
+        public static NativeErrorCode FindTableChild(NativeBlock2112* table, void* other)
         {
             Network c = FindClass(table);
             if (c == null)

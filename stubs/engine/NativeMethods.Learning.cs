@@ -57,7 +57,7 @@ namespace BayesNet.Interop
             Network network = Find<Network>(domain);
             if (network != null && network.IsClass)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return network;
@@ -65,7 +65,7 @@ namespace BayesNet.Interop
 
         private static bool TakesCases(NodeObj n)
         {
-            return n.Category != NativeModeKind.Instance && n.Category != NativeModeKind.Utility && (n.IsDiscrete || (n.Kind == NativeResultKind.Continuous && n.Category == NativeModeKind.Chance));
+            return n.Category != NativeNodeCategory.Instance && n.Category != NativeNodeCategory.Utility && (n.IsDiscrete || (n.Kind == NativeNodeKind.Continuous && n.Category == NativeNodeCategory.Chance));
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace BayesNet.Interop
             }
             if (!TakesCases(n) || (discrete.HasValue && n.IsDiscrete != discrete.Value) || n.Home.IsClass || c >= (ulong)n.Home.CaseCounts.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -146,7 +146,7 @@ namespace BayesNet.Interop
             int state = CaseState(n, (int)index);
             if (state < 0)
             {
-                Fail(NativeTokenKind.NoValue);
+                Fail(NativeErrorCode.NoValue);
                 return -1;
             }
             Ok();
@@ -156,7 +156,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the state of a discrete node in case first to second.
         /// </summary>
-        public static NativeTokenKind SetNodeOutcomeRange(NativeRecord576* node, ulong first, ulong second)
+        public static NativeErrorCode SetNodeOutcomeRange(NativeRecord576* node, ulong first, ulong second)
         {
             NodeObj n = FindCase(node, first, true);
             if (n == null)
@@ -165,7 +165,7 @@ namespace BayesNet.Interop
             }
             if (second >= (ulong)n.States)
             {
-                return Fail(NativeTokenKind.CaseStateTooLarge);
+                return Fail(NativeErrorCode.CaseStateTooLarge);
             }
             CaseData(n)[(int)first] = second;
             return Ok();
@@ -174,7 +174,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Removes the node's entry from case c.
         /// </summary>
-        public static NativeTokenKind GetNodeOutcomeOf(NativeRecord576* node, ulong index)
+        public static NativeErrorCode GetNodeOutcomeOf(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindCase(node, index, null);
             if (n == null)
@@ -198,7 +198,7 @@ namespace BayesNet.Interop
             double value = CaseData(n)[(int)index];
             if (double.IsNaN(value))
             {
-                Fail(NativeTokenKind.NoValue);
+                Fail(NativeErrorCode.NoValue);
                 return -1;
             }
             Ok();
@@ -208,7 +208,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the value of a continuous node in case c; the value must be finite.
         /// </summary>
-        public static NativeTokenKind SetNodeStateProbability(NativeRecord576* node, ulong index, double value)
+        public static NativeErrorCode SetNodeStateProbability(NativeRecord576* node, ulong index, double value)
         {
             NodeObj n = FindCase(node, index, false);
             if (n == null)
@@ -217,7 +217,7 @@ namespace BayesNet.Interop
             }
             if (double.IsNaN(value) || double.IsInfinity(value))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             CaseData(n)[(int)index] = value;
             return Ok();
@@ -252,7 +252,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the number of cases: the cases beyond it go, new ones have no entries and count 1.
         /// </summary>
-        public static NativeTokenKind GetModelNodeHandle(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelNodeHandle(NativeRecord2112* domain, ulong index)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -261,7 +261,7 @@ namespace BayesNet.Interop
             }
             if (index > int.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             int count = (int)index;
             if (count < network.CaseCounts.Count)
@@ -287,7 +287,7 @@ namespace BayesNet.Interop
             Network network = FindDomain(domain);
             if (network != null && c >= (ulong)network.CaseCounts.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return network;
@@ -307,7 +307,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the count of case c; a count is finite and not negative.
         /// </summary>
-        public static NativeTokenKind SetModelStateScore(NativeRecord2112* domain, ulong index, double value)
+        public static NativeErrorCode SetModelStateScore(NativeRecord2112* domain, ulong index, double value)
         {
             Network network = FindDomainCase(domain, index);
             if (network == null)
@@ -316,7 +316,7 @@ namespace BayesNet.Interop
             }
             if (!(value >= 0) || double.IsInfinity(value))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.CaseCounts[(int)index] = value;
             return Ok();
@@ -326,7 +326,7 @@ namespace BayesNet.Interop
         /// Enters case c as evidence: each node with an entry in it gets that state selected, or
         /// that value entered; the evidence of the other nodes stays.
         /// </summary>
-        public static NativeTokenKind GetModelCaseOutcome(NativeRecord2112* domain, ulong case_index)
+        public static NativeErrorCode GetModelCaseOutcome(NativeRecord2112* domain, ulong case_index)
         {
             Network network = FindDomainCase(domain, case_index);
             if (network == null)
@@ -371,7 +371,7 @@ namespace BayesNet.Interop
         /// The number of threads EM may use; at least 1. The stand-in computes the same result
         /// with any number, on one thread.
         /// </summary>
-        public static NativeTokenKind GetModelStateOutcome(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelStateOutcome(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -380,7 +380,7 @@ namespace BayesNet.Interop
             }
             if (index == 0 || index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.EMConcurrencyLevel = (long)index;
             return Ok();
@@ -397,7 +397,7 @@ namespace BayesNet.Interop
             return network.LogLikelihoodTolerance;
         }
 
-        public static NativeTokenKind FindModelByScore(NativeRecord2112* domain, double value)
+        public static NativeErrorCode FindModelByScore(NativeRecord2112* domain, double value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -406,7 +406,7 @@ namespace BayesNet.Interop
             }
             if (!(value >= 0) || double.IsInfinity(value))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.LogLikelihoodTolerance = value;
             return Ok();
@@ -426,7 +426,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The most EM iterations; 0 sets no limit.
         /// </summary>
-        public static NativeTokenKind GetModelNodeAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelNodeAt(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -435,7 +435,7 @@ namespace BayesNet.Interop
             }
             if (index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.MaxEMIterations = (long)index;
             return Ok();
@@ -456,7 +456,7 @@ namespace BayesNet.Interop
         /// The significance level of the independence tests of structure learning, strictly
         /// between 0 and 1.
         /// </summary>
-        public static NativeTokenKind SetModelNodeScore(NativeRecord2112* domain, double value)
+        public static NativeErrorCode SetModelNodeScore(NativeRecord2112* domain, double value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -465,7 +465,7 @@ namespace BayesNet.Interop
             }
             if (!(value > 0 && value < 1))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.SignificanceLevel = value;
             return Ok();
@@ -474,7 +474,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The step size of naive Bayes fine-tuning; positive and finite.
         /// </summary>
-        public static NativeTokenKind SetModelThreshold(NativeRecord2112* domain, double value)
+        public static NativeErrorCode SetModelThreshold(NativeRecord2112* domain, double value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -483,7 +483,7 @@ namespace BayesNet.Interop
             }
             if (!(value > 0) || double.IsInfinity(value))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.NBLearningRate = value;
             return Ok();
@@ -503,7 +503,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The most iterations of naive Bayes fine-tuning; at least 1.
         /// </summary>
-        public static NativeTokenKind GetModelAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelAt(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -512,7 +512,7 @@ namespace BayesNet.Interop
             }
             if (index == 0 || index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.NBIterationsLimit = (long)index;
             return Ok();
@@ -595,9 +595,9 @@ namespace BayesNet.Interop
         private static NodeObj FindLearnable(void* node, bool continuousToo)
         {
             NodeObj n = Find<NodeObj>(node);
-            if (n != null && (n.Category != NativeModeKind.Chance || !(n.IsDiscrete || (continuousToo && n.Kind == NativeResultKind.Continuous))))
+            if (n != null && (n.Category != NativeNodeCategory.Chance || !(n.IsDiscrete || (continuousToo && n.Kind == NativeNodeKind.Continuous))))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -655,7 +655,7 @@ namespace BayesNet.Interop
 
         // Learning: see LearningEM.cs and LearningStructure.cs.
 
-        public static NativeTokenKind GetModelDefault(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelDefault(NativeRecord2112* domain)
         {
             return LearnTables(domain, false);
         }
@@ -665,7 +665,7 @@ namespace BayesNet.Interop
         /// unfolded from a class that were copied from one class node pool their expected counts
         /// into that class node's table, which they then all take.
         /// </summary>
-        public static NativeTokenKind GetModelEvidenceOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelEvidenceOutcome(NativeRecord2112* domain)
         {
             return LearnTables(domain, true);
         }
@@ -685,7 +685,7 @@ namespace BayesNet.Interop
             return Score(domain, 2);
         }
 
-        public static NativeTokenKind GetModelFollowingOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelFollowingOutcome(NativeRecord2112* domain)
         {
             return Adapt(domain, 0, false);
         }
@@ -694,7 +694,7 @@ namespace BayesNet.Interop
         /// Adapts the class tables to the entered evidence by fractional update, the nodes copied
         /// from one class node pooling their counts into its table (see Adapt).
         /// </summary>
-        public static NativeTokenKind GetModelDataOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelDataOutcome(NativeRecord2112* domain)
         {
             return Adapt(domain, 0, true);
         }
@@ -703,31 +703,31 @@ namespace BayesNet.Interop
         /// Adapts the class tables to the entered evidence by one step of online EM with step size
         /// value (0 &lt; value &lt;= 1), the nodes copied from one class node sharing its table.
         /// </summary>
-        public static NativeTokenKind SetModelDataScore(NativeRecord2112* domain, double value)
+        public static NativeErrorCode SetModelDataScore(NativeRecord2112* domain, double value)
         {
             if (!(value > 0 && value <= 1))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             return Adapt(domain, value, true);
         }
 
-        public static NativeTokenKind GetModelBeliefOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelBeliefOutcome(NativeRecord2112* domain)
         {
             return LearnStructure(domain);
         }
 
-        public static NativeTokenKind LinkModelNodes(NativeRecord2112* domain, NativeRecord576* first, NativeRecord576* second)
+        public static NativeErrorCode LinkModelNodes(NativeRecord2112* domain, NativeRecord576* first, NativeRecord576* second)
         {
             return LearnTree(domain, first, second);
         }
 
-        public static NativeTokenKind AddModelNode(NativeRecord2112* domain, NativeRecord576* node)
+        public static NativeErrorCode AddModelNode(NativeRecord2112* domain, NativeRecord576* node)
         {
             return LearnHNB(domain, node);
         }
 
-        public static NativeTokenKind RemoveModelNode(NativeRecord2112* domain, NativeRecord576* node)
+        public static NativeErrorCode RemoveModelNode(NativeRecord2112* domain, NativeRecord576* node)
         {
             return FineTuneNB(domain, node);
         }
@@ -739,14 +739,14 @@ namespace BayesNet.Interop
             return ColumnNode(domain, data_set, column);
         }
 
-        public static NativeTokenKind GetModelRowOutcome(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong row_count)
+        public static NativeErrorCode GetModelRowOutcome(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong row_count)
         {
             return AddCases(domain, data_set, first_row, row_count);
         }
 
-        public static NativeTokenKind FindModelByDataNodes(NativeRecord2112* domain, NativeRecord576** nodes)
+        public static NativeErrorCode FindModelByDataNodes(NativeRecord2112* domain, NativeRecord576** nodes)
         {
-            return Fail(NativeTokenKind.Usage);
+            return Fail(NativeErrorCode.Usage);
         }
     }
 }

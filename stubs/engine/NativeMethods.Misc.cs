@@ -32,7 +32,7 @@ namespace BayesNet.Interop
             return network.GrainSize;
         }
 
-        public static NativeTokenKind GetModelStateHandle(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelStateHandle(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -41,13 +41,13 @@ namespace BayesNet.Interop
             }
             if (index == 0 || index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.ConcurrencyLevel = (long)index;
             return Ok();
         }
 
-        public static NativeTokenKind GetModelStateValueHandle(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode GetModelStateValueHandle(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -56,7 +56,7 @@ namespace BayesNet.Interop
             }
             if (index == 0 || index > long.MaxValue)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             network.GrainSize = (long)index;
             return Ok();

@@ -26,7 +26,7 @@ namespace BayesNet.Interop
             return Allocate(new Network(), sizeof(NativeRecord2112));
         }
 
-        public static NativeTokenKind GetModelOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode GetModelOutcome(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -68,7 +68,7 @@ namespace BayesNet.Interop
             }
         }
 
-        public static NativeTokenKind GetNodeOutcome(NativeRecord576* node)
+        public static NativeErrorCode GetNodeOutcome(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -94,7 +94,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetNodeOutcomeByName(NativeRecord576* node, sbyte* name)
+        public static NativeErrorCode GetNodeOutcomeByName(NativeRecord576* node, sbyte* name)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -104,12 +104,12 @@ namespace BayesNet.Interop
             string text = FromNativeString(name);
             if (text == null || !validName.IsMatch(text))
             {
-                return Fail(NativeTokenKind.InvalidName);
+                return Fail(NativeErrorCode.InvalidName);
             }
             NodeObj other = NodeByName(n.Home, text);
             if (other != null && other != n)
             {
-                return Fail(NativeTokenKind.Twice);
+                return Fail(NativeErrorCode.Twice);
             }
             n.Name = text;
             return Ok();
@@ -144,61 +144,61 @@ namespace BayesNet.Interop
         /// utility nodes have no states. A new discrete node has no states, but a boolean one has
         /// its two.
         /// </summary>
-        public static void* CreateNodeOfKind(NativeRecord2112* domain, NativeModeKind mode, NativeResultKind kind, NativeStatusCode status, int option)
+        public static void* CreateNodeOfKind(NativeRecord2112* domain, NativeNodeCategory mode, NativeNodeKind kind, NativeNodeSubtype status, int option)
         {
             Network network = Find<Network>(domain);
             if (network == null)
             {
                 return null;
             }
-            bool discrete = kind == NativeResultKind.Discrete;
+            bool discrete = kind == NativeNodeKind.Discrete;
             bool valid;
             switch (mode)
             {
-                case NativeModeKind.Chance:
-                    valid = discrete || kind == NativeResultKind.Continuous;
+                case NativeNodeCategory.Chance:
+                    valid = discrete || kind == NativeNodeKind.Continuous;
                     break;
-                case NativeModeKind.Decision:
+                case NativeNodeCategory.Decision:
                     valid = discrete;
                     break;
-                case NativeModeKind.Function:
-                    valid = discrete || kind == NativeResultKind.Other;
+                case NativeNodeCategory.Function:
+                    valid = discrete || kind == NativeNodeKind.Other;
                     break;
-                case NativeModeKind.Utility:
+                case NativeNodeCategory.Utility:
                     valid = true;
-                    kind = NativeResultKind.Other;
+                    kind = NativeNodeKind.Other;
                     discrete = false;
                     break;
                 default:
                     valid = false;
                     break;
             }
-            if (!valid || (discrete && (status < NativeStatusCode.Labelled || status > NativeStatusCode.Interval)))
+            if (!valid || (discrete && (status < NativeNodeSubtype.Labelled || status > NativeNodeSubtype.Interval)))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             NodeObj n = new NodeObj();
             n.Home = network;
             n.Category = mode;
             n.Kind = kind;
-            n.Subtype = discrete ? status : NativeStatusCode.Labelled;
+            n.Subtype = discrete ? status : NativeNodeSubtype.Labelled;
             n.Name = NewName(network, mode);
-            if (discrete && status == NativeStatusCode.Boolean)
+            if (discrete && status == NativeNodeSubtype.Boolean)
             {
                 n.StateLabels.AddRange(new[] { "false", "true" });
                 n.StateValues.AddRange(new[] { 0.0, 1.0 });
             }
-            else if (discrete && status == NativeStatusCode.Interval)
+            else if (discrete && status == NativeNodeSubtype.Interval)
             {
                 n.StateValues.Add(0);
             }
             Allocate(n, sizeof(NativeRecord576));
             network.Nodes.Add(n);
-            if (mode != NativeModeKind.Decision && (discrete || mode != NativeModeKind.Function))
+            if (mode != NativeNodeCategory.Decision && (discrete || mode != NativeNodeCategory.Function))
             {
                 List<NodeObj> continuous = new List<NodeObj>();
-                if (kind == NativeResultKind.Continuous)
+                if (kind == NativeNodeKind.Continuous)
                 {
                     continuous.Add(n);
                 }
@@ -214,9 +214,9 @@ namespace BayesNet.Interop
         /// <summary>
         /// C1, C2, ... for chance nodes; D, U, F and I for the other categories.
         /// </summary>
-        private static string NewName(Network network, NativeModeKind mode)
+        private static string NewName(Network network, NativeNodeCategory mode)
         {
-            string prefix = mode == NativeModeKind.Decision ? "D" : mode == NativeModeKind.Utility ? "U" : mode == NativeModeKind.Function ? "F" : mode == NativeModeKind.Instance ? "I" : "C";
+            string prefix = mode == NativeNodeCategory.Decision ? "D" : mode == NativeNodeCategory.Utility ? "U" : mode == NativeNodeCategory.Function ? "F" : mode == NativeNodeCategory.Instance ? "I" : "C";
             string name;
             do
             {
@@ -244,7 +244,7 @@ namespace BayesNet.Interop
                 {
                     nodes.Add(parent);
                 }
-                else if (parent.Kind == NativeResultKind.Continuous)
+                else if (parent.Kind == NativeNodeKind.Continuous)
                 {
                     continuousParents.Add(parent);
                 }
@@ -283,38 +283,38 @@ namespace BayesNet.Interop
 
         public static void* GetNodeParentHandle(NativeRecord576* node)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
             return null;
         }
 
-        public static NativeModeKind GetNodeCategory(NativeRecord576* node)
+        public static NativeNodeCategory GetNodeCategory(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
             {
-                return NativeModeKind.None;
+                return NativeNodeCategory.None;
             }
             Ok();
             return n.Category;
         }
 
-        public static NativeResultKind GetNodeKind(NativeRecord576* node)
+        public static NativeNodeKind GetNodeKind(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
             {
-                return NativeResultKind.Declared;
+                return NativeNodeKind.Declared;
             }
             Ok();
             return n.Kind;
         }
 
-        public static NativeStatusCode GetNodeSubtype(NativeRecord576* node)
+        public static NativeNodeSubtype GetNodeSubtype(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
             {
-                return NativeStatusCode.Declared;
+                return NativeNodeSubtype.Declared;
             }
             Ok();
             return n.Subtype;
@@ -324,7 +324,7 @@ namespace BayesNet.Interop
         /// Both nodes must be in the same network; a utility node has no children, a discrete
         /// node has no continuous parent, and no edge may close a directed cycle.
         /// </summary>
-        public static NativeTokenKind AddParentNode(NativeRecord576* child, NativeRecord576* parent)
+        public static NativeErrorCode AddParentNode(NativeRecord576* child, NativeRecord576* parent)
         {
             NodeObj c = Find<NodeObj>(child);
             NodeObj p = Find<NodeObj>(parent);
@@ -332,8 +332,8 @@ namespace BayesNet.Interop
             {
                 return pending;
             }
-            NativeTokenKind check = CheckEdge(p, c);
-            if (check != NativeTokenKind.Ok)
+            NativeErrorCode check = CheckEdge(p, c);
+            if (check != NativeErrorCode.Ok)
             {
                 return Fail(check);
             }
@@ -344,21 +344,21 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        private static NativeTokenKind CheckEdge(NodeObj parent, NodeObj child)
+        private static NativeErrorCode CheckEdge(NodeObj parent, NodeObj child)
         {
-            if (parent == child || parent.Home != child.Home || child.Parents.Contains(parent) || parent.Category == NativeModeKind.Utility)
+            if (parent == child || parent.Home != child.Home || child.Parents.Contains(parent) || parent.Category == NativeNodeCategory.Utility)
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
-            if (child.IsDiscrete && parent.Kind == NativeResultKind.Continuous)
+            if (child.IsDiscrete && parent.Kind == NativeNodeKind.Continuous)
             {
-                return NativeTokenKind.Usage;
+                return NativeErrorCode.Usage;
             }
             if (Reaches(child, parent))
             {
-                return NativeTokenKind.CyclicNetwork;
+                return NativeErrorCode.CyclicNetwork;
             }
-            return NativeTokenKind.Ok;
+            return NativeErrorCode.Ok;
         }
 
         /// <summary>
@@ -625,7 +625,7 @@ namespace BayesNet.Interop
             return List(n, n.Parents);
         }
 
-        public static NativeTokenKind GetNodeIndexPair(NativeRecord576* node, int* first, int* second)
+        public static NativeErrorCode GetNodeIndexPair(NativeRecord576* node, int* first, int* second)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -637,7 +637,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind FindNodeByIndexPair(NativeRecord576* node, int first, int second)
+        public static NativeErrorCode FindNodeByIndexPair(NativeRecord576* node, int first, int second)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -649,7 +649,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind SetNodeDependency(NativeRecord576* node, NativeRecord576* other)
+        public static NativeErrorCode SetNodeDependency(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj n = Find<NodeObj>(node);
             NodeObj p = Find<NodeObj>(other);
@@ -659,7 +659,7 @@ namespace BayesNet.Interop
             }
             if (!n.Parents.Remove(p))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             p.Children.Remove(n);
             Rebuild(n);
@@ -671,7 +671,7 @@ namespace BayesNet.Interop
         /// Reverses the edge between the two nodes, whichever way it points; the reversed edge
         /// must pass the same checks as a new one, or nothing changes.
         /// </summary>
-        public static NativeTokenKind AddNodeDependency(NativeRecord576* node, NativeRecord576* other)
+        public static NativeErrorCode AddNodeDependency(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj a = Find<NodeObj>(node);
             NodeObj b = Find<NodeObj>(other);
@@ -682,14 +682,14 @@ namespace BayesNet.Interop
             NodeObj parent = b.Parents.Contains(a) ? a : a.Parents.Contains(b) ? b : null;
             if (parent == null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             NodeObj child = parent == a ? b : a;
             int position = child.Parents.IndexOf(parent);
             child.Parents.Remove(parent);
             parent.Children.Remove(child);
-            NativeTokenKind check = CheckEdge(child, parent);
-            if (check != NativeTokenKind.Ok)
+            NativeErrorCode check = CheckEdge(child, parent);
+            if (check != NativeErrorCode.Ok)
             {
                 child.Parents.Insert(position, parent);
                 parent.Children.Add(child);
@@ -703,7 +703,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind LookupNodeStateByName(NativeRecord576* node, sbyte* name, sbyte* value)
+        public static NativeErrorCode LookupNodeStateByName(NativeRecord576* node, sbyte* name, sbyte* value)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -713,13 +713,13 @@ namespace BayesNet.Interop
             string key = FromNativeString(name);
             if (key == null || !validName.IsMatch(key))
             {
-                return Fail(NativeTokenKind.InvalidName);
+                return Fail(NativeErrorCode.InvalidName);
             }
             SetAttribute(ref n.Attributes, key, FromNativeString(value));
             return Ok();
         }
 
-        public static NativeTokenKind FindNodeByName(NativeRecord576* node, sbyte* name)
+        public static NativeErrorCode FindNodeByName(NativeRecord576* node, sbyte* name)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -734,7 +734,7 @@ namespace BayesNet.Interop
         /// Puts second in the place of the parent first; the table keeps the entries of the old
         /// parent's states that the new parent also has.
         /// </summary>
-        public static NativeTokenKind ConnectNodesWithin(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
+        public static NativeErrorCode ConnectNodesWithin(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
         {
             NodeObj n = Find<NodeObj>(node);
             NodeObj oldParent = Find<NodeObj>(first);
@@ -746,12 +746,12 @@ namespace BayesNet.Interop
             int position = n.Parents.IndexOf(oldParent);
             if (position < 0 || oldParent.IsDiscrete != newParent.IsDiscrete)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.Parents.RemoveAt(position);
             oldParent.Children.Remove(n);
-            NativeTokenKind check = CheckEdge(newParent, n);
-            if (check != NativeTokenKind.Ok)
+            NativeErrorCode check = CheckEdge(newParent, n);
+            if (check != NativeErrorCode.Ok)
             {
                 n.Parents.Insert(position, oldParent);
                 oldParent.Children.Add(n);
@@ -770,29 +770,29 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeLevelKind CompareNodes(NativeRecord576* node_a, NativeRecord576* node_b)
+        public static NativeEdgeConstraint CompareNodes(NativeRecord576* node_a, NativeRecord576* node_b)
         {
             NodeObj a = Find<NodeObj>(node_a);
             NodeObj b = Find<NodeObj>(node_b);
             if (a == null || b == null)
             {
-                return NativeLevelKind.Error;
+                return NativeEdgeConstraint.Error;
             }
             if (a == b || a.Home != b.Home)
             {
-                Fail(NativeTokenKind.Usage);
-                return NativeLevelKind.Error;
+                Fail(NativeErrorCode.Usage);
+                return NativeEdgeConstraint.Error;
             }
-            NativeLevelKind level;
+            NativeEdgeConstraint level;
             Ok();
-            return a.Constraints.TryGetValue(b, out level) ? level : NativeLevelKind.None;
+            return a.Constraints.TryGetValue(b, out level) ? level : NativeEdgeConstraint.None;
         }
 
         /// <summary>
         /// Stores the constraint on the edge from node to other, and its mirror image on the edge
         /// from other to node.
         /// </summary>
-        public static NativeTokenKind AddNodeRelation(NativeRecord576* node, NativeRecord576* other, NativeLevelKind level)
+        public static NativeErrorCode AddNodeRelation(NativeRecord576* node, NativeRecord576* other, NativeEdgeConstraint level)
         {
             NodeObj a = Find<NodeObj>(node);
             NodeObj b = Find<NodeObj>(other);
@@ -800,17 +800,17 @@ namespace BayesNet.Interop
             {
                 return pending;
             }
-            if (a == b || a.Home != b.Home || level < NativeLevelKind.None || level >= NativeLevelKind.Error)
+            if (a == b || a.Home != b.Home || level < NativeEdgeConstraint.None || level >= NativeEdgeConstraint.Error)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
-            NativeLevelKind mirror = level;
+            NativeEdgeConstraint mirror = level;
             switch (level)
             {
-                case NativeLevelKind.Parent: mirror = NativeLevelKind.Child; break;
-                case NativeLevelKind.Child: mirror = NativeLevelKind.Parent; break;
-                case NativeLevelKind.NotParent: mirror = NativeLevelKind.NotChild; break;
-                case NativeLevelKind.NotChild: mirror = NativeLevelKind.NotParent; break;
+                case NativeEdgeConstraint.Parent: mirror = NativeEdgeConstraint.Child; break;
+                case NativeEdgeConstraint.Child: mirror = NativeEdgeConstraint.Parent; break;
+                case NativeEdgeConstraint.NotParent: mirror = NativeEdgeConstraint.NotChild; break;
+                case NativeEdgeConstraint.NotChild: mirror = NativeEdgeConstraint.NotParent; break;
             }
             a.Constraints[b] = level;
             b.Constraints[a] = mirror;
@@ -822,7 +822,7 @@ namespace BayesNet.Interop
             NodeObj n = Find<NodeObj>(node);
             if (n != null && !n.IsDiscrete)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -862,7 +862,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)n.States)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -873,19 +873,19 @@ namespace BayesNet.Interop
         /// Resizes the node's table and its children's tables; new states have no label, and a
         /// numbered or interval node's new values continue from the index.
         /// </summary>
-        public static NativeTokenKind GetNodeOutcomeAt(NativeRecord576* node, ulong index)
+        public static NativeErrorCode GetNodeOutcomeAt(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
             {
                 return pending;
             }
-            if (index == 0 || index > int.MaxValue || (n.Subtype == NativeStatusCode.Boolean && index != 2))
+            if (index == 0 || index > int.MaxValue || (n.Subtype == NativeNodeSubtype.Boolean && index != 2))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             int count = (int)index;
-            int values = n.Subtype == NativeStatusCode.Interval ? count + 1 : n.Subtype == NativeStatusCode.Numbered ? count : 0;
+            int values = n.Subtype == NativeNodeSubtype.Interval ? count + 1 : n.Subtype == NativeNodeSubtype.Numbered ? count : 0;
             while (n.StateLabels.Count > count)
             {
                 n.StateLabels.RemoveAt(n.StateLabels.Count - 1);
@@ -911,7 +911,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind FindNodeOutcomeByName(NativeRecord576* node, ulong index, sbyte* name)
+        public static NativeErrorCode FindNodeOutcomeByName(NativeRecord576* node, ulong index, sbyte* name)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -920,7 +920,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)n.States)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.StateLabels[(int)index] = FromNativeString(name);
             return Ok();
@@ -937,9 +937,9 @@ namespace BayesNet.Interop
             {
                 return null;
             }
-            if ((n.Subtype != NativeStatusCode.Numbered && n.Subtype != NativeStatusCode.Interval) || index >= (ulong)n.StateValues.Count)
+            if ((n.Subtype != NativeNodeSubtype.Numbered && n.Subtype != NativeNodeSubtype.Interval) || index >= (ulong)n.StateValues.Count)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return n;
@@ -967,7 +967,7 @@ namespace BayesNet.Interop
                 return -1;
             }
             Ok();
-            if (n.Subtype == NativeStatusCode.Numbered)
+            if (n.Subtype == NativeNodeSubtype.Numbered)
             {
                 return n.StateValues.IndexOf(value);
             }
@@ -981,7 +981,7 @@ namespace BayesNet.Interop
             return -1;
         }
 
-        public static NativeTokenKind SetNodeStateScore(NativeRecord576* node, ulong index, double value)
+        public static NativeErrorCode SetNodeStateScore(NativeRecord576* node, ulong index, double value)
         {
             NodeObj n = FindNumeric(node, index);
             if (n == null)
@@ -995,7 +995,7 @@ namespace BayesNet.Interop
 
         public static void ResetModel(NativeRecord2112* domain)
         {
-            Fail(NativeTokenKind.Usage);
+            Fail(NativeErrorCode.Usage);
         }
 
         public static void* GetModelHandle(NativeRecord2112* domain)
@@ -1035,7 +1035,7 @@ namespace BayesNet.Interop
             return n == null ? null : (NativeRecord576*)n.Self;
         }
 
-        public static NativeTokenKind GetModelCoordinates(NativeRecord2112* domain, ulong* first, ulong* second)
+        public static NativeErrorCode GetModelCoordinates(NativeRecord2112* domain, ulong* first, ulong* second)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1047,7 +1047,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind CreateModelGrid(NativeRecord2112* domain, ulong width, ulong height)
+        public static NativeErrorCode CreateModelGrid(NativeRecord2112* domain, ulong width, ulong height)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1059,7 +1059,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind LookupModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
+        public static NativeErrorCode LookupModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1069,7 +1069,7 @@ namespace BayesNet.Interop
             string key = FromNativeString(name);
             if (key == null || !validName.IsMatch(key))
             {
-                return Fail(NativeTokenKind.InvalidName);
+                return Fail(NativeErrorCode.InvalidName);
             }
             SetAttribute(ref network.Attributes, key, FromNativeString(value));
             return Ok();
@@ -1106,7 +1106,7 @@ namespace BayesNet.Interop
                     map[n].Parents.Add(map[parent]);
                     map[parent].Children.Add(map[n]);
                 }
-                foreach (KeyValuePair<NodeObj, NativeLevelKind> constraint in n.Constraints)
+                foreach (KeyValuePair<NodeObj, NativeEdgeConstraint> constraint in n.Constraints)
                 {
                     map[n].Constraints[map[constraint.Key]] = constraint.Value;
                 }
@@ -1127,18 +1127,18 @@ namespace BayesNet.Interop
         /// Turns a discrete node into another discrete subtype of the same category; a boolean
         /// node has exactly two states.
         /// </summary>
-        public static NativeTokenKind AddNodeOfKind(NativeRecord576* node, NativeModeKind category, NativeStatusCode subtype)
+        public static NativeErrorCode AddNodeOfKind(NativeRecord576* node, NativeNodeCategory category, NativeNodeSubtype subtype)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
             {
                 return pending;
             }
-            if (n.Category != category || subtype < NativeStatusCode.Labelled || subtype > NativeStatusCode.Interval || (subtype == NativeStatusCode.Boolean && n.States != 2))
+            if (n.Category != category || subtype < NativeNodeSubtype.Labelled || subtype > NativeNodeSubtype.Interval || (subtype == NativeNodeSubtype.Boolean && n.States != 2))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
-            int values = subtype == NativeStatusCode.Interval ? n.States + 1 : subtype == NativeStatusCode.Boolean || subtype == NativeStatusCode.Numbered ? n.States : 0;
+            int values = subtype == NativeNodeSubtype.Interval ? n.States + 1 : subtype == NativeNodeSubtype.Boolean || subtype == NativeNodeSubtype.Numbered ? n.States : 0;
             n.StateValues.Clear();
             for (int i = 0; i < values; i++)
             {
@@ -1154,7 +1154,7 @@ namespace BayesNet.Interop
         /// the tables the node is in, its case data, its children's experience and fading tables
         /// and the slots of the models over it are permuted with them.
         /// </summary>
-        public static NativeTokenKind SetNodeStates(NativeRecord576* node, sbyte** states)
+        public static NativeErrorCode SetNodeStates(NativeRecord576* node, sbyte** states)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -1169,7 +1169,7 @@ namespace BayesNet.Interop
             }
             if (labels.Count != n.States || new HashSet<int>(permutation).Count != labels.Count || System.Array.IndexOf(permutation, -1) >= 0)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             n.StateLabels.Clear();
             n.StateLabels.AddRange(labels);

@@ -143,7 +143,7 @@ namespace BayesNet.Interop
             }
             if (n.Table == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             Ok();
@@ -153,7 +153,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A node's own table lives as long as the node; other tables are the user's to delete.
         /// </summary>
-        public static NativeTokenKind GetMatrixStateOutcome(NativeBlock128* matrix)
+        public static NativeErrorCode GetMatrixStateOutcome(NativeBlock128* matrix)
         {
             TableObj table = Find<TableObj>(matrix);
             if (table == null)
@@ -162,7 +162,7 @@ namespace BayesNet.Interop
             }
             if (table.Owner != null)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             ReleaseTable(table);
             return Ok();
@@ -184,7 +184,7 @@ namespace BayesNet.Interop
             k = table.Continuous.IndexOf(n);
             if (k < 0 || index >= (ulong)table.Size)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return null;
             }
             return table;
@@ -287,7 +287,7 @@ namespace BayesNet.Interop
             }
             if (table.Continuous.Count != 1 || !(first <= second))
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
                 return -1;
             }
             double p = 0;
@@ -355,7 +355,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The nodes must be the table's own, in a new order; the data is permuted with them.
         /// </summary>
-        public static NativeTokenKind FindMatrixByNodes(NativeBlock128* matrix, NativeRecord576** nodes)
+        public static NativeErrorCode FindMatrixByNodes(NativeBlock128* matrix, NativeRecord576** nodes)
         {
             TableObj table = Find<TableObj>(matrix);
             if (table == null)
@@ -375,7 +375,7 @@ namespace BayesNet.Interop
             }
             if (discrete.Count != table.Nodes.Count || new HashSet<NodeObj>(discrete).Count != discrete.Count || continuous.Count != table.Continuous.Count || !continuous.TrueForAll(table.Continuous.Contains))
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             double[,] mean = table.Mean;
             double[,,] covariance = table.Covariance;
@@ -402,7 +402,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeTokenKind GetMatrixRowOutcome(NativeBlock128* table, ulong* indices, ulong index)
+        public static NativeErrorCode GetMatrixRowOutcome(NativeBlock128* table, ulong* indices, ulong index)
         {
             TableObj t = Find<TableObj>(table);
             if (t == null)
@@ -411,7 +411,7 @@ namespace BayesNet.Interop
             }
             if (index >= (ulong)t.Size)
             {
-                return Fail(NativeTokenKind.Usage);
+                return Fail(NativeErrorCode.Usage);
             }
             int[] states = t.ConfigurationOf((long)index);
             for (int k = 0; k < states.Length; k++)
@@ -433,7 +433,7 @@ namespace BayesNet.Interop
             {
                 if (indices[k] >= (ulong)table.Dims[k])
                 {
-                    Fail(NativeTokenKind.Usage);
+                    Fail(NativeErrorCode.Usage);
                     return ulong.MaxValue;
                 }
                 states[k] = (int)indices[k];

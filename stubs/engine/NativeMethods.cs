@@ -15,18 +15,18 @@ namespace BayesNet.Interop
     internal static unsafe partial class NativeMethods
     {
         [ThreadStatic]
-        private static NativeTokenKind pending;
+        private static NativeErrorCode pending;
 
         private static readonly Dictionary<IntPtr, EngineObject> objects = new Dictionary<IntPtr, EngineObject>();
         private static readonly ConcurrentDictionary<string, IntPtr> interned = new ConcurrentDictionary<string, IntPtr>();
 
-        private static NativeTokenKind Ok()
+        private static NativeErrorCode Ok()
         {
-            pending = NativeTokenKind.Ok;
-            return NativeTokenKind.Ok;
+            pending = NativeErrorCode.Ok;
+            return NativeErrorCode.Ok;
         }
 
-        private static NativeTokenKind Fail(NativeTokenKind code)
+        private static NativeErrorCode Fail(NativeErrorCode code)
         {
             pending = code;
             return code;
@@ -60,7 +60,7 @@ namespace BayesNet.Interop
             T result = state as T;
             if (result == null)
             {
-                Fail(NativeTokenKind.Usage);
+                Fail(NativeErrorCode.Usage);
             }
             return result;
         }
@@ -193,7 +193,7 @@ namespace BayesNet.Interop
         {
             if (size > int.MaxValue)
             {
-                Fail(NativeTokenKind.Memory);
+                Fail(NativeErrorCode.Memory);
                 return null;
             }
             Ok();

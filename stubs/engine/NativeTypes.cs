@@ -51,7 +51,7 @@ namespace BayesNet.Interop
         private long alignment;
     }
 
-    internal enum NativeTokenKind
+    internal enum NativeErrorCode
     {
         Ok = 0,
         Usage = 1,
@@ -103,7 +103,7 @@ namespace BayesNet.Interop
         Error = 47
     }
 
-    internal enum NativeModeKind
+    internal enum NativeNodeCategory
     {
         None = -1,
         Function = 5,
@@ -113,7 +113,7 @@ namespace BayesNet.Interop
         Utility = 9
     }
 
-    internal enum NativeResultKind
+    internal enum NativeNodeKind
     {
         Declared = -2,
         Other = -1,
@@ -121,7 +121,7 @@ namespace BayesNet.Interop
         Continuous = 1
     }
 
-    internal enum NativeStatusCode
+    internal enum NativeNodeSubtype
     {
         Labelled = 30,
         Boolean = 31,
@@ -130,7 +130,7 @@ namespace BayesNet.Interop
         Declared = 34
     }
 
-    internal enum NativeLevelKind
+    internal enum NativeEdgeConstraint
     {
         None = 100,
         EdgeRequired = 101,
@@ -142,20 +142,20 @@ namespace BayesNet.Interop
         Error = 107
     }
 
-    internal enum NativePhaseKind
+    internal enum NativeEquilibriumKind
     {
         None = 10,
         Sum = 11,
         Max = 12
     }
 
-    internal enum NativeOptionKind
+    internal enum NativeEvidenceModeKind
     {
         Normal = 20,
         FastRetraction = 21
     }
 
-    internal enum NativeFlagKind
+    internal enum NativeTriangulationKind
     {
         CliqueSize = 15,
         CliqueWeight = 16,
@@ -168,7 +168,7 @@ namespace BayesNet.Interop
     /// <summary>
     /// Expression operators, 60 and up, in the order of Expression.Operator.
     /// </summary>
-    internal enum NativeCommandKind
+    internal enum NativeOperatorKind
     {
         Number = 60,
         Label = 61,

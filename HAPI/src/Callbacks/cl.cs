@@ -253,178 +253,178 @@ namespace Callbacks
         /// Members carry the exact integers exchanged with native code; changing a value breaks
         /// matching on both sides, while renaming a member does not.
         /// </summary>
-        public enum StatusCode
+        public enum NodeSubtype
         {
-            Value30 = 30,
-            Value31 = 31,
-            Value32 = 32,
-            Value33 = 33,
+            Labelled = 30,
+            Boolean = 31,
+            Numbered = 32,
+            Interval = 33,
             Value34 = 34
         }
-        public enum ModeKind
+        public enum NodeCategory
         {
             /// <summary>
             /// -1 is the only negative member and sits apart from the 5 to 9 run, so a range check
             /// over 5..9 alone would reject it.
             /// </summary>
             ValueMinus1 = -1,
-            Value5 = 5,
-            Value6 = 6,
-            Value7 = 7,
-            Value8 = 8,
-            Value9 = 9
+            Function = 5,
+            Instance = 6,
+            Chance = 7,
+            Decision = 8,
+            Utility = 9
         }
-        public enum OptionKind
+        public enum EvidenceModeKind
         {
             /// <summary>
-            /// These values overlap FlagKind.Value20 and CommandKind, so a bare int cannot tell
-            /// which set it came from; keep each value typed as its enum.
+            /// These values overlap TriangulationKind.BestGreedy and OperatorKind, so a bare int
+            /// cannot tell which set it came from; keep each value typed as its enum.
             /// </summary>
-            Value20 = 20,
-            Value21 = 21
+            Normal = 20,
+            FastRetraction = 21
         }
-        public enum LevelKind
+        public enum EdgeConstraint
         {
-            Value100 = 100,
-            Value101 = 101,
-            Value102 = 102,
-            Value103 = 103,
-            Value104 = 104,
-            Value105 = 105,
-            Value106 = 106,
-            Value107 = 107
+            None = 100,
+            EdgeRequired = 101,
+            EdgeForbidden = 102,
+            Parent = 103,
+            Child = 104,
+            NotParent = 105,
+            NotChild = 106,
+            Error = 107
         }
-        public enum PhaseKind
+        public enum EquilibriumKind
         {
-            Value10 = 10,
-            Value11 = 11,
-            Value12 = 12
+            None = 10,
+            Sum = 11,
+            Max = 12
         }
-        public enum FlagKind
+        public enum TriangulationKind
         {
             /// <summary>
-            /// The set ends at 20, which OptionKind also uses; casting between the two would pass
-            /// silently.
+            /// The set ends at 20, which EvidenceModeKind also uses; casting between the two would
+            /// pass silently.
             /// </summary>
-            Value15 = 15,
-            Value16 = 16,
-            Value17 = 17,
-            Value18 = 18,
-            Value19 = 19,
-            Value20 = 20
+            CliqueSize = 15,
+            CliqueWeight = 16,
+            FillInSize = 17,
+            FillInWeight = 18,
+            TotalWeight = 19,
+            BestGreedy = 20
         }
-        public enum TokenKind
+        public enum ErrorCode
         {
             /// <summary>
-            /// TokenKind and SymbolKind both run 0 to 47 with no gaps, so a value can index a
+            /// ErrorCode and ReturnCode both run 0 to 47 with no gaps, so a value can index a
             /// 48-entry table; adding a member past 47 grows any such table.
             /// </summary>
-            Value0 = 0,
-            Value1 = 1,
-            Value2 = 2,
-            Value3 = 3,
-            Value4 = 4,
-            Value5 = 5,
-            Value6 = 6,
-            Value7 = 7,
-            Value8 = 8,
-            Value9 = 9,
-            Value10 = 10,
-            Value11 = 11,
-            Value12 = 12,
-            Value13 = 13,
-            Value14 = 14,
+            Ok = 0,
+            Usage = 1,
+            IO = 2,
+            Memory = 3,
+            CGLIMIDsNotSupported = 4,
+            Twice = 5,
+            InvalidName = 6,
+            CyclicNetwork = 7,
+            CyclicFunctionalDependency = 8,
+            FunctionalDependency = 9,
+            SizeTooLarge = 10,
+            FastRetraction = 11,
+            Rounding = 12,
+            BadKBPassword = 13,
+            BadKBVersion = 14,
             Value15 = 15,
-            Value16 = 16,
-            Value17 = 17,
-            Value18 = 18,
-            Value19 = 19,
-            Value20 = 20,
-            Value21 = 21,
-            Value22 = 22,
-            Value23 = 23,
-            Value24 = 24,
-            Value25 = 25,
-            Value26 = 26,
-            Value27 = 27,
-            Value28 = 28,
-            Value29 = 29,
-            Value30 = 30,
-            Value31 = 31,
-            Value32 = 32,
-            Value33 = 33,
-            Value34 = 34,
-            Value35 = 35,
-            Value36 = 36,
-            Value37 = 37,
-            Value38 = 38,
-            Value39 = 39,
-            Value40 = 40,
-            Value41 = 41,
-            Value42 = 42,
-            Value43 = 43,
-            Value44 = 44,
-            Value45 = 45,
-            Value46 = 46,
-            Value47 = 47
+            BadKBFormat = 16,
+            NotCompiled = 17,
+            InvalidProbabilityPotential = 18,
+            ChainGraph = 19,
+            Enumeration = 20,
+            NoEquilibrium = 21,
+            LowDensity = 22,
+            ZeroVariance = 23,
+            InconsistencyOrUnderflow = 24,
+            Overflow = 25,
+            CGEvidenceIncorporated = 26,
+            Normalization = 27,
+            Compressed = 28,
+            TableTooLarge = 29,
+            InvalidEvidence = 30,
+            CaseStateTooLarge = 31,
+            NoValue = 32,
+            Parse = 33,
+            InvalidExpression = 34,
+            Syntax = 35,
+            DivisionByZero = 36,
+            InappropriateArguments = 37,
+            ComputationFailed = 38,
+            InsufficientStateRange = 39,
+            InvalidStateValues = 40,
+            CyclicInstanceHierarchy = 41,
+            IllegalBinding = 42,
+            Locale = 43,
+            InvalidLicense = 44,
+            ExpiredLicense = 45,
+            Demo = 46,
+            Error = 47
         }
-        public enum CommandKind
+        public enum OperatorKind
         {
             /// <summary>
             /// Contiguous 60..118, 59 members; an array indexed by (value - 60) needs length 59.
             /// </summary>
-            Value60 = 60,
-            Value61 = 61,
-            Value62 = 62,
-            Value63 = 63,
-            Value64 = 64,
-            Value65 = 65,
-            Value66 = 66,
-            Value67 = 67,
-            Value68 = 68,
-            Value69 = 69,
-            Value70 = 70,
-            Value71 = 71,
-            Value72 = 72,
-            Value73 = 73,
-            Value74 = 74,
-            Value75 = 75,
-            Value76 = 76,
-            Value77 = 77,
-            Value78 = 78,
-            Value79 = 79,
-            Value80 = 80,
-            Value81 = 81,
-            Value82 = 82,
-            Value83 = 83,
-            Value84 = 84,
-            Value85 = 85,
-            Value86 = 86,
-            Value87 = 87,
-            Value88 = 88,
-            Value89 = 89,
-            Value90 = 90,
-            Value91 = 91,
-            Value92 = 92,
-            Value93 = 93,
-            Value94 = 94,
-            Value95 = 95,
-            Value96 = 96,
-            Value97 = 97,
-            Value98 = 98,
-            Value99 = 99,
-            Value100 = 100,
-            Value101 = 101,
-            Value102 = 102,
-            Value103 = 103,
-            Value104 = 104,
-            Value105 = 105,
-            Value106 = 106,
-            Value107 = 107,
-            Value108 = 108,
-            Value109 = 109,
-            Value110 = 110,
-            Value111 = 111,
+            Number = 60,
+            Label = 61,
+            Boolean = 62,
+            Node = 63,
+            Ceil = 64,
+            Cos = 65,
+            Cosh = 66,
+            Distribution = 67,
+            Divide = 68,
+            Equal = 69,
+            Exp = 70,
+            Exponential = 71,
+            Floor = 72,
+            Gamma = 73,
+            Geometric = 74,
+            GreaterThan = 75,
+            GreaterThanOrEqual = 76,
+            If = 77,
+            LessThan = 78,
+            LessThanOrEqual = 79,
+            Log = 80,
+            Log10 = 81,
+            Log2 = 82,
+            LogNormal = 83,
+            Max = 84,
+            Min = 85,
+            Mod = 86,
+            Multiply = 87,
+            Negate = 88,
+            NegativeBinomial = 89,
+            NoisyOr = 90,
+            Normal = 91,
+            Not = 92,
+            NotEqual = 93,
+            Or = 94,
+            PERT = 95,
+            Poisson = 96,
+            Power = 97,
+            Probability = 98,
+            Quantile = 99,
+            Sin = 100,
+            Sinh = 101,
+            Sqrt = 102,
+            StateIndex = 103,
+            Subtract = 104,
+            Tan = 105,
+            Tanh = 106,
+            Triangular = 107,
+            Truncate = 108,
+            Uniform = 109,
+            Variance = 110,
+            Weibull = 111,
             Value112 = 112,
             Value113 = 113,
             Value114 = 114,
@@ -433,68 +433,68 @@ namespace Callbacks
             Value117 = 117,
             Value118 = 118
         }
-        public enum SymbolKind
+        public enum ReturnCode
         {
-            Value0 = 0,
-            Value1 = 1,
-            Value2 = 2,
-            Value3 = 3,
-            Value4 = 4,
-            Value5 = 5,
-            Value6 = 6,
-            Value7 = 7,
-            Value8 = 8,
-            Value9 = 9,
-            Value10 = 10,
-            Value11 = 11,
-            Value12 = 12,
-            Value13 = 13,
-            Value14 = 14,
+            Ok = 0,
+            Usage = 1,
+            IO = 2,
+            Memory = 3,
+            CGLIMIDsNotSupported = 4,
+            Twice = 5,
+            InvalidName = 6,
+            CyclicNetwork = 7,
+            CyclicFunctionalDependency = 8,
+            FunctionalDependency = 9,
+            SizeTooLarge = 10,
+            FastRetraction = 11,
+            Rounding = 12,
+            BadKBPassword = 13,
+            BadKBVersion = 14,
             Value15 = 15,
-            Value16 = 16,
-            Value17 = 17,
-            Value18 = 18,
-            Value19 = 19,
-            Value20 = 20,
-            Value21 = 21,
-            Value22 = 22,
-            Value23 = 23,
-            Value24 = 24,
-            Value25 = 25,
-            Value26 = 26,
-            Value27 = 27,
-            Value28 = 28,
-            Value29 = 29,
-            Value30 = 30,
-            Value31 = 31,
-            Value32 = 32,
-            Value33 = 33,
-            Value34 = 34,
-            Value35 = 35,
-            Value36 = 36,
-            Value37 = 37,
-            Value38 = 38,
-            Value39 = 39,
-            Value40 = 40,
-            Value41 = 41,
-            Value42 = 42,
-            Value43 = 43,
-            Value44 = 44,
-            Value45 = 45,
-            Value46 = 46,
-            Value47 = 47
+            BadKBFormat = 16,
+            NotCompiled = 17,
+            InvalidProbabilityPotential = 18,
+            ChainGraph = 19,
+            Enumeration = 20,
+            NoEquilibrium = 21,
+            LowDensity = 22,
+            ZeroVariance = 23,
+            InconsistencyOrUnderflow = 24,
+            Overflow = 25,
+            CGEvidenceIncorporated = 26,
+            Normalization = 27,
+            Compressed = 28,
+            TableTooLarge = 29,
+            InvalidEvidence = 30,
+            CaseStateTooLarge = 31,
+            NoValue = 32,
+            Parse = 33,
+            InvalidExpression = 34,
+            Syntax = 35,
+            DivisionByZero = 36,
+            InappropriateArguments = 37,
+            ComputationFailed = 38,
+            InsufficientStateRange = 39,
+            InvalidStateValues = 40,
+            CyclicInstanceHierarchy = 41,
+            IllegalBinding = 42,
+            Locale = 43,
+            InvalidLicense = 44,
+            ExpiredLicense = 45,
+            Demo = 46,
+            Error = 47
         }
-        public enum ResultKind
+        public enum NodeKind
         {
             /// <summary>
             /// Two members share -1, so Enum.GetName and ToString on -1 may return either name, and
             /// a switch cannot have a case label for both.
             /// </summary>
             ValueMinus2 = -2,
-            ValueMinus1A = -1,
+            Other = -1,
             ValueMinus1B = -1,
-            Value0 = 0,
-            Value1 = 1
+            Discrete = 0,
+            Continuous = 1
         }
     }
     /// <summary>

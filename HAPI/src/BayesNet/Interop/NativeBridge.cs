@@ -28,59 +28,59 @@ namespace BayesNet.Interop {
         /// The native token is cast straight to the managed enum, which relies on matching numeric
         /// values.
         /// </summary>
-        public static TokenKind CreateBlankHandle() {
-            return ((TokenKind)(NativeMethods.CreateBlankHandle()));
+        public static ErrorCode CreateBlankHandle() {
+            return ((ErrorCode)(NativeMethods.CreateBlankHandle()));
         }
         /// <summary>
         /// The returned native string is only converted here. This wrapper never frees it, unlike
         /// the label and description getters further down.
         /// </summary>
-        public static unsafe string GetHandleName(TokenKind token) {
-            return NativeMethods.FromNativeString(NativeMethods.GetHandleName(((NativeTokenKind)(token))));
+        public static unsafe string GetHandleName(ErrorCode token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetHandleName(((NativeErrorCode)(token))));
         }
-        public static unsafe string GetHandleLabel(TokenKind token) {
-            return NativeMethods.FromNativeString(NativeMethods.GetHandleLabel(((NativeTokenKind)(token))));
+        public static unsafe string GetHandleLabel(ErrorCode token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetHandleLabel(((NativeErrorCode)(token))));
         }
         /// <summary>
-        /// Most SymbolKind results are native token values cast across. Their meaning is whatever
+        /// Most ReturnCode results are native token values cast across. Their meaning is whatever
         /// the shared enum defines.
         /// </summary>
-        public static unsafe SymbolKind GetModelOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelOutcome(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* AllocateModel() {
             return NativeMethods.AllocateModel();
         }
-        public static unsafe SymbolKind GetGroupOutcome(void* group) {
-            return ((SymbolKind)(NativeMethods.GetGroupOutcome(((NativeRecord48A*)(group)))));
+        public static unsafe ReturnCode GetGroupOutcome(void* group) {
+            return ((ReturnCode)(NativeMethods.GetGroupOutcome(((NativeRecord48A*)(group)))));
         }
         public static unsafe void* GetGroupHandle(void* group) {
             return NativeMethods.GetGroupHandle(((NativeRecord48A*)(group)));
         }
-        public static unsafe SymbolKind GetTableOutcome(void* table) {
-            return ((SymbolKind)(NativeMethods.GetTableOutcome(((NativeBlock2112*)(table)))));
+        public static unsafe ReturnCode GetTableOutcome(void* table) {
+            return ((ReturnCode)(NativeMethods.GetTableOutcome(((NativeBlock2112*)(table)))));
         }
         public static unsafe void* GetTableHandle(void* table) {
             return NativeMethods.GetTableHandle(((NativeBlock2112*)(table)));
         }
-        public static unsafe SymbolKind GetNodeOutcome(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeOutcome(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeOutcome(((NativeRecord576*)(node)))));
         }
         /// <summary>
         /// The name string exists only while the engine call runs. It is freed before the result is
         /// cast back to the managed enum.
         /// </summary>
-        public static unsafe SymbolKind GetNodeOutcomeByName(void* node, string name) {
+        public static unsafe ReturnCode GetNodeOutcomeByName(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.GetNodeOutcomeByName(((NativeRecord576*)(node)), nativeName);
+            NativeErrorCode result = NativeMethods.GetNodeOutcomeByName(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe string GetNodeName(void* node) {
             return NativeMethods.FromNativeString(NativeMethods.GetNodeName(((NativeRecord576*)(node))));
         }
-        public static unsafe void* CreateNodeOfKind(void* domain, ModeKind mode, ResultKind kind, StatusCode status, int option) {
-            return NativeMethods.CreateNodeOfKind(((NativeRecord2112*)(domain)), ((NativeModeKind)(mode)), ((NativeResultKind)(kind)), ((NativeStatusCode)(status)), option);
+        public static unsafe void* CreateNodeOfKind(void* domain, NodeCategory mode, NodeKind kind, NodeSubtype status, int option) {
+            return NativeMethods.CreateNodeOfKind(((NativeRecord2112*)(domain)), ((NativeNodeCategory)(mode)), ((NativeNodeKind)(kind)), ((NativeNodeSubtype)(status)), option);
         }
         public static unsafe void* GetModelRootHandle(void* domain) {
             return NativeMethods.GetModelRootHandle(((NativeRecord2112*)(domain)));
@@ -88,20 +88,20 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeParentHandle(void* node) {
             return NativeMethods.GetNodeParentHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe ModeKind GetNodeCategory(void* node) {
-            return ((ModeKind)(NativeMethods.GetNodeCategory(((NativeRecord576*)(node)))));
+        public static unsafe NodeCategory GetNodeCategory(void* node) {
+            return ((NodeCategory)(NativeMethods.GetNodeCategory(((NativeRecord576*)(node)))));
         }
-        public static unsafe ResultKind GetNodeKind(void* node) {
-            return ((ResultKind)(NativeMethods.GetNodeKind(((NativeRecord576*)(node)))));
+        public static unsafe NodeKind GetNodeKind(void* node) {
+            return ((NodeKind)(NativeMethods.GetNodeKind(((NativeRecord576*)(node)))));
         }
-        public static unsafe StatusCode GetNodeSubtype(void* node) {
-            return ((StatusCode)(NativeMethods.GetNodeSubtype(((NativeRecord576*)(node)))));
+        public static unsafe NodeSubtype GetNodeSubtype(void* node) {
+            return ((NodeSubtype)(NativeMethods.GetNodeSubtype(((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind ConnectModelNodes(void* domain, void* other) {
-            return ((SymbolKind)(NativeMethods.ConnectModelNodes(((NativeRecord2112*)(domain)), other)));
+        public static unsafe ReturnCode ConnectModelNodes(void* domain, void* other) {
+            return ((ReturnCode)(NativeMethods.ConnectModelNodes(((NativeRecord2112*)(domain)), other)));
         }
-        public static unsafe SymbolKind ConnectGroupNodes(void* group, void* other) {
-            return ((SymbolKind)(NativeMethods.ConnectGroupNodes(((NativeRecord48A*)(group)), other)));
+        public static unsafe ReturnCode ConnectGroupNodes(void* group, void* other) {
+            return ((ReturnCode)(NativeMethods.ConnectGroupNodes(((NativeRecord48A*)(group)), other)));
         }
         public static unsafe void* GetModelFirstChild(void* domain) {
             return NativeMethods.GetModelFirstChild(((NativeRecord2112*)(domain)));
@@ -112,8 +112,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableFirstChild(void* table) {
             return NativeMethods.GetTableFirstChild(((NativeBlock2112*)(table)));
         }
-        public static unsafe SymbolKind FindTableChild(void* table, void* other) {
-            return ((SymbolKind)(NativeMethods.FindTableChild(((NativeBlock2112*)(table)), other)));
+        public static unsafe ReturnCode FindTableChild(void* table, void* other) {
+            return ((ReturnCode)(NativeMethods.FindTableChild(((NativeBlock2112*)(table)), other)));
         }
         /// <summary>
         /// The Select*At methods pair with the Get*Count methods. Indexes are forwarded without a
@@ -140,14 +140,14 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableIntersection(void* table, void* other) {
             return NativeMethods.GetTableIntersection(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
         }
-        public static unsafe SymbolKind AddParentNode(void* child, void* parent) {
-            return ((SymbolKind)(NativeMethods.AddParentNode(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
+        public static unsafe ReturnCode AddParentNode(void* child, void* parent) {
+            return ((ReturnCode)(NativeMethods.AddParentNode(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
         }
-        public static unsafe SymbolKind GetNodeParents(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeParents(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeParents(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeParents(((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind GetNodeChildrenOutcome(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeChildrenOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeChildrenOutcome(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeChildrenOutcome(((NativeRecord576*)(node)))));
         }
         public static unsafe void* GetNodeNextSibling(void* node) {
             return NativeMethods.GetNodeNextSibling(((NativeRecord576*)(node)));
@@ -200,8 +200,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeAttributeHandle(void* node) {
             return NativeMethods.GetNodeAttributeHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe LevelKind CompareNodes(void* node_a, void* node_b) {
-            return ((LevelKind)(NativeMethods.CompareNodes(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
+        public static unsafe EdgeConstraint CompareNodes(void* node_a, void* node_b) {
+            return ((EdgeConstraint)(NativeMethods.CompareNodes(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
         }
         public static unsafe void* GetNodeLinkHandle(void* node) {
             return NativeMethods.GetNodeLinkHandle(((NativeRecord576*)(node)));
@@ -234,11 +234,11 @@ namespace BayesNet.Interop {
         /// first and second are output slots written by the engine. Both must point to writable int
         /// storage.
         /// </summary>
-        public static unsafe SymbolKind GetNodeIndexPair(void* node, int* first, int* second) {
-            return ((SymbolKind)(NativeMethods.GetNodeIndexPair(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode GetNodeIndexPair(void* node, int* first, int* second) {
+            return ((ReturnCode)(NativeMethods.GetNodeIndexPair(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe SymbolKind FindNodeByIndexPair(void* node, int first, int second) {
-            return ((SymbolKind)(NativeMethods.FindNodeByIndexPair(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode FindNodeByIndexPair(void* node, int first, int second) {
+            return ((ReturnCode)(NativeMethods.FindNodeByIndexPair(((NativeRecord576*)(node)), first, second)));
         }
         public static unsafe void* GetNodeValueHandle(void* node) {
             return NativeMethods.GetNodeValueHandle(((NativeRecord576*)(node)));
@@ -249,23 +249,23 @@ namespace BayesNet.Interop {
         public static unsafe int GetNodeStateTotal(void* node) {
             return NativeMethods.GetNodeStateTotal(((NativeRecord576*)(node)));
         }
-        public static unsafe SymbolKind GetNodeParentOutcome(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeParentOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeParentOutcome(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeParentOutcome(((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind GetNodeChildOutcome(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeChildOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeChildOutcome(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeChildOutcome(((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind SetNodeDependency(void* node, void* other) {
-            return ((SymbolKind)(NativeMethods.SetNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode SetNodeDependency(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.SetNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
-        public static unsafe SymbolKind AddNodeDependency(void* node, void* other) {
-            return ((SymbolKind)(NativeMethods.AddNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode AddNodeDependency(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.AddNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
         /// <summary>
         /// A null value is passed to the engine as a null pointer instead of being converted, so
         /// callers can omit it. The name is always converted.
         /// </summary>
-        public static unsafe SymbolKind LookupNodeStateByName(void* node, string name, string value) {
+        public static unsafe ReturnCode LookupNodeStateByName(void* node, string name, string value) {
             sbyte* nativeValue;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             if ((value == null)) {
@@ -274,7 +274,7 @@ namespace BayesNet.Interop {
             else {
                 nativeValue = NativeMethods.ToNativeString(value);
             }
-            NativeTokenKind result = NativeMethods.LookupNodeStateByName(((NativeRecord576*)(node)), nativeName, nativeValue);
+            NativeErrorCode result = NativeMethods.LookupNodeStateByName(((NativeRecord576*)(node)), nativeName, nativeValue);
             // The value is released only when it was converted. This test must stay in step with
             // the null check above, so that a null pointer is never freed and a converted string
             // always is.
@@ -284,31 +284,31 @@ namespace BayesNet.Interop {
             // The name is freed last, after the native call has returned, because the engine reads
             // it during the call.
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind AddNodeRelation(void* node, void* other, LevelKind level) {
-            return ((SymbolKind)(NativeMethods.AddNodeRelation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeLevelKind)(level)))));
+        public static unsafe ReturnCode AddNodeRelation(void* node, void* other, EdgeConstraint level) {
+            return ((ReturnCode)(NativeMethods.AddNodeRelation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeEdgeConstraint)(level)))));
         }
         /// <summary>
         /// The name is freed right after the lookup, so the engine must not keep the pointer.
         /// </summary>
-        public static unsafe SymbolKind FindNodeByName(void* node, string name) {
+        public static unsafe ReturnCode FindNodeByName(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.FindNodeByName(((NativeRecord576*)(node)), nativeName);
+            NativeErrorCode result = NativeMethods.FindNodeByName(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind ConnectNodesWithin(void* node, void* first, void* second) {
-            return ((SymbolKind)(NativeMethods.ConnectNodesWithin(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode ConnectNodesWithin(void* node, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.ConnectNodesWithin(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
         public static unsafe int GetStateIndex(void* node, ulong index) {
             return NativeMethods.GetStateIndex(((NativeRecord576*)(node)), index);
         }
-        public static unsafe SymbolKind SetNodeStateWeight(void* node, ulong index, double value) {
-            return ((SymbolKind)(NativeMethods.SetNodeStateWeight(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeStateWeight(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeStateWeight(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe SymbolKind GetNodeDefaultOutcome(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeDefaultOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeDefaultOutcome(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeDefaultOutcome(((NativeRecord576*)(node)))));
         }
         public static unsafe double GetNodeStateValue(void* node, ulong index) {
             return NativeMethods.GetNodeStateValue(((NativeRecord576*)(node)), index);
@@ -367,30 +367,30 @@ namespace BayesNet.Interop {
         public static unsafe int GetNodeTypeCode(void* node) {
             return NativeMethods.GetNodeTypeCode(((NativeRecord576*)(node)));
         }
-        public static unsafe SymbolKind GetNodeNextOutcome(void* node) {
-            return ((SymbolKind)(NativeMethods.GetNodeNextOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GetNodeNextOutcome(void* node) {
+            return ((ReturnCode)(NativeMethods.GetNodeNextOutcome(((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind SetNodeOutcomeAt(void* node, ulong index) {
-            return ((SymbolKind)(NativeMethods.SetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode SetNodeOutcomeAt(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
         }
-        public static unsafe SymbolKind SetNodeOutcomeRange(void* node, ulong first, ulong second) {
-            return ((SymbolKind)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode SetNodeOutcomeRange(void* node, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe SymbolKind GetNodeOutcomeAt(void* node, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode GetNodeOutcomeAt(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
         }
         /// <summary>
         /// The index is passed through unchanged. Only the name string needs converting and
         /// freeing.
         /// </summary>
-        public static unsafe SymbolKind FindNodeOutcomeByName(void* node, ulong index, string name) {
+        public static unsafe ReturnCode FindNodeOutcomeByName(void* node, ulong index, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.FindNodeOutcomeByName(((NativeRecord576*)(node)), index, nativeName);
+            NativeErrorCode result = NativeMethods.FindNodeOutcomeByName(((NativeRecord576*)(node)), index, nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind GetNodeOutcomeOf(void* node, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetNodeOutcomeOf(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode GetNodeOutcomeOf(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetNodeOutcomeOf(((NativeRecord576*)(node)), index)));
         }
         public static unsafe double GetNodeOutcomeScore(void* node, ulong index) {
             return NativeMethods.GetNodeOutcomeScore(((NativeRecord576*)(node)), index);
@@ -410,11 +410,11 @@ namespace BayesNet.Interop {
         public static unsafe long GetNodeStateForScore(void* node, double value) {
             return NativeMethods.GetNodeStateForScore(((NativeRecord576*)(node)), value);
         }
-        public static unsafe SymbolKind SetNodeStateScore(void* node, ulong index, double value) {
-            return ((SymbolKind)(NativeMethods.SetNodeStateScore(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeStateScore(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeStateScore(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe SymbolKind SetNodeScore(void* node, double value) {
-            return ((SymbolKind)(NativeMethods.SetNodeScore(((NativeRecord576*)(node)), value)));
+        public static unsafe ReturnCode SetNodeScore(void* node, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeScore(((NativeRecord576*)(node)), value)));
         }
         public static unsafe double GetNodeStateProbability(void* node, ulong index) {
             return NativeMethods.GetNodeStateProbability(((NativeRecord576*)(node)), index);
@@ -431,17 +431,17 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeLogProbability(void* node, ulong index) {
             return NativeMethods.GetNodeLogProbability(((NativeRecord576*)(node)), index);
         }
-        public static unsafe SymbolKind SetNodeStateProbability(void* node, ulong index, double value) {
-            return ((SymbolKind)(NativeMethods.SetNodeStateProbability(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeStateProbability(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeStateProbability(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe SymbolKind SetNodeProbabilityAt(void* node, double value, ulong index) {
-            return ((SymbolKind)(NativeMethods.SetNodeProbabilityAt(((NativeRecord576*)(node)), value, index)));
+        public static unsafe ReturnCode SetNodeProbabilityAt(void* node, double value, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeProbabilityAt(((NativeRecord576*)(node)), value, index)));
         }
-        public static unsafe SymbolKind SetNodeConditionalProbability(void* node, double value, void* other, ulong index) {
-            return ((SymbolKind)(NativeMethods.SetNodeConditionalProbability(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
+        public static unsafe ReturnCode SetNodeConditionalProbability(void* node, double value, void* other, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeConditionalProbability(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
         }
-        public static unsafe SymbolKind SetNodeScoreAt(void* node, double value, ulong index) {
-            return ((SymbolKind)(NativeMethods.SetNodeScoreAt(((NativeRecord576*)(node)), value, index)));
+        public static unsafe ReturnCode SetNodeScoreAt(void* node, double value, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeScoreAt(((NativeRecord576*)(node)), value, index)));
         }
         public static unsafe void* GetNodeDistributionHandle(void* node) {
             return NativeMethods.GetNodeDistributionHandle(((NativeRecord576*)(node)));
@@ -470,14 +470,14 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableBaseHandle(void* table) {
             return NativeMethods.GetTableBaseHandle(((NativeBlock2112*)(table)));
         }
-        public static unsafe SymbolKind AddNodeWithEvidence(void* node, void* first, void* second) {
-            return ((SymbolKind)(NativeMethods.AddNodeWithEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode AddNodeWithEvidence(void* node, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.AddNodeWithEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe SymbolKind SetTableEvidence(void* node, void* table) {
-            return ((SymbolKind)(NativeMethods.SetTableEvidence(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
+        public static unsafe ReturnCode SetTableEvidence(void* node, void* table) {
+            return ((ReturnCode)(NativeMethods.SetTableEvidence(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
         }
-        public static unsafe SymbolKind SetNodeEvidence(void* node, void* other) {
-            return ((SymbolKind)(NativeMethods.SetNodeEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode SetNodeEvidence(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.SetNodeEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
         public static unsafe void* GetTableNextHandle(void* table) {
             return NativeMethods.GetTableNextHandle(((NativeBlock2112*)(table)));
@@ -494,17 +494,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The name lives in native memory only for the lookup.
         /// </summary>
-        public static unsafe SymbolKind FindTableByName(void* table, string name) {
+        public static unsafe ReturnCode FindTableByName(void* table, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.FindTableByName(((NativeBlock2112*)(table)), nativeName);
+            NativeErrorCode result = NativeMethods.FindTableByName(((NativeBlock2112*)(table)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe void ResetModel(void* domain) {
             NativeMethods.ResetModel(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelStatus(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelStatus(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelStatus(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelStatus(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* GetModelHandle(void* domain) {
             return NativeMethods.GetModelHandle(((NativeRecord2112*)(domain)));
@@ -525,11 +525,11 @@ namespace BayesNet.Interop {
         /// <summary>
         /// Both pointers receive values from the engine and must point to writable ulong storage.
         /// </summary>
-        public static unsafe SymbolKind GetModelCoordinates(void* domain, ulong* first, ulong* second) {
-            return ((SymbolKind)(NativeMethods.GetModelCoordinates(((NativeRecord2112*)(domain)), first, second)));
+        public static unsafe ReturnCode GetModelCoordinates(void* domain, ulong* first, ulong* second) {
+            return ((ReturnCode)(NativeMethods.GetModelCoordinates(((NativeRecord2112*)(domain)), first, second)));
         }
-        public static unsafe SymbolKind CreateModelGrid(void* domain, ulong width, ulong height) {
-            return ((SymbolKind)(NativeMethods.CreateModelGrid(((NativeRecord2112*)(domain)), width, height)));
+        public static unsafe ReturnCode CreateModelGrid(void* domain, ulong width, ulong height) {
+            return ((ReturnCode)(NativeMethods.CreateModelGrid(((NativeRecord2112*)(domain)), width, height)));
         }
         /// <summary>
         /// Returns double.MaxValue directly, with no native call involved.
@@ -541,7 +541,7 @@ namespace BayesNet.Interop {
         /// Treats a null value the same way LookupNodeStateByName does. A null string becomes a
         /// null native pointer and is skipped when freeing.
         /// </summary>
-        public static unsafe SymbolKind LookupModelProperty(void* domain, string name, string value) {
+        public static unsafe ReturnCode LookupModelProperty(void* domain, string name, string value) {
             sbyte* nativeValue;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             if ((value == null)) {
@@ -550,23 +550,23 @@ namespace BayesNet.Interop {
             else {
                 nativeValue = NativeMethods.ToNativeString(value);
             }
-            NativeTokenKind result = NativeMethods.LookupModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+            NativeErrorCode result = NativeMethods.LookupModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
             // This mirrors the conversion condition above. Changing one without the other would
             // leak a string or free a null pointer.
             if ((value != null)) {
                 NativeMethods.FreeNativeString(nativeValue);
             }
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// The converted name is released as soon as the engine returns.
         /// </summary>
-        public static unsafe SymbolKind FindModelByName(void* domain, string name) {
+        public static unsafe ReturnCode FindModelByName(void* domain, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.FindModelByName(((NativeRecord2112*)(domain)), nativeName);
+            NativeErrorCode result = NativeMethods.FindModelByName(((NativeRecord2112*)(domain)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// The lookup returns a table block pointer, which is handed back untyped. The name is
@@ -584,14 +584,14 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The name is freed right after the engine call.
         /// </summary>
-        public static unsafe SymbolKind FindGroupOutcomeByName(void* group, string name) {
+        public static unsafe ReturnCode FindGroupOutcomeByName(void* group, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.FindGroupOutcomeByName(((NativeRecord48A*)(group)), nativeName);
+            NativeErrorCode result = NativeMethods.FindGroupOutcomeByName(((NativeRecord48A*)(group)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind GetModelFollowingOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelFollowingOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelFollowingOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelFollowingOutcome(((NativeRecord2112*)(domain)))));
         }
         public static unsafe double SetModelScore(void* domain, double value) {
             return NativeMethods.SetModelScore(((NativeRecord2112*)(domain)), value);
@@ -602,38 +602,38 @@ namespace BayesNet.Interop {
         public static unsafe void* GetModelTableHandle(void* domain) {
             return NativeMethods.GetModelTableHandle(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelCurrentOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelCurrentOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelCurrentOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelCurrentOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind ApplyModelPolicy(void* domain, FlagKind flag) {
-            return ((SymbolKind)(NativeMethods.ApplyModelPolicy(((NativeRecord2112*)(domain)), ((NativeFlagKind)(flag)))));
+        public static unsafe ReturnCode ApplyModelPolicy(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.ApplyModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
         /// <summary>
         /// The handle list is converted to a native node-pointer array that lives only for this
         /// call.
         /// </summary>
-        public static unsafe SymbolKind FindModelByNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode FindModelByNodes(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.FindModelByNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.FindModelByNodes(((NativeRecord2112*)(domain)), nativeNodes);
             // The array is released with free once the engine returns. It is not kept beyond the
             // call.
             NativeMethods.free(nativeNodes);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe double GetModelRatio(void* domain) {
             return NativeMethods.GetModelRatio(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelCaseOutcome(void* domain, ulong case_index) {
-            return ((SymbolKind)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
+        public static unsafe ReturnCode GetModelCaseOutcome(void* domain, ulong case_index) {
+            return ((ReturnCode)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
         }
-        public static unsafe int GetModelEquilibriumIndex(void* domain, PhaseKind equilibrium) {
-            return NativeMethods.GetModelEquilibriumIndex(((NativeRecord2112*)(domain)), ((NativePhaseKind)(equilibrium)));
+        public static unsafe int GetModelEquilibriumIndex(void* domain, EquilibriumKind equilibrium) {
+            return NativeMethods.GetModelEquilibriumIndex(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(equilibrium)));
         }
         public static unsafe int GetModelDomainSize(void* domain) {
             return NativeMethods.GetModelDomainSize(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelKindCount(void* domain, OptionKind option) {
-            return NativeMethods.GetModelKindCount(((NativeRecord2112*)(domain)), ((NativeOptionKind)(option)));
+        public static unsafe int GetModelKindCount(void* domain, EvidenceModeKind option) {
+            return NativeMethods.GetModelKindCount(((NativeRecord2112*)(domain)), ((NativeEvidenceModeKind)(option)));
         }
         public static unsafe int GetModelDimension(void* domain) {
             return NativeMethods.GetModelDimension(((NativeRecord2112*)(domain)));
@@ -746,8 +746,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetModelRecall(void* domain) {
             return NativeMethods.GetModelRecall(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelFollowingOutcomeItem(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelFollowingOutcomeItem(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelFollowingOutcomeItem(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelFollowingOutcomeItem(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int GetModelOrder(void* domain) {
             return NativeMethods.GetModelOrder(((NativeRecord2112*)(domain)));
@@ -755,35 +755,35 @@ namespace BayesNet.Interop {
         public static unsafe int GetModelChildCount(void* domain) {
             return NativeMethods.GetModelChildCount(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelEvidenceOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelEvidenceOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelEvidenceOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelEvidenceOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind GetModelBeliefOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelBeliefOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelBeliefOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelBeliefOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind LinkModelNodes(void* domain, void* first, void* second) {
-            return ((SymbolKind)(NativeMethods.LinkModelNodes(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode LinkModelNodes(void* domain, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.LinkModelNodes(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe SymbolKind AddModelNode(void* domain, void* node) {
-            return ((SymbolKind)(NativeMethods.AddModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode AddModelNode(void* domain, void* node) {
+            return ((ReturnCode)(NativeMethods.AddModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind RemoveModelNode(void* domain, void* node) {
-            return ((SymbolKind)(NativeMethods.RemoveModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RemoveModelNode(void* domain, void* node) {
+            return ((ReturnCode)(NativeMethods.RemoveModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
         }
-        public static unsafe SymbolKind SetModelThreshold(void* domain, double value) {
-            return ((SymbolKind)(NativeMethods.SetModelThreshold(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetModelThreshold(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetModelThreshold(((NativeRecord2112*)(domain)), value)));
         }
         public static unsafe double GetModelThreshold(void* domain) {
             return NativeMethods.GetModelThreshold(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelAt(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelAt(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelAt(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe long GetModelOffset(void* domain) {
             return NativeMethods.GetModelOffset(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelDefault(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelDefault(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelDefault(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int GetModelFlags(void* domain) {
             return NativeMethods.GetModelFlags(((NativeRecord2112*)(domain)));
@@ -791,24 +791,24 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelStride(void* domain) {
             return NativeMethods.GetModelStride(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind SetModelKindOf(void* domain, PhaseKind phase, OptionKind option) {
-            return ((SymbolKind)(NativeMethods.SetModelKindOf(((NativeRecord2112*)(domain)), ((NativePhaseKind)(phase)), ((NativeOptionKind)(option)))));
+        public static unsafe ReturnCode SetModelKindOf(void* domain, EquilibriumKind phase, EvidenceModeKind option) {
+            return ((ReturnCode)(NativeMethods.SetModelKindOf(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
         }
-        public static unsafe SymbolKind GetModelDefaultOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelDefaultOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelDefaultOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelDefaultOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind GetModelPreviousOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelPreviousOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelPreviousOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelPreviousOutcome(((NativeRecord2112*)(domain)))));
         }
         /// <summary>
         /// The value string is converted to native memory even when useValue is false. That way the
         /// single free below always has a matching allocation, whichever branch runs.
         /// </summary>
-        public static unsafe SymbolKind InsertModelProperty(void* domain, string name, string value, bool useValue) {
+        public static unsafe ReturnCode InsertModelProperty(void* domain, string name, string value, bool useValue) {
             bool expected = true;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
-            NativeTokenKind result;
+            NativeErrorCode result;
             // Comparing with expected, which is always true, is the same as testing useValue
             // directly.
             if ((useValue == expected)) {
@@ -823,23 +823,23 @@ namespace BayesNet.Interop {
             // Neither pointer may be used after this point.
             NativeMethods.FreeNativeString(nativeValue);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// The property name is converted and freed around the lookup.
         /// </summary>
-        public static unsafe SymbolKind FindModelProperty(void* domain, string name) {
+        public static unsafe ReturnCode FindModelProperty(void* domain, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.FindModelProperty(((NativeRecord2112*)(domain)), nativeName);
+            NativeErrorCode result = NativeMethods.FindModelProperty(((NativeRecord2112*)(domain)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// Three strings and a node array are converted before the import call and released
         /// afterwards. The indices and count arguments are passed straight through and are not
         /// checked against the node list here.
         /// </summary>
-        public static unsafe SymbolKind ImportModelRecords(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
+        public static unsafe ReturnCode ImportModelRecords(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
             NativeRecord576** nativeNodes;
             sbyte* nativeSecondOption;
             sbyte* nativeFirstOption;
@@ -847,67 +847,67 @@ namespace BayesNet.Interop {
             nativeFirstOption = NativeMethods.ToNativeString(firstOption);
             nativeSecondOption = NativeMethods.ToNativeString(secondOption);
             nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.ImportModelRecords(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
+            NativeErrorCode result = NativeMethods.ImportModelRecords(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
             // The node array is released first, then the strings in reverse order of conversion.
             NativeMethods.free(nativeNodes);
             NativeMethods.FreeNativeString(nativeSecondOption);
             NativeMethods.FreeNativeString(nativeFirstOption);
             NativeMethods.FreeNativeString(nativeSource);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind GetModelFirstOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelFirstOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelFirstOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelFirstOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind SetModelFlags(void* domain, uint flags) {
-            return ((SymbolKind)(NativeMethods.SetModelFlags(((NativeRecord2112*)(domain)), flags)));
+        public static unsafe ReturnCode SetModelFlags(void* domain, uint flags) {
+            return ((ReturnCode)(NativeMethods.SetModelFlags(((NativeRecord2112*)(domain)), flags)));
         }
-        public static unsafe SymbolKind SetModelStateScore(void* domain, ulong index, double value) {
-            return ((SymbolKind)(NativeMethods.SetModelStateScore(((NativeRecord2112*)(domain)), index, value)));
+        public static unsafe ReturnCode SetModelStateScore(void* domain, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetModelStateScore(((NativeRecord2112*)(domain)), index, value)));
         }
-        public static unsafe SymbolKind GetModelStateHandle(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelStateHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelStateHandle(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelStateHandle(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind GetModelStateOutcome(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelStateOutcome(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelStateOutcome(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelStateOutcome(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind GetModelStateValueHandle(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelStateValueHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelStateValueHandle(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelStateValueHandle(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind FindModelByScore(void* domain, double value) {
-            return ((SymbolKind)(NativeMethods.FindModelByScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode FindModelByScore(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.FindModelByScore(((NativeRecord2112*)(domain)), value)));
         }
-        public static unsafe SymbolKind GetModelNodeAt(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelNodeAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelNodeAt(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelNodeAt(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind GetModelNodeOutcome(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelNodeOutcome(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelNodeOutcome(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelNodeOutcome(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind GetModelNodeHandle(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelNodeHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelNodeHandle(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelNodeHandle(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind SetModelNodeScore(void* domain, double value) {
-            return ((SymbolKind)(NativeMethods.SetModelNodeScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetModelNodeScore(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetModelNodeScore(((NativeRecord2112*)(domain)), value)));
         }
-        public static unsafe SymbolKind GetModelNodeDefault(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelNodeDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelNodeDefault(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelNodeDefault(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int GetModelEdgeCount(void* domain) {
             return NativeMethods.GetModelEdgeCount(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelEdgeOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelEdgeOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelEdgeOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelEdgeOutcome(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int GetSampleSize(void* sample) {
             return NativeMethods.GetSampleSize(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleIndexOf(void* sample, PhaseKind phase) {
-            return NativeMethods.GetSampleIndexOf(((NativeRecord232*)(sample)), ((NativePhaseKind)(phase)));
+        public static unsafe int GetSampleIndexOf(void* sample, EquilibriumKind phase) {
+            return NativeMethods.GetSampleIndexOf(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)));
         }
         public static unsafe int GetSampleTotal(void* sample) {
             return NativeMethods.GetSampleTotal(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleKindCount(void* sample, OptionKind option) {
-            return NativeMethods.GetSampleKindCount(((NativeRecord232*)(sample)), ((NativeOptionKind)(option)));
+        public static unsafe int GetSampleKindCount(void* sample, EvidenceModeKind option) {
+            return NativeMethods.GetSampleKindCount(((NativeRecord232*)(sample)), ((NativeEvidenceModeKind)(option)));
         }
         public static unsafe int GetSampleDimension(void* sample) {
             return NativeMethods.GetSampleDimension(((NativeRecord232*)(sample)));
@@ -939,8 +939,8 @@ namespace BayesNet.Interop {
         public static unsafe int GetSampleIndex(void* sample) {
             return NativeMethods.GetSampleIndex(((NativeRecord232*)(sample)));
         }
-        public static unsafe SymbolKind SetSampleKindOf(void* sample, PhaseKind phase, OptionKind option) {
-            return ((SymbolKind)(NativeMethods.SetSampleKindOf(((NativeRecord232*)(sample)), ((NativePhaseKind)(phase)), ((NativeOptionKind)(option)))));
+        public static unsafe ReturnCode SetSampleKindOf(void* sample, EquilibriumKind phase, EvidenceModeKind option) {
+            return ((ReturnCode)(NativeMethods.SetSampleKindOf(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
         }
         public static unsafe int GetSampleOrder(void* sample) {
             return NativeMethods.GetSampleOrder(((NativeRecord232*)(sample)));
@@ -958,8 +958,8 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeFirst);
             return ((void*)(domain));
         }
-        public static unsafe SymbolKind GetMatrixStateOutcome(void* matrix) {
-            return ((SymbolKind)(NativeMethods.GetMatrixStateOutcome(((NativeBlock128*)(matrix)))));
+        public static unsafe ReturnCode GetMatrixStateOutcome(void* matrix) {
+            return ((ReturnCode)(NativeMethods.GetMatrixStateOutcome(((NativeBlock128*)(matrix)))));
         }
         public static unsafe double GetMatrixEntryScore(void* matrix, ulong index, void* first, void* second) {
             return NativeMethods.GetMatrixEntryScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(first)), ((NativeRecord576*)(second)));
@@ -994,11 +994,11 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node list is converted to a native array only for the duration of the lookup.
         /// </summary>
-        public static unsafe SymbolKind FindMatrixByNodes(void* matrix, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode FindMatrixByNodes(void* matrix, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.FindMatrixByNodes(((NativeBlock128*)(matrix)), nativeNodes);
+            NativeErrorCode result = NativeMethods.FindMatrixByNodes(((NativeBlock128*)(matrix)), nativeNodes);
             NativeMethods.free(nativeNodes);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe void SelectClusterAt(void* cluster, int index) {
             NativeMethods.SelectClusterAt(((NativeRecord64*)(cluster)), index);
@@ -1016,8 +1016,8 @@ namespace BayesNet.Interop {
             NativeMethods.free(nativeNodes);
             return ((void*)(cluster));
         }
-        public static unsafe SymbolKind GetClusterOutcome(void* cluster) {
-            return ((SymbolKind)(NativeMethods.GetClusterOutcome(((NativeRecord64*)(cluster)))));
+        public static unsafe ReturnCode GetClusterOutcome(void* cluster) {
+            return ((ReturnCode)(NativeMethods.GetClusterOutcome(((NativeRecord64*)(cluster)))));
         }
         public static unsafe void* GetClusterHandle(void* cluster) {
             return NativeMethods.GetClusterHandle(((NativeRecord64*)(cluster)));
@@ -1028,8 +1028,8 @@ namespace BayesNet.Interop {
         public static unsafe ulong GetClusterSize(void* cluster) {
             return NativeMethods.GetClusterSize(((NativeRecord64*)(cluster)));
         }
-        public static unsafe SymbolKind GetClusterItemOutcome(void* cluster, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetClusterItemOutcome(((NativeRecord64*)(cluster)), index)));
+        public static unsafe ReturnCode GetClusterItemOutcome(void* cluster, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetClusterItemOutcome(((NativeRecord64*)(cluster)), index)));
         }
         public static unsafe long GetClusterOrder(void* cluster) {
             return NativeMethods.GetClusterOrder(((NativeRecord64*)(cluster)));
@@ -1079,8 +1079,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeLastChild(void* node) {
             return NativeMethods.GetNodeLastChild(((NativeRecord576*)(node)));
         }
-        public static unsafe CommandKind GetPropertyKind(void* property) {
-            return ((CommandKind)(NativeMethods.GetPropertyKind(((NativeRecord24C*)(property)))));
+        public static unsafe OperatorKind GetPropertyKind(void* property) {
+            return ((OperatorKind)(NativeMethods.GetPropertyKind(((NativeRecord24C*)(property)))));
         }
         public static unsafe int GetPropertyCount(void* property) {
             return NativeMethods.GetPropertyCount(((NativeRecord24C*)(property)));
@@ -1142,17 +1142,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The untyped properties pointer is reinterpreted as an array of property record pointers.
         /// </summary>
-        public static unsafe void* AssignPropertyKind(CommandKind kind, void* properties) {
-            return NativeMethods.AssignPropertyKind(((NativeCommandKind)(kind)), ((NativeRecord24C**)(properties)));
+        public static unsafe void* AssignPropertyKind(OperatorKind kind, void* properties) {
+            return NativeMethods.AssignPropertyKind(((NativeOperatorKind)(kind)), ((NativeRecord24C**)(properties)));
         }
-        public static unsafe SymbolKind GetPropertyOutcome(void* property) {
-            return ((SymbolKind)(NativeMethods.GetPropertyOutcome(((NativeRecord24C*)(property)))));
+        public static unsafe ReturnCode GetPropertyOutcome(void* property) {
+            return ((ReturnCode)(NativeMethods.GetPropertyOutcome(((NativeRecord24C*)(property)))));
         }
         public static unsafe void* GetClusterEntry(void* cluster, ulong index) {
             return NativeMethods.GetClusterEntry(((NativeRecord64*)(cluster)), index);
         }
-        public static unsafe SymbolKind SetClusterProperty(void* cluster, ulong index, void* property) {
-            return ((SymbolKind)(NativeMethods.SetClusterProperty(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
+        public static unsafe ReturnCode SetClusterProperty(void* cluster, ulong index, void* property) {
+            return ((ReturnCode)(NativeMethods.SetClusterProperty(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
         }
         public static unsafe string GetPropertyName(void* property) {
             return NativeMethods.FromNativeString(NativeMethods.GetPropertyName(((NativeRecord24C*)(property))));
@@ -1163,8 +1163,8 @@ namespace BayesNet.Interop {
         /// <summary>
         /// indices is forwarded as a raw pointer. Its length is not checked here.
         /// </summary>
-        public static unsafe SymbolKind GetMatrixRowOutcome(void* table, ulong* indices, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetMatrixRowOutcome(((NativeBlock128*)(table)), indices, index)));
+        public static unsafe ReturnCode GetMatrixRowOutcome(void* table, ulong* indices, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetMatrixRowOutcome(((NativeBlock128*)(table)), indices, index)));
         }
         public static unsafe ulong GetMatrixRowIndex(void* matrix, ulong* indices) {
             return NativeMethods.GetMatrixRowIndex(((NativeBlock128*)(matrix)), indices);
@@ -1184,14 +1184,14 @@ namespace BayesNet.Interop {
         public static unsafe ulong GetMatrixCapacity(void* matrix) {
             return NativeMethods.GetMatrixCapacity(((NativeBlock128*)(matrix)));
         }
-        public static unsafe SymbolKind GetNodeValueOutcome(void* node, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetNodeValueOutcome(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode GetNodeValueOutcome(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetNodeValueOutcome(((NativeRecord576*)(node)), index)));
         }
         /// <summary>
         /// The four double pointers are output slots, and each must point to writable storage.
         /// </summary>
-        public static unsafe SymbolKind ComputeNodeStatistics(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
-            return ((SymbolKind)(NativeMethods.ComputeNodeStatistics(((NativeRecord576*)(node)), index, first, second, third, fourth)));
+        public static unsafe ReturnCode ComputeNodeStatistics(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
+            return ((ReturnCode)(NativeMethods.ComputeNodeStatistics(((NativeRecord576*)(node)), index, first, second, third, fourth)));
         }
         public static unsafe void* GetModelAuxHandle(void* domain) {
             return NativeMethods.GetModelAuxHandle(((NativeRecord2112*)(domain)));
@@ -1200,17 +1200,17 @@ namespace BayesNet.Interop {
         /// The states pointer is forwarded untouched. The node array is built for the call and
         /// freed afterwards.
         /// </summary>
-        public static unsafe SymbolKind QueryModelStates(void* domain, List<ObjectHandle> nodes, ulong* states) {
+        public static unsafe ReturnCode QueryModelStates(void* domain, List<ObjectHandle> nodes, ulong* states) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.QueryModelStates(((NativeRecord2112*)(domain)), nativeNodes, states);
+            NativeErrorCode result = NativeMethods.QueryModelStates(((NativeRecord2112*)(domain)), nativeNodes, states);
             NativeMethods.free(nativeNodes);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// The four result pointers are written by the engine and must be valid for the call.
         /// </summary>
-        public static unsafe SymbolKind QueryNodeStatistics(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
-            return ((SymbolKind)(NativeMethods.QueryNodeStatistics(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
+        public static unsafe ReturnCode QueryNodeStatistics(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
+            return ((ReturnCode)(NativeMethods.QueryNodeStatistics(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
         }
         public static unsafe void* GetModelItemHandle(void* domain, ulong index) {
             return NativeMethods.GetModelItemHandle(((NativeRecord2112*)(domain)), index);
@@ -1218,8 +1218,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetModelStatistic(void* domain) {
             return NativeMethods.GetModelStatistic(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind GetModelSummaryOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelSummaryOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelSummaryOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelSummaryOutcome(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* GetNodeSummaryHandle(void* node) {
             return NativeMethods.GetNodeSummaryHandle(((NativeRecord576*)(node)));
@@ -1236,11 +1236,11 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node list lives in native memory only while the weighted lookup runs.
         /// </summary>
-        public static unsafe SymbolKind FindModelByWeight(void* domain, List<ObjectHandle> nodes, double value) {
+        public static unsafe ReturnCode FindModelByWeight(void* domain, List<ObjectHandle> nodes, double value) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.FindModelByWeight(((NativeRecord2112*)(domain)), nativeNodes, value);
+            NativeErrorCode result = NativeMethods.FindModelByWeight(((NativeRecord2112*)(domain)), nativeNodes, value);
             NativeMethods.free(nativeNodes);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe double GetNodeWeight(void* node) {
             return NativeMethods.GetNodeWeight(((NativeRecord576*)(node)));
@@ -1248,8 +1248,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeCost(void* node) {
             return NativeMethods.GetNodeCost(((NativeRecord576*)(node)));
         }
-        public static unsafe SymbolKind AddNodeOfKind(void* node, ModeKind category, StatusCode subtype) {
-            return ((SymbolKind)(NativeMethods.AddNodeOfKind(((NativeRecord576*)(node)), ((NativeModeKind)(category)), ((NativeStatusCode)(subtype)))));
+        public static unsafe ReturnCode AddNodeOfKind(void* node, NodeCategory category, NodeSubtype subtype) {
+            return ((ReturnCode)(NativeMethods.AddNodeOfKind(((NativeRecord576*)(node)), ((NativeNodeCategory)(category)), ((NativeNodeSubtype)(subtype)))));
         }
         public static unsafe void* GetNodeNextHandle(void* node) {
             return NativeMethods.GetNodeNextHandle(((NativeRecord576*)(node)));
@@ -1257,14 +1257,14 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node array is created for the reduction and freed as soon as it returns.
         /// </summary>
-        public static unsafe SymbolKind ReduceModelToNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode ReduceModelToNodes(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.ReduceModelToNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.ReduceModelToNodes(((NativeRecord2112*)(domain)), nativeNodes);
             NativeMethods.free(nativeNodes);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind GetModelOutcomeAt(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelOutcomeAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelOutcomeAt(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelOutcomeAt(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe long GetModelCompactCount(void* domain) {
             return NativeMethods.GetModelCompactCount(((NativeRecord2112*)(domain)));
@@ -1272,8 +1272,8 @@ namespace BayesNet.Interop {
         /// <summary>
         /// X and Y are node handles, and x and y are their matching indexes.
         /// </summary>
-        public static unsafe SymbolKind GetNodePairOutcome(void* X, ulong x, void* Y, ulong y, ulong count) {
-            return ((SymbolKind)(NativeMethods.GetNodePairOutcome(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
+        public static unsafe ReturnCode GetNodePairOutcome(void* X, ulong x, void* Y, ulong y, ulong count) {
+            return ((ReturnCode)(NativeMethods.GetNodePairOutcome(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
         }
         public static unsafe long GetModelRevisionCount(void* domain) {
             return NativeMethods.GetModelRevisionCount(((NativeRecord2112*)(domain)));
@@ -1287,15 +1287,15 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The state names are converted into a native string array for the duration of the call.
         /// </summary>
-        public static unsafe SymbolKind SetNodeStates(void* node, string[] states) {
+        public static unsafe ReturnCode SetNodeStates(void* node, string[] states) {
             sbyte** nativeStates = NativeMethods.ToNativeStringArray(states);
-            NativeTokenKind result = NativeMethods.SetNodeStates(((NativeRecord576*)(node)), nativeStates);
+            NativeErrorCode result = NativeMethods.SetNodeStates(((NativeRecord576*)(node)), nativeStates);
             // The array is freed only when conversion produced one. A null array pointer is still
             // forwarded to the engine unchanged.
             if ((nativeStates != null)) {
                 NativeMethods.FreeNativeStringArray(nativeStates);
             }
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe void* GetTableEntryHandle(void* table, ulong index) {
             return NativeMethods.GetTableEntryHandle(((NativeBlock2112*)(table)), index);
@@ -1309,23 +1309,23 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeLinkedHandle(void* node) {
             return NativeMethods.GetNodeLinkedHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe SymbolKind RemoveModelPolicy(void* domain, FlagKind flag) {
-            return ((SymbolKind)(NativeMethods.RemoveModelPolicy(((NativeRecord2112*)(domain)), ((NativeFlagKind)(flag)))));
+        public static unsafe ReturnCode RemoveModelPolicy(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.RemoveModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
-        public static unsafe SymbolKind CheckModelPolicy(void* domain, FlagKind flag) {
-            return ((SymbolKind)(NativeMethods.CheckModelPolicy(((NativeRecord2112*)(domain)), ((NativeFlagKind)(flag)))));
+        public static unsafe ReturnCode CheckModelPolicy(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.CheckModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
         public static unsafe long GetModelLastIndex(void* domain) {
             return NativeMethods.GetModelLastIndex(((NativeRecord2112*)(domain)));
         }
-        public static unsafe SymbolKind SetModelStateAt(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.SetModelStateAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetModelStateAt(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetModelStateAt(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe SymbolKind GetModelStateDefault(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelStateDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelStateDefault(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelStateDefault(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind GetModelStateByIndex(void* domain, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetModelStateByIndex(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode GetModelStateByIndex(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetModelStateByIndex(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe double GetNodeStateRatio(void* node, ulong first, ulong second) {
             return NativeMethods.GetNodeStateRatio(((NativeRecord576*)(node)), first, second);
@@ -1356,11 +1356,11 @@ namespace BayesNet.Interop {
         /// Follows the same pattern as InsertModelProperty, but targets a group. The value is
         /// always converted, and it is forwarded only when useValue is true.
         /// </summary>
-        public static unsafe SymbolKind AddGroupProperty(void* group, string name, string value, bool useValue) {
+        public static unsafe ReturnCode AddGroupProperty(void* group, string name, string value, bool useValue) {
             bool expected = true;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
-            NativeTokenKind result;
+            NativeErrorCode result;
             if ((useValue == expected)) {
                 result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, nativeValue);
             }
@@ -1371,13 +1371,13 @@ namespace BayesNet.Interop {
             }
             NativeMethods.FreeNativeString(nativeValue);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe void* CreateDataSetHandle() {
             return NativeMethods.CreateDataSetHandle();
         }
-        public static unsafe SymbolKind GetDataSetOutcome(void* data_set) {
-            return ((SymbolKind)(NativeMethods.GetDataSetOutcome(((NativeBlock80*)(data_set)))));
+        public static unsafe ReturnCode GetDataSetOutcome(void* data_set) {
+            return ((ReturnCode)(NativeMethods.GetDataSetOutcome(((NativeBlock80*)(data_set)))));
         }
         public static unsafe void SelectDataSetAt(void* ds, int index) {
             NativeMethods.SelectDataSetAt(((NativeBlock80*)(ds)), index);
@@ -1403,26 +1403,26 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeName);
             return result;
         }
-        public static unsafe SymbolKind GetDataSetCellOutcome(void* data_set, ulong first, ulong second) {
-            return ((SymbolKind)(NativeMethods.GetDataSetCellOutcome(((NativeBlock80*)(data_set)), first, second)));
+        public static unsafe ReturnCode GetDataSetCellOutcome(void* data_set, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.GetDataSetCellOutcome(((NativeBlock80*)(data_set)), first, second)));
         }
-        public static unsafe SymbolKind GetDataSetRowOutcome(void* data_set, ulong first, ulong second) {
-            return ((SymbolKind)(NativeMethods.GetDataSetRowOutcome(((NativeBlock80*)(data_set)), first, second)));
+        public static unsafe ReturnCode GetDataSetRowOutcome(void* data_set, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.GetDataSetRowOutcome(((NativeBlock80*)(data_set)), first, second)));
         }
-        public static unsafe SymbolKind GetDataSetRowAt(void* data_set, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetDataSetRowAt(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode GetDataSetRowAt(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetDataSetRowAt(((NativeBlock80*)(data_set)), index)));
         }
-        public static unsafe SymbolKind GetDataSetColumnAt(void* data_set, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetDataSetColumnAt(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode GetDataSetColumnAt(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetDataSetColumnAt(((NativeBlock80*)(data_set)), index)));
         }
         /// <summary>
         /// The cell text is copied to native memory for the call and freed afterwards.
         /// </summary>
-        public static unsafe SymbolKind SetDataSetCell(void* data_set, ulong first, ulong second, string text) {
+        public static unsafe ReturnCode SetDataSetCell(void* data_set, ulong first, ulong second, string text) {
             sbyte* nativeText = NativeMethods.ToNativeString(text);
-            NativeTokenKind result = NativeMethods.SetDataSetCell(((NativeBlock80*)(data_set)), first, second, nativeText);
+            NativeErrorCode result = NativeMethods.SetDataSetCell(((NativeBlock80*)(data_set)), first, second, nativeText);
             NativeMethods.FreeNativeString(nativeText);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         public static unsafe string GetDataSetCellText(void* data_set, ulong first, ulong second) {
             return NativeMethods.FromNativeString(NativeMethods.GetDataSetCellText(((NativeBlock80*)(data_set)), first, second));
@@ -1461,11 +1461,11 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The column name is freed once the engine has added the column.
         /// </summary>
-        public static unsafe SymbolKind AddDataSetColumn(void* data_set, ulong index, string name) {
+        public static unsafe ReturnCode AddDataSetColumn(void* data_set, ulong index, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.AddDataSetColumn(((NativeBlock80*)(data_set)), index, nativeName);
+            NativeErrorCode result = NativeMethods.AddDataSetColumn(((NativeBlock80*)(data_set)), index, nativeName);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// The native array of names is turned into a managed string array, and then the array
@@ -1493,54 +1493,54 @@ namespace BayesNet.Interop {
         /// <summary>
         /// values must hold at least count doubles. Neither is validated on this side.
         /// </summary>
-        public static unsafe SymbolKind SetDataSetRow(void* data_set, ulong index, double* values, ulong count) {
-            return ((SymbolKind)(NativeMethods.SetDataSetRow(((NativeBlock80*)(data_set)), index, values, count)));
+        public static unsafe ReturnCode SetDataSetRow(void* data_set, ulong index, double* values, ulong count) {
+            return ((ReturnCode)(NativeMethods.SetDataSetRow(((NativeBlock80*)(data_set)), index, values, count)));
         }
         /// <summary>
         /// Both the old and the new value are converted. They are freed in reverse order after the
         /// replacement.
         /// </summary>
-        public static unsafe SymbolKind ReplaceDataSetValue(void* data_set, ulong column, string value, string new_value) {
+        public static unsafe ReturnCode ReplaceDataSetValue(void* data_set, ulong column, string value, string new_value) {
             sbyte* nativeNewValue;
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
             nativeNewValue = NativeMethods.ToNativeString(new_value);
-            NativeTokenKind result = NativeMethods.ReplaceDataSetValue(((NativeBlock80*)(data_set)), column, nativeValue, nativeNewValue);
+            NativeErrorCode result = NativeMethods.ReplaceDataSetValue(((NativeBlock80*)(data_set)), column, nativeValue, nativeNewValue);
             NativeMethods.FreeNativeString(nativeNewValue);
             NativeMethods.FreeNativeString(nativeValue);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind GetDataSetRecordOutcome(void* data_set, ulong index) {
-            return ((SymbolKind)(NativeMethods.GetDataSetRecordOutcome(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode GetDataSetRecordOutcome(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetDataSetRecordOutcome(((NativeBlock80*)(data_set)), index)));
         }
         public static unsafe void* GetModelColumnHandle(void* domain, void* data_set, ulong column) {
             return NativeMethods.GetModelColumnHandle(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), column);
         }
-        public static unsafe SymbolKind GetModelRowOutcome(void* domain, void* data_set, ulong first_row, ulong row_count) {
-            return ((SymbolKind)(NativeMethods.GetModelRowOutcome(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
+        public static unsafe ReturnCode GetModelRowOutcome(void* domain, void* data_set, ulong first_row, ulong row_count) {
+            return ((ReturnCode)(NativeMethods.GetModelRowOutcome(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
         }
         /// <summary>
         /// The name is converted for the call. The int value is passed by value.
         /// </summary>
-        public static unsafe SymbolKind AddDataSetValue(void* data_set, string name, int value) {
+        public static unsafe ReturnCode AddDataSetValue(void* data_set, string name, int value) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeTokenKind result = NativeMethods.AddDataSetValue(((NativeBlock80*)(data_set)), nativeName, value);
+            NativeErrorCode result = NativeMethods.AddDataSetValue(((NativeBlock80*)(data_set)), nativeName, value);
             NativeMethods.FreeNativeString(nativeName);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind GetModelDataOutcome(void* domain) {
-            return ((SymbolKind)(NativeMethods.GetModelDataOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GetModelDataOutcome(void* domain) {
+            return ((ReturnCode)(NativeMethods.GetModelDataOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe SymbolKind SetModelDataScore(void* domain, double value) {
-            return ((SymbolKind)(NativeMethods.SetModelDataScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetModelDataScore(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetModelDataScore(((NativeRecord2112*)(domain)), value)));
         }
         /// <summary>
         /// The node list is converted for the call and released with free right after it.
         /// </summary>
-        public static unsafe SymbolKind FindModelByDataNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode FindModelByDataNodes(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeTokenKind result = NativeMethods.FindModelByDataNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.FindModelByDataNodes(((NativeRecord2112*)(domain)), nativeNodes);
             NativeMethods.free(nativeNodes);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// Reads entry index of a null-terminated node array; the null entry ends the list.
@@ -1559,19 +1559,19 @@ namespace BayesNet.Interop {
             System.GC.KeepAlive(cb);
             return result;
         }
-        public static unsafe SymbolKind ParseModelCase(void* domain, string fileName, NotifyCallback cb) {
+        public static unsafe ReturnCode ParseModelCase(void* domain, string fileName, NotifyCallback cb) {
             sbyte* nativeName = NativeMethods.ToNativeString(fileName);
-            NativeTokenKind result = NativeMethods.ParseModelCase(((NativeRecord2112*)(domain)), nativeName, cb);
+            NativeErrorCode result = NativeMethods.ParseModelCase(((NativeRecord2112*)(domain)), nativeName, cb);
             NativeMethods.FreeNativeString(nativeName);
             System.GC.KeepAlive(cb);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
-        public static unsafe SymbolKind ParseModelCases(void* domain, string fileName, NotifyCallback cb) {
+        public static unsafe ReturnCode ParseModelCases(void* domain, string fileName, NotifyCallback cb) {
             sbyte* nativeName = NativeMethods.ToNativeString(fileName);
-            NativeTokenKind result = NativeMethods.ParseModelCases(((NativeRecord2112*)(domain)), nativeName, cb);
+            NativeErrorCode result = NativeMethods.ParseModelCases(((NativeRecord2112*)(domain)), nativeName, cb);
             NativeMethods.FreeNativeString(nativeName);
             System.GC.KeepAlive(cb);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
         /// <summary>
         /// The separator char is passed as an int, as the engine takes it.
@@ -1590,13 +1590,13 @@ namespace BayesNet.Interop {
             System.GC.KeepAlive(cb);
             return result;
         }
-        public static unsafe SymbolKind ParseGroupClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
+        public static unsafe ReturnCode ParseGroupClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
             sbyte* nativeName = NativeMethods.ToNativeString(fileName);
-            NativeTokenKind result = NativeMethods.ParseGroupClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
+            NativeErrorCode result = NativeMethods.ParseGroupClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
             NativeMethods.FreeNativeString(nativeName);
             System.GC.KeepAlive(cb);
             System.GC.KeepAlive(insertClass);
-            return ((SymbolKind)(result));
+            return ((ReturnCode)(result));
         }
     }
 }
