@@ -1224,11 +1224,11 @@ internal partial class Module1
 	/// returns the stored code unchanged. NaN fails every comparison and ends as ErrorOverflow.
 	/// Example: 1e−310 gives ErrorUnderflow.
 	/// </summary>
-	internal static hhh6001 CheckScaleFactor(double factor)
+	internal static ErrorCode CheckScaleFactor(double factor)
 	{
 		if (factor >= 2.2250738585072014E-308 && factor < double.MaxValue)
 		{
-			return SetLastErrorCode(hhh6001.ErrorNone);
+			return SetLastErrorCode(ErrorCode.ErrorNone);
 		}
 		if (factor < 0.0)
 		{
@@ -1236,9 +1236,9 @@ internal partial class Module1
 		}
 		if (factor < 2.2250738585072014E-308)
 		{
-			return SetLastErrorCode(hhh6001.ErrorUnderflow);
+			return SetLastErrorCode(ErrorCode.ErrorUnderflow);
 		}
-		return SetLastErrorCode(hhh6001.ErrorOverflow);
+		return SetLastErrorCode(ErrorCode.ErrorOverflow);
 	}
 
 	internal static void InitInfinity002()
@@ -1251,7 +1251,7 @@ internal partial class Module1
 		InfinityCopy002 = Infinity002;
 	}
 
-	internal unsafe static hhh6001 DomainDefaultOperation(NativeRecord2112* domain)
+	internal unsafe static ErrorCode DomainDefaultOperation(NativeRecord2112* domain)
 	{
 		return cob(domain, 0);
 	}
@@ -1315,17 +1315,17 @@ internal partial class Module1
 	{
 		if (size == 18446744073709551615uL)
 		{
-			SetLastErrorCode(hhh6001.ErrorNoMemory);
+			SetLastErrorCode(ErrorCode.ErrorNoMemory);
 			return null;
 		}
 		void* ptr = malloc(size);
 		if (ptr == null)
 		{
-			SetLastErrorCode(hhh6001.ErrorNoMemory);
+			SetLastErrorCode(ErrorCode.ErrorNoMemory);
 		}
 		else
 		{
-			SetLastErrorCode(hhh6001.ErrorNone);
+			SetLastErrorCode(ErrorCode.ErrorNone);
 		}
 		return ptr;
 	}
@@ -1343,17 +1343,17 @@ internal partial class Module1
 		}
 		if (size == 18446744073709551615uL)
 		{
-			SetLastErrorCode(hhh6001.ErrorNoMemory);
+			SetLastErrorCode(ErrorCode.ErrorNoMemory);
 			return null;
 		}
 		void* ptr = realloc(pointer, size);
 		if (ptr == null)
 		{
-			SetLastErrorCode(hhh6001.ErrorNoMemory);
+			SetLastErrorCode(ErrorCode.ErrorNoMemory);
 		}
 		else
 		{
-			SetLastErrorCode(hhh6001.ErrorNone);
+			SetLastErrorCode(ErrorCode.ErrorNone);
 		}
 		return ptr;
 	}
@@ -1516,7 +1516,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		if (hhh10179(ptr, node) == hhh13195.Success && CombineTables(ptr, second, control) == hhh6001.ErrorNone)
+		if (hhh10179(ptr, node) == hhh13195.Success && CombineTables(ptr, second, control) == ErrorCode.ErrorNone)
 		{
 			return ptr;
 		}
@@ -1572,7 +1572,7 @@ internal partial class Module1
 	/// hhh5910 returns the locale to restore. A null means nothing was switched and its error code
 	/// stands. The check runs in between, and the locale is restored before the result is examined.
 	/// </summary>
-	internal unsafe static hhh6001 CheckNameWithLocale(sbyte* name, int kind)
+	internal unsafe static ErrorCode CheckNameWithLocale(sbyte* name, int kind)
 	{
 		sbyte* ptr = hhh5910();
 		if (ptr == null)
@@ -1583,9 +1583,9 @@ internal partial class Module1
 		RestoreLocale(ptr);
 		if (num == 0)
 		{
-			return SetLastErrorCode(hhh6001.ErrorInvalidName);
+			return SetLastErrorCode(ErrorCode.ErrorInvalidName);
 		}
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
 	internal static void InitInfinity018()
@@ -1613,7 +1613,7 @@ internal partial class Module1
 		InfinityCopy019 = Infinity019;
 	}
 
-	internal unsafe static hhh6001 SetClassData(NativeBlock2112* w_class, void* data)
+	internal unsafe static ErrorCode SetClassData(NativeBlock2112* w_class, void* data)
 	{
 		return hhh7898((NativeRecord2112*)w_class, data);
 	}
@@ -2139,33 +2139,33 @@ internal partial class Module1
 	/// On failure hhh7903 runs for the column, and the original status is then stored again. The
 	/// reported code is therefore the insert failure, whatever that call stores.
 	/// </summary>
-	internal unsafe static hhh6001 SetDataItem(NativeBlock80* data_set, ulong row, ulong column, sbyte* data)
+	internal unsafe static ErrorCode SetDataItem(NativeBlock80* data_set, ulong row, ulong column, sbyte* data)
 	{
-		hhh6001 status = hhh5458(data_set, row, column, data);
+		ErrorCode status = hhh5458(data_set, row, column, data);
 		if (status != 0)
 		{
 			hhh7903(data_set, column);
 			return SetLastErrorCode(status);
 		}
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
-	internal unsafe static hhh6001 ParseDoubleValue(sbyte* data, double* result)
+	internal unsafe static ErrorCode ParseDoubleValue(sbyte* data, double* result)
 	{
 		if (cwu(data, result) == 0)
 		{
-			return SetLastErrorCode(hhh6001.ErrorInvalidNumber);
+			return SetLastErrorCode(ErrorCode.ErrorInvalidNumber);
 		}
-		return SetLastErrorCode(hhh6001.ErrorNone);
+		return SetLastErrorCode(ErrorCode.ErrorNone);
 	}
 
-	internal unsafe static hhh6001 ParseDoubleValueAlternate(sbyte* data, double* result)
+	internal unsafe static ErrorCode ParseDoubleValueAlternate(sbyte* data, double* result)
 	{
 		if (cww(data, result) == 0)
 		{
-			return SetLastErrorCode(hhh6001.ErrorInvalidNumber);
+			return SetLastErrorCode(ErrorCode.ErrorInvalidNumber);
 		}
-		return SetLastErrorCode(hhh6001.ErrorNone);
+		return SetLastErrorCode(ErrorCode.ErrorNone);
 	}
 
 	/// <summary>
@@ -2174,14 +2174,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int GetColumnType(NativeBlock80* data_set, ulong column)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (data_set != null && column < (ulong)(*(long*)data_set))
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
@@ -2247,7 +2247,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static hhh6001 AddCasesFromDataSet(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong rowCount)
+	internal unsafe static ErrorCode AddCasesFromDataSet(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong rowCount)
 	{
 		return hhh13835(domain, data_set, first_row, rowCount, 0);
 	}
@@ -2256,11 +2256,11 @@ internal partial class Module1
 	/// A negative state index is rejected with ErrorInvalidState before the unsigned conversion
 	/// could turn it into a huge index.
 	/// </summary>
-	internal unsafe static hhh6001 SetCaseStateChecked(NativeRecord576* node, ulong case_index, long state_index)
+	internal unsafe static ErrorCode SetCaseStateChecked(NativeRecord576* node, ulong case_index, long state_index)
 	{
 		if (state_index < 0)
 		{
-			return SetLastErrorCode(hhh6001.ErrorInvalidState);
+			return SetLastErrorCode(ErrorCode.ErrorInvalidState);
 		}
 		return hhh12283(node, case_index, (ulong)state_index);
 	}
@@ -2421,14 +2421,14 @@ internal partial class Module1
 	/// The result is taken before the control block goes to hhh12185, and after creation the block
 	/// reaches hhh12185 on every path.
 	/// </summary>
-	internal unsafe static hhh6001 RunTableOperation(NativeBlock128* A, NativeBlock128* B)
+	internal unsafe static ErrorCode RunTableOperation(NativeBlock128* A, NativeBlock128* B)
 	{
 		NativeBlock104* ptr = hhh11351(A, 0L, B, 0L, 0);
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
 		}
-		hhh6001 result = czs(ptr);
+		ErrorCode result = czs(ptr);
 		hhh12185(ptr);
 		return result;
 	}
@@ -2547,7 +2547,7 @@ internal partial class Module1
 	internal unsafe static double ComputeAicScore(NativeRecord2112* domain)
 	{
 		double log_number_of_cases = hhh7185(domain);
-		if (GetLastErrorCode() != hhh6001.ErrorNone)
+		if (GetLastErrorCode() != ErrorCode.ErrorNone)
 		{
 			return 1.0;
 		}
@@ -2569,21 +2569,21 @@ internal partial class Module1
 		{
 			num2 = 0.0;
 		}
-		hhh6001 status;
+		ErrorCode status;
 		if (num2 > 0.0)
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
 			return 1.0;
 		}
 		double num3 = hhh7185(domain);
-		if (GetLastErrorCode() != hhh6001.ErrorNone)
+		if (GetLastErrorCode() != ErrorCode.ErrorNone)
 		{
 			return 1.0;
 		}
@@ -2614,15 +2614,15 @@ internal partial class Module1
 	/// Stores the code in one static slot and returns it, so callers can write return
 	/// SetLastErrorCode(...).
 	/// </summary>
-	internal static hhh6001 SetLastErrorCode(hhh6001 e)
+	internal static ErrorCode SetLastErrorCode(ErrorCode e)
 	{
 		Callbacks.HandleRegistry.hhh14384 = (int)e;
 		return e;
 	}
 
-	internal static hhh6001 GetLastErrorCode()
+	internal static ErrorCode GetLastErrorCode()
 	{
-		return (hhh6001)Callbacks.HandleRegistry.hhh14384;
+		return (ErrorCode)Callbacks.HandleRegistry.hhh14384;
 	}
 
 	internal static void InitInfinity065()
@@ -2688,7 +2688,7 @@ internal partial class Module1
 		return num5;
 	}
 
-	internal unsafe static hhh6001 CompareNodeStates(NativeRecord576* X, ulong x, NativeRecord576* Y, ulong y, ulong count)
+	internal unsafe static ErrorCode CompareNodeStates(NativeRecord576* X, ulong x, NativeRecord576* Y, ulong y, ulong count)
 	{
 		return ddb(X, x, Y, y, count, 0);
 	}
@@ -2820,14 +2820,14 @@ internal partial class Module1
 
 	internal unsafe static NativeBlock2112* GetClassByName(NativeRecord48A* cc, sbyte* name)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (cc != null && name != null)
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
@@ -3231,22 +3231,22 @@ internal partial class Module1
 	/// *c receives the raw value even on failure. −1 becomes ErrorIo, and values outside 0–255
 	/// become ErrorFileFormat.
 	/// </summary>
-	internal unsafe static hhh6001 ReadByteFromStream(NativeRecord136* P, int* c)
+	internal unsafe static ErrorCode ReadByteFromStream(NativeRecord136* P, int* c)
 	{
 		int num = gzgetc(*(void**)P);
 		*c = num;
-		hhh6001 result;
+		ErrorCode result;
 		if (num == -1)
 		{
-			result = SetLastErrorCode(hhh6001.ErrorIo);
+			result = SetLastErrorCode(ErrorCode.ErrorIo);
 		}
 		else if (num >= 0 && num <= 255)
 		{
-			result = SetLastErrorCode(hhh6001.ErrorNone);
+			result = SetLastErrorCode(ErrorCode.ErrorNone);
 		}
 		else
 		{
-			result = SetLastErrorCode(hhh6001.ErrorFileFormat);
+			result = SetLastErrorCode(ErrorCode.ErrorFileFormat);
 		}
 		return result;
 	}
@@ -3255,17 +3255,17 @@ internal partial class Module1
 	/// A usage error from a reader is reported as a file-format error. Other codes pass through
 	/// unchanged.
 	/// </summary>
-	internal static hhh6001 MapUsageErrorToFormat()
+	internal static ErrorCode MapUsageErrorToFormat()
 	{
-		hhh6001 status = GetLastErrorCode();
-		hhh6001 result;
-		if (status != hhh6001.ErrorUsage)
+		ErrorCode status = GetLastErrorCode();
+		ErrorCode result;
+		if (status != ErrorCode.ErrorUsage)
 		{
 			result = status;
 		}
 		else
 		{
-			result = SetLastErrorCode(hhh6001.ErrorFileFormat);
+			result = SetLastErrorCode(ErrorCode.ErrorFileFormat);
 		}
 		return result;
 	}
@@ -3310,21 +3310,21 @@ internal partial class Module1
 	/// <summary>
 	/// gzputc returns the byte written on success. Any other return is ErrorIo.
 	/// </summary>
-	internal unsafe static hhh6001 WriteByte(void* file, int c)
+	internal unsafe static ErrorCode WriteByte(void* file, int c)
 	{
-		hhh6001 result;
+		ErrorCode result;
 		if (gzputc(file, c) != c)
 		{
-			result = SetLastErrorCode(hhh6001.ErrorIo);
+			result = SetLastErrorCode(ErrorCode.ErrorIo);
 		}
 		else
 		{
-			result = SetLastErrorCode(hhh6001.ErrorNone);
+			result = SetLastErrorCode(ErrorCode.ErrorNone);
 		}
 		return result;
 	}
 
-	internal unsafe static hhh6001 WriteIdentifier(void* file, ulong identifier)
+	internal unsafe static ErrorCode WriteIdentifier(void* file, ulong identifier)
 	{
 		return djf(file, identifier);
 	}
@@ -3334,7 +3334,7 @@ internal partial class Module1
 	/// without the terminator. A reader can therefore tell null (0) from empty (1). Example: "abc"
 	/// is written as 4 followed by three bytes.
 	/// </summary>
-	internal unsafe static hhh6001 WriteString(void* file, sbyte* s)
+	internal unsafe static ErrorCode WriteString(void* file, sbyte* s)
 	{
 		ulong num;
 		if (s != null)
@@ -3353,10 +3353,10 @@ internal partial class Module1
 		{
 			return djd(file, s, 1uL, num - 1);
 		}
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
-	internal unsafe static hhh6001 SaveDomain(NativeRecord2112* domain, sbyte* file_name, sbyte* password)
+	internal unsafe static ErrorCode SaveDomain(NativeRecord2112* domain, sbyte* file_name, sbyte* password)
 	{
 		return djr(domain, file_name, password);
 	}
@@ -3376,14 +3376,14 @@ internal partial class Module1
 		InfinityCopy112 = Infinity112;
 	}
 
-	internal unsafe static hhh6001 ResetDomain(NativeRecord2112* domain)
+	internal unsafe static ErrorCode ResetDomain(NativeRecord2112* domain)
 	{
 		if (hhh9000(domain) != 0)
 		{
 			return GetLastErrorCode();
 		}
 		hhh15724(domain);
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
 	internal static void InitInfinity113()
@@ -3519,7 +3519,7 @@ internal partial class Module1
 	/// <summary>
 	/// The control block is prepared before hhh14579 receives it.
 	/// </summary>
-	internal unsafe static hhh6001 PropagateWithBuffer(NativeBlock104* control, double* d_buffer, int use_evidence)
+	internal unsafe static ErrorCode PropagateWithBuffer(NativeBlock104* control, double* d_buffer, int use_evidence)
 	{
 		PrepareControlWithEvidence(control, use_evidence);
 		return hhh14579(control, &dmn, null, d_buffer, 0uL, 0uL);
@@ -3664,14 +3664,14 @@ internal partial class Module1
 	/// <summary>
 	/// Same pattern as RunTableOperation, with dqr in place of czs.
 	/// </summary>
-	internal unsafe static hhh6001 RunTableOperationAlternate(NativeBlock128* A, NativeBlock128* B)
+	internal unsafe static ErrorCode RunTableOperationAlternate(NativeBlock128* A, NativeBlock128* B)
 	{
 		NativeBlock104* ptr = hhh11351(A, 0L, B, 0L, 0);
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
 		}
-		hhh6001 result = dqr(ptr);
+		ErrorCode result = dqr(ptr);
 		hhh12185(ptr);
 		return result;
 	}
@@ -3679,14 +3679,14 @@ internal partial class Module1
 	/// <summary>
 	/// Same pattern with hhh10143 and hhh7857, with the result coming from hhh7866.
 	/// </summary>
-	internal unsafe static hhh6001 CombineTables(NativeBlock128* A, NativeBlock128* B, NativeBlock104* c)
+	internal unsafe static ErrorCode CombineTables(NativeBlock128* A, NativeBlock128* B, NativeBlock104* c)
 	{
 		NativeBlock104* ptr = hhh10143(c, A, B);
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
 		}
-		hhh6001 result = hhh7866(ptr, 0);
+		ErrorCode result = hhh7866(ptr, 0);
 		hhh7857(ptr);
 		return result;
 	}
@@ -3694,14 +3694,14 @@ internal partial class Module1
 	/// <summary>
 	/// Same pattern as CombineTables, with dqr computing the result.
 	/// </summary>
-	internal unsafe static hhh6001 CombineTablesAlternate(NativeBlock128* A, NativeBlock128* B, NativeBlock104* c)
+	internal unsafe static ErrorCode CombineTablesAlternate(NativeBlock128* A, NativeBlock128* B, NativeBlock104* c)
 	{
 		NativeBlock104* ptr = hhh10143(c, A, B);
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
 		}
-		hhh6001 result = dqr(ptr);
+		ErrorCode result = dqr(ptr);
 		hhh7857(ptr);
 		return result;
 	}
@@ -3888,7 +3888,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static hhh6001 LinkNodes(NativeRecord576* u, NativeRecord576* v)
+	internal unsafe static ErrorCode LinkNodes(NativeRecord576* u, NativeRecord576* v)
 	{
 		return hhh17209(u, v, null);
 	}
@@ -4028,9 +4028,9 @@ internal partial class Module1
 	/// A negative case index selects hhh9031, which takes no case. Zero and above go to the
 	/// per-case call.
 	/// </summary>
-	internal unsafe static hhh6001 SetStateForCase(NativeRecord576* node, long case_index, ulong state)
+	internal unsafe static ErrorCode SetStateForCase(NativeRecord576* node, long case_index, ulong state)
 	{
-		hhh6001 result;
+		ErrorCode result;
 		if (case_index < 0)
 		{
 			result = hhh9031(node, state);
@@ -4063,14 +4063,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static NativeRecord24C* ParseExpression(NativeRecord2112* domain, sbyte* expr, delegate*<ulong, sbyte*, void*, void> error_handler, void* data)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (domain != null && expr != null)
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
@@ -4090,20 +4090,20 @@ internal partial class Module1
 	/// A null file name or collection returns ErrorUsage. A negative hhh15102 result passes on the
 	/// stored code, and a result of 0 becomes flag 1 for hhh15488.
 	/// </summary>
-	internal unsafe static hhh6001 ParseClasses(sbyte* fileName, NativeRecord48A* cc, delegate*<sbyte*, NativeRecord48A*, void*, void> get_class, delegate*<ulong, sbyte*, void*, void> error_handler, void* data)
+	internal unsafe static ErrorCode ParseClasses(sbyte* fileName, NativeRecord48A* cc, delegate*<sbyte*, NativeRecord48A*, void*, void> get_class, delegate*<ulong, sbyte*, void*, void> error_handler, void* data)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (fileName != null && cc != null)
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
-			return hhh6001.ErrorUsage;
+			return ErrorCode.ErrorUsage;
 		}
 		int num = hhh15102(fileName);
 		if (num < 0)
@@ -4148,7 +4148,7 @@ internal partial class Module1
 		}
 		if (num >= 0.0)
 		{
-			SetLastErrorCode(hhh6001.ErrorNormalization);
+			SetLastErrorCode(ErrorCode.ErrorNormalization);
 		}
 		return -1.0;
 	}
@@ -4320,7 +4320,7 @@ internal partial class Module1
 		return hhh13283(domain, 0uL);
 	}
 
-	internal unsafe static hhh6001 GetNodeDistributionParameters(NativeRecord576* node, ulong input, double* alpha, double* beta, double* gamma, double* delta)
+	internal unsafe static ErrorCode GetNodeDistributionParameters(NativeRecord576* node, ulong input, double* alpha, double* beta, double* gamma, double* delta)
 	{
 		return hhh16219(node, input, 0uL, alpha, beta, gamma, delta);
 	}
@@ -4389,15 +4389,15 @@ internal partial class Module1
 	/// If new_count cannot be set, the node is returned to old_count. The first failure's code is
 	/// then restored over anything the rollback stored.
 	/// </summary>
-	internal unsafe static hhh6001 ResizeNodeStates(NativeRecord576* node, ulong old_count, ulong new_count)
+	internal unsafe static ErrorCode ResizeNodeStates(NativeRecord576* node, ulong old_count, ulong new_count)
 	{
-		if (dzf(node, new_count) != hhh6001.ErrorNone)
+		if (dzf(node, new_count) != ErrorCode.ErrorNone)
 		{
-			hhh6001 status = GetLastErrorCode();
+			ErrorCode status = GetLastErrorCode();
 			dzf(node, old_count);
 			return SetLastErrorCode(status);
 		}
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
 	internal static void InitInfinity168()
@@ -4451,14 +4451,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static double SampleNormalChecked(NativeRecord2112* domain, double mean, double variance)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (domain != null && variance >= 0.0)
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
@@ -4489,14 +4489,14 @@ internal partial class Module1
 
 	internal unsafe static double GetStateValueChecked(NativeRecord576* node, ulong s)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (eal(node, s) == 0)
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		else
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
@@ -4556,12 +4556,12 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static hhh6001 ClearResults(hash_table_t* pc_results)
+	internal unsafe static ErrorCode ClearResults(hash_table_t* pc_results)
 	{
 		return ecb(pc_results, null);
 	}
 
-	internal unsafe static hhh6001 InsertEdgeResults(hash_table_t* pc_results, NativeBlock56** edges, ulong edgeCount, void* mutex)
+	internal unsafe static ErrorCode InsertEdgeResults(hash_table_t* pc_results, NativeBlock56** edges, ulong edgeCount, void* mutex)
 	{
 		return ebz(pc_results, edges, edgeCount, &ecg, mutex);
 	}
@@ -4581,9 +4581,9 @@ internal partial class Module1
 	/// <summary>
 	/// Both null selects the whole-domain call eeu.
 	/// </summary>
-	internal unsafe static hhh6001 PropagateFromRoot(NativeRecord2112* domain, NativeRecord576* root, NativeRecord576* target)
+	internal unsafe static ErrorCode PropagateFromRoot(NativeRecord2112* domain, NativeRecord576* root, NativeRecord576* target)
 	{
-		hhh6001 result;
+		ErrorCode result;
 		if (root == null && target == null)
 		{
 			result = eeu(domain);
@@ -4652,16 +4652,16 @@ internal partial class Module1
 	internal unsafe static ulong GetConfigurationIndex(NativeBlock128* table, ulong* configuration)
 	{
 		ulong result = 0uL;
-		hhh6001 status = hhh6001.ErrorUsage;
+		ErrorCode status = ErrorCode.ErrorUsage;
 		if (table != null && configuration != null)
 		{
 			result = hhh11479(table, configuration);
 			if (result != ulong.MaxValue)
 			{
-				status = hhh6001.ErrorNone;
+				status = ErrorCode.ErrorNone;
 			}
 		}
-		if (SetLastErrorCode(status) != hhh6001.ErrorNone)
+		if (SetLastErrorCode(status) != ErrorCode.ErrorNone)
 		{
 			return ulong.MaxValue;
 		}
@@ -5148,7 +5148,7 @@ internal partial class Module1
 	{
 		if ((double)(uint)nn != nn || p < 0.0 || p > 1.0)
 		{
-			SetLastErrorCode(hhh6001.ErrorInvalidParameter);
+			SetLastErrorCode(ErrorCode.ErrorInvalidParameter);
 			return -1.0;
 		}
 		double num;
@@ -5256,7 +5256,7 @@ internal partial class Module1
 		// ErrorComputation and −1.
 		if (num > 1.0)
 		{
-			SetLastErrorCode(hhh6001.ErrorComputation);
+			SetLastErrorCode(ErrorCode.ErrorComputation);
 			return -1.0;
 		}
 		return num;
@@ -5272,43 +5272,43 @@ internal partial class Module1
 	/// a, b ≥ 0, x and y in [0, 1], and x + y = 1 within 6.66e−16 (three times DBL_EPSILON).
 	/// Otherwise ErrorUsage is returned and w and w1 are left untouched.
 	/// </summary>
-	internal unsafe static hhh6001 IncompleteBetaPair(double a, double b, double x, double y, double* w, double* w1)
+	internal unsafe static ErrorCode IncompleteBetaPair(double a, double b, double x, double y, double* w, double* w1)
 	{
-		hhh6001 status;
+		ErrorCode status;
 		if (a >= 0.0 && b >= 0.0 && x >= 0.0 && x <= 1.0 && y >= 0.0 && y <= 1.0 && AbsoluteValue(x + y - 0.5 - 0.5) <= 6.661338147750939E-16)
 		{
-			status = hhh6001.ErrorNone;
+			status = ErrorCode.ErrorNone;
 		}
 		else
 		{
-			status = hhh6001.ErrorUsage;
+			status = ErrorCode.ErrorUsage;
 		}
 		if (SetLastErrorCode(status) != 0)
 		{
-			return hhh6001.ErrorUsage;
+			return ErrorCode.ErrorUsage;
 		}
 		// a = 0 or y = 0 fixes w at 1. This needs b > 0, so both parameters at zero is a usage
 		// error.
 		if (a == 0.0 || y == 0.0)
 		{
-			if (SetLastErrorCode((b > 0.0) ? hhh6001.ErrorNone : hhh6001.ErrorUsage) != 0)
+			if (SetLastErrorCode((b > 0.0) ? ErrorCode.ErrorNone : ErrorCode.ErrorUsage) != 0)
 			{
-				return hhh6001.ErrorUsage;
+				return ErrorCode.ErrorUsage;
 			}
 			*w = 1.0;
 			*w1 = 0.0;
-			return hhh6001.ErrorNone;
+			return ErrorCode.ErrorNone;
 		}
 		// b = 0 or x = 0 fixes w at 0. This needs a > 0.
 		if (b == 0.0 || x == 0.0)
 		{
-			if (SetLastErrorCode((a > 0.0) ? hhh6001.ErrorNone : hhh6001.ErrorUsage) != 0)
+			if (SetLastErrorCode((a > 0.0) ? ErrorCode.ErrorNone : ErrorCode.ErrorUsage) != 0)
 			{
-				return hhh6001.ErrorUsage;
+				return ErrorCode.ErrorUsage;
 			}
 			*w = 0.0;
 			*w1 = 1.0;
-			return hhh6001.ErrorNone;
+			return ErrorCode.ErrorNone;
 		}
 		double largest = (a < b) ? b : a;
 		// Both parameters below 1e−18 reduce to w = b/(a+b). Example: a = 1e−19 and b = 3e−19 give
@@ -5318,7 +5318,7 @@ internal partial class Module1
 			double sum = a + b;
 			*w = b / sum;
 			*w1 = a / sum;
-			return hhh6001.ErrorNone;
+			return ErrorCode.ErrorNone;
 		}
 		double smallest = (a < b) ? a : b;
 		int swapped = 0;
@@ -5388,7 +5388,7 @@ internal partial class Module1
 						*w = IncompleteBetaUpSeries(a, b, x, y, 20, 1E-15) + *w;
 						a += 20.0;
 					}
-					if (eht(a, b, x, y, w, 1.5000000000000002E-14) != hhh6001.ErrorNone)
+					if (eht(a, b, x, y, w, 1.5000000000000002E-14) != ErrorCode.ErrorNone)
 					{
 						return GetLastErrorCode();
 					}
@@ -5468,7 +5468,7 @@ internal partial class Module1
 							*w1 = IncompleteBetaUpSeries(b, a, y, x, 20, 1E-15);
 							b += 20.0;
 						}
-						if (eht(b, a, y, x, w1, 1.5000000000000002E-14) != hhh6001.ErrorNone)
+						if (eht(b, a, y, x, w1, 1.5000000000000002E-14) != ErrorCode.ErrorNone)
 						{
 							return GetLastErrorCode();
 						}
@@ -5484,7 +5484,7 @@ internal partial class Module1
 			*w = *w1;
 			*w1 = temp;
 		}
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
 	/// <summary>
@@ -6558,7 +6558,7 @@ internal partial class Module1
 	/// Incompleteness pair P and Q with P + Q = 1. The continued-fraction branch multiplies by R,
 	/// which the caller must supply; the other branches ignore R.
 	/// </summary>
-	internal unsafe static hhh6001 IncompleteGammaPair(double a, double x, double R, double* P, double* Q, double eps)
+	internal unsafe static ErrorCode IncompleteGammaPair(double a, double x, double R, double* P, double* Q, double eps)
 	{
 		double ax = a * x;
 		// When a·x is 0 the result is a step at x = a.
@@ -6574,7 +6574,7 @@ internal partial class Module1
 				*P = 1.0;
 				*Q = 0.0;
 			}
-			return hhh6001.ErrorNone;
+			return ErrorCode.ErrorNone;
 		}
 		// a = 0.5 reduces to erf or erfc of √x.
 		if (a == 0.5)
@@ -6591,7 +6591,7 @@ internal partial class Module1
 				*P = value;
 				*Q = 0.5 - value + 0.5;
 			}
-			return hhh6001.ErrorNone;
+			return ErrorCode.ErrorNone;
 		}
 		// For x < 1.1 a series is used. The direct/ExpMinusOne choice decides whether P or Q is
 		// formed first, the other being 1 minus it.
@@ -6646,7 +6646,7 @@ internal partial class Module1
 					*Q = 0.0;
 				}
 			}
-			return hhh6001.ErrorNone;
+			return ErrorCode.ErrorNone;
 		}
 		// eps·0.2·5 equals eps, clamped to be non-negative.
 		double limit = eps * 0.2 * 5.0;
@@ -6671,7 +6671,7 @@ internal partial class Module1
 		double q = fraction * R;
 		*Q = q;
 		*P = 0.5 - q + 0.5;
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
 	/// <summary>
@@ -6798,17 +6798,17 @@ internal partial class Module1
 	/// <summary>
 	/// A usage error from eja is reported as ErrorComputation. Other codes pass through unchanged.
 	/// </summary>
-	internal unsafe static hhh6001 SetNodeFlag(NativeRecord576* node, int flag)
+	internal unsafe static ErrorCode SetNodeFlag(NativeRecord576* node, int flag)
 	{
-		hhh6001 status = eja(node, flag);
-		hhh6001 result;
-		if (status != hhh6001.ErrorUsage)
+		ErrorCode status = eja(node, flag);
+		ErrorCode result;
+		if (status != ErrorCode.ErrorUsage)
 		{
 			result = status;
 		}
 		else
 		{
-			result = SetLastErrorCode(hhh6001.ErrorComputation);
+			result = SetLastErrorCode(ErrorCode.ErrorComputation);
 		}
 		return result;
 	}
@@ -7015,7 +7015,7 @@ internal partial class Module1
 	/// On both exit paths after hhh14005, ptr2 goes to hhh13801 before ptr goes to hhh6776. If
 	/// hhh14005 fails, only ptr is passed on.
 	/// </summary>
-	internal unsafe static hhh6001 TriangulateDomain(NativeRecord2112* domain)
+	internal unsafe static ErrorCode TriangulateDomain(NativeRecord2112* domain)
 	{
 		fragment_structure* ptr = hhh9949(domain, null);
 		if (ptr == null)
@@ -7028,7 +7028,7 @@ internal partial class Module1
 			hhh6776(ptr);
 			return GetLastErrorCode();
 		}
-		hhh6001 result = hhh14679(ptr, ptr2, 0);
+		ErrorCode result = hhh14679(ptr, ptr2, 0);
 		if (result != 0)
 		{
 			hhh13801(ptr2);
@@ -7037,7 +7037,7 @@ internal partial class Module1
 		}
 		hhh13801(ptr2);
 		hhh6776(ptr);
-		return hhh6001.ErrorNone;
+		return ErrorCode.ErrorNone;
 	}
 
 	internal static void InitInfinity191()
@@ -7084,14 +7084,14 @@ internal partial class Module1
 	/// Same locale bracketing as ParseDomainFromFile; the result of eqy is returned after the
 	/// restore.
 	/// </summary>
-	internal unsafe static hhh6001 WriteDomainWithLocale(NativeRecord2112* domain, NativeRecord32A* W)
+	internal unsafe static ErrorCode WriteDomainWithLocale(NativeRecord2112* domain, NativeRecord32A* W)
 	{
 		sbyte* ptr = hhh5910();
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
 		}
-		hhh6001 result = eqy(domain, W);
+		ErrorCode result = eqy(domain, W);
 		RestoreLocale(ptr);
 		return result;
 	}
@@ -7099,19 +7099,19 @@ internal partial class Module1
 	/// <summary>
 	/// Same locale bracketing for erp.
 	/// </summary>
-	internal unsafe static hhh6001 WriteClassesWithLocale(NativeRecord48A* cc, NativeRecord32A* W)
+	internal unsafe static ErrorCode WriteClassesWithLocale(NativeRecord48A* cc, NativeRecord32A* W)
 	{
 		sbyte* ptr = hhh5910();
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
 		}
-		hhh6001 result = erp(cc, W);
+		ErrorCode result = erp(cc, W);
 		RestoreLocale(ptr);
 		return result;
 	}
 
-	internal unsafe static hhh6001 SaveDomainToFile(NativeRecord2112* domain, sbyte* file_name)
+	internal unsafe static ErrorCode SaveDomainToFile(NativeRecord2112* domain, sbyte* file_name)
 	{
 		return erq(domain, file_name);
 	}
