@@ -2616,13 +2616,13 @@ internal partial class Module1
 	/// </summary>
 	internal static ErrorCode SetLastErrorCode(ErrorCode e)
 	{
-		Callbacks.HandleRegistry.hhh14384 = (int)e;
+		Callbacks.HandleRegistry.LastErrorCode = (int)e;
 		return e;
 	}
 
 	internal static ErrorCode GetLastErrorCode()
 	{
-		return (ErrorCode)Callbacks.HandleRegistry.hhh14384;
+		return (ErrorCode)Callbacks.HandleRegistry.LastErrorCode;
 	}
 
 	internal static void InitInfinity065()
