@@ -1569,12 +1569,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// hhh5910 returns the locale to restore. A null means nothing was switched and its error code
+	/// SwitchLocale returns the locale to restore. A null means nothing was switched and its error code
 	/// stands. The check runs in between, and the locale is restored before the result is examined.
 	/// </summary>
 	internal unsafe static ErrorCode CheckNameWithLocale(sbyte* name, int kind)
 	{
-		sbyte* ptr = hhh5910();
+		sbyte* ptr = SwitchLocale();
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
@@ -3458,7 +3458,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// setlocale category 0 is LC_ALL. The string is freed here, so it must come from this CRT heap
-	/// and must not be used afterwards. Each successful hhh5910 call in this file is paired with
+	/// and must not be used afterwards. Each successful SwitchLocale call in this file is paired with
 	/// exactly one RestoreLocale.
 	/// </summary>
 	internal unsafe static void RestoreLocale(sbyte* locale)
@@ -4004,12 +4004,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Parsing runs between hhh5910 and RestoreLocale. If hhh5910 fails, nothing was switched and
+	/// Parsing runs between SwitchLocale and RestoreLocale. If SwitchLocale fails, nothing was switched and
 	/// null is returned.
 	/// </summary>
 	internal unsafe static NativeRecord2112* ParseDomainFromFile(_iobuf* file, sbyte* fileName, delegate*<ulong, sbyte*, void*, void> error_handler, void* data, NativeBlock64* license)
 	{
-		sbyte* ptr = hhh5910();
+		sbyte* ptr = SwitchLocale();
 		if (ptr == null)
 		{
 			return null;
@@ -4047,7 +4047,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static NativeBlock80* ParseDataSetFromFile(_iobuf* file, sbyte* fileName, int delimiter, delegate*<ulong, sbyte*, void*, void> error_handler, void* data)
 	{
-		sbyte* ptr = hhh5910();
+		sbyte* ptr = SwitchLocale();
 		if (ptr == null)
 		{
 			return null;
@@ -4076,7 +4076,7 @@ internal partial class Module1
 		{
 			return null;
 		}
-		sbyte* ptr = hhh5910();
+		sbyte* ptr = SwitchLocale();
 		if (ptr == null)
 		{
 			return null;
@@ -7086,7 +7086,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ErrorCode WriteDomainWithLocale(NativeRecord2112* domain, NativeRecord32A* W)
 	{
-		sbyte* ptr = hhh5910();
+		sbyte* ptr = SwitchLocale();
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
@@ -7101,7 +7101,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static ErrorCode WriteClassesWithLocale(NativeRecord48A* cc, NativeRecord32A* W)
 	{
-		sbyte* ptr = hhh5910();
+		sbyte* ptr = SwitchLocale();
 		if (ptr == null)
 		{
 			return GetLastErrorCode();
