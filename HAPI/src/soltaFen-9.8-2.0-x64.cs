@@ -2542,21 +2542,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns hhh7185(domain) − dbw(domain). 1.0 is the failure value, so check the stored code.
+	/// Returns GetModelLogLikelihood(domain) − dbw(domain). 1.0 is the failure value, so check the stored code.
 	/// </summary>
 	internal unsafe static double ComputeAicScore(NativeRecord2112* domain)
 	{
-		double log_number_of_cases = hhh7185(domain);
+		double log_likelihood = GetModelLogLikelihood(domain);
 		if (GetLastErrorCode() != ErrorCode.ErrorNone)
 		{
 			return 1.0;
 		}
-		return log_number_of_cases - dbw(domain);
+		return log_likelihood - dbw(domain);
 	}
 
 	/// <summary>
-	/// Returns hhh7185(domain) − ln(das)·dbw/2. das must be positive, otherwise ErrorUsage and 1.0
-	/// result. Example: das = 100, dbw = 4, hhh7185 = −50 gives about −59.21.
+	/// Returns GetModelLogLikelihood(domain) − ln(das)·dbw/2. das must be positive, otherwise ErrorUsage and 1.0
+	/// result. Example: das = 100, dbw = 4, GetModelLogLikelihood = −50 gives about −59.21.
 	/// </summary>
 	internal unsafe static double ComputeBicScore(NativeRecord2112* domain)
 	{
@@ -2582,7 +2582,7 @@ internal partial class Module1
 		{
 			return 1.0;
 		}
-		double num3 = hhh7185(domain);
+		double num3 = GetModelLogLikelihood(domain);
 		if (GetLastErrorCode() != ErrorCode.ErrorNone)
 		{
 			return 1.0;
