@@ -3757,12 +3757,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// hhh9484 gives a non-negative index when the node is present.
+	/// IndexOfNode gives a non-negative index when the node is present.
 	/// </summary>
 	internal unsafe static int ContainsNode(NativeRecord576* node, NativeRecord576** nodes)
 	{
 		int result;
-		if (hhh9484(node, nodes) >= 0)
+		if (IndexOfNode(node, nodes) >= 0)
 		{
 			result = 1;
 		}
@@ -4218,7 +4218,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void RemoveNodeFromList(NativeRecord576** nodes, NativeRecord576* node)
 	{
-		long index = hhh9484(node, nodes);
+		long index = IndexOfNode(node, nodes);
 		if (index >= 0)
 		{
 			hhh14124(nodes, (ulong)index);
