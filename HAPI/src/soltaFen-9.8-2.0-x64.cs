@@ -1701,12 +1701,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Copies hhh14279(vertices) + 1 pointers. 2305843009213693951 is ulong.MaxValue/8; above it
+	/// Copies VertexListLength(vertices) + 1 pointers. 2305843009213693951 is ulong.MaxValue/8; above it
 	/// the byte count would overflow, so the size becomes all-ones and AllocateMemory refuses it.
 	/// </summary>
 	internal unsafe static NativeRecord32B** CopyVertexList(NativeRecord32B** vertices)
 	{
-		ulong num = hhh14279(vertices) + 1;
+		ulong num = VertexListLength(vertices) + 1;
 		long size;
 		if (num > 2305843009213693951L)
 		{
@@ -3805,7 +3805,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Null input yields a fresh empty list, so a null result means allocation failure only. Copies
-	/// hhh14638(nodes) + 1 pointers with the same overflow guard as CopyVertexList.
+	/// NodeListLength(nodes) + 1 pointers with the same overflow guard as CopyVertexList.
 	/// </summary>
 	internal unsafe static NativeRecord576** CopyNodeList(NativeRecord576** nodes)
 	{
@@ -3813,7 +3813,7 @@ internal partial class Module1
 		{
 			return CreateEmptyNodeList();
 		}
-		ulong num = hhh14638(nodes);
+		ulong num = NodeListLength(nodes);
 		ulong num2 = num + 1;
 		long size;
 		if (num2 > 2305843009213693951L)
