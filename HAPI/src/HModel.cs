@@ -100,8 +100,7 @@ namespace HAPI {
     public unsafe Expression GetExpression(long index) {
       void* pointer = RT.GetClusterEntry(GetHandle(), IntegerConverter.prune(index));
       ExceptionIxsazo.ThrowIfNull(pointer);
-      Expression e = Expression.FromHandle(pointer);
-      return e;
+      return Expression.FromHandle(pointer);
     }
 
     /// <summary>

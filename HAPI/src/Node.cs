@@ -79,8 +79,7 @@ namespace HAPI {
 		internal unsafe static void* RequireNativeHandle (Node node) {
 			// Null throws here; a node that is not alive throws inside GetNativeHandle.
 			ExceptionIxsazo.ThrowArgumentIsNull (node);
-			void* hnode = node.GetNativeHandle ();
-			return hnode;
+			return node.GetNativeHandle ();
 		}
 		public bool IsAlive () {
 			return Handle.IsAlive();
@@ -424,8 +423,7 @@ namespace HAPI {
 			if ((UInt64) nodePtr == 0) {
 				return null;
 			}
-			Node node = FromNativeHandle (nodePtr);
-			return node;
+			return FromNativeHandle (nodePtr);
 		}
 		
 		// GetParents

@@ -30,8 +30,7 @@ namespace HAPI {
     internal override unsafe void* CreateHandle() {
       void* h = RT.CreateScoreHandle(value);
       ExceptionIxsazo.ThrowIfNull(h);
-      void* retval = h;
-      return retval;
+      return h;
     }
   }
 }

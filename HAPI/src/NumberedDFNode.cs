@@ -21,16 +21,14 @@ namespace HAPI {
       // A negative index means no state matched the value or a native error occurred.
       long index = (long)RT.GetNodeStateForScore(GetNativeHandle(), value);
       ExceptionIxsazo.ThrowIfUnderZero(index);
-      long retval = index;
-      return retval;
+      return index;
     }
 
     public unsafe double GetStateValue(long s) {
       // A negative result throws only if the engine reports an error, so negative state values pass.
       double value = (double)RT.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      double retval = value;
-      return retval;
+      return value;
     }
 
     public unsafe void SetStateValue(long s, double v) {
@@ -42,8 +40,7 @@ namespace HAPI {
       // A negative result throws only if the engine reports an error, so negative quantiles pass.
       double quantile = (double)RT.GetNodeTableScore(GetNativeHandle(), probability);
       ExceptionIxsazo.ThrowIfUnderZero(quantile);
-      double retval = quantile;
-      return retval;
+      return quantile;
     }
   }
 }

@@ -27,8 +27,7 @@ namespace HAPI {
     public static Callbacks.NotifyCallback GetParseErrorCallback(ParseListener parseListener) 
     {
       ParseErrorForwarder i = new ParseErrorForwarder(parseListener);
-      Callbacks.NotifyCallback retval = new Callbacks.NotifyCallback(i.ParseError);
-      return retval;
+      return new Callbacks.NotifyCallback(i.ParseError);
     }
   }
 }

@@ -1,7 +1,7 @@
 // Engine stand-in: the native record and enum types of the engine's entry points. The engine is
 // a native library that is not part of this repository; its objects are opaque blocks of these
 // sizes (see NativeMethods.cs), and its enums carry exactly the numbers of their managed twins in
-// Callbacks/cl.cs, which the bridge casts by value.
+// Callbacks/NativeTypes.cs, which the bridge casts by value.
 using System.Runtime.InteropServices;
 
 namespace BayesNet.Interop

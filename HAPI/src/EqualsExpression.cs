@@ -19,8 +19,7 @@ namespace HAPI
 		/// </summary>
 		public override Expression.Operator GetOperator()
 		{
-			Expression.Operator op = Expression.Operator.H_OPERATOR_EQUALS;
-			return op;
+			return Expression.Operator.H_OPERATOR_EQUALS;
 		}
 	}
 }
