@@ -26,13 +26,11 @@ namespace HAPI
 		{
 			// Every native call goes through here, so a deleted table fails with
 			// ExceptionObjectNotAlive instead of reaching a stale pointer.
-			bool b = nativeHandle.IsAlive();
-			if (!b)
+			if (!nativeHandle.IsAlive())
 			{
 				throw new ExceptionObjectNotAlive();
 			}
-			void* a = nativeHandle.GetPointer();
-			return a;
+			return nativeHandle.GetPointer();
 		}
 
 		/// <summary>
@@ -40,8 +38,7 @@ namespace HAPI
 		/// </summary>
 		public bool IsAlive()
 		{
-			bool b = nativeHandle.IsAlive();
-			return b;
+			return nativeHandle.IsAlive();
 		}
 
 		/// <summary>
@@ -66,19 +63,19 @@ namespace HAPI
 		{
 			
 			ExceptionIxsazo.ThrowIfNull(pointer);
-			Table _this = null;
-			int called_handle = Native.NativeMethods.GetTableObjectId(pointer);
+			Table table = null;
+			int id = Native.NativeMethods.GetTableObjectId(pointer);
 			// An id of -1 means no wrapper has been registered for this pointer.
-			if (called_handle == -1)
+			if (id == -1)
 			{
-				_this = new Table(pointer);
+				table = new Table(pointer);
 			}
 			else
 			{
-				_this = (Table)Core.NativeObjectRegistry.Lookup(called_handle).GetTarget();
+				table = (Table)Core.NativeObjectRegistry.Lookup(id).GetTarget();
 			}
 
-			return _this;
+			return table;
 		}
 
 
@@ -107,25 +104,23 @@ namespace HAPI
 		/// <param name="node2"></param>
 		public unsafe double GetCovariance(long i, ContinuousChanceNode node1, ContinuousChanceNode node2)
 		{
-			bool b;
+			bool anyNull;
 			if (node1 != null)
 			{
-				b = (node2 == null);
+				anyNull = (node2 == null);
 			}
 			else
 			{
-				b = true;
+				anyNull = true;
 			}
-			bool b1 = b;
-			ExceptionIxsazo.ThrowArgumentIsNull(b1);
+			ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
 			// A negative i throws a usage exception in IntegerConverter.prune before the native
 			// call is made.
-			double d1 = Native.NativeMethods.GetTableCovariance(this.GetHandle(), IntegerConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
-			double d = d1;
+			double covariance = Native.NativeMethods.GetTableCovariance(this.GetHandle(), IntegerConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
 			// The native call signals failure through the engine's error state, so it is checked
 			// after the value is read.
 			ExceptionIxsazo.ThrowException();
-			return d;
+			return covariance;
 		}
 
 		/// <summary>
@@ -134,8 +129,7 @@ namespace HAPI
 		public long GetSize()
 		{
 			// Throws if the native size does not fit in a long, that is, above 2^63 - 1.
-			long a = IntegerConverter.prune(GetSizeNative());
-			return a;
+			return IntegerConverter.prune(GetSizeNative());
 		}
 
 		/// <summary>
@@ -143,11 +137,10 @@ namespace HAPI
 		/// </summary>
 		private unsafe ulong GetSizeNative()
 		{
-			ulong a = Native.NativeMethods.GetTableSize(this.GetHandle());
+			ulong size = Native.NativeMethods.GetTableSize(this.GetHandle());
 			// The size is unsigned, so this check is kept only for the engine's error reporting.
-			ExceptionIxsazo.ThrowIfUnderZero(a);
-			ulong a1 = a;
-			return a1;
+			ExceptionIxsazo.ThrowIfUnderZero(size);
+			return size;
 		}
 
 		/// <summary>
@@ -158,22 +151,20 @@ namespace HAPI
 		{
 			// The size is read again on every call, because ReorderNodes or engine changes may
 			// alter the table.
-			ulong a = GetSizeNative();
-			ulong a1 = IntegerConverter.prune(index);
+			ulong size = GetSizeNative();
+			ulong unsignedIndex = IntegerConverter.prune(index);
 			
 			
 			// Valid indexes run from 0 to size - 1; on an empty table every index throws.
-			bool b = a1 >= a;
-			if (b)
+			if (unsignedIndex >= size)
 			{
 				 throw new ExceptionUsage(ErrorMessages.IndexOutOfRange);
 			}
-			float* s = Native.NativeMethods.GetTableData(this.GetHandle());
+			float* data = Native.NativeMethods.GetTableData(this.GetHandle());
 			ExceptionIxsazo.ThrowException();
 			// Entries are 4-byte floats laid out one after another, so entry 3 is 12 bytes past
 			// the start.
-			float s1 = *(float*)((nuint)(nint)s + (nuint)(a1 * (ulong)4));
-			return s1;
+			return *(float*)((nuint)(nint)data + (nuint)(unsignedIndex * (ulong)4));
 		}
 		/// <summary>
 		/// Return the mean in <em>this</em> of the variable (continuous chance node)
@@ -188,10 +179,9 @@ namespace HAPI
 		public unsafe double GetMean(long i, ContinuousChanceNode node)
 		{
 			ExceptionIxsazo.ThrowArgumentIsNull(node);
-			double d = Native.NativeMethods.GetTableMean(this.GetHandle(), IntegerConverter.prune(i), node.GetNativePointer());
+			double mean = Native.NativeMethods.GetTableMean(this.GetHandle(), IntegerConverter.prune(i), node.GetNativePointer());
 			ExceptionIxsazo.ThrowException();
-			double d1 = d;
-			return d1;
+			return mean;
 		}
 
 		/// <summary>
@@ -199,8 +189,7 @@ namespace HAPI
 		/// </summary>
 		public unsafe NodeList GetNodes()
 		{
-			NodeList nodeList = new NodeList(Native.NativeMethods.GetTableNodes(this.GetHandle()));
-			return nodeList;
+			return new NodeList(Native.NativeMethods.GetTableNodes(this.GetHandle()));
 		}
 
 		/// <summary>
@@ -215,10 +204,9 @@ namespace HAPI
 		public unsafe double GetVariance(long i, ContinuousChanceNode node)
 		{
 			ExceptionIxsazo.ThrowArgumentIsNull(node);
-			double d = Native.NativeMethods.GetTableVariance(this.GetHandle(), IntegerConverter.prune(i), node.GetNativePointer());
+			double variance = Native.NativeMethods.GetTableVariance(this.GetHandle(), IntegerConverter.prune(i), node.GetNativePointer());
 			ExceptionIxsazo.ThrowException();
-			double d1 = d;
-			return d1;
+			return variance;
 		}
 
 		/// <summary>
@@ -246,18 +234,17 @@ namespace HAPI
 		/// </summary>
 		public unsafe void SetDataItem(long index, float value)
 		{
-			ulong a = GetSizeNative();
-			ulong a1 = IntegerConverter.prune(index);
+			ulong size = GetSizeNative();
+			ulong unsignedIndex = IntegerConverter.prune(index);
 			// Same range rule as GetDataItem; a negative index has already thrown in prune.
-			bool b = a1 >= a;
-			if (b)
+			if (unsignedIndex >= size)
 			{
 				throw new ExceptionUsage(ErrorMessages.IndexOutOfRange);
 			}
 
-			float* s = Native.NativeMethods.GetTableData(this.GetHandle());
+			float* data = Native.NativeMethods.GetTableData(this.GetHandle());
 			ExceptionIxsazo.ThrowException();
-			*(float*)((nuint)(nint)s + (nuint)(a1 * (ulong)4)) = value;
+			*(float*)((nuint)(nint)data + (nuint)(unsignedIndex * (ulong)4)) = value;
 			// Writing through the raw pointer bypasses the engine, so it has to be told the data
 			// changed.
 			Native.NativeMethods.NotifyTableDataChanged(this.GetHandle());
@@ -269,12 +256,12 @@ namespace HAPI
 		public unsafe void SetAllDataItems(float value)
 		{
 			// When the size is 0 the loop does nothing, but the change notice is still sent.
-			ulong a = GetSizeNative();
-			float* s = Native.NativeMethods.GetTableData(this.GetHandle());
+			ulong size = GetSizeNative();
+			float* data = Native.NativeMethods.GetTableData(this.GetHandle());
 			ExceptionIxsazo.ThrowException();
-			for (ulong i = 0u; i < a; i = i + (ulong)1)
+			for (ulong i = 0u; i < size; i = i + (ulong)1)
 			{
-				*(float*)((nuint)(nint)s + (nuint)(i * (ulong)4)) = value;
+				*(float*)((nuint)(nint)data + (nuint)(i * (ulong)4)) = value;
 			}
 			// One notice after the whole loop instead of one for each entry.
 			Native.NativeMethods.NotifyTableDataChanged(this.GetHandle());
@@ -283,20 +270,18 @@ namespace HAPI
 		public unsafe long GetCGSize()
 		{
 			// Throws through prune if the count exceeds the range of a long.
-			ulong a = Native.NativeMethods.GetTableCGSize(this.GetHandle());
+			ulong size = Native.NativeMethods.GetTableCGSize(this.GetHandle());
 			ExceptionIxsazo.ThrowException();
-			long a1 = IntegerConverter.prune(a);
-			return a1;
+			return IntegerConverter.prune(size);
 		}
 
 		public unsafe double ComputeProbabilityOfInterval(double x, double y)
 		{
 			// The engine decides how x and y bound the interval; this method passes them on
 			// unchanged.
-			double a = Native.NativeMethods.ComputeTableProbabilityOfInterval(this.GetHandle(), x, y);
+			double probability = Native.NativeMethods.ComputeTableProbabilityOfInterval(this.GetHandle(), x, y);
 			ExceptionIxsazo.ThrowException();
-			double a1 = a;
-			return a1;
+			return probability;
 		}
 	}
 }
