@@ -14,10 +14,10 @@ namespace HAPI {
 		/// </summary>
 		public static long prune(ulong i) {
 			long a;
-			// 9223372036854775807 is long.MaxValue (2^63 - 1), the largest ulong that casts to
+			// long.MaxValue (2^63 - 1) is the largest ulong that casts to
 			// long without changing sign.
-			bool a1 = i <= (ulong)9223372036854775807L;
-			if (!a1) {
+			bool inRange = i <= (ulong)long.MaxValue;
+			if (!inRange) {
 				throw new ExceptionUsage(ErrorMessages.ConversionOutOfRange);
 			} else {
 				// The cast is exact here, because the value is known to be in range.
@@ -34,8 +34,8 @@ namespace HAPI {
 		public static ulong prune(long i) {
 			ulong a;
 			// Zero is accepted, so index 0 and size 0 convert.
-			bool a1 = i >= 0L;
-			if (!a1) {
+			bool inRange = i >= 0L;
+			if (!inRange) {
 				throw new ExceptionUsage(ErrorMessages.ConversionOutOfRange);
 			} else {
 				// Exact for any non-negative long.
