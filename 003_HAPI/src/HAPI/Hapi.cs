@@ -269,8 +269,7 @@ namespace HAPI
       Node node = (Node)MemberwiseClone();
       void* ptr = Native.NativeMethods.CloneNode((void*)GetNativePointer());
       Attach(node, ptr);
-      object result = node;
-      return result;
+      return node;
     }
     
     public unsafe bool EvidenceIsEntered()
@@ -303,8 +302,7 @@ namespace HAPI
       void* ptr = Native.NativeMethods.GetFirstNodeAttribute((void*)GetNativePointer());
       AttributeList list = new AttributeList();
       list.AddRange(Attribute.FromNativeList(ptr));
-      IAttributeList result = list;
-      return result;
+      return list;
     }
 
     public unsafe NodeList GetChildren()
@@ -615,8 +613,7 @@ namespace HAPI
       // Negative results are how the native side signals failure for these numeric getters, so
       // they raise instead of being returned.
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      float result = value;
-      return result;
+      return value;
     }
 		
     public unsafe long GetNumberOfStates()
@@ -633,8 +630,7 @@ namespace HAPI
     {
       float value = Native.NativeMethods.GetPropagatedFinding((void*)GetNativePointer(), IntegerConverter.prune(state));
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      float result = value;
-      return result;
+      return value;
     }
 
     public unsafe long GetSampledState()
@@ -651,8 +647,7 @@ namespace HAPI
       // A negative index means no state has that label, which raises instead of returning -1.
       long value = Native.NativeMethods.GetStateIndex((void*)GetNativePointer(), label);
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      long result = value;
-      return result;
+      return value;
     }
     
     public unsafe string GetStateLabel(long state)
@@ -686,24 +681,21 @@ namespace HAPI
     {
       float value = Native.NativeMethods.GetBelief((void*)GetNativePointer(), IntegerConverter.prune(state));
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      float result = value;
-      return result;
+      return value;
     }
     
     public unsafe float GetExpectedUtility(long state)
     {
       float value = Native.NativeMethods.GetExpectedUtility((void*)GetNativePointer(), IntegerConverter.prune(state));
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      float result = value;
-      return result;
+      return value;
     }
     
     public unsafe double GetEntropy()
     {
       double value = Native.NativeMethods.GetEntropy((void*)GetNativePointer());
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      double result = value;
-      return result;
+      return value;
     }
 
     public unsafe double GetMutualInformation(DiscreteNode node)
@@ -712,8 +704,7 @@ namespace HAPI
       ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
       double value = Native.NativeMethods.GetMutualInformation((void*)GetNativePointer(), (void*)node.GetNativePointer());
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      double result = value;
-      return result;
+      return value;
     }
 
     public unsafe void GenerateTable()
@@ -741,8 +732,7 @@ namespace HAPI
     {
       float value = Native.NativeMethods.GetPredictedBelief((void*)GetNativePointer(), IntegerConverter.prune(state), IntegerConverter.prune(time));
       ExceptionIxsazo.ThrowIfUnderZero(value);
-      float result = value;
-      return result;
+      return value;
     }
     
     public unsafe void SetCaseState(long c, long state)
@@ -979,8 +969,7 @@ namespace HAPI
  
     public bool GetBoolean()
     {
-      bool result = value;
-      return result;
+      return value;
     }
     
     public override Operator GetOperator()
@@ -995,8 +984,7 @@ namespace HAPI
       void* ptr = Native.NativeMethods.NewBooleanExpression((value == false)? 0 : 1);
       // A null result means the native expression could not be created.
       ExceptionIxsazo.ThrowIfNull(ptr);
-      void* result = ptr;
-      return result;
+      return ptr;
     }
   }
  

@@ -29,8 +29,7 @@ namespace HAPI
 
         public Node GetNode ()
         {
-            Node result = node;
-            return result;
+            return node;
         }
 
 

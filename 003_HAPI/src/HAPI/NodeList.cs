@@ -59,8 +59,7 @@ namespace HAPI
                 node.GetNativePointer ();
                 handles.Add (node.Handle);
             }
-            List<NativeHandle> result = handles;
-            return result;
+            return handles;
         }
 
 

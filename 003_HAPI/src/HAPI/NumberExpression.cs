@@ -38,8 +38,7 @@ namespace HAPI
 
         public double GetNumber ()
         {
-            double result = value;
-            return result;
+            return value;
         }
 
 

@@ -54,8 +54,7 @@ namespace HAPI
             // turned into an exception.
             long index = NativeMethods.GetNodeStateIndexFromValue (GetNativePointer (), value);
             ExceptionIxsazo.ThrowIfUnderZero (index);
-            long result = index;
-            return result;
+            return index;
         }
 
 
@@ -76,8 +75,7 @@ namespace HAPI
             double value =
                     NativeMethods.GetNodeStateValue (GetNativePointer (), IntegerConverter.prune (s));
             ExceptionIxsazo.ThrowIfUnderZero (value);
-            double result = value;
-            return result;
+            return value;
         }
 
 
@@ -120,8 +118,7 @@ namespace HAPI
             double quantile =
                     NativeMethods.GetNodeQuantile (GetNativePointer (), probability);
             ExceptionIxsazo.ThrowIfUnderZero (quantile);
-            double result = quantile;
-            return result;
+            return quantile;
         }
     }
 }

@@ -65,8 +65,7 @@ namespace HAPI
 			// The check applies to the returned float, so a negative utility may be reported as an
 			// error; change it with care.
 			ExceptionIxsazo.ThrowIfUnderZero(f);
-			float f1 = f;
-			return f1;
+			return f;
 		}
 
 		/// <summary>
@@ -77,8 +76,7 @@ namespace HAPI
 			// A variance is never negative, so the check agrees with the value's range.
 			float f = Native.NativeMethods.GetVarianceOfUtility(this.GetNativePointer());
 			ExceptionIxsazo.ThrowIfUnderZero(f);
-			float f1 = f;
-			return f1;
+			return f;
 		}
 
 		/// <summary>
@@ -89,8 +87,7 @@ namespace HAPI
 			// As in GetExpectedUtility, a negative minimum goes through the same check.
 			float f = Native.NativeMethods.GetMinUtility(this.GetNativePointer());
 			ExceptionIxsazo.ThrowIfUnderZero(f);
-			float f1 = f;
-			return f1;
+			return f;
 		}
 
 		/// <summary>
@@ -101,8 +98,7 @@ namespace HAPI
 			// Same check as for the minimum utility.
 			float f = Native.NativeMethods.GetMaxUtility(this.GetNativePointer());
 			ExceptionIxsazo.ThrowIfUnderZero(f);
-			float f1 = f;
-			return f1;
+			return f;
 		}
 
 		/// <summary>
@@ -113,8 +109,7 @@ namespace HAPI
 			// Same check as the other utility getters.
 			float f = Native.NativeMethods.GetSampledUtility(this.GetNativePointer());
 			ExceptionIxsazo.ThrowIfUnderZero(f);
-			float f1 = f;
-			return f1;
+			return f;
 		}
 
 	}

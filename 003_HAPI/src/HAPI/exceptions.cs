@@ -291,8 +291,7 @@ public class ExceptionIxsazo : System.Exception
         {
             ExceptionIxsazo.ThrowException();
         }
-        string tmp = str;
-        return tmp;
+        return str;
     }
 
     /// <summary>
