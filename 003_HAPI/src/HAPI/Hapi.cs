@@ -41,7 +41,7 @@ namespace HAPI
     /// </summary>
     internal static unsafe void* GetNativePointerOrNull(Node node)
     {
-      void* ptr = (node == null)? (void*)0 : (void*)node.GetNativePointer();    
+      void* ptr = (node == null)? (void*)0 : node.GetNativePointer();    
       return ptr;
     }
     
@@ -98,7 +98,7 @@ namespace HAPI
     
     public unsafe void Delete()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.DeleteNode((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.DeleteNode(GetNativePointer()));
     }
     
     public enum Category : int
@@ -234,13 +234,13 @@ namespace HAPI
     
     public unsafe void SetName(string name)
     {
-      int status = Native.NativeMethods.SetNodeName((void*)GetNativePointer(), name);
+      int status = Native.NativeMethods.SetNodeName(GetNativePointer(), name);
       ExceptionIxsazo.ThrowException(status);
     }
     
     public unsafe string GetName()
     {
-      string status = ExceptionIxsazo.CheckString(Native.NativeMethods.GetNodeName((void*)GetNativePointer()));
+      string status = ExceptionIxsazo.CheckString(Native.NativeMethods.GetNodeName(GetNativePointer()));
       return status;
     }
     
@@ -248,18 +248,18 @@ namespace HAPI
     {
       ExceptionIxsazo.ThrowArgumentIsNull(newParent);
       ExceptionIxsazo.ThrowArgumentNotAlive(!newParent.IsAlive());
-      int status = Native.NativeMethods.AddParent((void*)GetNativePointer(), (void*)newParent.GetNativePointer());
+      int status = Native.NativeMethods.AddParent(GetNativePointer(), newParent.GetNativePointer());
       ExceptionIxsazo.ThrowException(status);
     }
     
     public unsafe void AddToInputs()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.AddToInputs((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.AddToInputs(GetNativePointer()));
     }
     
     public unsafe void AddToOutputs()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.AddToOutputs((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.AddToOutputs(GetNativePointer()));
     }
     
     public unsafe object Clone()
@@ -267,39 +267,39 @@ namespace HAPI
       // MemberwiseClone copies the Handle reference too; Attach then replaces it with a handle for
       // the new native copy, so the clone and the source never share a handle.
       Node node = (Node)MemberwiseClone();
-      void* ptr = Native.NativeMethods.CloneNode((void*)GetNativePointer());
+      void* ptr = Native.NativeMethods.CloneNode(GetNativePointer());
       Attach(node, ptr);
       return node;
     }
     
     public unsafe bool EvidenceIsEntered()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.EvidenceIsEntered((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.EvidenceIsEntered(GetNativePointer()));
       return result;
     }
     
     public unsafe bool EvidenceIsPropagated()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.EvidenceIsPropagated((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.EvidenceIsPropagated(GetNativePointer()));
       return result;
     }
 
     public unsafe bool EvidenceToPropagate()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.EvidenceToPropagate((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.EvidenceToPropagate(GetNativePointer()));
       return result;
     }
 
     public unsafe string GetAttribute(string key)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(key);
-      string result = ExceptionIxsazo.CheckString(Native.NativeMethods.GetNodeAttribute((void*)GetNativePointer(), key));
+      string result = ExceptionIxsazo.CheckString(Native.NativeMethods.GetNodeAttribute(GetNativePointer(), key));
       return result;
     }
 
     public unsafe IAttributeList GetAttributes()
     {
-      void* ptr = Native.NativeMethods.GetFirstNodeAttribute((void*)GetNativePointer());
+      void* ptr = Native.NativeMethods.GetFirstNodeAttribute(GetNativePointer());
       AttributeList list = new AttributeList();
       list.AddRange(Attribute.FromNativeList(ptr));
       return list;
@@ -307,7 +307,7 @@ namespace HAPI
 
     public unsafe NodeList GetChildren()
     {
-      NodeList result = new NodeList(Native.NativeMethods.GetChildren((void*)GetNativePointer()));
+      NodeList result = new NodeList(Native.NativeMethods.GetChildren(GetNativePointer()));
     	return result;
     }
 
@@ -316,7 +316,7 @@ namespace HAPI
       ExceptionIxsazo.ThrowArgumentIsNull(node);
       ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
       NetworkModel.Constraint result;
-      Core.NodeKinds.ConstraintCode constraint = Native.NativeMethods.GetEdgeConstraint((void*)GetNativePointer(), (void*)node.GetNativePointer());
+      Core.NodeKinds.ConstraintCode constraint = Native.NativeMethods.GetEdgeConstraint(GetNativePointer(), node.GetNativePointer());
       // The constraint call returns no status code, so any pending native error is checked
       // separately before the value is cast.
       ExceptionIxsazo.ThrowException();
@@ -330,7 +330,7 @@ namespace HAPI
     /// </summary>
     public unsafe NetworkModel GetHome()
     {
-      void* ptr = Native.NativeMethods.GetHomeClass((void*)GetNativePointer());
+      void* ptr = Native.NativeMethods.GetHomeClass(GetNativePointer());
       NetworkModel result;
       if(ptr != (void*)0)
       {
@@ -338,7 +338,7 @@ namespace HAPI
       }
       else
       {
-        ptr = Native.NativeMethods.GetHomeDomain((void*)GetNativePointer());
+        ptr = Native.NativeMethods.GetHomeDomain(GetNativePointer());
         if(ptr != (void*)0)
         {
           result = (NetworkModel)Core.NativeObjectRegistry.Lookup(Native.NativeMethods.GetRegistryIndex(ptr)).GetOwner();
@@ -354,7 +354,7 @@ namespace HAPI
     public unsafe Class GetHomeClass()
     {
       Class result;
-      void* ptr = Native.NativeMethods.GetHomeClass((void*)GetNativePointer());
+      void* ptr = Native.NativeMethods.GetHomeClass(GetNativePointer());
       if(ptr != (void*)0)
       {
         result = (Class)Core.NativeObjectRegistry.Lookup(Native.NativeMethods.GetRegistryIndex(ptr)).GetOwner();
@@ -369,7 +369,7 @@ namespace HAPI
     public unsafe Domain GetHomeDomain()
     {
       Domain result;
-      void* ptr = Native.NativeMethods.GetHomeDomain((void*)GetNativePointer());
+      void* ptr = Native.NativeMethods.GetHomeDomain(GetNativePointer());
       if(ptr != (void*)0)
       {
         result = (Domain)Core.NativeObjectRegistry.Lookup(Native.NativeMethods.GetRegistryIndex(ptr)).GetOwner();
@@ -383,19 +383,19 @@ namespace HAPI
 
     public unsafe Node GetInstance()
     {
-      Node result = (Node)FromNativePointer(Native.NativeMethods.GetInstance((void*)GetNativePointer()));
+      Node result = FromNativePointer(Native.NativeMethods.GetInstance(GetNativePointer()));
       return result;
     }
     
     public unsafe JunctionTree GetJunctionTree()
     {
-      JunctionTree result = JunctionTree.FromNativePointer(Native.NativeMethods.GetJunctionTree((void*)GetNativePointer()));
+      JunctionTree result = JunctionTree.FromNativePointer(Native.NativeMethods.GetJunctionTree(GetNativePointer()));
       return result;
     }
     
     public unsafe string GetLabel()
     {
-      string result = ExceptionIxsazo.CheckString(Native.NativeMethods.GetLabel((void*)GetNativePointer()));
+      string result = ExceptionIxsazo.CheckString(Native.NativeMethods.GetLabel(GetNativePointer()));
       return result;
     }
     
@@ -406,28 +406,28 @@ namespace HAPI
     public unsafe Node GetMaster()
     {
       Node result;
-      void* ptr = Native.NativeMethods.GetMaster((void*)GetNativePointer());
+      void* ptr = Native.NativeMethods.GetMaster(GetNativePointer());
       if(ptr == (void*)0)
       {
         result = null;
       }
       else
       {
-        result = (Node)FromNativePointer(ptr);
+        result = FromNativePointer(ptr);
       }
       return result;
 	}
     
     public unsafe NodeList GetParents()
     {
-      NodeList result = new NodeList(Native.NativeMethods.GetParents((void*)GetNativePointer()));
+      NodeList result = new NodeList(Native.NativeMethods.GetParents(GetNativePointer()));
       return result;
 	}
     
     public unsafe void SetPosition(IPoint position)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(position);
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetPosition((void*)GetNativePointer(), position.X, position.Y));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetPosition(GetNativePointer(), position.X, position.Y));
     }
     
     /// <summary>
@@ -447,37 +447,37 @@ namespace HAPI
     
     public unsafe NodeList GetSource()
     {
-      NodeList result = new NodeList(Native.NativeMethods.GetSource((void*)GetNativePointer()));
+      NodeList result = new NodeList(Native.NativeMethods.GetSource(GetNativePointer()));
     	return result;
     }
 
     public unsafe bool LikelihoodIsEntered()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.LikelihoodIsEntered((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.LikelihoodIsEntered(GetNativePointer()));
       return result;
     }
     
     public unsafe bool LikelihoodIsPropagated()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.LikelihoodIsPropagated((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.LikelihoodIsPropagated(GetNativePointer()));
       return result;
     }
     
     public unsafe void RemoveFromInputs()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.RemoveFromInputs((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.RemoveFromInputs(GetNativePointer()));
     }
     
     public unsafe void RemoveFromOutputs()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.RemoveFromOutputs((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.RemoveFromOutputs(GetNativePointer()));
     }
     
     public unsafe void RemoveParent(Node parent)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(parent);
       ExceptionIxsazo.ThrowArgumentNotAlive(!parent.IsAlive());
-      int status = Native.NativeMethods.RemoveParent((void*)GetNativePointer(), (void*)parent.GetNativePointer());
+      int status = Native.NativeMethods.RemoveParent(GetNativePointer(), parent.GetNativePointer());
       ExceptionIxsazo.ThrowException(status);
     }
     
@@ -485,14 +485,14 @@ namespace HAPI
     {
       ExceptionIxsazo.ThrowArgumentIsNull(node);
       ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-      int status = Native.NativeMethods.ReverseEdge((void*)GetNativePointer(), (void*)node.GetNativePointer());
+      int status = Native.NativeMethods.ReverseEdge(GetNativePointer(), node.GetNativePointer());
       ExceptionIxsazo.ThrowException(status);
     }
 
     public unsafe void SetAttribute(string key, string value)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(key == null);
-      int status = Native.NativeMethods.SetNodeAttribute((void*)GetNativePointer(), key, value);
+      int status = Native.NativeMethods.SetNodeAttribute(GetNativePointer(), key, value);
       ExceptionIxsazo.ThrowException(status);
     }
 
@@ -504,14 +504,14 @@ namespace HAPI
     public unsafe void SetAttributes(IAttributeList attributes)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(attributes);
-      void* ptr = (void*)GetNativePointer();
+      void* ptr = GetNativePointer();
       foreach(Attribute attribute in attributes)
       {
         ExceptionIxsazo.ThrowArgumentIsNull(attribute == null);
       }
       foreach(Attribute attribute in attributes)
       {
-        ExceptionIxsazo.ThrowException(Native.NativeMethods.SetNodeAttribute((void*)GetNativePointer(), attribute.GetKey(), attribute.GetValue()));
+        ExceptionIxsazo.ThrowException(Native.NativeMethods.SetNodeAttribute(GetNativePointer(), attribute.GetKey(), attribute.GetValue()));
     	}
     }
 
@@ -519,12 +519,12 @@ namespace HAPI
     {
       ExceptionIxsazo.ThrowArgumentIsNull(node);
       ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetEdgeConstraint((void*)GetNativePointer(), (void*)node.GetNativePointer(), (Core.NodeKinds.ConstraintCode)constraint));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetEdgeConstraint(GetNativePointer(), node.GetNativePointer(), (Core.NodeKinds.ConstraintCode)constraint));
     }
     
     public unsafe void SetLabel(string label)
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetLabel((void*)GetNativePointer(), label));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetLabel(GetNativePointer(), label));
     }
 
     public unsafe void SwitchParent(Node oldParent, Node newParent)
@@ -533,7 +533,7 @@ namespace HAPI
       // GetNativePointer.
       ExceptionIxsazo.ThrowArgumentIsNull(oldParent == null || newParent == null);
       ExceptionIxsazo.ThrowArgumentNotAlive(!oldParent.IsAlive() || !newParent.IsAlive());
-      int status = Native.NativeMethods.SwitchParent((void*)GetNativePointer(), (void*)oldParent.GetNativePointer(), (void*)newParent.GetNativePointer());
+      int status = Native.NativeMethods.SwitchParent(GetNativePointer(), oldParent.GetNativePointer(), newParent.GetNativePointer());
       ExceptionIxsazo.ThrowException(status);
     }
     
@@ -547,25 +547,25 @@ namespace HAPI
 
     public unsafe Table GetTable()
     {
-      Table result = Table.GetOrCreate(Native.NativeMethods.GetTable((void*)GetNativePointer()));
+      Table result = Table.GetOrCreate(Native.NativeMethods.GetTable(GetNativePointer()));
     	return result;
     }
     
     public unsafe Node CreateTemporalClone()
     {
-      Node result = (Node)FromNativePointer(Native.NativeMethods.CreateTemporalClone(GetNativePointer()));
+      Node result = FromNativePointer(Native.NativeMethods.CreateTemporalClone(GetNativePointer()));
     	return result;
     }
     
     public unsafe Node GetTemporalClone()
     {
-      Node result = (Node)FromNativePointer(Native.NativeMethods.GetTemporalClone(GetNativePointer()));
+      Node result = FromNativePointer(Native.NativeMethods.GetTemporalClone(GetNativePointer()));
     	return result;
     }
     
     public unsafe Node GetTemporalMaster()
     {
-      Node result = (Node)FromNativePointer(Native.NativeMethods.GetTemporalMaster(GetNativePointer()));
+      Node result = FromNativePointer(Native.NativeMethods.GetTemporalMaster(GetNativePointer()));
     	return result;
     }  
   }
@@ -591,7 +591,7 @@ namespace HAPI
       // constructor has already moved the handle to this wrapper, so the previous wrapper is left
       // detached even if the conversion fails.
       void* ptr = GetNativePointer();
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.ConvertNode((void*)GetNativePointer(), category, subtype));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.ConvertNode(GetNativePointer(), category, subtype));
     }
     
     public override Kind GetKind()
@@ -604,12 +604,12 @@ namespace HAPI
     {
       // State indices and counts pass through IntegerConverter.prune before reaching the native
       // API, which takes a narrower integer than the long exposed here.
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.EnterFinding((void*)GetNativePointer(), IntegerConverter.prune(state), finding));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.EnterFinding(GetNativePointer(), IntegerConverter.prune(state), finding));
     }
 
     public unsafe float GetEnteredFinding(long state)
     {
-      float value = Native.NativeMethods.GetEnteredFinding((void*)GetNativePointer(), IntegerConverter.prune(state));
+      float value = Native.NativeMethods.GetEnteredFinding(GetNativePointer(), IntegerConverter.prune(state));
       // Negative results are how the native side signals failure for these numeric getters, so
       // they raise instead of being returned.
       ExceptionIxsazo.ThrowIfUnderZero(value);
@@ -618,7 +618,7 @@ namespace HAPI
 		
     public unsafe long GetNumberOfStates()
     {
-      long value = Native.NativeMethods.GetNumberOfStates((void*)GetNativePointer());
+      long value = Native.NativeMethods.GetNumberOfStates(GetNativePointer());
       ExceptionIxsazo.ThrowIfUnderZero(value);
       // After the negative check the value is known non-negative, so the cast to ulong cannot
       // wrap.
@@ -628,14 +628,14 @@ namespace HAPI
    
     public unsafe float GetPropagatedFinding(long state)
     {
-      float value = Native.NativeMethods.GetPropagatedFinding((void*)GetNativePointer(), IntegerConverter.prune(state));
+      float value = Native.NativeMethods.GetPropagatedFinding(GetNativePointer(), IntegerConverter.prune(state));
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
 
     public unsafe long GetSampledState()
     {
-      long value = Native.NativeMethods.GetSampledState((void*)GetNativePointer());
+      long value = Native.NativeMethods.GetSampledState(GetNativePointer());
       ExceptionIxsazo.ThrowIfUnderZero(value);
       long result = IntegerConverter.prune((ulong)value);
       return result;
@@ -645,55 +645,55 @@ namespace HAPI
     {
       ExceptionIxsazo.ThrowArgumentIsNull(label);
       // A negative index means no state has that label, which raises instead of returning -1.
-      long value = Native.NativeMethods.GetStateIndex((void*)GetNativePointer(), label);
+      long value = Native.NativeMethods.GetStateIndex(GetNativePointer(), label);
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
     
     public unsafe string GetStateLabel(long state)
     {
-      string result = ExceptionIxsazo.CheckString(Native.NativeMethods.GetStateLabel((void*)GetNativePointer(), IntegerConverter.prune(state)));
+      string result = ExceptionIxsazo.CheckString(Native.NativeMethods.GetStateLabel(GetNativePointer(), IntegerConverter.prune(state)));
       return result;
     }
     
     public unsafe void RetractFindings()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.RetractFindings((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.RetractFindings(GetNativePointer()));
     }
     
     public unsafe void SelectState(long state)
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SelectState((void*)GetNativePointer(), IntegerConverter.prune(state)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SelectState(GetNativePointer(), IntegerConverter.prune(state)));
     }
 
     public unsafe void SetNumberOfStates(long newNumber)
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetNumberOfStates((void*)GetNativePointer(), IntegerConverter.prune(newNumber)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetNumberOfStates(GetNativePointer(), IntegerConverter.prune(newNumber)));
     }
     
     public unsafe void SetStateLabel(long state, string newLabel)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(newLabel);
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetStateLabel((void*)GetNativePointer(), IntegerConverter.prune(state), newLabel));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetStateLabel(GetNativePointer(), IntegerConverter.prune(state), newLabel));
     }
     
     public unsafe float GetBelief(long state)
     {
-      float value = Native.NativeMethods.GetBelief((void*)GetNativePointer(), IntegerConverter.prune(state));
+      float value = Native.NativeMethods.GetBelief(GetNativePointer(), IntegerConverter.prune(state));
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
     
     public unsafe float GetExpectedUtility(long state)
     {
-      float value = Native.NativeMethods.GetExpectedUtility((void*)GetNativePointer(), IntegerConverter.prune(state));
+      float value = Native.NativeMethods.GetExpectedUtility(GetNativePointer(), IntegerConverter.prune(state));
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
     
     public unsafe double GetEntropy()
     {
-      double value = Native.NativeMethods.GetEntropy((void*)GetNativePointer());
+      double value = Native.NativeMethods.GetEntropy(GetNativePointer());
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
@@ -702,14 +702,14 @@ namespace HAPI
     {
       ExceptionIxsazo.ThrowArgumentIsNull(node);
       ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-      double value = Native.NativeMethods.GetMutualInformation((void*)GetNativePointer(), (void*)node.GetNativePointer());
+      double value = Native.NativeMethods.GetMutualInformation(GetNativePointer(), node.GetNativePointer());
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
 
     public unsafe void GenerateTable()
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.GenerateTable((void*)GetNativePointer()));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.GenerateTable(GetNativePointer()));
     }
   	
     /// <summary>
@@ -718,42 +718,42 @@ namespace HAPI
     public unsafe void ComputeExplanationData(long x, DiscreteNode Y, long y, long maxSubsetSize)
     {
       ExceptionIxsazo.ThrowArgumentIsNull(Y);
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.ComputeExplanationData((void*)GetNativePointer(), IntegerConverter.prune(x), (void*)Y.GetNativePointer(), IntegerConverter.prune(y), IntegerConverter.prune(maxSubsetSize)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.ComputeExplanationData(GetNativePointer(), IntegerConverter.prune(x), Y.GetNativePointer(), IntegerConverter.prune(y), IntegerConverter.prune(maxSubsetSize)));
     }
 
     public unsafe void ComputeExplanationData(long state, long maxSubsetSize)
     {
       // Passing a null node and state 0 selects the form of explanation data that uses only this
       // node's state.
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.ComputeExplanationData((void*)GetNativePointer(), IntegerConverter.prune(state), (void*)0, 0, IntegerConverter.prune(maxSubsetSize)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.ComputeExplanationData(GetNativePointer(), IntegerConverter.prune(state), (void*)0, 0, IntegerConverter.prune(maxSubsetSize)));
     }
 
     public unsafe float GetPredictedBelief(long state, long time)
     {
-      float value = Native.NativeMethods.GetPredictedBelief((void*)GetNativePointer(), IntegerConverter.prune(state), IntegerConverter.prune(time));
+      float value = Native.NativeMethods.GetPredictedBelief(GetNativePointer(), IntegerConverter.prune(state), IntegerConverter.prune(time));
       ExceptionIxsazo.ThrowIfUnderZero(value);
       return value;
     }
     
     public unsafe void SetCaseState(long c, long state)
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetCaseState((void*)GetNativePointer(), IntegerConverter.prune(c), IntegerConverter.prune(state)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.SetCaseState(GetNativePointer(), IntegerConverter.prune(c), IntegerConverter.prune(state)));
     }
 
     public unsafe void UnsetCase(long c)
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.UnsetCase((void*)GetNativePointer(), IntegerConverter.prune(c)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.UnsetCase(GetNativePointer(), IntegerConverter.prune(c)));
     }
 
     public unsafe bool CaseIsSet(long c)
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.CaseIsSet((void*)GetNativePointer(), IntegerConverter.prune(c)));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.CaseIsSet(GetNativePointer(), IntegerConverter.prune(c)));
       return result;
     }
     
     public unsafe long GetCaseState(long c)
     {
-      long value = Native.NativeMethods.GetCaseState((void*)GetNativePointer(), IntegerConverter.prune(c));
+      long value = Native.NativeMethods.GetCaseState(GetNativePointer(), IntegerConverter.prune(c));
       ExceptionIxsazo.ThrowIfUnderZero(value);
       long result = IntegerConverter.prune((ulong)value);
       return result;
@@ -787,31 +787,31 @@ namespace HAPI
     
     public unsafe bool HasExperienceTable()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.HasExperienceTable((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.HasExperienceTable(GetNativePointer()));
       return result;
     }
 
     public unsafe Table GetExperienceTable()
     {
-      Table result = Table.GetOrCreate(Native.NativeMethods.GetExperienceTable((void*)GetNativePointer()));
+      Table result = Table.GetOrCreate(Native.NativeMethods.GetExperienceTable(GetNativePointer()));
     	return result;
     }
     
     public unsafe bool HasFadingTable()
     {
-      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.HasFadingTable((void*)GetNativePointer()));
+      bool result = ExceptionIxsazo.CheckBoolean(Native.NativeMethods.HasFadingTable(GetNativePointer()));
       return result;
     }
     
     public unsafe Table GetFadingTable()
     {
-      Table result = Table.GetOrCreate(Native.NativeMethods.GetFadingTable((void*)GetNativePointer()));
+      Table result = Table.GetOrCreate(Native.NativeMethods.GetFadingTable(GetNativePointer()));
     	return result;
     }
     
     public unsafe void ComputeSensitivityData(long state)
     {
-      ExceptionIxsazo.ThrowException(Native.NativeMethods.ComputeSensitivityData((void*)GetNativePointer(), IntegerConverter.prune(state)));
+      ExceptionIxsazo.ThrowException(Native.NativeMethods.ComputeSensitivityData(GetNativePointer(), IntegerConverter.prune(state)));
     }
   }
 
@@ -868,13 +868,13 @@ namespace HAPI
     
     public unsafe NodeList GetRequisiteParents()
     {
-      NodeList result = new NodeList(Native.NativeMethods.GetRequisiteParents((void*)GetNativePointer()));
+      NodeList result = new NodeList(Native.NativeMethods.GetRequisiteParents(GetNativePointer()));
       return result;
     }
     
     public unsafe NodeList GetRequisiteAncestors()
     {
-      NodeList result = new NodeList(Native.NativeMethods.GetRequisiteAncestors((void*)GetNativePointer()));
+      NodeList result = new NodeList(Native.NativeMethods.GetRequisiteAncestors(GetNativePointer()));
       return result;
     }
   }
