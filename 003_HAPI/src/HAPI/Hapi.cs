@@ -590,7 +590,6 @@ namespace HAPI
       // ConvertNode then changes the native node's category and subtype in place; the base
       // constructor has already moved the handle to this wrapper, so the previous wrapper is left
       // detached even if the conversion fails.
-      void* ptr = GetNativePointer();
       ExceptionIxsazo.ThrowException(Native.NativeMethods.ConvertNode(GetNativePointer(), category, subtype));
     }
     
