@@ -135,7 +135,7 @@ namespace HAPI
 		public unsafe double GetBeta(ContinuousChanceNode parent, long i)
 		{
 			// The parent is checked for null first, because GetNativeHandle is called on it below.
-			ExceptionIxsazo.ThrowArgumentIsNull((object)parent);
+			ExceptionIxsazo.ThrowArgumentIsNull(parent);
 			// The condition is negated, so this raises only when the parent is no longer alive.
 			ExceptionIxsazo.ThrowArgumentNotAlive(!parent.IsAlive());
 			// The parent's handle is passed with this node's, so the value belongs to this

@@ -44,8 +44,8 @@ namespace HAPI
 
 		public unsafe DataSet(string csvStringOrFileName, char separator, ParseListener parseListener)
 		{
-			ExceptionIxsazo.ThrowArgumentIsNull((object)csvStringOrFileName);
-			ExceptionIxsazo.ThrowArgumentIsNull((object)parseListener);
+			ExceptionIxsazo.ThrowArgumentIsNull(csvStringOrFileName);
+			ExceptionIxsazo.ThrowArgumentIsNull(parseListener);
 			// The listener is turned into a native callback before parsing, so parse errors are
 			// reported through it while the CSV is read.
 			Callbacks.NotifyCallback parseErrorCallback = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
@@ -282,7 +282,7 @@ namespace HAPI
 		/// </param>
 		public unsafe void SaveAsCSV(String fileName, char delimiter)
 		{
-			ExceptionIxsazo.ThrowArgumentIsNull((object)fileName);
+			ExceptionIxsazo.ThrowArgumentIsNull(fileName);
 			// The file name is null-checked above, because it goes straight to native code, which
 			// writes the file.
 			ExceptionIxsazo.ThrowException(NativeBridge.AddDataSetValue(GetNativeHandle(), fileName, delimiter));

@@ -47,7 +47,7 @@ namespace HAPI
         public Node GetInput(Node formalInput)
         {
             // The null check must precede IsAlive, which would otherwise dereference null.
-            ExceptionIxsazo.ThrowArgumentIsNull((object) formalInput);
+            ExceptionIxsazo.ThrowArgumentIsNull(formalInput);
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             Node a;
             unsafe {
@@ -76,7 +76,7 @@ namespace HAPI
         }
         public Node GetOutput(Node output)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object) output);
+            ExceptionIxsazo.ThrowArgumentIsNull(output);
             ExceptionIxsazo.ThrowArgumentNotAlive(!output.IsAlive());
             Node a;
             unsafe {
@@ -122,7 +122,7 @@ namespace HAPI
         /// </summary>
         public void SubstituteClass(Class newClass)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object) newClass);
+            ExceptionIxsazo.ThrowArgumentIsNull(newClass);
             ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe {
                 ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetTableEvidence(GetNativeHandle(), newClass.GetNativeHandle()));
@@ -133,7 +133,7 @@ namespace HAPI
         /// </summary>
         public void UnsetInput(Node formalInput)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object) formalInput);
+            ExceptionIxsazo.ThrowArgumentIsNull(formalInput);
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe {
                 ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeEvidence(GetNativeHandle(), formalInput.GetNativeHandle()));

@@ -17,7 +17,7 @@ namespace HAPI
         public LabelExpression(string label)
         {
             // An empty label passes this check; only null is rejected.
-            ExceptionIxsazo.ThrowArgumentIsNull((object) label);
+            ExceptionIxsazo.ThrowArgumentIsNull(label);
             value = label;
         }
         /// <summary>

@@ -29,7 +29,7 @@ namespace HAPI
         /// </summary>
         public void ReorderStates(string[] order)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object) order);
+            ExceptionIxsazo.ThrowArgumentIsNull(order);
             unsafe {
                 ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
             }

@@ -71,7 +71,7 @@ namespace HAPI {
 		internal unsafe static void* NativeHandleOrZero (Node node) {
 			// Passing null yields a null pointer, for native calls whose node argument is
 			// optional.
-			return (node == null) ? null : (void*)(node.GetNativeHandle());
+			return (node == null) ? null : node.GetNativeHandle();
 		}
 
 		// Native handle getter (with exceptions)

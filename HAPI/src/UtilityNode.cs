@@ -37,7 +37,7 @@ namespace HAPI
 		/// Wraps an existing native utility node instead of creating one.
 		/// </summary>
 		internal unsafe UtilityNode( void* nativeHandle )
-			: base( ( void* )nativeHandle )
+			: base( nativeHandle )
 		{
 		}
 
