@@ -1,3 +1,5 @@
+using BayesNet.Interop;
+
 namespace SOLRIFEN
 {
     /// <summary>
@@ -41,7 +43,7 @@ namespace SOLRIFEN
         {
             // The native layer takes the boolean as an int, so true maps to 1 and false to 0.
             int v = value == false ? 0 : 1;
-            void* expression = hhh15926.hhh6758.hhh11740(v);
+            void* expression = NativeBridge.AllocateBuffer(v);
             // If the native layer fails to allocate the expression it returns null, which is
             // turned into an exception here.
             ExceptionIxsazo.ThrowIfNull((expression));

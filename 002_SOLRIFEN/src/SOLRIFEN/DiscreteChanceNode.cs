@@ -1,3 +1,5 @@
+using BayesNet.Interop;
+
 namespace SOLRIFEN
 {
     /// <summary>
@@ -59,7 +61,7 @@ namespace SOLRIFEN
             // CheckBoolean raises the pending native error when one is reported, so false means
             // only that the node has no experience table.
             bool result = ExceptionIxsazo.CheckBoolean(
-            (    hhh15926.hhh6758.hhh9990(GetSelf()))); 
+            (    NativeBridge.GetNodeIndexInOwner(GetSelf()))); 
             return result;
         }
 
@@ -73,8 +75,8 @@ namespace SOLRIFEN
         {
             // Table.hhh9046 receives the native result directly, so a missing experience table is
             // handled there.
-            Table table = Table.hhh9046(hhh15926.hhh6758.
-                hhh6108(GetSelf()));
+            Table table = Table.hhh9046(NativeBridge.
+                GetTableHeaderHandle(GetSelf()));
             return table;
         }
 
@@ -87,8 +89,8 @@ namespace SOLRIFEN
         /// a fading table.</exception>
         public unsafe bool HasFadingTable()
         {
-            bool result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.
-                hhh7875(GetSelf()));
+            bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.
+                GetNodeTypeCode(GetSelf()));
             return result;
         }
 
@@ -100,8 +102,8 @@ namespace SOLRIFEN
         /// table.</exception>
         public unsafe Table GetFadingTable()
         {
-            Table table = Table.hhh9046(hhh15926.hhh6758.
-                hhh8186(GetSelf()));
+            Table table = Table.hhh9046(NativeBridge.
+                GetTableFooterHandle(GetSelf()));
             return table;
         }
 
@@ -114,7 +116,7 @@ namespace SOLRIFEN
         public unsafe void ComputeSensitivityData(ulong state)
         {
             // Computes the data inside the native layer; nothing is returned here.
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh5172(
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeValueOutcome(
                 GetSelf(), hhh16791.prune(state)));
         }
 

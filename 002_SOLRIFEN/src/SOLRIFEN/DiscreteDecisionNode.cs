@@ -1,3 +1,5 @@
+using BayesNet.Interop;
+
 namespace SOLRIFEN
 {
     /// <summary>
@@ -58,8 +60,8 @@ namespace SOLRIFEN
     public unsafe NodeList GetRequisiteParents()
     {
         // The parent list is built from a native list on each call; it is not cached.
-        NodeList parents = new NodeList(hhh15926.hhh6758.
-            hhh10408(GetSelf())) ;
+        NodeList parents = new NodeList(NativeBridge.
+            GetNodeSummaryHandle(GetSelf())) ;
         return parents;
     }
 
@@ -73,8 +75,8 @@ namespace SOLRIFEN
     public unsafe NodeList GetRequisiteAncestors()
     {
         // As with GetRequisiteParents, a new NodeList wraps the native result on each call.
-        NodeList ancestors = new NodeList(hhh15926.hhh6758.
-            hhh8111(GetSelf()));
+        NodeList ancestors = new NodeList(NativeBridge.
+            GetNodeNextHandle(GetSelf()));
         return ancestors;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Resources;
+using BayesNet.Interop;
 
 namespace SOLRIFEN
 {
@@ -51,7 +52,7 @@ namespace SOLRIFEN
             // Changes category and type in place on the native node. The handle was taken over in
             // the base constructor.
             ExceptionIxsazo.ThrowException(
-                               hhh15926.hhh6758.hhh12405(GetSelf(), category, type));
+                               NativeBridge.AddNodeOfKind(GetSelf(), category, type));
         }
 
         /// <summary>
@@ -79,7 +80,7 @@ namespace SOLRIFEN
             // Every state index is passed through prune before the native call, as are all other
             // index arguments in this class.
             ExceptionIxsazo.ThrowException(
-                               hhh15926.hhh6758.hhh10075((GetSelf()),
+                               NativeBridge.SetNodeStateWeight((GetSelf()),
                                                         hhh16791.prune(state),
                                                         finding));
         }
@@ -92,7 +93,7 @@ namespace SOLRIFEN
         /// <returns>The finding.</returns>
         public unsafe float GetEnteredFinding(ulong state)
         {
-            float enteredFinding = hhh15926.hhh6758.hhh12344(GetSelf(), 
+            float enteredFinding = NativeBridge.GetNodeStateScore(GetSelf(), 
                 hhh16791.prune(state));
             // Findings, beliefs and the other measures below are never negative, so a negative
             // native result signals an error.
@@ -111,7 +112,7 @@ namespace SOLRIFEN
         {
             // A negative count is the native error signal; it is rejected before the cast to
             // ulong, where it would become a very large number.
-            long count = hhh15926.hhh6758.hhh16480((GetSelf()));
+            long count = NativeBridge.GetNodeSize((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(count);
             ulong numberOfStates = hhh16791.prune((ulong)count);
             return numberOfStates;
@@ -125,7 +126,7 @@ namespace SOLRIFEN
         /// <returns>The finding.</returns>
         public unsafe float GetPropagatedFinding(ulong state)
         {
-            float propagatedFinding = hhh15926.hhh6758.hhh10210((GetSelf()), 
+            float propagatedFinding = NativeBridge.GetNodeValueScore((GetSelf()), 
                 hhh16791.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(propagatedFinding);
             float finding = propagatedFinding;
@@ -140,7 +141,7 @@ namespace SOLRIFEN
         /// cref="ExceptionUnknown">if there is a problem retrieving the state.</exception></returns>
         public unsafe ulong GetSampledState()
         {
-            long sampled = hhh15926.hhh6758.hhh5226((GetSelf()));
+            long sampled = NativeBridge.GetNodeOrderKey((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(sampled);
             // The cast is done only after the sign check, so a value such as -1 can never turn
             // into a huge state index.
@@ -161,7 +162,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(label);
             // A negative index means no state has the label, or another error occurred;
             // ThrowIfUnderZero turns it into an exception.
-            long stateIndex = hhh15926.hhh6758.hhh8422((GetSelf()), label);
+            long stateIndex = NativeBridge.GetNodeIdByName((GetSelf()), label);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
             long index = stateIndex;
             return index;
@@ -177,8 +178,8 @@ namespace SOLRIFEN
         /// <seealso cref="DiscreteNode.GetStateIndex" />
         public unsafe string GetStateLabel(ulong state)
         {
-            string label = ExceptionIxsazo.CheckString((hhh15926.hhh6758
-                    .hhh11850((GetSelf()), hhh16791.prune(state))));
+            string label = ExceptionIxsazo.CheckString((NativeBridge
+                    .GetNodeStateLabel((GetSelf()), hhh16791.prune(state))));
             return label;
         }
 
@@ -190,7 +191,7 @@ namespace SOLRIFEN
         public unsafe void RetractFindings()
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh13202((GetSelf())));
+                                NativeBridge.GetNodeNextOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -203,7 +204,7 @@ namespace SOLRIFEN
         public unsafe void SelectState(ulong state)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh9031((GetSelf()),
+                                NativeBridge.SetNodeOutcomeAt((GetSelf()),
                                         hhh16791.prune(state)));
         }
 
@@ -216,7 +217,7 @@ namespace SOLRIFEN
         public unsafe void SetNumberOfStates(ulong newNumber)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh6590(GetSelf(), 
+                                NativeBridge.GetNodeOutcomeAt(GetSelf(), 
                                     hhh16791.prune(newNumber)));
         }
 
@@ -235,7 +236,7 @@ namespace SOLRIFEN
             // rejected by the native layer.
             ExceptionIxsazo.ThrowArgumentIsNull(newLabel);
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh15000((GetSelf()),
+                                NativeBridge.FindNodeOutcomeByName((GetSelf()),
                                         hhh16791.prune(state), newLabel));
         }
 
@@ -248,7 +249,7 @@ namespace SOLRIFEN
         /// <returns>The belief.</returns>
         public unsafe float GetBelief(ulong state)
         {
-            float stateBelief = hhh15926.hhh6758.hhh14024((GetSelf()), 
+            float stateBelief = NativeBridge.GetNodeStateValue((GetSelf()), 
                 hhh16791.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(stateBelief);
             float belief = stateBelief;
@@ -264,7 +265,7 @@ namespace SOLRIFEN
         /// <returns>The expected utility.</returns>
         public unsafe float GetExpectedUtility(ulong state)
         {
-            float utility = hhh15926.hhh6758.hhh6568(
+            float utility = NativeBridge.GetNodeOutcomeScore(
                 GetSelf(), hhh16791.prune(state));
             // A negative expected utility is treated as an error here, the same as a negative
             // belief.
@@ -279,7 +280,7 @@ namespace SOLRIFEN
         /// <returns>The entropy.</returns>
         public unsafe double GetEntropy()
         {
-            double computedEntropy = hhh15926.hhh6758.hhh12572((GetSelf()));
+            double computedEntropy = NativeBridge.GetNodeTotalScore((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(computedEntropy);
             double entropy = computedEntropy;
             return entropy;
@@ -298,7 +299,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-            double information = hhh15926.hhh6758.hhh12620((GetSelf()), 
+            double information = NativeBridge.GetNodeDistance((GetSelf()), 
                         node.GetSelf());
             ExceptionIxsazo.ThrowIfUnderZero(information);
             double mutualInformation = information;
@@ -312,7 +313,7 @@ namespace SOLRIFEN
         /// </exception>
         public unsafe void GenerateTable()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16006(GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeDefaultOutcome(GetSelf()));
         }
 
         /// <summary>
@@ -333,7 +334,7 @@ namespace SOLRIFEN
             // alive.
             ExceptionIxsazo.ThrowArgumentIsNull(Y);
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh13952((GetSelf()), 
+                                NativeBridge.GetNodePairOutcome((GetSelf()), 
                                         hhh16791.prune(x), Y.GetSelf(),
                                         hhh16791.prune(y),
                                         hhh16791.prune(maxSubsetSize)));
@@ -351,7 +352,7 @@ namespace SOLRIFEN
             // Passing a null node and state 0 asks the native layer for explanation data for
             // evidence only.
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh13952((GetSelf()), 
+                                NativeBridge.GetNodePairOutcome((GetSelf()), 
                                         hhh16791.prune(state),
                                         null, 0ul,
                                         hhh16791.prune(maxSubsetSize)));
@@ -368,7 +369,7 @@ namespace SOLRIFEN
         /// probability.</exception></returns>
         public unsafe float GetPredictedBelief(ulong state, ulong time)
         {
-            float predicted = hhh15926.hhh6758.hhh5482(GetSelf(), 
+            float predicted = NativeBridge.GetNodeStateRatio(GetSelf(), 
                 hhh16791.prune(state), hhh16791.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(predicted);
             float predictedBelief = predicted;
@@ -385,7 +386,7 @@ namespace SOLRIFEN
         public unsafe void SetCaseState(ulong c, ulong state)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh12283((GetSelf()), 
+                                NativeBridge.SetNodeOutcomeRange((GetSelf()), 
                                         hhh16791.prune(c), hhh16791.prune(state)));
         }
 
@@ -397,7 +398,7 @@ namespace SOLRIFEN
         public unsafe void UnsetCase(ulong c)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh10186((GetSelf()), 
+                                NativeBridge.GetNodeOutcomeOf((GetSelf()), 
                                         hhh16791.prune(c)));
         }
 
@@ -410,7 +411,7 @@ namespace SOLRIFEN
         public unsafe bool CaseIsSet(ulong c)
         {
             bool isSet = ExceptionIxsazo.CheckBoolean(
-                    hhh15926.hhh6758.hhh7223(GetSelf(), 
+                    NativeBridge.GetStateIndex(GetSelf(), 
                         hhh16791.prune(c)));
             return isSet;
         }
@@ -426,7 +427,7 @@ namespace SOLRIFEN
         /// case.</exception></returns>
         public unsafe ulong GetCaseState(ulong c)
         {
-            long caseValue = hhh15926.hhh6758.hhh6343((GetSelf()), 
+            long caseValue = NativeBridge.GetNodeStateOrdinal((GetSelf()), 
                 hhh16791.prune(c));
             // A negative value means the case is not set or the call failed, and it is rejected
             // before the unsigned cast.

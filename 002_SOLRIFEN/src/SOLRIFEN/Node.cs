@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using BayesNet.Interop;
 
 namespace SOLRIFEN
 {
@@ -146,7 +147,7 @@ namespace SOLRIFEN
             void* self;
             // The native node is created first; it is attached to this managed object only after
             // creation succeeds.
-            self = hhh15926.hhh6758.hhh15951(
+            self = NativeBridge.CreateNodeOfKind(
                     model.hhh8056(), category, kind, type, 0);
             // Attach links both directions: the managed handle points to the native node and the
             // native node records the handle.
@@ -163,7 +164,7 @@ namespace SOLRIFEN
                 node.handle = new hhh14692.hhh6893(node, self);
                 // Storing the handle's registration in the native node is what lets GetNodeOfSelf
                 // later return this same managed object.
-                hhh15926.hhh6758.hhh15185(node.GetSelf(),
+                NativeBridge.SelectNodeStateAt(node.GetSelf(),
                     hhh14692.hhh12374.hhh13455(node.handle));
             }
         }
@@ -195,7 +196,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13199(GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcome(GetSelf()));
         }
 
         /// <summary>
@@ -219,7 +220,7 @@ namespace SOLRIFEN
 
             // An index of -1 means no managed wrapper is registered yet; any other value finds the
             // wrapper created earlier.
-            index = hhh15926.hhh6758.hhh5986(self);
+            index = NativeBridge.GetNodeStateCount(self);
             if (index != -1)
             {
                 // Returning the registered object keeps one managed wrapper per native node, so
@@ -231,17 +232,17 @@ namespace SOLRIFEN
             // Dispatch is on category, then kind, then type. Each combination not listed below
             // raises an error instead of producing a wrong subclass.
             hhh14692.hhh5070.hhh14451 category;
-            if ((category = hhh15926.hhh6758.hhh10198(self)) == hhh14692.hhh5070.hhh14451.hhh12688)
+            if ((category = NativeBridge.GetNodeCategory(self)) == hhh14692.hhh5070.hhh14451.hhh12688)
             {
                 // In the function category, one kind maps to the plain FunctionNode; the discrete
                 // kind continues on to the state type.
-                if ((kind = hhh15926.hhh6758.hhh14093(self)) == hhh14692.hhh5070.hhh9831.hhh18047)
+                if ((kind = NativeBridge.GetNodeKind(self)) == hhh14692.hhh5070.hhh9831.hhh18047)
                 {
                     newNode = new FunctionNode(self);
                 }
                 else if (kind == hhh14692.hhh5070.hhh9831.hhh6923)
                 {
-                    if ((type = hhh15926.hhh6758.hhh11932(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
                     {
                         newNode = new LabelledDFNode(self);
                     }
@@ -275,9 +276,9 @@ namespace SOLRIFEN
             }
             else if (category == hhh14692.hhh5070.hhh14451.hhh9860)
             {
-                if ((kind = hhh15926.hhh6758.hhh14093(self)) == hhh14692.hhh5070.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) == hhh14692.hhh5070.hhh9831.hhh6923)
                 {
-                    if ((type = hhh15926.hhh6758.hhh11932(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
                     {
                         newNode = new LabelledDCNode(self);
                     }
@@ -314,13 +315,13 @@ namespace SOLRIFEN
             {
                 // Decision nodes exist only in the discrete kind, so any other kind is treated as
                 // an error.
-                if ((kind = hhh15926.hhh6758.hhh14093(self)) != hhh14692.hhh5070.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) != hhh14692.hhh5070.hhh9831.hhh6923)
                 {
                     ExceptionIxsazo.ThrowException();
                     throw new ExceptionError();
                 }
 
-                if ((type = hhh15926.hhh6758.hhh11932(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                if ((type = NativeBridge.GetNodeSubtype(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
                 {
                     newNode = new LabelledDDNode(self);
                 }
@@ -366,7 +367,7 @@ namespace SOLRIFEN
         {
             // A null name is passed straight to the native layer; its result code decides whether
             // an exception is raised.
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh8868(GetSelf(), name));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcomeByName(GetSelf(), name));
         }
 
         /// <summary>
@@ -379,7 +380,7 @@ namespace SOLRIFEN
         /// </returns>
         public unsafe string GetName()
         {
-            string name = ExceptionIxsazo.CheckString((hhh15926.hhh6758.hhh8324(GetSelf())));
+            string name = ExceptionIxsazo.CheckString((NativeBridge.GetNodeName(GetSelf())));
             return name;
         }
 
@@ -403,7 +404,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentNotAlive(!newParent.IsAlive());
             // The native layer rejects nodes from different models and edges that would form a
             // cycle; those failures surface through its result code.
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh14324((GetSelf()), newParent.GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddParentNode((GetSelf()), newParent.GetSelf()));
         }
 
         /// <summary>
@@ -412,7 +413,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void AddToInputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh14000((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeParents((GetSelf())));
         }
 
         /// <summary>
@@ -421,7 +422,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void AddToOutputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh6023((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeChildrenOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -437,7 +438,7 @@ namespace SOLRIFEN
             // MemberwiseClone would share the original's handle, so Attach replaces it with a new
             // handle for the native copy.
             Node thisClone = (Node)MemberwiseClone();
-            void* cloneSelf = hhh15926.hhh6758.hhh8356((GetSelf()));
+            void* cloneSelf = NativeBridge.GetNodeNextSibling((GetSelf()));
             // If the native clone fails and returns null, Attach throws before the clone can be
             // returned.
             Attach(thisClone, cloneSelf);
@@ -454,7 +455,7 @@ namespace SOLRIFEN
         ///          entered in the node.</returns>
         public unsafe bool EvidenceIsEntered()
         {
-            bool entered = ExceptionIxsazo.CheckBoolean((hhh15926.hhh6758.hhh9858((GetSelf()))));
+            bool entered = ExceptionIxsazo.CheckBoolean((NativeBridge.GetNodeParentCount((GetSelf()))));
             return entered;
         }
 
@@ -470,7 +471,7 @@ namespace SOLRIFEN
         ///          been propagated to the node. </returns>
         public unsafe bool EvidenceIsPropagated()
         {
-            bool propagated = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh5386((GetSelf())));
+            bool propagated = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount((GetSelf())));
             return propagated;
         }
 
@@ -490,7 +491,7 @@ namespace SOLRIFEN
         public unsafe bool EvidenceToPropagate()
         {
             bool toPropagate = ExceptionIxsazo.CheckBoolean(
-                    (hhh15926.hhh6758.hhh16885((GetSelf()))));
+                    (NativeBridge.GetNodeDimension((GetSelf()))));
             return toPropagate;
         }
 
@@ -511,7 +512,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(key);
             // CheckString turns a null result into an exception only when the native layer reports
             // an error. Otherwise null means the key has no value.
-            string value = ExceptionIxsazo.CheckString(((hhh15926.hhh6758.hhh7540((GetSelf()), key))));
+            string value = ExceptionIxsazo.CheckString(((NativeBridge.GetNodePropertyValue((GetSelf()), key))));
             return value;
         }
 
@@ -525,7 +526,7 @@ namespace SOLRIFEN
         public unsafe List<Attribute> GetAttributes()
         {
             System.Collections.Generic.List<Attribute> attributes;
-            void* list = hhh15926.hhh6758.hhh15157(GetSelf());
+            void* list = NativeBridge.GetNodeDefinition(GetSelf());
             attributes = Attribute.hhh16395(list);
             return attributes;
         }
@@ -540,7 +541,7 @@ namespace SOLRIFEN
         ///         node.</returns>
         public unsafe NodeList GetChildren()
         {
-            NodeList children = new NodeList(hhh15926.hhh6758.hhh12611(GetSelf()));
+            NodeList children = new NodeList(NativeBridge.GetNodeAttributeHandle(GetSelf()));
             return children;
         }
 
@@ -562,7 +563,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             NetworkModel.Constraint constraint;
             hhh14692.hhh5070.hhh15593 apiConstraint;
-            apiConstraint = hhh15926.hhh6758.hhh15490((GetSelf()), node.GetSelf());
+            apiConstraint = NativeBridge.CompareNodes((GetSelf()), node.GetSelf());
             // The constraint is returned by value, not as a status code, so the native error state
             // must be checked separately before the cast.
             ExceptionIxsazo.ThrowException();
@@ -586,21 +587,21 @@ namespace SOLRIFEN
             NetworkModel home;
             // A node belongs to either a class or a domain. The class is checked first, then the
             // domain.
-            void* homeSelf = hhh15926.hhh6758.hhh7670(GetSelf());
+            void* homeSelf = NativeBridge.GetNodeTablePointer(GetSelf());
             if ((nuint)homeSelf != 0)
             { /* Node is the master in a class. */
                 home = (NetworkModel)
                         hhh14692.hhh12374.hhh13938
-                        (hhh15926.hhh6758.hhh15665(homeSelf)).hhh8881();
+                        (NativeBridge.GetModelCount(homeSelf)).hhh8881();
             }
             else
             {
-                homeSelf = hhh15926.hhh6758.hhh16215(GetSelf());
+                homeSelf = NativeBridge.GetNodeLinkHandle(GetSelf());
                 if ((nuint)homeSelf != 0)
                 {   /* Node is a translated node. */
                     home = (NetworkModel)
                             hhh14692.hhh12374.hhh13938
-                            (hhh15926.hhh6758.hhh15665(homeSelf)).hhh8881();
+                            (NativeBridge.GetModelCount(homeSelf)).hhh8881();
                 }
                 else
                 {   /* Failure? Shouldn't happen. */
@@ -627,11 +628,11 @@ namespace SOLRIFEN
         public unsafe Class GetHomeClass()
         {
             Class homeClass;
-            void* classSelf = hhh15926.hhh6758.hhh7670(GetSelf());
+            void* classSelf = NativeBridge.GetNodeTablePointer(GetSelf());
             if ((nuint)classSelf != 0)
             {
                 homeClass = (Class)hhh14692.hhh12374.hhh13938(
-                        hhh15926.hhh6758.hhh15665(classSelf)).hhh8881();
+                        NativeBridge.GetModelCount(classSelf)).hhh8881();
             }
             else
             {
@@ -652,10 +653,10 @@ namespace SOLRIFEN
             Domain homeDomain;
             // A null domain pointer here is a valid answer (the node belongs to a class) and is
             // not an error.
-            void* domainSelf = hhh15926.hhh6758.hhh16215(GetSelf());
+            void* domainSelf = NativeBridge.GetNodeLinkHandle(GetSelf());
             if ((nuint)domainSelf != 0)
             {
-                homeDomain = (Domain)hhh14692.hhh12374.hhh13938(hhh15926.hhh6758.hhh15665(domainSelf)).hhh8881();
+                homeDomain = (Domain)hhh14692.hhh12374.hhh13938(NativeBridge.GetModelCount(domainSelf)).hhh8881();
             }
             else
             {
@@ -675,7 +676,7 @@ namespace SOLRIFEN
         public unsafe Node GetInstance()
         {
             Node instance = GetNodeOfSelf(
-                    hhh15926.hhh6758.hhh13145(GetSelf()));
+                    NativeBridge.GetNodeBeliefHandle(GetSelf()));
             return instance;
         }
 
@@ -690,7 +691,7 @@ namespace SOLRIFEN
         public unsafe JunctionTree GetJunctionTree()
         {
             JunctionTree junctionTree = JunctionTree.hhh9046(
-                    hhh15926.hhh6758.hhh12435(GetSelf()));
+                    NativeBridge.GetNodeTableHandle(GetSelf()));
             return junctionTree;
         }
 
@@ -705,7 +706,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the label.</returns>
         public unsafe string GetLabel()
         {
-            string label = ExceptionIxsazo.CheckString(hhh15926.hhh6758.hhh13128(GetSelf()));
+            string label = ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription(GetSelf()));
             return label;
         }
 
@@ -720,7 +721,7 @@ namespace SOLRIFEN
         public unsafe Node GetMaster()
         {
             Node master;
-            void* masterSelf = hhh15926.hhh6758.hhh7976(GetSelf());
+            void* masterSelf = NativeBridge.GetNodeMetadataHandle(GetSelf());
             // Having no master is a normal result here; without this check GetNodeOfSelf would
             // treat the null as an error.
             if ((nuint)masterSelf == 0)
@@ -744,7 +745,7 @@ namespace SOLRIFEN
         ///          node.</returns>
         public unsafe NodeList GetParents()
         {
-            NodeList parents = new NodeList(hhh15926.hhh6758.hhh13677(GetSelf()));
+            NodeList parents = new NodeList(NativeBridge.GetNodeEvidenceHandle(GetSelf()));
             return parents;
         }
 
@@ -761,7 +762,7 @@ namespace SOLRIFEN
             // Point is a value type, so this argument check cannot catch a missing position.
             ExceptionIxsazo.ThrowArgumentIsNull(position);
             ExceptionIxsazo.ThrowException(
-            hhh15926.hhh6758.hhh12961((GetSelf()), position.X, position.Y));
+            NativeBridge.FindNodeByIndexPair((GetSelf()), position.X, position.Y));
         }
 
         /// <summary>
@@ -794,7 +795,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the set of sources.</returns>
         public unsafe NodeList GetSource()
         {
-            NodeList source = new NodeList(hhh15926.hhh6758.hhh6512(GetSelf()));
+            NodeList source = new NodeList(NativeBridge.GetNodeValueHandle(GetSelf()));
             return source;
         }
 
@@ -808,7 +809,7 @@ namespace SOLRIFEN
         public unsafe bool LikelihoodIsEntered()
         {
             bool entered = ExceptionIxsazo.CheckBoolean(
-                    hhh15926.hhh6758.hhh12985(GetSelf()));
+                    NativeBridge.GetNodeValueCount(GetSelf()));
             return entered;
         }
 
@@ -822,7 +823,7 @@ namespace SOLRIFEN
         public unsafe bool LikelihoodIsPropagated()
         {
             bool propagated = ExceptionIxsazo.CheckBoolean(
-                    hhh15926.hhh6758.hhh17241((GetSelf())));
+                    NativeBridge.GetNodeStateTotal((GetSelf())));
             return propagated;
         }
 
@@ -833,7 +834,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void RemoveFromInputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh10532((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeParentOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -843,7 +844,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void RemoveFromOutputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh14417((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeChildOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -861,7 +862,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(parent);
             ExceptionIxsazo.ThrowArgumentNotAlive(!parent.IsAlive());
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh8333((GetSelf()), parent.GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetNodeDependency((GetSelf()), parent.GetSelf()));
         }
 
         /// <summary>
@@ -879,7 +880,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh14307((GetSelf()),
+                                NativeBridge.AddNodeDependency((GetSelf()),
                                         node.GetSelf()));
         }
         /// <summary>
@@ -896,7 +897,7 @@ namespace SOLRIFEN
         {
             // The key is checked for null before the native call.
             ExceptionIxsazo.ThrowArgumentIsNull(key == null);
-            ExceptionIxsazo.ThrowException((hhh15926.hhh6758.hhh5666((GetSelf()), key, value)));
+            ExceptionIxsazo.ThrowException((NativeBridge.LookupNodeStateByName((GetSelf()), key, value)));
         }
         /// <summary>
         /// Sets attributes according to the attributes in the specified list. Every attribute of
@@ -921,7 +922,7 @@ namespace SOLRIFEN
             foreach (Attribute attribute in attributes)
             {
             ExceptionIxsazo.ThrowException(
-                    hhh15926.hhh6758.hhh5666((GetSelf()), attribute.GetKey(),
+                    NativeBridge.LookupNodeStateByName((GetSelf()), attribute.GetKey(),
                             attribute.GetValue()));
             }
         }
@@ -943,7 +944,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh7065((GetSelf()),
+                                NativeBridge.AddNodeRelation((GetSelf()),
                                         node.GetSelf(),
                                             (hhh14692.hhh5070.hhh15593)constraint));
         }
@@ -958,7 +959,7 @@ namespace SOLRIFEN
         ///          if there is a problem with setting the label.</param>
         public unsafe void SetLabel(String label)
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15889((GetSelf()), label));
+            ExceptionIxsazo.ThrowException(NativeBridge.FindNodeByName((GetSelf()), label));
         }
 
         /// <summary>
@@ -982,7 +983,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(oldParent == null || newParent == null);
             ExceptionIxsazo.ThrowArgumentNotAlive(!oldParent.IsAlive() || !newParent.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh12265((GetSelf()),
+                                NativeBridge.ConnectNodesWithin((GetSelf()),
                                         oldParent.GetSelf(), 
                                             newParent.GetSelf()));
         }
@@ -998,7 +999,7 @@ namespace SOLRIFEN
         {
             Model model;
 
-            void* modelSelf = hhh15926.hhh6758.hhh12449(GetSelf());
+            void* modelSelf = NativeBridge.GetNodeClusterHandle(GetSelf());
             model = Model.hhh9046(modelSelf);
             return model;
         }
@@ -1013,7 +1014,7 @@ namespace SOLRIFEN
         ///     if an error occurs retrieving the table of the node.</exception></returns>
         public unsafe Table GetTable()
         {
-            Table table = Table.hhh9046(hhh15926.hhh6758.hhh12224(GetSelf()));
+            Table table = Table.hhh9046(NativeBridge.GetNodeOwnerHandle(GetSelf()));
             return table;
         }
 
@@ -1029,7 +1030,7 @@ namespace SOLRIFEN
         {
             // The native call returns null on failure, and GetNodeOfSelf turns that into an
             // exception.
-            Node temporalClone = GetNodeOfSelf(hhh15926.hhh6758.hhh13453(GetSelf()));
+            Node temporalClone = GetNodeOfSelf(NativeBridge.GetNodeBackHandle(GetSelf()));
             return temporalClone;
         }
 
@@ -1045,7 +1046,7 @@ namespace SOLRIFEN
         {
             // A null pointer from the native layer is passed to GetNodeOfSelf, which raises the
             // pending native error instead of returning null.
-            Node temporalClone = GetNodeOfSelf(hhh15926.hhh6758.hhh9468(GetSelf()));
+            Node temporalClone = GetNodeOfSelf(NativeBridge.GetNodeFrontHandle(GetSelf()));
             return temporalClone;
         }
 
@@ -1059,7 +1060,7 @@ namespace SOLRIFEN
         ///     if an error occurs while retrieving the temporal master.</exception></returns>
         public unsafe Node GetTemporalMaster()
         {
-            Node temporalMaster = GetNodeOfSelf(hhh15926.hhh6758.hhh5546(GetSelf()));
+            Node temporalMaster = GetNodeOfSelf(NativeBridge.GetNodeLinkedHandle(GetSelf()));
             return temporalMaster;
         }
     }
