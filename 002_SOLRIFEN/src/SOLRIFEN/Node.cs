@@ -15,7 +15,7 @@ namespace SOLRIFEN
         /// Wrapper state that ties this managed object to its native node; every native call goes
         /// through it, and GetSelf checks it is still alive first.
         /// </summary>
-        internal hhh14692.hhh6893 handle;
+        internal Callbacks.ObjectHandle handle;
 
         /// <summary>
         /// Enumeration of the different categories of a node.
@@ -79,14 +79,14 @@ namespace SOLRIFEN
             // A node whose native counterpart has been deleted keeps its managed object, so
             // liveness must be checked before every native call.
             void* self;
-            bool alive = handle.hhh14524();
+            bool alive = handle.IsAlive();
             if (!alive)
             {
                 throw new ExceptionObjectNotAlive();
             }
             // The pointer is read only after the liveness check, so a stale pointer is never
             // handed to the native layer.
-            self = handle.hhh15790();
+            self = handle.GetPointer();
             return self;
         }
 
@@ -125,7 +125,7 @@ namespace SOLRIFEN
         /// </returns>
         public bool IsAlive()
         {
-            bool alive = handle.hhh14524();
+            bool alive = handle.IsAlive();
             return alive;
         }
 
@@ -137,7 +137,7 @@ namespace SOLRIFEN
         /// <param name="category">The category of the new node.</param>
         /// <param name="kind">The kind of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal unsafe Node(NetworkModel model, hhh14692.hhh5070.hhh14451 category, hhh14692.hhh5070.hhh9831 kind, hhh14692.hhh5070.hhh10293 type)
+        internal unsafe Node(NetworkModel model, Callbacks.Constants.hhh14451 category, Callbacks.Constants.hhh9831 kind, Callbacks.Constants.hhh10293 type)
         {
             // The model is checked for null and liveness before creation, so the native layer
             // never receives a missing or dead model.
@@ -161,11 +161,11 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowIfNull(self);
             {
                 // The handle must be assigned before the next line, because GetSelf reads it.
-                node.handle = new hhh14692.hhh6893(node, self);
+                node.handle = new Callbacks.ObjectHandle(node, self);
                 // Storing the handle's registration in the native node is what lets GetNodeOfSelf
                 // later return this same managed object.
                 NativeBridge.SelectNodeStateAt(node.GetSelf(),
-                    hhh14692.hhh12374.hhh13455(node.handle));
+                    Callbacks.HandleRegistry.Register(node.handle));
             }
         }
 
@@ -178,16 +178,16 @@ namespace SOLRIFEN
         /// Used when an existing node is converted to another subclass: the new object takes over
         /// the handle of the old one.
         /// </summary>
-        internal unsafe Node(hhh14692.hhh6893 id)  /* CreateFromId */
+        internal unsafe Node(Callbacks.ObjectHandle id)  /* CreateFromId */
         {
             // The previous managed owner of the handle is detached and given a handle with a null
             // pointer. From then on only the new object refers to the native node.
-            Node node = (Node)id.hhh8881();
-            node.handle = new hhh14692.hhh6893(node, (void*)0);
+            Node node = (Node)id.GetOwner();
+            node.handle = new Callbacks.ObjectHandle(node, (void*)0);
             handle = id;
             // The handle is repointed to this object, so later lookups from the native side
             // resolve to the converted node.
-            handle.hhh5582(this);
+            handle.SetOwner(this);
         }
 
 
@@ -205,8 +205,8 @@ namespace SOLRIFEN
         /// </summary>
         internal static unsafe Node GetNodeOfSelf(void* self)
         {
-            hhh14692.hhh5070.hhh10293 type;
-            hhh14692.hhh5070.hhh9831 kind;
+            Callbacks.Constants.hhh10293 type;
+            Callbacks.Constants.hhh9831 kind;
             // A null pointer here means the preceding native call failed, so the pending native
             // error is raised.
             if ((nuint)self == 0)
@@ -225,36 +225,36 @@ namespace SOLRIFEN
             {
                 // Returning the registered object keeps one managed wrapper per native node, so
                 // user data and identity stay the same.
-                newNode = (Node)hhh14692.hhh12374.hhh13938(index).hhh8881();
+                newNode = (Node)Callbacks.HandleRegistry.Lookup(index).GetOwner();
                 return newNode;
             }
 
             // Dispatch is on category, then kind, then type. Each combination not listed below
             // raises an error instead of producing a wrong subclass.
-            hhh14692.hhh5070.hhh14451 category;
-            if ((category = NativeBridge.GetNodeCategory(self)) == hhh14692.hhh5070.hhh14451.hhh12688)
+            Callbacks.Constants.hhh14451 category;
+            if ((category = NativeBridge.GetNodeCategory(self)) == Callbacks.Constants.hhh14451.hhh12688)
             {
                 // In the function category, one kind maps to the plain FunctionNode; the discrete
                 // kind continues on to the state type.
-                if ((kind = NativeBridge.GetNodeKind(self)) == hhh14692.hhh5070.hhh9831.hhh18047)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.hhh9831.hhh18047)
                 {
                     newNode = new FunctionNode(self);
                 }
-                else if (kind == hhh14692.hhh5070.hhh9831.hhh6923)
+                else if (kind == Callbacks.Constants.hhh9831.hhh6923)
                 {
-                    if ((type = NativeBridge.GetNodeSubtype(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.hhh10293.hhh11306)
                     {
                         newNode = new LabelledDFNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh17218)
+                    else if (type == Callbacks.Constants.hhh10293.hhh17218)
                     {
                         newNode = new BooleanDFNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh15401)
+                    else if (type == Callbacks.Constants.hhh10293.hhh15401)
                     {
                         newNode = new NumberedDFNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh33)
+                    else if (type == Callbacks.Constants.hhh10293.hhh33)
                     {
                         newNode = new IntervalDFNode(self);
                     }
@@ -270,27 +270,27 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh13180)
+            else if (category == Callbacks.Constants.hhh14451.hhh13180)
             {
                 newNode = new InstanceNode(self);
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh9860)
+            else if (category == Callbacks.Constants.hhh14451.hhh9860)
             {
-                if ((kind = NativeBridge.GetNodeKind(self)) == hhh14692.hhh5070.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.hhh9831.hhh6923)
                 {
-                    if ((type = NativeBridge.GetNodeSubtype(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.hhh10293.hhh11306)
                     {
                         newNode = new LabelledDCNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh17218)
+                    else if (type == Callbacks.Constants.hhh10293.hhh17218)
                     {
                         newNode = new BooleanDCNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh15401)
+                    else if (type == Callbacks.Constants.hhh10293.hhh15401)
                     {
                         newNode = new NumberedDCNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh33)
+                    else if (type == Callbacks.Constants.hhh10293.hhh33)
                     {
                         newNode = new IntervalDCNode(self);
                     }
@@ -300,7 +300,7 @@ namespace SOLRIFEN
                         throw new ExceptionError();
                     }
                 }
-                else if (kind == hhh14692.hhh5070.hhh9831.hhh13121)
+                else if (kind == Callbacks.Constants.hhh9831.hhh13121)
                 {
                     newNode = new ContinuousChanceNode(self);
                 }
@@ -311,29 +311,29 @@ namespace SOLRIFEN
                 }
 
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh17085)
+            else if (category == Callbacks.Constants.hhh14451.hhh17085)
             {
                 // Decision nodes exist only in the discrete kind, so any other kind is treated as
                 // an error.
-                if ((kind = NativeBridge.GetNodeKind(self)) != hhh14692.hhh5070.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) != Callbacks.Constants.hhh9831.hhh6923)
                 {
                     ExceptionIxsazo.ThrowException();
                     throw new ExceptionError();
                 }
 
-                if ((type = NativeBridge.GetNodeSubtype(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.hhh10293.hhh11306)
                 {
                     newNode = new LabelledDDNode(self);
                 }
-                else if (type == hhh14692.hhh5070.hhh10293.hhh17218)  
+                else if (type == Callbacks.Constants.hhh10293.hhh17218)  
                 {
                     newNode = new BooleanDDNode(self);
                 }
-                else if (type == hhh14692.hhh5070.hhh10293.hhh15401)  
+                else if (type == Callbacks.Constants.hhh10293.hhh15401)  
                 {
                     newNode = new NumberedDDNode(self);
                 }
-                else if (type == hhh14692.hhh5070.hhh10293.hhh33)  
+                else if (type == Callbacks.Constants.hhh10293.hhh33)  
                 {
                     newNode = new IntervalDDNode(self);
                 }
@@ -343,7 +343,7 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh8811)
+            else if (category == Callbacks.Constants.hhh14451.hhh8811)
             {
                 newNode = new UtilityNode(self);
             }
@@ -562,7 +562,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             NetworkModel.Constraint constraint;
-            hhh14692.hhh5070.hhh15593 apiConstraint;
+            Callbacks.Constants.hhh15593 apiConstraint;
             apiConstraint = NativeBridge.CompareNodes((GetSelf()), node.GetSelf());
             // The constraint is returned by value, not as a status code, so the native error state
             // must be checked separately before the cast.
@@ -591,8 +591,8 @@ namespace SOLRIFEN
             if ((nuint)homeSelf != 0)
             { /* Node is the master in a class. */
                 home = (NetworkModel)
-                        hhh14692.hhh12374.hhh13938
-                        (NativeBridge.GetModelCount(homeSelf)).hhh8881();
+                        Callbacks.HandleRegistry.Lookup
+                        (NativeBridge.GetModelCount(homeSelf)).GetOwner();
             }
             else
             {
@@ -600,8 +600,8 @@ namespace SOLRIFEN
                 if ((nuint)homeSelf != 0)
                 {   /* Node is a translated node. */
                     home = (NetworkModel)
-                            hhh14692.hhh12374.hhh13938
-                            (NativeBridge.GetModelCount(homeSelf)).hhh8881();
+                            Callbacks.HandleRegistry.Lookup
+                            (NativeBridge.GetModelCount(homeSelf)).GetOwner();
                 }
                 else
                 {   /* Failure? Shouldn't happen. */
@@ -631,8 +631,8 @@ namespace SOLRIFEN
             void* classSelf = NativeBridge.GetNodeTablePointer(GetSelf());
             if ((nuint)classSelf != 0)
             {
-                homeClass = (Class)hhh14692.hhh12374.hhh13938(
-                        NativeBridge.GetModelCount(classSelf)).hhh8881();
+                homeClass = (Class)Callbacks.HandleRegistry.Lookup(
+                        NativeBridge.GetModelCount(classSelf)).GetOwner();
             }
             else
             {
@@ -656,7 +656,7 @@ namespace SOLRIFEN
             void* domainSelf = NativeBridge.GetNodeLinkHandle(GetSelf());
             if ((nuint)domainSelf != 0)
             {
-                homeDomain = (Domain)hhh14692.hhh12374.hhh13938(NativeBridge.GetModelCount(domainSelf)).hhh8881();
+                homeDomain = (Domain)Callbacks.HandleRegistry.Lookup(NativeBridge.GetModelCount(domainSelf)).GetOwner();
             }
             else
             {
@@ -773,7 +773,7 @@ namespace SOLRIFEN
         {
             // User data is held by the managed handle and never passed to the native layer, so any
             // object can be stored.
-            Object userData = handle.hhh6253();
+            Object userData = handle.GetUserData();
             return userData;
         }
 
@@ -783,7 +783,7 @@ namespace SOLRIFEN
         /// <param name="data">The new node user data (may be null to remove the data).</param>
         public void SetUserData(Object data)
         {
-            handle.hhh7241(data);
+            handle.SetUserData(data);
         }
 
         /// <summary>
@@ -946,7 +946,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.AddNodeRelation((GetSelf()),
                                         node.GetSelf(),
-                                            (hhh14692.hhh5070.hhh15593)constraint));
+                                            (Callbacks.Constants.hhh15593)constraint));
         }
 
         /// <summary>
