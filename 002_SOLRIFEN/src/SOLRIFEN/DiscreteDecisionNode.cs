@@ -27,8 +27,8 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteDecisionNode(NetworkModel model, Callbacks.Constants.hhh10293 type)
-            : base(model, Callbacks.Constants.hhh14451.hhh17085, type)
+        internal DiscreteDecisionNode(NetworkModel model, Callbacks.Constants.StatusCode type)
+            : base(model, Callbacks.Constants.ModeKind.Value8, type)
         {
         }
 
@@ -47,8 +47,8 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.
         /// </param>
         /// <param name="type">The type of the node.</param>
-        internal DiscreteDecisionNode(Callbacks.ObjectHandle id, Callbacks.Constants.hhh10293 type)
-            : base(id, Callbacks.Constants.hhh14451.hhh17085, type)
+        internal DiscreteDecisionNode(Callbacks.ObjectHandle id, Callbacks.Constants.StatusCode type)
+            : base(id, Callbacks.Constants.ModeKind.Value8, type)
         {
         }
 

@@ -23,8 +23,8 @@ namespace SOLRIFEN
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="category">The category of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteNode(NetworkModel model, Callbacks.Constants.hhh14451 category, Callbacks.Constants.hhh10293 type)
-            : base(model, category, Callbacks.Constants.hhh9831.hhh6923, type)
+        internal DiscreteNode(NetworkModel model, Callbacks.Constants.ModeKind category, Callbacks.Constants.StatusCode type)
+            : base(model, category, Callbacks.Constants.ResultKind.Value0, type)
         {
         }
 
@@ -44,7 +44,7 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.</param>
         /// <param name="category">The category of the node.</param>
         /// <param name="type">The type of the node.</param>
-        internal unsafe DiscreteNode(Callbacks.ObjectHandle id, Callbacks.Constants.hhh14451 category, Callbacks.Constants.hhh10293 type)
+        internal unsafe DiscreteNode(Callbacks.ObjectHandle id, Callbacks.Constants.ModeKind category, Callbacks.Constants.StatusCode type)
             : base(id)
         {
             // This call fails if the handle is not alive, before the native conversion runs.

@@ -137,7 +137,7 @@ namespace SOLRIFEN
         /// <param name="category">The category of the new node.</param>
         /// <param name="kind">The kind of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal unsafe Node(NetworkModel model, Callbacks.Constants.hhh14451 category, Callbacks.Constants.hhh9831 kind, Callbacks.Constants.hhh10293 type)
+        internal unsafe Node(NetworkModel model, Callbacks.Constants.ModeKind category, Callbacks.Constants.ResultKind kind, Callbacks.Constants.StatusCode type)
         {
             // The model is checked for null and liveness before creation, so the native layer
             // never receives a missing or dead model.
@@ -205,8 +205,8 @@ namespace SOLRIFEN
         /// </summary>
         internal static unsafe Node GetNodeOfSelf(void* self)
         {
-            Callbacks.Constants.hhh10293 type;
-            Callbacks.Constants.hhh9831 kind;
+            Callbacks.Constants.StatusCode type;
+            Callbacks.Constants.ResultKind kind;
             // A null pointer here means the preceding native call failed, so the pending native
             // error is raised.
             if ((nuint)self == 0)
@@ -231,30 +231,30 @@ namespace SOLRIFEN
 
             // Dispatch is on category, then kind, then type. Each combination not listed below
             // raises an error instead of producing a wrong subclass.
-            Callbacks.Constants.hhh14451 category;
-            if ((category = NativeBridge.GetNodeCategory(self)) == Callbacks.Constants.hhh14451.hhh12688)
+            Callbacks.Constants.ModeKind category;
+            if ((category = NativeBridge.GetNodeCategory(self)) == Callbacks.Constants.ModeKind.Value5)
             {
                 // In the function category, one kind maps to the plain FunctionNode; the discrete
                 // kind continues on to the state type.
-                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.hhh9831.hhh18047)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.ResultKind.ValueMinus1A)
                 {
                     newNode = new FunctionNode(self);
                 }
-                else if (kind == Callbacks.Constants.hhh9831.hhh6923)
+                else if (kind == Callbacks.Constants.ResultKind.Value0)
                 {
-                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
                     {
                         newNode = new LabelledDFNode(self);
                     }
-                    else if (type == Callbacks.Constants.hhh10293.hhh17218)
+                    else if (type == Callbacks.Constants.StatusCode.Value31)
                     {
                         newNode = new BooleanDFNode(self);
                     }
-                    else if (type == Callbacks.Constants.hhh10293.hhh15401)
+                    else if (type == Callbacks.Constants.StatusCode.Value32)
                     {
                         newNode = new NumberedDFNode(self);
                     }
-                    else if (type == Callbacks.Constants.hhh10293.hhh33)
+                    else if (type == Callbacks.Constants.StatusCode.Value33)
                     {
                         newNode = new IntervalDFNode(self);
                     }
@@ -270,27 +270,27 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == Callbacks.Constants.hhh14451.hhh13180)
+            else if (category == Callbacks.Constants.ModeKind.Value6)
             {
                 newNode = new InstanceNode(self);
             }
-            else if (category == Callbacks.Constants.hhh14451.hhh9860)
+            else if (category == Callbacks.Constants.ModeKind.Value7)
             {
-                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.ResultKind.Value0)
                 {
-                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
                     {
                         newNode = new LabelledDCNode(self);
                     }
-                    else if (type == Callbacks.Constants.hhh10293.hhh17218)
+                    else if (type == Callbacks.Constants.StatusCode.Value31)
                     {
                         newNode = new BooleanDCNode(self);
                     }
-                    else if (type == Callbacks.Constants.hhh10293.hhh15401)
+                    else if (type == Callbacks.Constants.StatusCode.Value32)
                     {
                         newNode = new NumberedDCNode(self);
                     }
-                    else if (type == Callbacks.Constants.hhh10293.hhh33)
+                    else if (type == Callbacks.Constants.StatusCode.Value33)
                     {
                         newNode = new IntervalDCNode(self);
                     }
@@ -300,7 +300,7 @@ namespace SOLRIFEN
                         throw new ExceptionError();
                     }
                 }
-                else if (kind == Callbacks.Constants.hhh9831.hhh13121)
+                else if (kind == Callbacks.Constants.ResultKind.Value1)
                 {
                     newNode = new ContinuousChanceNode(self);
                 }
@@ -311,29 +311,29 @@ namespace SOLRIFEN
                 }
 
             }
-            else if (category == Callbacks.Constants.hhh14451.hhh17085)
+            else if (category == Callbacks.Constants.ModeKind.Value8)
             {
                 // Decision nodes exist only in the discrete kind, so any other kind is treated as
                 // an error.
-                if ((kind = NativeBridge.GetNodeKind(self)) != Callbacks.Constants.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) != Callbacks.Constants.ResultKind.Value0)
                 {
                     ExceptionIxsazo.ThrowException();
                     throw new ExceptionError();
                 }
 
-                if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.hhh10293.hhh11306)
+                if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
                 {
                     newNode = new LabelledDDNode(self);
                 }
-                else if (type == Callbacks.Constants.hhh10293.hhh17218)  
+                else if (type == Callbacks.Constants.StatusCode.Value31)  
                 {
                     newNode = new BooleanDDNode(self);
                 }
-                else if (type == Callbacks.Constants.hhh10293.hhh15401)  
+                else if (type == Callbacks.Constants.StatusCode.Value32)  
                 {
                     newNode = new NumberedDDNode(self);
                 }
-                else if (type == Callbacks.Constants.hhh10293.hhh33)  
+                else if (type == Callbacks.Constants.StatusCode.Value33)  
                 {
                     newNode = new IntervalDDNode(self);
                 }
@@ -343,7 +343,7 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == Callbacks.Constants.hhh14451.hhh8811)
+            else if (category == Callbacks.Constants.ModeKind.Value9)
             {
                 newNode = new UtilityNode(self);
             }
@@ -562,7 +562,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             NetworkModel.Constraint constraint;
-            Callbacks.Constants.hhh15593 apiConstraint;
+            Callbacks.Constants.LevelKind apiConstraint;
             apiConstraint = NativeBridge.CompareNodes((GetSelf()), node.GetSelf());
             // The constraint is returned by value, not as a status code, so the native error state
             // must be checked separately before the cast.
@@ -946,7 +946,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.AddNodeRelation((GetSelf()),
                                         node.GetSelf(),
-                                            (Callbacks.Constants.hhh15593)constraint));
+                                            (Callbacks.Constants.LevelKind)constraint));
         }
 
         /// <summary>
