@@ -117,7 +117,7 @@ namespace SOLRIFEN
         {
             // Computes the data inside the native layer; nothing is returned here.
             ExceptionIxsazo.ThrowException(NativeBridge.GetNodeValueOutcome(
-                GetSelf(), hhh16791.prune(state)));
+                GetSelf(), IntegerConverter.prune(state)));
         }
 
     }

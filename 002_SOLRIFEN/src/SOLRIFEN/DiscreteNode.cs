@@ -81,7 +81,7 @@ namespace SOLRIFEN
             // index arguments in this class.
             ExceptionIxsazo.ThrowException(
                                NativeBridge.SetNodeStateWeight((GetSelf()),
-                                                        hhh16791.prune(state),
+                                                        IntegerConverter.prune(state),
                                                         finding));
         }
 
@@ -94,7 +94,7 @@ namespace SOLRIFEN
         public unsafe float GetEnteredFinding(ulong state)
         {
             float enteredFinding = NativeBridge.GetNodeStateScore(GetSelf(), 
-                hhh16791.prune(state));
+                IntegerConverter.prune(state));
             // Findings, beliefs and the other measures below are never negative, so a negative
             // native result signals an error.
             ExceptionIxsazo.ThrowIfUnderZero(enteredFinding);
@@ -114,7 +114,7 @@ namespace SOLRIFEN
             // ulong, where it would become a very large number.
             long count = NativeBridge.GetNodeSize((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(count);
-            ulong numberOfStates = hhh16791.prune((ulong)count);
+            ulong numberOfStates = IntegerConverter.prune((ulong)count);
             return numberOfStates;
         }
 
@@ -127,7 +127,7 @@ namespace SOLRIFEN
         public unsafe float GetPropagatedFinding(ulong state)
         {
             float propagatedFinding = NativeBridge.GetNodeValueScore((GetSelf()), 
-                hhh16791.prune(state));
+                IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(propagatedFinding);
             float finding = propagatedFinding;
             return finding;
@@ -145,7 +145,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowIfUnderZero(sampled);
             // The cast is done only after the sign check, so a value such as -1 can never turn
             // into a huge state index.
-            ulong sampledState = hhh16791.prune((ulong)(sampled));
+            ulong sampledState = IntegerConverter.prune((ulong)(sampled));
             return sampledState;
         }
 
@@ -179,7 +179,7 @@ namespace SOLRIFEN
         public unsafe string GetStateLabel(ulong state)
         {
             string label = ExceptionIxsazo.CheckString((NativeBridge
-                    .GetNodeStateLabel((GetSelf()), hhh16791.prune(state))));
+                    .GetNodeStateLabel((GetSelf()), IntegerConverter.prune(state))));
             return label;
         }
 
@@ -205,7 +205,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.SetNodeOutcomeAt((GetSelf()),
-                                        hhh16791.prune(state)));
+                                        IntegerConverter.prune(state)));
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.GetNodeOutcomeAt(GetSelf(), 
-                                    hhh16791.prune(newNumber)));
+                                    IntegerConverter.prune(newNumber)));
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(newLabel);
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.FindNodeOutcomeByName((GetSelf()),
-                                        hhh16791.prune(state), newLabel));
+                                        IntegerConverter.prune(state), newLabel));
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace SOLRIFEN
         public unsafe float GetBelief(ulong state)
         {
             float stateBelief = NativeBridge.GetNodeStateValue((GetSelf()), 
-                hhh16791.prune(state));
+                IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(stateBelief);
             float belief = stateBelief;
             return belief;
@@ -266,7 +266,7 @@ namespace SOLRIFEN
         public unsafe float GetExpectedUtility(ulong state)
         {
             float utility = NativeBridge.GetNodeOutcomeScore(
-                GetSelf(), hhh16791.prune(state));
+                GetSelf(), IntegerConverter.prune(state));
             // A negative expected utility is treated as an error here, the same as a negative
             // belief.
             ExceptionIxsazo.ThrowIfUnderZero(utility);
@@ -335,9 +335,9 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(Y);
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.GetNodePairOutcome((GetSelf()), 
-                                        hhh16791.prune(x), Y.GetSelf(),
-                                        hhh16791.prune(y),
-                                        hhh16791.prune(maxSubsetSize)));
+                                        IntegerConverter.prune(x), Y.GetSelf(),
+                                        IntegerConverter.prune(y),
+                                        IntegerConverter.prune(maxSubsetSize)));
         }
 
         /// <summary>
@@ -353,9 +353,9 @@ namespace SOLRIFEN
             // evidence only.
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.GetNodePairOutcome((GetSelf()), 
-                                        hhh16791.prune(state),
+                                        IntegerConverter.prune(state),
                                         null, 0ul,
-                                        hhh16791.prune(maxSubsetSize)));
+                                        IntegerConverter.prune(maxSubsetSize)));
         }
         /// <summary>
         /// Interpret the node as a node in a temporal network (a sequence of network models
@@ -370,7 +370,7 @@ namespace SOLRIFEN
         public unsafe float GetPredictedBelief(ulong state, ulong time)
         {
             float predicted = NativeBridge.GetNodeStateRatio(GetSelf(), 
-                hhh16791.prune(state), hhh16791.prune(time));
+                IntegerConverter.prune(state), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(predicted);
             float predictedBelief = predicted;
             return predictedBelief;
@@ -387,7 +387,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.SetNodeOutcomeRange((GetSelf()), 
-                                        hhh16791.prune(c), hhh16791.prune(state)));
+                                        IntegerConverter.prune(c), IntegerConverter.prune(state)));
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowException(
                                 NativeBridge.GetNodeOutcomeOf((GetSelf()), 
-                                        hhh16791.prune(c)));
+                                        IntegerConverter.prune(c)));
         }
 
         /// <summary>
@@ -412,7 +412,7 @@ namespace SOLRIFEN
         {
             bool isSet = ExceptionIxsazo.CheckBoolean(
                     NativeBridge.GetStateIndex(GetSelf(), 
-                        hhh16791.prune(c)));
+                        IntegerConverter.prune(c)));
             return isSet;
         }
 
@@ -428,11 +428,11 @@ namespace SOLRIFEN
         public unsafe ulong GetCaseState(ulong c)
         {
             long caseValue = NativeBridge.GetNodeStateOrdinal((GetSelf()), 
-                hhh16791.prune(c));
+                IntegerConverter.prune(c));
             // A negative value means the case is not set or the call failed, and it is rejected
             // before the unsigned cast.
             ExceptionIxsazo.ThrowIfUnderZero(caseValue);
-            ulong caseState = hhh16791.prune((ulong)(caseValue));
+            ulong caseState = IntegerConverter.prune((ulong)(caseValue));
             return caseState;
         }
     }
