@@ -15,7 +15,7 @@ namespace SOLRIFEN
         /// <param name="boolean">the boolean value</param>
         public BooleanExpression(bool boolean) : base()
         {
-            // The value is kept in managed memory; a native expression is made only when hhh14502
+            // The value is kept in managed memory; a native expression is made only when CreateHandle
             // is called.
             value = boolean;
         }
@@ -39,7 +39,7 @@ namespace SOLRIFEN
             return result;
         }
 
-        internal override unsafe void* hhh14502()  /* makeExpressionObject */
+        internal override unsafe void* CreateHandle()  /* makeExpressionObject */
         {
             // The native layer takes the boolean as an int, so true maps to 1 and false to 0.
             int v = value == false ? 0 : 1;

@@ -73,9 +73,9 @@ namespace SOLRIFEN
         /// <exception cref = "ExceptionUnknown" >if there is a problem retrieving the table.</exception>
         public unsafe Table GetExperienceTable()
         {
-            // Table.hhh9046 receives the native result directly, so a missing experience table is
+            // Table.GetOrWrap receives the native result directly, so a missing experience table is
             // handled there.
-            Table table = Table.hhh9046(NativeBridge.
+            Table table = Table.GetOrWrap(NativeBridge.
                 GetTableHeaderHandle(GetSelf()));
             return table;
         }
@@ -102,7 +102,7 @@ namespace SOLRIFEN
         /// table.</exception>
         public unsafe Table GetFadingTable()
         {
-            Table table = Table.hhh9046(NativeBridge.
+            Table table = Table.GetOrWrap(NativeBridge.
                 GetTableFooterHandle(GetSelf()));
             return table;
         }

@@ -148,7 +148,7 @@ namespace SOLRIFEN
             // The native node is created first; it is attached to this managed object only after
             // creation succeeds.
             self = NativeBridge.CreateNodeOfKind(
-                    model.hhh8056(), category, kind, type, 0);
+                    model.GetNativeHandle(), category, kind, type, 0);
             // Attach links both directions: the managed handle points to the native node and the
             // native node records the handle.
             Attach(this, self);
@@ -527,7 +527,7 @@ namespace SOLRIFEN
         {
             System.Collections.Generic.List<Attribute> attributes;
             void* list = NativeBridge.GetNodeDefinition(GetSelf());
-            attributes = Attribute.hhh16395(list);
+            attributes = Attribute.GetList(list);
             return attributes;
         }
 
@@ -690,7 +690,7 @@ namespace SOLRIFEN
         ///          if there is a problem retrieving the junction tree.</returns>
         public unsafe JunctionTree GetJunctionTree()
         {
-            JunctionTree junctionTree = JunctionTree.hhh9046(
+            JunctionTree junctionTree = JunctionTree.FromNativeHandle(
                     NativeBridge.GetNodeTableHandle(GetSelf()));
             return junctionTree;
         }
@@ -1000,7 +1000,7 @@ namespace SOLRIFEN
             Model model;
 
             void* modelSelf = NativeBridge.GetNodeClusterHandle(GetSelf());
-            model = Model.hhh9046(modelSelf);
+            model = Model.FromHandle(modelSelf);
             return model;
         }
 
@@ -1014,7 +1014,7 @@ namespace SOLRIFEN
         ///     if an error occurs retrieving the table of the node.</exception></returns>
         public unsafe Table GetTable()
         {
-            Table table = Table.hhh9046(NativeBridge.GetNodeOwnerHandle(GetSelf()));
+            Table table = Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetSelf()));
             return table;
         }
 
