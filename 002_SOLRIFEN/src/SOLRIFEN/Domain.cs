@@ -461,8 +461,7 @@ public class Domain : NetworkModel, System.ICloneable
     // cast to ulong so an error code never turns into a huge positive count.
     long retval = NativeApi.DomainMethods.GetConcurrencyLevel(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -552,8 +551,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetGrainSize(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -625,16 +623,14 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetMaxNumberOfEMIterations(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   public unsafe ulong GetMaxNumberOfSeparators()
   {
     long retval = NativeApi.DomainMethods.GetMaxNumberOfSeparators(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -672,8 +668,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetNumberOfCases(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -715,8 +710,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetMaxSeparatorSize(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -855,8 +849,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetNBFineTuneIterationsLimit(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -876,8 +869,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetEMConcurrencyLevel(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   unsafe bool LikelihoodIsPropagated()
@@ -895,8 +887,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.NewCase(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   /// <summary>
@@ -1161,8 +1152,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetNumberOfMAPConfigurations(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   public unsafe double GetProbabilityOfMAPConfiguration(ulong index)
@@ -1176,8 +1166,7 @@ public class Domain : NetworkModel, System.ICloneable
   {
     long retval = NativeApi.DomainMethods.GetNumberOfExplanations(this.GetPointer());
     ExceptionIxsazo.ThrowIfUnderZero(retval);
-    ulong retval2 = SizeConverter.prune((ulong)retval);
-    return retval2;
+    return SizeConverter.prune((ulong)retval);
   }
 
   public unsafe NodeList GetExplanation(ulong rank)
@@ -1208,8 +1197,7 @@ public class Domain : NetworkModel, System.ICloneable
     {
         long retval = NativeApi.DomainMethods.GetDBNWindowOffset(this.GetPointer());
         ExceptionIxsazo.ThrowIfUnderZero(retval);
-        ulong retval2 = SizeConverter.prune((ulong)retval);
-        return retval2;
+        return SizeConverter.prune((ulong)retval);
     }
 
     public unsafe void MoveDBNWindow(ulong delta)
