@@ -26,8 +26,7 @@ namespace SOLRIFEN
         /// <returns>the boolean value</returns>
         public bool GetBoolean()
         {
-            bool result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -35,8 +34,7 @@ namespace SOLRIFEN
         /// </summary>
         public override Operator GetOperator()
         {
-            Operator result = Operator.H_OPERATOR_BOOLEAN;
-            return result;
+            return Operator.H_OPERATOR_BOOLEAN;
         }
 
         internal override unsafe void* CreateHandle()  /* makeExpressionObject */

@@ -14,8 +14,7 @@ namespace SOLRIFEN
         public override Node.Category GetCategory()
         {
             // The category is constant for this subclass and is not read from the native node.
-            Node.Category category = Node.Category.H_CATEGORY_CHANCE;
-            return category;
+            return Node.Category.H_CATEGORY_CHANCE;
         }
 
         /// <summary>
@@ -60,9 +59,8 @@ namespace SOLRIFEN
         {
             // CheckBoolean raises the pending native error when one is reported, so false means
             // only that the node has no experience table.
-            bool result = ExceptionIxsazo.CheckBoolean(
+            return ExceptionIxsazo.CheckBoolean(
             (    NativeBridge.GetNodeIndexInOwner(GetSelf()))); 
-            return result;
         }
 
         /// <summary>
@@ -75,9 +73,8 @@ namespace SOLRIFEN
         {
             // Table.GetOrWrap receives the native result directly, so a missing experience table is
             // handled there.
-            Table table = Table.GetOrWrap(NativeBridge.
+            return Table.GetOrWrap(NativeBridge.
                 GetTableHeaderHandle(GetSelf()));
-            return table;
         }
 
         /// <summary>
@@ -89,9 +86,8 @@ namespace SOLRIFEN
         /// a fading table.</exception>
         public unsafe bool HasFadingTable()
         {
-            bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.
                 GetNodeTypeCode(GetSelf()));
-            return result;
         }
 
         /// <summary>
@@ -102,9 +98,8 @@ namespace SOLRIFEN
         /// table.</exception>
         public unsafe Table GetFadingTable()
         {
-            Table table = Table.GetOrWrap(NativeBridge.
+            return Table.GetOrWrap(NativeBridge.
                 GetTableFooterHandle(GetSelf()));
-            return table;
         }
 
         /// <summary>

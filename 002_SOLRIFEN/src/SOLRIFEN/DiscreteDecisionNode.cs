@@ -18,8 +18,7 @@ namespace SOLRIFEN
         public override Node.Category GetCategory()
         {
             // The category is constant for decision nodes and is not queried from the native node.
-            Node.Category category = Node.Category.H_CATEGORY_DECISION;
-            return category;
+            return Node.Category.H_CATEGORY_DECISION;
         }
 
         /// <summary>
@@ -60,9 +59,8 @@ namespace SOLRIFEN
     public unsafe NodeList GetRequisiteParents()
     {
         // The parent list is built from a native list on each call; it is not cached.
-        NodeList parents = new NodeList(NativeBridge.
+        return new NodeList(NativeBridge.
             GetNodeSummaryHandle(GetSelf())) ;
-        return parents;
     }
 
         /// <summary>
@@ -75,9 +73,8 @@ namespace SOLRIFEN
     public unsafe NodeList GetRequisiteAncestors()
     {
         // As with GetRequisiteParents, a new NodeList wraps the native result on each call.
-        NodeList ancestors = new NodeList(NativeBridge.
+        return new NodeList(NativeBridge.
             GetNodeNextHandle(GetSelf()));
-        return ancestors;
     }
 }
 }

@@ -14,8 +14,7 @@ namespace SOLRIFEN
         public override Node.Category GetCategory()
         {
             // The category is constant and needs no native call.
-            Node.Category category = Node.Category.H_CATEGORY_FUNCTION;
-            return category;
+            return Node.Category.H_CATEGORY_FUNCTION;
         }
 
         /// <summary>

@@ -62,8 +62,7 @@ namespace SOLRIFEN
         /// <seealso cref="DiscreteNode.GetNumberOfStates"/>
         public override Node.Kind GetKind()
         {
-            Node.Kind kind = Node.Kind.H_KIND_DISCRETE;
-            return kind;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         /// <summary>
@@ -98,8 +97,7 @@ namespace SOLRIFEN
             // Findings, beliefs and the other measures below are never negative, so a negative
             // native result signals an error.
             ExceptionIxsazo.ThrowIfUnderZero(enteredFinding);
-            float finding = enteredFinding;
-            return finding;
+            return enteredFinding;
         }
 
         /// <summary>
@@ -114,8 +112,7 @@ namespace SOLRIFEN
             // ulong, where it would become a very large number.
             long count = NativeBridge.GetNodeSize((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(count);
-            ulong numberOfStates = IntegerConverter.prune((ulong)count);
-            return numberOfStates;
+            return IntegerConverter.prune((ulong)count);
         }
 
         /// <summary>
@@ -129,8 +126,7 @@ namespace SOLRIFEN
             float propagatedFinding = NativeBridge.GetNodeValueScore((GetSelf()), 
                 IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(propagatedFinding);
-            float finding = propagatedFinding;
-            return finding;
+            return propagatedFinding;
         }
 
         /// <summary>
@@ -145,8 +141,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowIfUnderZero(sampled);
             // The cast is done only after the sign check, so a value such as -1 can never turn
             // into a huge state index.
-            ulong sampledState = IntegerConverter.prune((ulong)(sampled));
-            return sampledState;
+            return IntegerConverter.prune((ulong)(sampled));
         }
 
         /// <summary>
@@ -164,8 +159,7 @@ namespace SOLRIFEN
             // ThrowIfUnderZero turns it into an exception.
             long stateIndex = NativeBridge.GetNodeIdByName((GetSelf()), label);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
-            long index = stateIndex;
-            return index;
+            return stateIndex;
         }
 
         /// <summary>
@@ -178,9 +172,8 @@ namespace SOLRIFEN
         /// <seealso cref="DiscreteNode.GetStateIndex" />
         public unsafe string GetStateLabel(ulong state)
         {
-            string label = ExceptionIxsazo.CheckString((NativeBridge
+            return ExceptionIxsazo.CheckString((NativeBridge
                     .GetNodeStateLabel((GetSelf()), IntegerConverter.prune(state))));
-            return label;
         }
 
         /// <summary>
@@ -252,8 +245,7 @@ namespace SOLRIFEN
             float stateBelief = NativeBridge.GetNodeStateValue((GetSelf()), 
                 IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(stateBelief);
-            float belief = stateBelief;
-            return belief;
+            return stateBelief;
         }
 
         /// <summary>
@@ -270,8 +262,7 @@ namespace SOLRIFEN
             // A negative expected utility is treated as an error here, the same as a negative
             // belief.
             ExceptionIxsazo.ThrowIfUnderZero(utility);
-            float expectedUtility = utility;
-            return expectedUtility;
+            return utility;
         }
 
         /// <summary>
@@ -282,8 +273,7 @@ namespace SOLRIFEN
         {
             double computedEntropy = NativeBridge.GetNodeTotalScore((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(computedEntropy);
-            double entropy = computedEntropy;
-            return entropy;
+            return computedEntropy;
         }
 
         /// <summary>
@@ -302,8 +292,7 @@ namespace SOLRIFEN
             double information = NativeBridge.GetNodeDistance((GetSelf()), 
                         node.GetSelf());
             ExceptionIxsazo.ThrowIfUnderZero(information);
-            double mutualInformation = information;
-            return mutualInformation;
+            return information;
         }
 
         /// <summary>
@@ -372,8 +361,7 @@ namespace SOLRIFEN
             float predicted = NativeBridge.GetNodeStateRatio(GetSelf(), 
                 IntegerConverter.prune(state), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(predicted);
-            float predictedBelief = predicted;
-            return predictedBelief;
+            return predicted;
         }
 
         /// <summary>
@@ -410,10 +398,9 @@ namespace SOLRIFEN
         /// there is a problem with retrieving the setting.</exception></returns>
         public unsafe bool CaseIsSet(ulong c)
         {
-            bool isSet = ExceptionIxsazo.CheckBoolean(
+            return ExceptionIxsazo.CheckBoolean(
                     NativeBridge.GetStateIndex(GetSelf(), 
                         IntegerConverter.prune(c)));
-            return isSet;
         }
 
         /// <summary>
@@ -432,8 +419,7 @@ namespace SOLRIFEN
             // A negative value means the case is not set or the call failed, and it is rejected
             // before the unsigned cast.
             ExceptionIxsazo.ThrowIfUnderZero(caseValue);
-            ulong caseState = IntegerConverter.prune((ulong)(caseValue));
-            return caseState;
+            return IntegerConverter.prune((ulong)(caseValue));
         }
     }
 }

@@ -99,8 +99,7 @@ namespace SOLRIFEN
         {
             // A null node maps to a null pointer so that optional node arguments can be passed to
             // the native layer as "none".
-            void* self = node == null ? (void*)0 : node.GetSelf();
-            return self;
+            return node == null ? (void*)0 : node.GetSelf();
         }
 
         /// <summary>
@@ -114,8 +113,7 @@ namespace SOLRIFEN
             // Unlike GetSelfOrNullPointer, a null argument is an error here, and the liveness
             // check in GetSelf still applies.
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            void* self = node.GetSelf();
-            return self;
+            return node.GetSelf();
         }
 
         /// <summary>
@@ -125,8 +123,7 @@ namespace SOLRIFEN
         /// </returns>
         public bool IsAlive()
         {
-            bool alive = handle.IsAlive();
-            return alive;
+            return handle.IsAlive();
         }
 
 
@@ -380,8 +377,7 @@ namespace SOLRIFEN
         /// </returns>
         public unsafe string GetName()
         {
-            string name = ExceptionIxsazo.CheckString((NativeBridge.GetNodeName(GetSelf())));
-            return name;
+            return ExceptionIxsazo.CheckString((NativeBridge.GetNodeName(GetSelf())));
         }
 
         /// <summary>
@@ -455,8 +451,7 @@ namespace SOLRIFEN
         ///          entered in the node.</returns>
         public unsafe bool EvidenceIsEntered()
         {
-            bool entered = ExceptionIxsazo.CheckBoolean((NativeBridge.GetNodeParentCount((GetSelf()))));
-            return entered;
+            return ExceptionIxsazo.CheckBoolean((NativeBridge.GetNodeParentCount((GetSelf()))));
         }
 
         /// <summary>
@@ -471,8 +466,7 @@ namespace SOLRIFEN
         ///          been propagated to the node. </returns>
         public unsafe bool EvidenceIsPropagated()
         {
-            bool propagated = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount((GetSelf())));
-            return propagated;
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount((GetSelf())));
         }
 
         /// <summary>
@@ -490,9 +484,8 @@ namespace SOLRIFEN
         ///          propagation.</returns>
         public unsafe bool EvidenceToPropagate()
         {
-            bool toPropagate = ExceptionIxsazo.CheckBoolean(
+            return ExceptionIxsazo.CheckBoolean(
                     (NativeBridge.GetNodeDimension((GetSelf()))));
-            return toPropagate;
         }
 
         /// <summary>
@@ -512,8 +505,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(key);
             // CheckString turns a null result into an exception only when the native layer reports
             // an error. Otherwise null means the key has no value.
-            string value = ExceptionIxsazo.CheckString(((NativeBridge.GetNodePropertyValue((GetSelf()), key))));
-            return value;
+            return ExceptionIxsazo.CheckString(((NativeBridge.GetNodePropertyValue((GetSelf()), key))));
         }
 
         /// <summary>
@@ -541,8 +533,7 @@ namespace SOLRIFEN
         ///         node.</returns>
         public unsafe NodeList GetChildren()
         {
-            NodeList children = new NodeList(NativeBridge.GetNodeAttributeHandle(GetSelf()));
-            return children;
+            return new NodeList(NativeBridge.GetNodeAttributeHandle(GetSelf()));
         }
 
         /// <summary>
@@ -675,9 +666,8 @@ namespace SOLRIFEN
         ///          if there is a problem determining the instance expression.</returns>
         public unsafe Node GetInstance()
         {
-            Node instance = GetNodeOfSelf(
+            return GetNodeOfSelf(
                     NativeBridge.GetNodeBeliefHandle(GetSelf()));
-            return instance;
         }
 
         /// <summary>
@@ -690,9 +680,8 @@ namespace SOLRIFEN
         ///          if there is a problem retrieving the junction tree.</returns>
         public unsafe JunctionTree GetJunctionTree()
         {
-            JunctionTree junctionTree = JunctionTree.FromNativeHandle(
+            return JunctionTree.FromNativeHandle(
                     NativeBridge.GetNodeTableHandle(GetSelf()));
-            return junctionTree;
         }
 
         /// <summary>
@@ -706,8 +695,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the label.</returns>
         public unsafe string GetLabel()
         {
-            string label = ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription(GetSelf()));
-            return label;
+            return ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription(GetSelf()));
         }
 
         /// <summary>
@@ -745,8 +733,7 @@ namespace SOLRIFEN
         ///          node.</returns>
         public unsafe NodeList GetParents()
         {
-            NodeList parents = new NodeList(NativeBridge.GetNodeEvidenceHandle(GetSelf()));
-            return parents;
+            return new NodeList(NativeBridge.GetNodeEvidenceHandle(GetSelf()));
         }
 
         /// <summary>
@@ -773,8 +760,7 @@ namespace SOLRIFEN
         {
             // User data is held by the managed handle and never passed to the native layer, so any
             // object can be stored.
-            Object userData = handle.GetUserData();
-            return userData;
+            return handle.GetUserData();
         }
 
         /// <summary>
@@ -795,8 +781,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the set of sources.</returns>
         public unsafe NodeList GetSource()
         {
-            NodeList source = new NodeList(NativeBridge.GetNodeValueHandle(GetSelf()));
-            return source;
+            return new NodeList(NativeBridge.GetNodeValueHandle(GetSelf()));
         }
 
         /// <summary>
@@ -808,9 +793,8 @@ namespace SOLRIFEN
         ///          entered in the node.</returns>
         public unsafe bool LikelihoodIsEntered()
         {
-            bool entered = ExceptionIxsazo.CheckBoolean(
+            return ExceptionIxsazo.CheckBoolean(
                     NativeBridge.GetNodeValueCount(GetSelf()));
-            return entered;
         }
 
         /// <summary>
@@ -822,9 +806,8 @@ namespace SOLRIFEN
         ///          propagated to the node.</returns>
         public unsafe bool LikelihoodIsPropagated()
         {
-            bool propagated = ExceptionIxsazo.CheckBoolean(
+            return ExceptionIxsazo.CheckBoolean(
                     NativeBridge.GetNodeStateTotal((GetSelf())));
-            return propagated;
         }
 
         /// <summary>
@@ -1014,8 +997,7 @@ namespace SOLRIFEN
         ///     if an error occurs retrieving the table of the node.</exception></returns>
         public unsafe Table GetTable()
         {
-            Table table = Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetSelf()));
-            return table;
+            return Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetSelf()));
         }
 
         /// <summary>
@@ -1030,8 +1012,7 @@ namespace SOLRIFEN
         {
             // The native call returns null on failure, and GetNodeOfSelf turns that into an
             // exception.
-            Node temporalClone = GetNodeOfSelf(NativeBridge.GetNodeBackHandle(GetSelf()));
-            return temporalClone;
+            return GetNodeOfSelf(NativeBridge.GetNodeBackHandle(GetSelf()));
         }
 
         /// <summary>
@@ -1046,8 +1027,7 @@ namespace SOLRIFEN
         {
             // A null pointer from the native layer is passed to GetNodeOfSelf, which raises the
             // pending native error instead of returning null.
-            Node temporalClone = GetNodeOfSelf(NativeBridge.GetNodeFrontHandle(GetSelf()));
-            return temporalClone;
+            return GetNodeOfSelf(NativeBridge.GetNodeFrontHandle(GetSelf()));
         }
 
         /// <summary>
@@ -1060,8 +1040,7 @@ namespace SOLRIFEN
         ///     if an error occurs while retrieving the temporal master.</exception></returns>
         public unsafe Node GetTemporalMaster()
         {
-            Node temporalMaster = GetNodeOfSelf(NativeBridge.GetNodeLinkedHandle(GetSelf()));
-            return temporalMaster;
+            return GetNodeOfSelf(NativeBridge.GetNodeLinkedHandle(GetSelf()));
         }
     }
 }
