@@ -60,8 +60,7 @@ namespace HAPI
 
         public bool IsAlive()
         {
-            bool isAlive = sharedPtr.IsAlive();
-            return isAlive;
+            return sharedPtr.IsAlive();
         }
 
         /// <summary>
@@ -76,8 +75,7 @@ namespace HAPI
 
         public object GetUserData()
         {
-            object data = sharedPtr.GetUserData();
-            return data;
+            return sharedPtr.GetUserData();
         }
 
         public void SetUserData(object data)
@@ -92,16 +90,14 @@ namespace HAPI
             long result
                 = PInvoke.data_set_get_number_of_columns(GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(result);
-            ulong value = Conversions.prune((ulong) result);
-            return value;
+            return Conversions.prune((ulong) result);
         }
 
         unsafe public ulong GetNumberOfRows()
         {
             long result = PInvoke.data_set_get_number_of_rows(GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(result);
-            ulong value = Conversions.prune((ulong) result);
-            return value;
+            return Conversions.prune((ulong) result);
         }
 
         /// <summary>
@@ -111,8 +107,7 @@ namespace HAPI
         {
             long result = PInvoke.data_set_new_row(GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(result);
-            ulong value = Conversions.prune((ulong) result);
-            return value;
+            return Conversions.prune((ulong) result);
         }
 
         /// <summary>
@@ -121,8 +116,7 @@ namespace HAPI
         unsafe public ulong NewColumn(string name) {
             long result = PInvoke.data_set_new_column(GetNativePointer(), name);
             ExceptionIxsazo.ThrowIfUnderZero(result);
-            ulong value = Conversions.prune((ulong) result);
-            return value;
+            return Conversions.prune((ulong) result);
         }
 
         unsafe public void MoveColumn(ulong column, ulong newColumn)
@@ -170,21 +164,17 @@ namespace HAPI
         /// </summary>
         unsafe public string GetDataItem(ulong row, ulong column)
         {
-            string str
-                = ExceptionIxsazo.CheckString
+            return ExceptionIxsazo.CheckString
                     (PInvoke.data_set_get
                          (GetNativePointer(), Conversions.prune(row),
                           Conversions.prune(column)));
-            return str;
         }
 
         unsafe public string GetColumnName(ulong column)
         {
-            string str
-                = ExceptionIxsazo.CheckString
+            return ExceptionIxsazo.CheckString
                       (PInvoke.data_set_get_column_name
                             (GetNativePointer(), Conversions.prune(column)));
-            return str;
         }
 
         unsafe public void SetColumnName(ulong column, string name)
@@ -210,11 +200,9 @@ namespace HAPI
         {
             // Unlike GetDataItem, the native buffer here is freed after conversion, so it must not
             // be used afterwards.
-            string str
-                = ExceptionIxsazo.CheckStringAndFree
+            return ExceptionIxsazo.CheckStringAndFree
                       (PInvoke.data_set_to_csv_string
                                   (GetNativePointer(), delimiter));
-            return str;
         }
     }
 }

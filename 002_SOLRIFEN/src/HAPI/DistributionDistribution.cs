@@ -13,9 +13,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator op
-                = Expression.Operator.H_OPERATOR_DISTRIBUTION;
-            return op;
+            return Expression.Operator.H_OPERATOR_DISTRIBUTION;
         }
     }
 }

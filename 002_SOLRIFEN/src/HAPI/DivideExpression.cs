@@ -20,8 +20,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator op = Expression.Operator.H_OPERATOR_DIVIDE;
-            return op;
+            return Expression.Operator.H_OPERATOR_DIVIDE;
         }
     }
 }
