@@ -1,3 +1,5 @@
+using BayesNet.Interop;
+
 namespace SOLRIFEN
 {
     /// <summary>
@@ -13,7 +15,7 @@ namespace SOLRIFEN
         /// <param name="boolean">the boolean value</param>
         public BooleanExpression(bool boolean) : base()
         {
-            // The value is kept in managed memory; a native expression is made only when hhh14502
+            // The value is kept in managed memory; a native expression is made only when CreateHandle
             // is called.
             value = boolean;
         }
@@ -24,8 +26,7 @@ namespace SOLRIFEN
         /// <returns>the boolean value</returns>
         public bool GetBoolean()
         {
-            bool result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -33,15 +34,14 @@ namespace SOLRIFEN
         /// </summary>
         public override Operator GetOperator()
         {
-            Operator result = Operator.H_OPERATOR_BOOLEAN;
-            return result;
+            return Operator.H_OPERATOR_BOOLEAN;
         }
 
-        internal override unsafe void* hhh14502()  /* makeExpressionObject */
+        internal override unsafe void* CreateHandle()  /* makeExpressionObject */
         {
             // The native layer takes the boolean as an int, so true maps to 1 and false to 0.
             int v = value == false ? 0 : 1;
-            void* expression = hhh15926.hhh6758.hhh11740(v);
+            void* expression = NativeBridge.AllocateBuffer(v);
             // If the native layer fails to allocate the expression it returns null, which is
             // turned into an exception here.
             ExceptionIxsazo.ThrowIfNull((expression));

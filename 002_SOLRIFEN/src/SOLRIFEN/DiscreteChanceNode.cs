@@ -1,3 +1,5 @@
+using BayesNet.Interop;
+
 namespace SOLRIFEN
 {
     /// <summary>
@@ -12,8 +14,7 @@ namespace SOLRIFEN
         public override Node.Category GetCategory()
         {
             // The category is constant for this subclass and is not read from the native node.
-            Node.Category category = Node.Category.H_CATEGORY_CHANCE;
-            return category;
+            return Node.Category.H_CATEGORY_CHANCE;
         }
 
         /// <summary>
@@ -21,8 +22,8 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteChanceNode(NetworkModel model, hhh14692.hhh5070.hhh10293 type)
-            : base(model, hhh14692.hhh5070.hhh14451.hhh9860, type)
+        internal DiscreteChanceNode(NetworkModel model, Callbacks.Constants.StatusCode type)
+            : base(model, Callbacks.Constants.ModeKind.Value7, type)
         {
         }
 
@@ -41,8 +42,8 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.
         /// </param>
         /// <param name="type">The type of the node.</param>
-        internal DiscreteChanceNode(hhh14692.hhh6893 id, hhh14692.hhh5070.hhh10293 type)
-            : base(id, hhh14692.hhh5070.hhh14451.hhh9860, type)
+        internal DiscreteChanceNode(Callbacks.ObjectHandle id, Callbacks.Constants.StatusCode type)
+            : base(id, Callbacks.Constants.ModeKind.Value7, type)
         {
         }
 
@@ -58,9 +59,8 @@ namespace SOLRIFEN
         {
             // CheckBoolean raises the pending native error when one is reported, so false means
             // only that the node has no experience table.
-            bool result = ExceptionIxsazo.CheckBoolean(
-            (    hhh15926.hhh6758.hhh9990(GetSelf()))); 
-            return result;
+            return ExceptionIxsazo.CheckBoolean(
+            (    NativeBridge.GetNodeIndexInOwner(GetSelf()))); 
         }
 
         /// <summary>
@@ -71,11 +71,10 @@ namespace SOLRIFEN
         /// <exception cref = "ExceptionUnknown" >if there is a problem retrieving the table.</exception>
         public unsafe Table GetExperienceTable()
         {
-            // Table.hhh9046 receives the native result directly, so a missing experience table is
+            // Table.GetOrWrap receives the native result directly, so a missing experience table is
             // handled there.
-            Table table = Table.hhh9046(hhh15926.hhh6758.
-                hhh6108(GetSelf()));
-            return table;
+            return Table.GetOrWrap(NativeBridge.
+                GetTableHeaderHandle(GetSelf()));
         }
 
         /// <summary>
@@ -87,9 +86,8 @@ namespace SOLRIFEN
         /// a fading table.</exception>
         public unsafe bool HasFadingTable()
         {
-            bool result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.
-                hhh7875(GetSelf()));
-            return result;
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.
+                GetNodeTypeCode(GetSelf()));
         }
 
         /// <summary>
@@ -100,9 +98,8 @@ namespace SOLRIFEN
         /// table.</exception>
         public unsafe Table GetFadingTable()
         {
-            Table table = Table.hhh9046(hhh15926.hhh6758.
-                hhh8186(GetSelf()));
-            return table;
+            return Table.GetOrWrap(NativeBridge.
+                GetTableFooterHandle(GetSelf()));
         }
 
         /// <summary>
@@ -114,8 +111,8 @@ namespace SOLRIFEN
         public unsafe void ComputeSensitivityData(ulong state)
         {
             // Computes the data inside the native layer; nothing is returned here.
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh5172(
-                GetSelf(), hhh16791.prune(state)));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeValueOutcome(
+                GetSelf(), IntegerConverter.prune(state)));
         }
 
     }

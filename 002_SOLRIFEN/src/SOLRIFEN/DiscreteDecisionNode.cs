@@ -1,3 +1,5 @@
+using BayesNet.Interop;
+
 namespace SOLRIFEN
 {
     /// <summary>
@@ -16,8 +18,7 @@ namespace SOLRIFEN
         public override Node.Category GetCategory()
         {
             // The category is constant for decision nodes and is not queried from the native node.
-            Node.Category category = Node.Category.H_CATEGORY_DECISION;
-            return category;
+            return Node.Category.H_CATEGORY_DECISION;
         }
 
         /// <summary>
@@ -25,8 +26,8 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteDecisionNode(NetworkModel model, hhh14692.hhh5070.hhh10293 type)
-            : base(model, hhh14692.hhh5070.hhh14451.hhh17085, type)
+        internal DiscreteDecisionNode(NetworkModel model, Callbacks.Constants.StatusCode type)
+            : base(model, Callbacks.Constants.ModeKind.Value8, type)
         {
         }
 
@@ -45,8 +46,8 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.
         /// </param>
         /// <param name="type">The type of the node.</param>
-        internal DiscreteDecisionNode(hhh14692.hhh6893 id, hhh14692.hhh5070.hhh10293 type)
-            : base(id, hhh14692.hhh5070.hhh14451.hhh17085, type)
+        internal DiscreteDecisionNode(Callbacks.ObjectHandle id, Callbacks.Constants.StatusCode type)
+            : base(id, Callbacks.Constants.ModeKind.Value8, type)
         {
         }
 
@@ -58,9 +59,8 @@ namespace SOLRIFEN
     public unsafe NodeList GetRequisiteParents()
     {
         // The parent list is built from a native list on each call; it is not cached.
-        NodeList parents = new NodeList(hhh15926.hhh6758.
-            hhh10408(GetSelf())) ;
-        return parents;
+        return new NodeList(NativeBridge.
+            GetNodeSummaryHandle(GetSelf())) ;
     }
 
         /// <summary>
@@ -73,9 +73,8 @@ namespace SOLRIFEN
     public unsafe NodeList GetRequisiteAncestors()
     {
         // As with GetRequisiteParents, a new NodeList wraps the native result on each call.
-        NodeList ancestors = new NodeList(hhh15926.hhh6758.
-            hhh8111(GetSelf()));
-        return ancestors;
+        return new NodeList(NativeBridge.
+            GetNodeNextHandle(GetSelf()));
     }
 }
 }

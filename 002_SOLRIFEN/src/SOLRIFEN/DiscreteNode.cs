@@ -1,5 +1,6 @@
 using System;
 using System.Resources;
+using BayesNet.Interop;
 
 namespace SOLRIFEN
 {
@@ -22,8 +23,8 @@ namespace SOLRIFEN
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="category">The category of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteNode(NetworkModel model, hhh14692.hhh5070.hhh14451 category, hhh14692.hhh5070.hhh10293 type)
-            : base(model, category, hhh14692.hhh5070.hhh9831.hhh6923, type)
+        internal DiscreteNode(NetworkModel model, Callbacks.Constants.ModeKind category, Callbacks.Constants.StatusCode type)
+            : base(model, category, Callbacks.Constants.ResultKind.Value0, type)
         {
         }
 
@@ -43,7 +44,7 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.</param>
         /// <param name="category">The category of the node.</param>
         /// <param name="type">The type of the node.</param>
-        internal unsafe DiscreteNode(hhh14692.hhh6893 id, hhh14692.hhh5070.hhh14451 category, hhh14692.hhh5070.hhh10293 type)
+        internal unsafe DiscreteNode(Callbacks.ObjectHandle id, Callbacks.Constants.ModeKind category, Callbacks.Constants.StatusCode type)
             : base(id)
         {
             // This call fails if the handle is not alive, before the native conversion runs.
@@ -51,7 +52,7 @@ namespace SOLRIFEN
             // Changes category and type in place on the native node. The handle was taken over in
             // the base constructor.
             ExceptionIxsazo.ThrowException(
-                               hhh15926.hhh6758.hhh12405(GetSelf(), category, type));
+                               NativeBridge.AddNodeOfKind(GetSelf(), category, type));
         }
 
         /// <summary>
@@ -61,8 +62,7 @@ namespace SOLRIFEN
         /// <seealso cref="DiscreteNode.GetNumberOfStates"/>
         public override Node.Kind GetKind()
         {
-            Node.Kind kind = Node.Kind.H_KIND_DISCRETE;
-            return kind;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         /// <summary>
@@ -79,8 +79,8 @@ namespace SOLRIFEN
             // Every state index is passed through prune before the native call, as are all other
             // index arguments in this class.
             ExceptionIxsazo.ThrowException(
-                               hhh15926.hhh6758.hhh10075((GetSelf()),
-                                                        hhh16791.prune(state),
+                               NativeBridge.SetNodeStateWeight((GetSelf()),
+                                                        IntegerConverter.prune(state),
                                                         finding));
         }
 
@@ -92,13 +92,12 @@ namespace SOLRIFEN
         /// <returns>The finding.</returns>
         public unsafe float GetEnteredFinding(ulong state)
         {
-            float enteredFinding = hhh15926.hhh6758.hhh12344(GetSelf(), 
-                hhh16791.prune(state));
+            float enteredFinding = NativeBridge.GetNodeStateScore(GetSelf(), 
+                IntegerConverter.prune(state));
             // Findings, beliefs and the other measures below are never negative, so a negative
             // native result signals an error.
             ExceptionIxsazo.ThrowIfUnderZero(enteredFinding);
-            float finding = enteredFinding;
-            return finding;
+            return enteredFinding;
         }
 
         /// <summary>
@@ -111,10 +110,9 @@ namespace SOLRIFEN
         {
             // A negative count is the native error signal; it is rejected before the cast to
             // ulong, where it would become a very large number.
-            long count = hhh15926.hhh6758.hhh16480((GetSelf()));
+            long count = NativeBridge.GetNodeSize((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(count);
-            ulong numberOfStates = hhh16791.prune((ulong)count);
-            return numberOfStates;
+            return IntegerConverter.prune((ulong)count);
         }
 
         /// <summary>
@@ -125,11 +123,10 @@ namespace SOLRIFEN
         /// <returns>The finding.</returns>
         public unsafe float GetPropagatedFinding(ulong state)
         {
-            float propagatedFinding = hhh15926.hhh6758.hhh10210((GetSelf()), 
-                hhh16791.prune(state));
+            float propagatedFinding = NativeBridge.GetNodeValueScore((GetSelf()), 
+                IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(propagatedFinding);
-            float finding = propagatedFinding;
-            return finding;
+            return propagatedFinding;
         }
 
         /// <summary>
@@ -140,12 +137,11 @@ namespace SOLRIFEN
         /// cref="ExceptionUnknown">if there is a problem retrieving the state.</exception></returns>
         public unsafe ulong GetSampledState()
         {
-            long sampled = hhh15926.hhh6758.hhh5226((GetSelf()));
+            long sampled = NativeBridge.GetNodeOrderKey((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(sampled);
             // The cast is done only after the sign check, so a value such as -1 can never turn
             // into a huge state index.
-            ulong sampledState = hhh16791.prune((ulong)(sampled));
-            return sampledState;
+            return IntegerConverter.prune((ulong)(sampled));
         }
 
         /// <summary>
@@ -161,10 +157,9 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(label);
             // A negative index means no state has the label, or another error occurred;
             // ThrowIfUnderZero turns it into an exception.
-            long stateIndex = hhh15926.hhh6758.hhh8422((GetSelf()), label);
+            long stateIndex = NativeBridge.GetNodeIdByName((GetSelf()), label);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
-            long index = stateIndex;
-            return index;
+            return stateIndex;
         }
 
         /// <summary>
@@ -177,9 +172,8 @@ namespace SOLRIFEN
         /// <seealso cref="DiscreteNode.GetStateIndex" />
         public unsafe string GetStateLabel(ulong state)
         {
-            string label = ExceptionIxsazo.CheckString((hhh15926.hhh6758
-                    .hhh11850((GetSelf()), hhh16791.prune(state))));
-            return label;
+            return ExceptionIxsazo.CheckString((NativeBridge
+                    .GetNodeStateLabel((GetSelf()), IntegerConverter.prune(state))));
         }
 
         /// <summary>
@@ -190,7 +184,7 @@ namespace SOLRIFEN
         public unsafe void RetractFindings()
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh13202((GetSelf())));
+                                NativeBridge.GetNodeNextOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -203,8 +197,8 @@ namespace SOLRIFEN
         public unsafe void SelectState(ulong state)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh9031((GetSelf()),
-                                        hhh16791.prune(state)));
+                                NativeBridge.SetNodeOutcomeAt((GetSelf()),
+                                        IntegerConverter.prune(state)));
         }
 
         /// <summary>
@@ -216,8 +210,8 @@ namespace SOLRIFEN
         public unsafe void SetNumberOfStates(ulong newNumber)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh6590(GetSelf(), 
-                                    hhh16791.prune(newNumber)));
+                                NativeBridge.GetNodeOutcomeAt(GetSelf(), 
+                                    IntegerConverter.prune(newNumber)));
         }
 
         /// <summary>
@@ -235,8 +229,8 @@ namespace SOLRIFEN
             // rejected by the native layer.
             ExceptionIxsazo.ThrowArgumentIsNull(newLabel);
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh15000((GetSelf()),
-                                        hhh16791.prune(state), newLabel));
+                                NativeBridge.FindNodeOutcomeByName((GetSelf()),
+                                        IntegerConverter.prune(state), newLabel));
         }
 
         /// <summary>
@@ -248,11 +242,10 @@ namespace SOLRIFEN
         /// <returns>The belief.</returns>
         public unsafe float GetBelief(ulong state)
         {
-            float stateBelief = hhh15926.hhh6758.hhh14024((GetSelf()), 
-                hhh16791.prune(state));
+            float stateBelief = NativeBridge.GetNodeStateValue((GetSelf()), 
+                IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(stateBelief);
-            float belief = stateBelief;
-            return belief;
+            return stateBelief;
         }
 
         /// <summary>
@@ -264,13 +257,12 @@ namespace SOLRIFEN
         /// <returns>The expected utility.</returns>
         public unsafe float GetExpectedUtility(ulong state)
         {
-            float utility = hhh15926.hhh6758.hhh6568(
-                GetSelf(), hhh16791.prune(state));
+            float utility = NativeBridge.GetNodeOutcomeScore(
+                GetSelf(), IntegerConverter.prune(state));
             // A negative expected utility is treated as an error here, the same as a negative
             // belief.
             ExceptionIxsazo.ThrowIfUnderZero(utility);
-            float expectedUtility = utility;
-            return expectedUtility;
+            return utility;
         }
 
         /// <summary>
@@ -279,10 +271,9 @@ namespace SOLRIFEN
         /// <returns>The entropy.</returns>
         public unsafe double GetEntropy()
         {
-            double computedEntropy = hhh15926.hhh6758.hhh12572((GetSelf()));
+            double computedEntropy = NativeBridge.GetNodeTotalScore((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(computedEntropy);
-            double entropy = computedEntropy;
-            return entropy;
+            return computedEntropy;
         }
 
         /// <summary>
@@ -298,11 +289,10 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-            double information = hhh15926.hhh6758.hhh12620((GetSelf()), 
+            double information = NativeBridge.GetNodeDistance((GetSelf()), 
                         node.GetSelf());
             ExceptionIxsazo.ThrowIfUnderZero(information);
-            double mutualInformation = information;
-            return mutualInformation;
+            return information;
         }
 
         /// <summary>
@@ -312,7 +302,7 @@ namespace SOLRIFEN
         /// </exception>
         public unsafe void GenerateTable()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16006(GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeDefaultOutcome(GetSelf()));
         }
 
         /// <summary>
@@ -333,10 +323,10 @@ namespace SOLRIFEN
             // alive.
             ExceptionIxsazo.ThrowArgumentIsNull(Y);
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh13952((GetSelf()), 
-                                        hhh16791.prune(x), Y.GetSelf(),
-                                        hhh16791.prune(y),
-                                        hhh16791.prune(maxSubsetSize)));
+                                NativeBridge.GetNodePairOutcome((GetSelf()), 
+                                        IntegerConverter.prune(x), Y.GetSelf(),
+                                        IntegerConverter.prune(y),
+                                        IntegerConverter.prune(maxSubsetSize)));
         }
 
         /// <summary>
@@ -351,10 +341,10 @@ namespace SOLRIFEN
             // Passing a null node and state 0 asks the native layer for explanation data for
             // evidence only.
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh13952((GetSelf()), 
-                                        hhh16791.prune(state),
+                                NativeBridge.GetNodePairOutcome((GetSelf()), 
+                                        IntegerConverter.prune(state),
                                         null, 0ul,
-                                        hhh16791.prune(maxSubsetSize)));
+                                        IntegerConverter.prune(maxSubsetSize)));
         }
         /// <summary>
         /// Interpret the node as a node in a temporal network (a sequence of network models
@@ -368,11 +358,10 @@ namespace SOLRIFEN
         /// probability.</exception></returns>
         public unsafe float GetPredictedBelief(ulong state, ulong time)
         {
-            float predicted = hhh15926.hhh6758.hhh5482(GetSelf(), 
-                hhh16791.prune(state), hhh16791.prune(time));
+            float predicted = NativeBridge.GetNodeStateRatio(GetSelf(), 
+                IntegerConverter.prune(state), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(predicted);
-            float predictedBelief = predicted;
-            return predictedBelief;
+            return predicted;
         }
 
         /// <summary>
@@ -385,8 +374,8 @@ namespace SOLRIFEN
         public unsafe void SetCaseState(ulong c, ulong state)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh12283((GetSelf()), 
-                                        hhh16791.prune(c), hhh16791.prune(state)));
+                                NativeBridge.SetNodeOutcomeRange((GetSelf()), 
+                                        IntegerConverter.prune(c), IntegerConverter.prune(state)));
         }
 
         /// <summary>
@@ -397,8 +386,8 @@ namespace SOLRIFEN
         public unsafe void UnsetCase(ulong c)
         {
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh10186((GetSelf()), 
-                                        hhh16791.prune(c)));
+                                NativeBridge.GetNodeOutcomeOf((GetSelf()), 
+                                        IntegerConverter.prune(c)));
         }
 
         /// <summary>
@@ -409,10 +398,9 @@ namespace SOLRIFEN
         /// there is a problem with retrieving the setting.</exception></returns>
         public unsafe bool CaseIsSet(ulong c)
         {
-            bool isSet = ExceptionIxsazo.CheckBoolean(
-                    hhh15926.hhh6758.hhh7223(GetSelf(), 
-                        hhh16791.prune(c)));
-            return isSet;
+            return ExceptionIxsazo.CheckBoolean(
+                    NativeBridge.GetStateIndex(GetSelf(), 
+                        IntegerConverter.prune(c)));
         }
 
         /// <summary>
@@ -426,13 +414,12 @@ namespace SOLRIFEN
         /// case.</exception></returns>
         public unsafe ulong GetCaseState(ulong c)
         {
-            long caseValue = hhh15926.hhh6758.hhh6343((GetSelf()), 
-                hhh16791.prune(c));
+            long caseValue = NativeBridge.GetNodeStateOrdinal((GetSelf()), 
+                IntegerConverter.prune(c));
             // A negative value means the case is not set or the call failed, and it is rejected
             // before the unsigned cast.
             ExceptionIxsazo.ThrowIfUnderZero(caseValue);
-            ulong caseState = hhh16791.prune((ulong)(caseValue));
-            return caseState;
+            return IntegerConverter.prune((ulong)(caseValue));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using BayesNet.Interop;
 
 namespace SOLRIFEN
 {
@@ -14,7 +15,7 @@ namespace SOLRIFEN
         /// Wrapper state that ties this managed object to its native node; every native call goes
         /// through it, and GetSelf checks it is still alive first.
         /// </summary>
-        internal hhh14692.hhh6893 handle;
+        internal Callbacks.ObjectHandle handle;
 
         /// <summary>
         /// Enumeration of the different categories of a node.
@@ -78,14 +79,14 @@ namespace SOLRIFEN
             // A node whose native counterpart has been deleted keeps its managed object, so
             // liveness must be checked before every native call.
             void* self;
-            bool alive = handle.hhh14524();
+            bool alive = handle.IsAlive();
             if (!alive)
             {
                 throw new ExceptionObjectNotAlive();
             }
             // The pointer is read only after the liveness check, so a stale pointer is never
             // handed to the native layer.
-            self = handle.hhh15790();
+            self = handle.GetPointer();
             return self;
         }
 
@@ -98,8 +99,7 @@ namespace SOLRIFEN
         {
             // A null node maps to a null pointer so that optional node arguments can be passed to
             // the native layer as "none".
-            void* self = node == null ? (void*)0 : node.GetSelf();
-            return self;
+            return node == null ? (void*)0 : node.GetSelf();
         }
 
         /// <summary>
@@ -113,8 +113,7 @@ namespace SOLRIFEN
             // Unlike GetSelfOrNullPointer, a null argument is an error here, and the liveness
             // check in GetSelf still applies.
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            void* self = node.GetSelf();
-            return self;
+            return node.GetSelf();
         }
 
         /// <summary>
@@ -124,8 +123,7 @@ namespace SOLRIFEN
         /// </returns>
         public bool IsAlive()
         {
-            bool alive = handle.hhh14524();
-            return alive;
+            return handle.IsAlive();
         }
 
 
@@ -136,7 +134,7 @@ namespace SOLRIFEN
         /// <param name="category">The category of the new node.</param>
         /// <param name="kind">The kind of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal unsafe Node(NetworkModel model, hhh14692.hhh5070.hhh14451 category, hhh14692.hhh5070.hhh9831 kind, hhh14692.hhh5070.hhh10293 type)
+        internal unsafe Node(NetworkModel model, Callbacks.Constants.ModeKind category, Callbacks.Constants.ResultKind kind, Callbacks.Constants.StatusCode type)
         {
             // The model is checked for null and liveness before creation, so the native layer
             // never receives a missing or dead model.
@@ -146,8 +144,8 @@ namespace SOLRIFEN
             void* self;
             // The native node is created first; it is attached to this managed object only after
             // creation succeeds.
-            self = hhh15926.hhh6758.hhh15951(
-                    model.hhh8056(), category, kind, type, 0);
+            self = NativeBridge.CreateNodeOfKind(
+                    model.GetNativeHandle(), category, kind, type, 0);
             // Attach links both directions: the managed handle points to the native node and the
             // native node records the handle.
             Attach(this, self);
@@ -160,11 +158,11 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowIfNull(self);
             {
                 // The handle must be assigned before the next line, because GetSelf reads it.
-                node.handle = new hhh14692.hhh6893(node, self);
+                node.handle = new Callbacks.ObjectHandle(node, self);
                 // Storing the handle's registration in the native node is what lets GetNodeOfSelf
                 // later return this same managed object.
-                hhh15926.hhh6758.hhh15185(node.GetSelf(),
-                    hhh14692.hhh12374.hhh13455(node.handle));
+                NativeBridge.SelectNodeStateAt(node.GetSelf(),
+                    Callbacks.HandleRegistry.Register(node.handle));
             }
         }
 
@@ -177,16 +175,16 @@ namespace SOLRIFEN
         /// Used when an existing node is converted to another subclass: the new object takes over
         /// the handle of the old one.
         /// </summary>
-        internal unsafe Node(hhh14692.hhh6893 id)  /* CreateFromId */
+        internal unsafe Node(Callbacks.ObjectHandle id)  /* CreateFromId */
         {
             // The previous managed owner of the handle is detached and given a handle with a null
             // pointer. From then on only the new object refers to the native node.
-            Node node = (Node)id.hhh8881();
-            node.handle = new hhh14692.hhh6893(node, (void*)0);
+            Node node = (Node)id.GetOwner();
+            node.handle = new Callbacks.ObjectHandle(node, (void*)0);
             handle = id;
             // The handle is repointed to this object, so later lookups from the native side
             // resolve to the converted node.
-            handle.hhh5582(this);
+            handle.SetOwner(this);
         }
 
 
@@ -195,7 +193,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13199(GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcome(GetSelf()));
         }
 
         /// <summary>
@@ -204,8 +202,8 @@ namespace SOLRIFEN
         /// </summary>
         internal static unsafe Node GetNodeOfSelf(void* self)
         {
-            hhh14692.hhh5070.hhh10293 type;
-            hhh14692.hhh5070.hhh9831 kind;
+            Callbacks.Constants.StatusCode type;
+            Callbacks.Constants.ResultKind kind;
             // A null pointer here means the preceding native call failed, so the pending native
             // error is raised.
             if ((nuint)self == 0)
@@ -219,41 +217,41 @@ namespace SOLRIFEN
 
             // An index of -1 means no managed wrapper is registered yet; any other value finds the
             // wrapper created earlier.
-            index = hhh15926.hhh6758.hhh5986(self);
+            index = NativeBridge.GetNodeStateCount(self);
             if (index != -1)
             {
                 // Returning the registered object keeps one managed wrapper per native node, so
                 // user data and identity stay the same.
-                newNode = (Node)hhh14692.hhh12374.hhh13938(index).hhh8881();
+                newNode = (Node)Callbacks.HandleRegistry.Lookup(index).GetOwner();
                 return newNode;
             }
 
             // Dispatch is on category, then kind, then type. Each combination not listed below
             // raises an error instead of producing a wrong subclass.
-            hhh14692.hhh5070.hhh14451 category;
-            if ((category = hhh15926.hhh6758.hhh10198(self)) == hhh14692.hhh5070.hhh14451.hhh12688)
+            Callbacks.Constants.ModeKind category;
+            if ((category = NativeBridge.GetNodeCategory(self)) == Callbacks.Constants.ModeKind.Value5)
             {
                 // In the function category, one kind maps to the plain FunctionNode; the discrete
                 // kind continues on to the state type.
-                if ((kind = hhh15926.hhh6758.hhh14093(self)) == hhh14692.hhh5070.hhh9831.hhh18047)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.ResultKind.ValueMinus1A)
                 {
                     newNode = new FunctionNode(self);
                 }
-                else if (kind == hhh14692.hhh5070.hhh9831.hhh6923)
+                else if (kind == Callbacks.Constants.ResultKind.Value0)
                 {
-                    if ((type = hhh15926.hhh6758.hhh11932(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
                     {
                         newNode = new LabelledDFNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh17218)
+                    else if (type == Callbacks.Constants.StatusCode.Value31)
                     {
                         newNode = new BooleanDFNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh15401)
+                    else if (type == Callbacks.Constants.StatusCode.Value32)
                     {
                         newNode = new NumberedDFNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh33)
+                    else if (type == Callbacks.Constants.StatusCode.Value33)
                     {
                         newNode = new IntervalDFNode(self);
                     }
@@ -269,27 +267,27 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh13180)
+            else if (category == Callbacks.Constants.ModeKind.Value6)
             {
                 newNode = new InstanceNode(self);
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh9860)
+            else if (category == Callbacks.Constants.ModeKind.Value7)
             {
-                if ((kind = hhh15926.hhh6758.hhh14093(self)) == hhh14692.hhh5070.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.ResultKind.Value0)
                 {
-                    if ((type = hhh15926.hhh6758.hhh11932(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
                     {
                         newNode = new LabelledDCNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh17218)
+                    else if (type == Callbacks.Constants.StatusCode.Value31)
                     {
                         newNode = new BooleanDCNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh15401)
+                    else if (type == Callbacks.Constants.StatusCode.Value32)
                     {
                         newNode = new NumberedDCNode(self);
                     }
-                    else if (type == hhh14692.hhh5070.hhh10293.hhh33)
+                    else if (type == Callbacks.Constants.StatusCode.Value33)
                     {
                         newNode = new IntervalDCNode(self);
                     }
@@ -299,7 +297,7 @@ namespace SOLRIFEN
                         throw new ExceptionError();
                     }
                 }
-                else if (kind == hhh14692.hhh5070.hhh9831.hhh13121)
+                else if (kind == Callbacks.Constants.ResultKind.Value1)
                 {
                     newNode = new ContinuousChanceNode(self);
                 }
@@ -310,29 +308,29 @@ namespace SOLRIFEN
                 }
 
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh17085)
+            else if (category == Callbacks.Constants.ModeKind.Value8)
             {
                 // Decision nodes exist only in the discrete kind, so any other kind is treated as
                 // an error.
-                if ((kind = hhh15926.hhh6758.hhh14093(self)) != hhh14692.hhh5070.hhh9831.hhh6923)
+                if ((kind = NativeBridge.GetNodeKind(self)) != Callbacks.Constants.ResultKind.Value0)
                 {
                     ExceptionIxsazo.ThrowException();
                     throw new ExceptionError();
                 }
 
-                if ((type = hhh15926.hhh6758.hhh11932(self)) == hhh14692.hhh5070.hhh10293.hhh11306)
+                if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
                 {
                     newNode = new LabelledDDNode(self);
                 }
-                else if (type == hhh14692.hhh5070.hhh10293.hhh17218)  
+                else if (type == Callbacks.Constants.StatusCode.Value31)  
                 {
                     newNode = new BooleanDDNode(self);
                 }
-                else if (type == hhh14692.hhh5070.hhh10293.hhh15401)  
+                else if (type == Callbacks.Constants.StatusCode.Value32)  
                 {
                     newNode = new NumberedDDNode(self);
                 }
-                else if (type == hhh14692.hhh5070.hhh10293.hhh33)  
+                else if (type == Callbacks.Constants.StatusCode.Value33)  
                 {
                     newNode = new IntervalDDNode(self);
                 }
@@ -342,7 +340,7 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == hhh14692.hhh5070.hhh14451.hhh8811)
+            else if (category == Callbacks.Constants.ModeKind.Value9)
             {
                 newNode = new UtilityNode(self);
             }
@@ -366,7 +364,7 @@ namespace SOLRIFEN
         {
             // A null name is passed straight to the native layer; its result code decides whether
             // an exception is raised.
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh8868(GetSelf(), name));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcomeByName(GetSelf(), name));
         }
 
         /// <summary>
@@ -379,8 +377,7 @@ namespace SOLRIFEN
         /// </returns>
         public unsafe string GetName()
         {
-            string name = ExceptionIxsazo.CheckString((hhh15926.hhh6758.hhh8324(GetSelf())));
-            return name;
+            return ExceptionIxsazo.CheckString((NativeBridge.GetNodeName(GetSelf())));
         }
 
         /// <summary>
@@ -403,7 +400,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentNotAlive(!newParent.IsAlive());
             // The native layer rejects nodes from different models and edges that would form a
             // cycle; those failures surface through its result code.
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh14324((GetSelf()), newParent.GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddParentNode((GetSelf()), newParent.GetSelf()));
         }
 
         /// <summary>
@@ -412,7 +409,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void AddToInputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh14000((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeParents((GetSelf())));
         }
 
         /// <summary>
@@ -421,7 +418,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void AddToOutputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh6023((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeChildrenOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -437,7 +434,7 @@ namespace SOLRIFEN
             // MemberwiseClone would share the original's handle, so Attach replaces it with a new
             // handle for the native copy.
             Node thisClone = (Node)MemberwiseClone();
-            void* cloneSelf = hhh15926.hhh6758.hhh8356((GetSelf()));
+            void* cloneSelf = NativeBridge.GetNodeNextSibling((GetSelf()));
             // If the native clone fails and returns null, Attach throws before the clone can be
             // returned.
             Attach(thisClone, cloneSelf);
@@ -454,8 +451,7 @@ namespace SOLRIFEN
         ///          entered in the node.</returns>
         public unsafe bool EvidenceIsEntered()
         {
-            bool entered = ExceptionIxsazo.CheckBoolean((hhh15926.hhh6758.hhh9858((GetSelf()))));
-            return entered;
+            return ExceptionIxsazo.CheckBoolean((NativeBridge.GetNodeParentCount((GetSelf()))));
         }
 
         /// <summary>
@@ -470,8 +466,7 @@ namespace SOLRIFEN
         ///          been propagated to the node. </returns>
         public unsafe bool EvidenceIsPropagated()
         {
-            bool propagated = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh5386((GetSelf())));
-            return propagated;
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount((GetSelf())));
         }
 
         /// <summary>
@@ -489,9 +484,8 @@ namespace SOLRIFEN
         ///          propagation.</returns>
         public unsafe bool EvidenceToPropagate()
         {
-            bool toPropagate = ExceptionIxsazo.CheckBoolean(
-                    (hhh15926.hhh6758.hhh16885((GetSelf()))));
-            return toPropagate;
+            return ExceptionIxsazo.CheckBoolean(
+                    (NativeBridge.GetNodeDimension((GetSelf()))));
         }
 
         /// <summary>
@@ -511,8 +505,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(key);
             // CheckString turns a null result into an exception only when the native layer reports
             // an error. Otherwise null means the key has no value.
-            string value = ExceptionIxsazo.CheckString(((hhh15926.hhh6758.hhh7540((GetSelf()), key))));
-            return value;
+            return ExceptionIxsazo.CheckString(((NativeBridge.GetNodePropertyValue((GetSelf()), key))));
         }
 
         /// <summary>
@@ -525,8 +518,8 @@ namespace SOLRIFEN
         public unsafe List<Attribute> GetAttributes()
         {
             System.Collections.Generic.List<Attribute> attributes;
-            void* list = hhh15926.hhh6758.hhh15157(GetSelf());
-            attributes = Attribute.hhh16395(list);
+            void* list = NativeBridge.GetNodeDefinition(GetSelf());
+            attributes = Attribute.GetList(list);
             return attributes;
         }
 
@@ -540,8 +533,7 @@ namespace SOLRIFEN
         ///         node.</returns>
         public unsafe NodeList GetChildren()
         {
-            NodeList children = new NodeList(hhh15926.hhh6758.hhh12611(GetSelf()));
-            return children;
+            return new NodeList(NativeBridge.GetNodeAttributeHandle(GetSelf()));
         }
 
         /// <summary>
@@ -561,8 +553,8 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             NetworkModel.Constraint constraint;
-            hhh14692.hhh5070.hhh15593 apiConstraint;
-            apiConstraint = hhh15926.hhh6758.hhh15490((GetSelf()), node.GetSelf());
+            Callbacks.Constants.LevelKind apiConstraint;
+            apiConstraint = NativeBridge.CompareNodes((GetSelf()), node.GetSelf());
             // The constraint is returned by value, not as a status code, so the native error state
             // must be checked separately before the cast.
             ExceptionIxsazo.ThrowException();
@@ -586,21 +578,21 @@ namespace SOLRIFEN
             NetworkModel home;
             // A node belongs to either a class or a domain. The class is checked first, then the
             // domain.
-            void* homeSelf = hhh15926.hhh6758.hhh7670(GetSelf());
+            void* homeSelf = NativeBridge.GetNodeTablePointer(GetSelf());
             if ((nuint)homeSelf != 0)
             { /* Node is the master in a class. */
                 home = (NetworkModel)
-                        hhh14692.hhh12374.hhh13938
-                        (hhh15926.hhh6758.hhh15665(homeSelf)).hhh8881();
+                        Callbacks.HandleRegistry.Lookup
+                        (NativeBridge.GetModelCount(homeSelf)).GetOwner();
             }
             else
             {
-                homeSelf = hhh15926.hhh6758.hhh16215(GetSelf());
+                homeSelf = NativeBridge.GetNodeLinkHandle(GetSelf());
                 if ((nuint)homeSelf != 0)
                 {   /* Node is a translated node. */
                     home = (NetworkModel)
-                            hhh14692.hhh12374.hhh13938
-                            (hhh15926.hhh6758.hhh15665(homeSelf)).hhh8881();
+                            Callbacks.HandleRegistry.Lookup
+                            (NativeBridge.GetModelCount(homeSelf)).GetOwner();
                 }
                 else
                 {   /* Failure? Shouldn't happen. */
@@ -627,11 +619,11 @@ namespace SOLRIFEN
         public unsafe Class GetHomeClass()
         {
             Class homeClass;
-            void* classSelf = hhh15926.hhh6758.hhh7670(GetSelf());
+            void* classSelf = NativeBridge.GetNodeTablePointer(GetSelf());
             if ((nuint)classSelf != 0)
             {
-                homeClass = (Class)hhh14692.hhh12374.hhh13938(
-                        hhh15926.hhh6758.hhh15665(classSelf)).hhh8881();
+                homeClass = (Class)Callbacks.HandleRegistry.Lookup(
+                        NativeBridge.GetModelCount(classSelf)).GetOwner();
             }
             else
             {
@@ -652,10 +644,10 @@ namespace SOLRIFEN
             Domain homeDomain;
             // A null domain pointer here is a valid answer (the node belongs to a class) and is
             // not an error.
-            void* domainSelf = hhh15926.hhh6758.hhh16215(GetSelf());
+            void* domainSelf = NativeBridge.GetNodeLinkHandle(GetSelf());
             if ((nuint)domainSelf != 0)
             {
-                homeDomain = (Domain)hhh14692.hhh12374.hhh13938(hhh15926.hhh6758.hhh15665(domainSelf)).hhh8881();
+                homeDomain = (Domain)Callbacks.HandleRegistry.Lookup(NativeBridge.GetModelCount(domainSelf)).GetOwner();
             }
             else
             {
@@ -674,9 +666,8 @@ namespace SOLRIFEN
         ///          if there is a problem determining the instance expression.</returns>
         public unsafe Node GetInstance()
         {
-            Node instance = GetNodeOfSelf(
-                    hhh15926.hhh6758.hhh13145(GetSelf()));
-            return instance;
+            return GetNodeOfSelf(
+                    NativeBridge.GetNodeBeliefHandle(GetSelf()));
         }
 
         /// <summary>
@@ -689,9 +680,8 @@ namespace SOLRIFEN
         ///          if there is a problem retrieving the junction tree.</returns>
         public unsafe JunctionTree GetJunctionTree()
         {
-            JunctionTree junctionTree = JunctionTree.hhh9046(
-                    hhh15926.hhh6758.hhh12435(GetSelf()));
-            return junctionTree;
+            return JunctionTree.FromNativeHandle(
+                    NativeBridge.GetNodeTableHandle(GetSelf()));
         }
 
         /// <summary>
@@ -705,8 +695,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the label.</returns>
         public unsafe string GetLabel()
         {
-            string label = ExceptionIxsazo.CheckString(hhh15926.hhh6758.hhh13128(GetSelf()));
-            return label;
+            return ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription(GetSelf()));
         }
 
         /// <summary>
@@ -720,7 +709,7 @@ namespace SOLRIFEN
         public unsafe Node GetMaster()
         {
             Node master;
-            void* masterSelf = hhh15926.hhh6758.hhh7976(GetSelf());
+            void* masterSelf = NativeBridge.GetNodeMetadataHandle(GetSelf());
             // Having no master is a normal result here; without this check GetNodeOfSelf would
             // treat the null as an error.
             if ((nuint)masterSelf == 0)
@@ -744,8 +733,7 @@ namespace SOLRIFEN
         ///          node.</returns>
         public unsafe NodeList GetParents()
         {
-            NodeList parents = new NodeList(hhh15926.hhh6758.hhh13677(GetSelf()));
-            return parents;
+            return new NodeList(NativeBridge.GetNodeEvidenceHandle(GetSelf()));
         }
 
         /// <summary>
@@ -761,7 +749,7 @@ namespace SOLRIFEN
             // Point is a value type, so this argument check cannot catch a missing position.
             ExceptionIxsazo.ThrowArgumentIsNull(position);
             ExceptionIxsazo.ThrowException(
-            hhh15926.hhh6758.hhh12961((GetSelf()), position.X, position.Y));
+            NativeBridge.FindNodeByIndexPair((GetSelf()), position.X, position.Y));
         }
 
         /// <summary>
@@ -772,8 +760,7 @@ namespace SOLRIFEN
         {
             // User data is held by the managed handle and never passed to the native layer, so any
             // object can be stored.
-            Object userData = handle.hhh6253();
-            return userData;
+            return handle.GetUserData();
         }
 
         /// <summary>
@@ -782,7 +769,7 @@ namespace SOLRIFEN
         /// <param name="data">The new node user data (may be null to remove the data).</param>
         public void SetUserData(Object data)
         {
-            handle.hhh7241(data);
+            handle.SetUserData(data);
         }
 
         /// <summary>
@@ -794,8 +781,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the set of sources.</returns>
         public unsafe NodeList GetSource()
         {
-            NodeList source = new NodeList(hhh15926.hhh6758.hhh6512(GetSelf()));
-            return source;
+            return new NodeList(NativeBridge.GetNodeValueHandle(GetSelf()));
         }
 
         /// <summary>
@@ -807,9 +793,8 @@ namespace SOLRIFEN
         ///          entered in the node.</returns>
         public unsafe bool LikelihoodIsEntered()
         {
-            bool entered = ExceptionIxsazo.CheckBoolean(
-                    hhh15926.hhh6758.hhh12985(GetSelf()));
-            return entered;
+            return ExceptionIxsazo.CheckBoolean(
+                    NativeBridge.GetNodeValueCount(GetSelf()));
         }
 
         /// <summary>
@@ -821,9 +806,8 @@ namespace SOLRIFEN
         ///          propagated to the node.</returns>
         public unsafe bool LikelihoodIsPropagated()
         {
-            bool propagated = ExceptionIxsazo.CheckBoolean(
-                    hhh15926.hhh6758.hhh17241((GetSelf())));
-            return propagated;
+            return ExceptionIxsazo.CheckBoolean(
+                    NativeBridge.GetNodeStateTotal((GetSelf())));
         }
 
         /// <summary>
@@ -833,7 +817,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void RemoveFromInputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh10532((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeParentOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -843,7 +827,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void RemoveFromOutputs()
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh14417((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeChildOutcome((GetSelf())));
         }
 
         /// <summary>
@@ -861,7 +845,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(parent);
             ExceptionIxsazo.ThrowArgumentNotAlive(!parent.IsAlive());
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh8333((GetSelf()), parent.GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetNodeDependency((GetSelf()), parent.GetSelf()));
         }
 
         /// <summary>
@@ -879,7 +863,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh14307((GetSelf()),
+                                NativeBridge.AddNodeDependency((GetSelf()),
                                         node.GetSelf()));
         }
         /// <summary>
@@ -896,7 +880,7 @@ namespace SOLRIFEN
         {
             // The key is checked for null before the native call.
             ExceptionIxsazo.ThrowArgumentIsNull(key == null);
-            ExceptionIxsazo.ThrowException((hhh15926.hhh6758.hhh5666((GetSelf()), key, value)));
+            ExceptionIxsazo.ThrowException((NativeBridge.LookupNodeStateByName((GetSelf()), key, value)));
         }
         /// <summary>
         /// Sets attributes according to the attributes in the specified list. Every attribute of
@@ -921,7 +905,7 @@ namespace SOLRIFEN
             foreach (Attribute attribute in attributes)
             {
             ExceptionIxsazo.ThrowException(
-                    hhh15926.hhh6758.hhh5666((GetSelf()), attribute.GetKey(),
+                    NativeBridge.LookupNodeStateByName((GetSelf()), attribute.GetKey(),
                             attribute.GetValue()));
             }
         }
@@ -943,9 +927,9 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh7065((GetSelf()),
+                                NativeBridge.AddNodeRelation((GetSelf()),
                                         node.GetSelf(),
-                                            (hhh14692.hhh5070.hhh15593)constraint));
+                                            (Callbacks.Constants.LevelKind)constraint));
         }
 
         /// <summary>
@@ -958,7 +942,7 @@ namespace SOLRIFEN
         ///          if there is a problem with setting the label.</param>
         public unsafe void SetLabel(String label)
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15889((GetSelf()), label));
+            ExceptionIxsazo.ThrowException(NativeBridge.FindNodeByName((GetSelf()), label));
         }
 
         /// <summary>
@@ -982,7 +966,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(oldParent == null || newParent == null);
             ExceptionIxsazo.ThrowArgumentNotAlive(!oldParent.IsAlive() || !newParent.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                hhh15926.hhh6758.hhh12265((GetSelf()),
+                                NativeBridge.ConnectNodesWithin((GetSelf()),
                                         oldParent.GetSelf(), 
                                             newParent.GetSelf()));
         }
@@ -998,8 +982,8 @@ namespace SOLRIFEN
         {
             Model model;
 
-            void* modelSelf = hhh15926.hhh6758.hhh12449(GetSelf());
-            model = Model.hhh9046(modelSelf);
+            void* modelSelf = NativeBridge.GetNodeClusterHandle(GetSelf());
+            model = Model.FromHandle(modelSelf);
             return model;
         }
 
@@ -1013,8 +997,7 @@ namespace SOLRIFEN
         ///     if an error occurs retrieving the table of the node.</exception></returns>
         public unsafe Table GetTable()
         {
-            Table table = Table.hhh9046(hhh15926.hhh6758.hhh12224(GetSelf()));
-            return table;
+            return Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetSelf()));
         }
 
         /// <summary>
@@ -1029,8 +1012,7 @@ namespace SOLRIFEN
         {
             // The native call returns null on failure, and GetNodeOfSelf turns that into an
             // exception.
-            Node temporalClone = GetNodeOfSelf(hhh15926.hhh6758.hhh13453(GetSelf()));
-            return temporalClone;
+            return GetNodeOfSelf(NativeBridge.GetNodeBackHandle(GetSelf()));
         }
 
         /// <summary>
@@ -1045,8 +1027,7 @@ namespace SOLRIFEN
         {
             // A null pointer from the native layer is passed to GetNodeOfSelf, which raises the
             // pending native error instead of returning null.
-            Node temporalClone = GetNodeOfSelf(hhh15926.hhh6758.hhh9468(GetSelf()));
-            return temporalClone;
+            return GetNodeOfSelf(NativeBridge.GetNodeFrontHandle(GetSelf()));
         }
 
         /// <summary>
@@ -1059,8 +1040,7 @@ namespace SOLRIFEN
         ///     if an error occurs while retrieving the temporal master.</exception></returns>
         public unsafe Node GetTemporalMaster()
         {
-            Node temporalMaster = GetNodeOfSelf(hhh15926.hhh6758.hhh5546(GetSelf()));
-            return temporalMaster;
+            return GetNodeOfSelf(NativeBridge.GetNodeLinkedHandle(GetSelf()));
         }
     }
 }
