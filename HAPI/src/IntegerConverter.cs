@@ -8,7 +8,6 @@ namespace HAPI
 	{
 		public static long   prune( ulong i )
 		{
-			long               temp;
 			// For example, 2^63 exceeds long.MaxValue and throws, while 2^63-1 converts unchanged.
 			if ( i > long.MaxValue )
 			{
@@ -16,14 +15,11 @@ namespace HAPI
 			}
 
 			// it is safe to do this conversion because the value is positive
-			temp = ( long )i;
-
-			return temp;
+			return ( long )i;
 		}
 
 		public static ulong   prune( long i )
 		{
-			ulong               temp;
 			// if parameter is negative, throw a usage exception
 			if ( i < 0 )
 			{
@@ -32,9 +28,7 @@ namespace HAPI
 
 
 			// it is safe to do this conversion because the value is positive
-			temp = ( ulong )i;
-
-			return temp;
+			return ( ulong )i;
 		}
 	}
 }
