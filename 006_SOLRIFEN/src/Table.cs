@@ -130,9 +130,9 @@ namespace SOLRIFEN
             }
             ExceptionIxsazo.ThrowArgumentIsNull(c);
             double a;
-            // The null check above must stay before this line, because hhh8056 is called on both
+            // The null check above must stay before this line, because GetNativeHandle is called on both
             // nodes.
-            double b = NativeBindings.hhh14627(GetNativePointer(), ULongHelper.prune(i), node1.hhh8056(), node2.hhh8056());
+            double b = NativeBindings.hhh14627(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
             // The native call reports failure through error state rather than through its return
             // value, so the error is checked before the result is used.
             ExceptionIxsazo.ThrowException();
@@ -202,7 +202,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             double a;
-            double b = NativeBindings.hhh9267(GetNativePointer(), ULongHelper.prune(i), node.hhh8056());
+            double b = NativeBindings.hhh9267(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             a = b;
             return a;
@@ -230,7 +230,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             double a;
-            double b = NativeBindings.hhh10042(GetNativePointer(), ULongHelper.prune(i), node.hhh8056());
+            double b = NativeBindings.hhh10042(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             a = b;
             return a;
@@ -243,7 +243,7 @@ namespace SOLRIFEN
         public unsafe void ReorderNodes(NodeList nodes)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh11758(GetNativePointer(), nodes.hhh12729()));
+            ExceptionIxsazo.ThrowException(NativeBindings.hhh11758(GetNativePointer(), nodes.GetNodeHandles()));
         }
 
         /**
