@@ -62,7 +62,7 @@ namespace SOLRIFEN
             Handle = new NativeHandle(this, pointer);
             // Registers this wrapper with the native object so a later FromPointer call for the
             // same pointer returns this instance instead of creating a second wrapper.
-            NativeBindings.hhh15834(GetNativePointer(), HandleRegistry.hhh13455(Handle));
+            NativeBindings.SelectMatrixRowAt(GetNativePointer(), HandleRegistry.hhh13455(Handle));
         }
 
         //
@@ -74,7 +74,7 @@ namespace SOLRIFEN
             // A null pointer is rejected before the registry lookup.
             ExceptionIxsazo.ThrowIfNull(pointer);
             Table a = null;
-            int b = NativeBindings.hhh12512(pointer);
+            int b = NativeBindings.GetMatrixRowCount(pointer);
             Table c;
             // -1 means no wrapper is registered for this pointer yet, so a new one is built; any
             // other value is a registry key for the existing wrapper.
@@ -102,7 +102,7 @@ namespace SOLRIFEN
          */
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh11101(GetNativePointer()));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetMatrixStateOutcome(GetNativePointer()));
         }
 
         /**
@@ -132,7 +132,7 @@ namespace SOLRIFEN
             double a;
             // The null check above must stay before this line, because GetNativeHandle is called on both
             // nodes.
-            double b = NativeBindings.hhh14627(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
+            double b = NativeBindings.GetMatrixEntryScore(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
             // The native call reports failure through error state rather than through its return
             // value, so the error is checked before the result is used.
             ExceptionIxsazo.ThrowException();
@@ -152,7 +152,7 @@ namespace SOLRIFEN
 
         private unsafe ulong GetSizeNative()
         {
-            ulong a = NativeBindings.hhh10277(GetNativePointer());
+            ulong a = NativeBindings.GetMatrixSize(GetNativePointer());
             // The size is read once per call and used as the exclusive upper bound for raw pointer
             // indexing in the item accessors.
             ExceptionIxsazo.ThrowIfUnderZero(a);
@@ -182,7 +182,7 @@ namespace SOLRIFEN
             {
                 throw new ExceptionUsage(UsageMessages.hhh14463);
             }
-            c = NativeBindings.hhh5512(GetNativePointer());
+            c = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             // This reads native memory directly, so it depends on the bound check above.
             b = c[a];
@@ -202,7 +202,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             double a;
-            double b = NativeBindings.hhh9267(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
+            double b = NativeBindings.GetMatrixCellValue(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             a = b;
             return a;
@@ -213,7 +213,7 @@ namespace SOLRIFEN
          */
         public unsafe NodeList GetNodes()
         {
-            NodeList a = new NodeList(NativeBindings.hhh11359(GetNativePointer()));
+            NodeList a = new NodeList(NativeBindings.GetMatrixNextRow(GetNativePointer()));
             return a;
         }
 
@@ -230,7 +230,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             double a;
-            double b = NativeBindings.hhh10042(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
+            double b = NativeBindings.GetMatrixCellScore(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             a = b;
             return a;
@@ -243,7 +243,7 @@ namespace SOLRIFEN
         public unsafe void ReorderNodes(NodeList nodes)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh11758(GetNativePointer(), nodes.GetNodeHandles()));
+            ExceptionIxsazo.ThrowException(NativeBindings.FindMatrixByNodes(GetNativePointer(), nodes.GetNodeHandles()));
         }
 
         /**
@@ -267,12 +267,12 @@ namespace SOLRIFEN
             {
                 throw new ExceptionUsage(UsageMessages.hhh14463);
             }
-            b = NativeBindings.hhh5512(GetNativePointer());
+            b = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             b[a] = value;
             // The data is written through the raw pointer, so this call follows every write to let
             // the native side register the change.
-            NativeBindings.hhh5278(GetNativePointer());
+            NativeBindings.ClearMatrix(GetNativePointer());
         }
 
         /** Set all items. Sets all items of this table to the same value.
@@ -284,14 +284,14 @@ namespace SOLRIFEN
             double* c;
             // An empty table (size 0) skips the loop, but the notify call still runs.
             ulong d = GetSizeNative();
-            c = NativeBindings.hhh5512(GetNativePointer());
+            c = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             for (a = 0ul; a < d; a = a + 1ul)
             {
                 c[a] = value;
             }
             // This runs once after the whole fill rather than once for each item.
-            NativeBindings.hhh5278(GetNativePointer());
+            NativeBindings.ClearMatrix(GetNativePointer());
         }
 
         /**
@@ -322,7 +322,7 @@ namespace SOLRIFEN
                 c[a] = ULongHelper.prune(configuration[a]);
             }
             ulong d;
-            ulong e = NativeBindings.hhh16640(GetNativePointer(), c);
+            ulong e = NativeBindings.GetMatrixRowIndex(GetNativePointer(), c);
             ExceptionIxsazo.ThrowException();
             d = ULongHelper.prune(e);
             return d;
@@ -370,7 +370,7 @@ namespace SOLRIFEN
             // The engine writes the configuration into this stack buffer, and it is copied back
             // into the caller's array only after the error check.
             ulong* c = stackalloc ulong[configuration.Length];
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh6549(GetNativePointer(), c, d));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetMatrixRowOutcome(GetNativePointer(), c, d));
             // The whole array is overwritten, including entries past the dimension count.
             for (a = 0; a < configuration.Length; a = a + 1)
             {
@@ -385,7 +385,7 @@ namespace SOLRIFEN
         public unsafe ulong GetCGSize()
         {
             ulong a;
-            ulong b = NativeBindings.hhh17181(GetNativePointer());
+            ulong b = NativeBindings.GetMatrixCapacity(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             a = ULongHelper.prune(b);
             return a;
@@ -404,7 +404,7 @@ namespace SOLRIFEN
         {
             double a;
             // The interval probability is not normalized by this call.
-            double b = NativeBindings.hhh10593(GetNativePointer(), x, y);
+            double b = NativeBindings.GetMatrixInterpolation(GetNativePointer(), x, y);
             ExceptionIxsazo.ThrowException();
             a = b;
             return a;

@@ -61,7 +61,7 @@ namespace SOLRIFEN
         {
             // Builds the table with zero entries for every parent configuration; a table of the
             // wrong size is rebuilt.
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh16006(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetNodeDefaultOutcome(GetNativeHandle()));
         }
 
         /**
@@ -71,7 +71,7 @@ namespace SOLRIFEN
         public unsafe double GetExpectedUtility()
         {
             // The second argument is always 0 here.
-            double a = NativeBindings.hhh6568(GetNativeHandle(), 0ul);
+            double a = NativeBindings.GetNodeOutcomeScore(GetNativeHandle(), 0ul);
             // The engine returns a negative value to signal failure, so any negative result is
             // treated as an error and raises an exception; this applies to all the utility getters
             // below.
@@ -88,7 +88,7 @@ namespace SOLRIFEN
         {
             // A variance is never negative, so a negative result here can only be the engine's
             // failure signal.
-            double a = NativeBindings.hhh9123(GetNativeHandle());
+            double a = NativeBindings.GetNodeMinScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
             double b = a;
             return b;
@@ -100,7 +100,7 @@ namespace SOLRIFEN
          */
         public unsafe double GetMinUtility()
         {
-            double a = NativeBindings.hhh11730(GetNativeHandle());
+            double a = NativeBindings.GetNodeMaxScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
             double b = a;
             return b;
@@ -112,7 +112,7 @@ namespace SOLRIFEN
          */
         public unsafe double GetMaxUtility()
         {
-            double a = NativeBindings.hhh8620(GetNativeHandle());
+            double a = NativeBindings.GetNodeMeanScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
             double b = a;
             return b;
@@ -124,7 +124,7 @@ namespace SOLRIFEN
          */
         public unsafe double GetSampledUtility()
         {
-            double a = NativeBindings.hhh10751(GetNativeHandle());
+            double a = NativeBindings.GetNodeWeight(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
             double b = a;
             return b;
