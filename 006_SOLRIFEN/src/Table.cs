@@ -31,12 +31,12 @@ namespace SOLRIFEN
         internal unsafe void* GetNativePointer()
         {
             void* a;
-            bool b = Handle.hhh14524();
+            bool b = Handle.IsAlive();
             if (!b)
             {
                 throw new ExceptionObjectNotAlive();
             }
-            a = Handle.hhh15790();
+            a = Handle.GetPointer();
             return a;
         }
 
@@ -47,7 +47,7 @@ namespace SOLRIFEN
          */
         public bool IsAlive()
         {
-            bool a = Handle.hhh14524();
+            bool a = Handle.IsAlive();
             return a;
         }
 
@@ -62,7 +62,7 @@ namespace SOLRIFEN
             Handle = new NativeHandle(this, pointer);
             // Registers this wrapper with the native object so a later FromPointer call for the
             // same pointer returns this instance instead of creating a second wrapper.
-            NativeBindings.SelectMatrixRowAt(GetNativePointer(), HandleRegistry.hhh13455(Handle));
+            NativeBindings.SelectMatrixRowAt(GetNativePointer(), HandleRegistry.Register(Handle));
         }
 
         //
@@ -85,7 +85,7 @@ namespace SOLRIFEN
             }
             else
             {
-                a = (Table)HandleRegistry.hhh13938(b).hhh8881();
+                a = (Table)HandleRegistry.Lookup(b).GetOwner();
             }
             c = a;
             return c;
