@@ -180,7 +180,7 @@ namespace SOLRIFEN
             d = a < e;
             if (!d)
             {
-                throw new ExceptionUsage(UsageMessages.hhh14463);
+                throw new ExceptionUsage(UsageMessages.IndexOutOfBoundsMessage);
             }
             c = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
@@ -265,7 +265,7 @@ namespace SOLRIFEN
             c = a < d;
             if (!c)
             {
-                throw new ExceptionUsage(UsageMessages.hhh14463);
+                throw new ExceptionUsage(UsageMessages.IndexOutOfBoundsMessage);
             }
             b = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
@@ -312,7 +312,7 @@ namespace SOLRIFEN
             bool b = configuration.LongLength >= (long)NativeBindings.hhh12712(GetNativePointer());
             if (!b)
             {
-                throw new ExceptionUsage(UsageMessages.hhh13367);
+                throw new ExceptionUsage(UsageMessages.SizeMismatchMessage);
             }
             // The buffer copies the whole array, including entries past the dimension count. It
             // lives on the stack, so a very large array could overflow the stack.
@@ -365,7 +365,7 @@ namespace SOLRIFEN
             b = e;
             if (!b)
             {
-                throw new ExceptionUsage(UsageMessages.hhh13367);
+                throw new ExceptionUsage(UsageMessages.SizeMismatchMessage);
             }
             // The engine writes the configuration into this stack buffer, and it is copied back
             // into the caller's array only after the error check.
