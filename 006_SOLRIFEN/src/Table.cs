@@ -30,14 +30,11 @@ namespace SOLRIFEN
         /// </summary>
         internal unsafe void* GetNativePointer()
         {
-            void* a;
-            bool b = Handle.IsAlive();
-            if (!b)
+            if (!Handle.IsAlive())
             {
                 throw new ExceptionObjectNotAlive();
             }
-            a = Handle.GetPointer();
-            return a;
+            return Handle.GetPointer();
         }
 
         /**
@@ -47,8 +44,7 @@ namespace SOLRIFEN
          */
         public bool IsAlive()
         {
-            bool a = Handle.IsAlive();
-            return a;
+            return Handle.IsAlive();
         }
 
         //
@@ -75,7 +71,6 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowIfNull(pointer);
             Table a = null;
             int b = NativeBindings.GetMatrixRowCount(pointer);
-            Table c;
             // -1 means no wrapper is registered for this pointer yet, so a new one is built; any
             // other value is a registry key for the existing wrapper.
             bool d = !(b == -1);
@@ -87,8 +82,7 @@ namespace SOLRIFEN
             {
                 a = (Table)HandleRegistry.Lookup(b).GetOwner();
             }
-            c = a;
-            return c;
+            return a;
         }
 
         //
@@ -129,15 +123,13 @@ namespace SOLRIFEN
                 c = true;
             }
             ExceptionIxsazo.ThrowArgumentIsNull(c);
-            double a;
             // The null check above must stay before this line, because GetNativeHandle is called on both
             // nodes.
             double b = NativeBindings.GetMatrixEntryScore(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
             // The native call reports failure through error state rather than through its return
             // value, so the error is checked before the result is used.
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return b;
         }
 
         /**
@@ -146,8 +138,7 @@ namespace SOLRIFEN
          */
         public ulong GetSize()
         {
-            ulong a = ULongHelper.prune(GetSizeNative());
-            return a;
+            return ULongHelper.prune(GetSizeNative());
         }
 
         private unsafe ulong GetSizeNative()
@@ -156,8 +147,7 @@ namespace SOLRIFEN
             // The size is read once per call and used as the exclusive upper bound for raw pointer
             // indexing in the item accessors.
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            ulong b = a;
-            return b;
+            return a;
         }
 
         /**
@@ -170,7 +160,6 @@ namespace SOLRIFEN
         public unsafe double GetDataItem(ulong index)
         {
             ulong a;
-            double b;
             double* c;
             bool d;
             // The bound check is the only guard on the raw pointer read below; an index equal to
@@ -185,8 +174,7 @@ namespace SOLRIFEN
             c = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             // This reads native memory directly, so it depends on the bound check above.
-            b = c[a];
-            return b;
+            return c[a];
         }
 
         /**
@@ -201,11 +189,9 @@ namespace SOLRIFEN
         public unsafe double GetMean(ulong i, ContinuousChanceNode node)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            double a;
             double b = NativeBindings.GetMatrixCellValue(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return b;
         }
 
         /** Get the nodes.
@@ -213,8 +199,7 @@ namespace SOLRIFEN
          */
         public unsafe NodeList GetNodes()
         {
-            NodeList a = new NodeList(NativeBindings.GetMatrixNextRow(GetNativePointer()));
-            return a;
+            return new NodeList(NativeBindings.GetMatrixNextRow(GetNativePointer()));
         }
 
         /**
@@ -229,11 +214,9 @@ namespace SOLRIFEN
         public unsafe double GetVariance(ulong i, ContinuousChanceNode node)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            double a;
             double b = NativeBindings.GetMatrixCellScore(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return b;
         }
 
         /** Reorder node list.
@@ -321,11 +304,9 @@ namespace SOLRIFEN
             {
                 c[a] = ULongHelper.prune(configuration[a]);
             }
-            ulong d;
             ulong e = NativeBindings.GetMatrixRowIndex(GetNativePointer(), c);
             ExceptionIxsazo.ThrowException();
-            d = ULongHelper.prune(e);
-            return d;
+            return ULongHelper.prune(e);
         }
 
         /**
@@ -348,7 +329,6 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
             int a;
-            bool b;
             ulong d = ULongHelper.prune(index);
             bool e;
             // Both the array length and the index are checked here, and one message is used for
@@ -362,8 +342,7 @@ namespace SOLRIFEN
             {
                 e = false;
             }
-            b = e;
-            if (!b)
+            if (!e)
             {
                 throw new ExceptionUsage(UsageMessages.SizeMismatchMessage);
             }
@@ -384,11 +363,9 @@ namespace SOLRIFEN
          */
         public unsafe ulong GetCGSize()
         {
-            ulong a;
             ulong b = NativeBindings.GetMatrixCapacity(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            a = ULongHelper.prune(b);
-            return a;
+            return ULongHelper.prune(b);
         }
 
         /** Compute the probability content of an interval % for a mean-variance table.
@@ -402,12 +379,10 @@ namespace SOLRIFEN
          */
         public unsafe double ComputeProbabilityOfInterval(double x, double y)
         {
-            double a;
             // The interval probability is not normalized by this call.
             double b = NativeBindings.GetMatrixInterpolation(GetNativePointer(), x, y);
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return b;
         }
     }
 }

@@ -7,8 +7,7 @@ namespace SOLRIFEN {
         /// </summary>
         public static ulong prune(ulong i)
         {
-            ulong k = i;
-            return k;
+            return i;
         }
     }
 }

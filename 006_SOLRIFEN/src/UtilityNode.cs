@@ -34,8 +34,7 @@ namespace SOLRIFEN
          */
         public override Node.Category GetCategory()
         {
-            Node.Category a = Node.Category.H_CATEGORY_UTILITY;
-            return a;
+            return Node.Category.H_CATEGORY_UTILITY;
         }
 
         /**
@@ -45,8 +44,7 @@ namespace SOLRIFEN
         public override Node.Kind GetKind()
         {
             // A utility node always reports the discrete kind.
-            Node.Kind a = Node.Kind.H_KIND_DISCRETE;
-            return a;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         /**
@@ -76,8 +74,7 @@ namespace SOLRIFEN
             // treated as an error and raises an exception; this applies to all the utility getters
             // below.
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
 
         /**
@@ -90,8 +87,7 @@ namespace SOLRIFEN
             // failure signal.
             double a = NativeBindings.GetNodeMinScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
 
         /**
@@ -102,8 +98,7 @@ namespace SOLRIFEN
         {
             double a = NativeBindings.GetNodeMaxScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
 
         /**
@@ -114,8 +109,7 @@ namespace SOLRIFEN
         {
             double a = NativeBindings.GetNodeMeanScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
 
         /**
@@ -126,8 +120,7 @@ namespace SOLRIFEN
         {
             double a = NativeBindings.GetNodeWeight(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
     }
 }
