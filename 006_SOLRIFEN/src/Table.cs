@@ -125,11 +125,11 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(c);
             // The null check above must stay before this line, because GetNativeHandle is called on both
             // nodes.
-            double b = NativeBindings.GetMatrixEntryScore(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
+            double covariance = NativeBindings.GetMatrixEntryScore(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
             // The native call reports failure through error state rather than through its return
             // value, so the error is checked before the result is used.
             ExceptionIxsazo.ThrowException();
-            return b;
+            return covariance;
         }
 
         /**
@@ -143,11 +143,11 @@ namespace SOLRIFEN
 
         private unsafe ulong GetSizeNative()
         {
-            ulong a = NativeBindings.GetMatrixSize(GetNativePointer());
+            ulong size = NativeBindings.GetMatrixSize(GetNativePointer());
             // The size is read once per call and used as the exclusive upper bound for raw pointer
             // indexing in the item accessors.
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return a;
+            ExceptionIxsazo.ThrowIfUnderZero(size);
+            return size;
         }
 
         /**
@@ -189,9 +189,9 @@ namespace SOLRIFEN
         public unsafe double GetMean(ulong i, ContinuousChanceNode node)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            double b = NativeBindings.GetMatrixCellValue(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
+            double mean = NativeBindings.GetMatrixCellValue(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            return b;
+            return mean;
         }
 
         /** Get the nodes.
@@ -214,9 +214,9 @@ namespace SOLRIFEN
         public unsafe double GetVariance(ulong i, ContinuousChanceNode node)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            double b = NativeBindings.GetMatrixCellScore(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
+            double variance = NativeBindings.GetMatrixCellScore(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            return b;
+            return variance;
         }
 
         /** Reorder node list.
@@ -304,9 +304,9 @@ namespace SOLRIFEN
             {
                 c[a] = ULongHelper.prune(configuration[a]);
             }
-            ulong e = NativeBindings.GetMatrixRowIndex(GetNativePointer(), c);
+            ulong index = NativeBindings.GetMatrixRowIndex(GetNativePointer(), c);
             ExceptionIxsazo.ThrowException();
-            return ULongHelper.prune(e);
+            return ULongHelper.prune(index);
         }
 
         /**
@@ -363,9 +363,9 @@ namespace SOLRIFEN
          */
         public unsafe ulong GetCGSize()
         {
-            ulong b = NativeBindings.GetMatrixCapacity(GetNativePointer());
+            ulong cgSize = NativeBindings.GetMatrixCapacity(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            return ULongHelper.prune(b);
+            return ULongHelper.prune(cgSize);
         }
 
         /** Compute the probability content of an interval % for a mean-variance table.
@@ -380,9 +380,9 @@ namespace SOLRIFEN
         public unsafe double ComputeProbabilityOfInterval(double x, double y)
         {
             // The interval probability is not normalized by this call.
-            double b = NativeBindings.GetMatrixInterpolation(GetNativePointer(), x, y);
+            double probability = NativeBindings.GetMatrixInterpolation(GetNativePointer(), x, y);
             ExceptionIxsazo.ThrowException();
-            return b;
+            return probability;
         }
     }
 }

@@ -69,12 +69,12 @@ namespace SOLRIFEN
         public unsafe double GetExpectedUtility()
         {
             // The second argument is always 0 here.
-            double a = NativeBindings.GetNodeOutcomeScore(GetNativeHandle(), 0ul);
+            double expectedUtility = NativeBindings.GetNodeOutcomeScore(GetNativeHandle(), 0ul);
             // The engine returns a negative value to signal failure, so any negative result is
             // treated as an error and raises an exception; this applies to all the utility getters
             // below.
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return a;
+            ExceptionIxsazo.ThrowIfUnderZero(expectedUtility);
+            return expectedUtility;
         }
 
         /**
@@ -85,9 +85,9 @@ namespace SOLRIFEN
         {
             // A variance is never negative, so a negative result here can only be the engine's
             // failure signal.
-            double a = NativeBindings.GetNodeMinScore(GetNativeHandle());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return a;
+            double varianceOfUtility = NativeBindings.GetNodeMinScore(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(varianceOfUtility);
+            return varianceOfUtility;
         }
 
         /**
@@ -96,9 +96,9 @@ namespace SOLRIFEN
          */
         public unsafe double GetMinUtility()
         {
-            double a = NativeBindings.GetNodeMaxScore(GetNativeHandle());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return a;
+            double minUtility = NativeBindings.GetNodeMaxScore(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(minUtility);
+            return minUtility;
         }
 
         /**
@@ -107,9 +107,9 @@ namespace SOLRIFEN
          */
         public unsafe double GetMaxUtility()
         {
-            double a = NativeBindings.GetNodeMeanScore(GetNativeHandle());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return a;
+            double maxUtility = NativeBindings.GetNodeMeanScore(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(maxUtility);
+            return maxUtility;
         }
 
         /**
@@ -118,9 +118,9 @@ namespace SOLRIFEN
          */
         public unsafe double GetSampledUtility()
         {
-            double a = NativeBindings.GetNodeWeight(GetNativeHandle());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return a;
+            double sampledUtility = NativeBindings.GetNodeWeight(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(sampledUtility);
+            return sampledUtility;
         }
     }
 }
