@@ -292,7 +292,7 @@ namespace SOLRIFEN
             int a;
             // The array must have at least as many entries as the table has dimensions; longer
             // arrays are allowed.
-            bool b = configuration.LongLength >= (long)NativeBindings.hhh12712(GetNativePointer());
+            bool b = configuration.LongLength >= (long)NativeBindings.GetMatrixNodeCount(GetNativePointer());
             if (!b)
             {
                 throw new ExceptionUsage(UsageMessages.SizeMismatchMessage);
@@ -333,7 +333,7 @@ namespace SOLRIFEN
             bool e;
             // Both the array length and the index are checked here, and one message is used for
             // either failure.
-            if (configuration.LongLength >= (long)NativeBindings.hhh12712(GetNativePointer()))
+            if (configuration.LongLength >= (long)NativeBindings.GetMatrixNodeCount(GetNativePointer()))
             {
                 // The index must be below the size, e.g. for size 6 the largest valid index is 5.
                 e = d < GetSizeNative();
