@@ -69,20 +69,20 @@ namespace SOLRIFEN
         {
             // A null pointer is rejected before the registry lookup.
             ExceptionIxsazo.ThrowIfNull(pointer);
-            Table a = null;
-            int b = NativeBindings.GetMatrixRowCount(pointer);
+            Table table = null;
+            int key = NativeBindings.GetMatrixRowCount(pointer);
             // -1 means no wrapper is registered for this pointer yet, so a new one is built; any
             // other value is a registry key for the existing wrapper.
-            bool d = !(b == -1);
-            if (!d)
+            bool registered = !(key == -1);
+            if (!registered)
             {
-                a = new Table(pointer);
+                table = new Table(pointer);
             }
             else
             {
-                a = (Table)HandleRegistry.Lookup(b).GetOwner();
+                table = (Table)HandleRegistry.Lookup(key).GetOwner();
             }
-            return a;
+            return table;
         }
 
         //
