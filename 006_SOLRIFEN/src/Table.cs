@@ -159,22 +159,22 @@ namespace SOLRIFEN
          */
         public unsafe double GetDataItem(ulong index)
         {
-            ulong a;
-            double* c;
-            bool d;
+            ulong position;
+            double* data;
+            bool inRange;
             // The bound check is the only guard on the raw pointer read below; an index equal to
             // the size is already out of range, e.g. size 6 allows 0 to 5.
-            ulong e = GetSizeNative();
-            a = ULongHelper.prune(index);
-            d = a < e;
-            if (!d)
+            ulong size = GetSizeNative();
+            position = ULongHelper.prune(index);
+            inRange = position < size;
+            if (!inRange)
             {
                 throw new ExceptionUsage(UsageMessages.IndexOutOfBoundsMessage);
             }
-            c = NativeBindings.GetMatrixValues(GetNativePointer());
+            data = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             // This reads native memory directly, so it depends on the bound check above.
-            return c[a];
+            return data[position];
         }
 
         /**
@@ -238,21 +238,21 @@ namespace SOLRIFEN
          */
         public unsafe void SetDataItem(ulong index, double value)
         {
-            ulong a;
-            double* b;
-            bool c;
+            ulong position;
+            double* data;
+            bool inRange;
             // The bound is checked before writing through the raw pointer, since an out-of-range
             // write would corrupt native memory.
-            ulong d = GetSizeNative();
-            a = ULongHelper.prune(index);
-            c = a < d;
-            if (!c)
+            ulong size = GetSizeNative();
+            position = ULongHelper.prune(index);
+            inRange = position < size;
+            if (!inRange)
             {
                 throw new ExceptionUsage(UsageMessages.IndexOutOfBoundsMessage);
             }
-            b = NativeBindings.GetMatrixValues(GetNativePointer());
+            data = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            b[a] = value;
+            data[position] = value;
             // The data is written through the raw pointer, so this call follows every write to let
             // the native side register the change.
             NativeBindings.ClearMatrix(GetNativePointer());
@@ -263,15 +263,15 @@ namespace SOLRIFEN
          */
         public unsafe void SetAllDataItems(double value)
         {
-            ulong a;
-            double* c;
+            ulong i;
+            double* data;
             // An empty table (size 0) skips the loop, but the notify call still runs.
-            ulong d = GetSizeNative();
-            c = NativeBindings.GetMatrixValues(GetNativePointer());
+            ulong size = GetSizeNative();
+            data = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            for (a = 0ul; a < d; a = a + 1ul)
+            for (i = 0ul; i < size; i = i + 1ul)
             {
-                c[a] = value;
+                data[i] = value;
             }
             // This runs once after the whole fill rather than once for each item.
             NativeBindings.ClearMatrix(GetNativePointer());
