@@ -123,8 +123,8 @@ namespace SOLRIFEN
                 c = true;
             }
             ExceptionIxsazo.ThrowArgumentIsNull(c);
-            // The null check above must stay before this line, because GetNativeHandle is called on both
-            // nodes.
+            // The null check above must stay before this line, because GetNativeHandle is called on
+            // both nodes.
             double covariance = NativeBindings.GetMatrixEntryScore(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
             // The native call reports failure through error state rather than through its return
             // value, so the error is checked before the result is used.
