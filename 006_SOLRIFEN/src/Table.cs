@@ -30,14 +30,11 @@ namespace SOLRIFEN
         /// </summary>
         internal unsafe void* GetNativePointer()
         {
-            void* a;
-            bool b = Handle.hhh14524();
-            if (!b)
+            if (!Handle.IsAlive())
             {
                 throw new ExceptionObjectNotAlive();
             }
-            a = Handle.hhh15790();
-            return a;
+            return Handle.GetPointer();
         }
 
         /**
@@ -47,8 +44,7 @@ namespace SOLRIFEN
          */
         public bool IsAlive()
         {
-            bool a = Handle.hhh14524();
-            return a;
+            return Handle.IsAlive();
         }
 
         //
@@ -62,7 +58,7 @@ namespace SOLRIFEN
             Handle = new NativeHandle(this, pointer);
             // Registers this wrapper with the native object so a later FromPointer call for the
             // same pointer returns this instance instead of creating a second wrapper.
-            NativeBindings.hhh15834(GetNativePointer(), HandleRegistry.hhh13455(Handle));
+            NativeBindings.SelectMatrixRowAt(GetNativePointer(), HandleRegistry.Register(Handle));
         }
 
         //
@@ -73,22 +69,20 @@ namespace SOLRIFEN
         {
             // A null pointer is rejected before the registry lookup.
             ExceptionIxsazo.ThrowIfNull(pointer);
-            Table a = null;
-            int b = NativeBindings.hhh12512(pointer);
-            Table c;
+            Table table = null;
+            int key = NativeBindings.GetMatrixRowCount(pointer);
             // -1 means no wrapper is registered for this pointer yet, so a new one is built; any
             // other value is a registry key for the existing wrapper.
-            bool d = !(b == -1);
-            if (!d)
+            bool registered = !(key == -1);
+            if (!registered)
             {
-                a = new Table(pointer);
+                table = new Table(pointer);
             }
             else
             {
-                a = (Table)HandleRegistry.hhh13938(b).hhh8881();
+                table = (Table)HandleRegistry.Lookup(key).GetOwner();
             }
-            c = a;
-            return c;
+            return table;
         }
 
         //
@@ -102,7 +96,7 @@ namespace SOLRIFEN
          */
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh11101(GetNativePointer()));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetMatrixStateOutcome(GetNativePointer()));
         }
 
         /**
@@ -129,15 +123,13 @@ namespace SOLRIFEN
                 c = true;
             }
             ExceptionIxsazo.ThrowArgumentIsNull(c);
-            double a;
-            // The null check above must stay before this line, because hhh8056 is called on both
-            // nodes.
-            double b = NativeBindings.hhh14627(GetNativePointer(), ULongHelper.prune(i), node1.hhh8056(), node2.hhh8056());
+            // The null check above must stay before this line, because GetNativeHandle is called on
+            // both nodes.
+            double covariance = NativeBindings.GetMatrixEntryScore(GetNativePointer(), ULongHelper.prune(i), node1.GetNativeHandle(), node2.GetNativeHandle());
             // The native call reports failure through error state rather than through its return
             // value, so the error is checked before the result is used.
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return covariance;
         }
 
         /**
@@ -146,18 +138,16 @@ namespace SOLRIFEN
          */
         public ulong GetSize()
         {
-            ulong a = ULongHelper.prune(GetSizeNative());
-            return a;
+            return ULongHelper.prune(GetSizeNative());
         }
 
         private unsafe ulong GetSizeNative()
         {
-            ulong a = NativeBindings.hhh10277(GetNativePointer());
+            ulong size = NativeBindings.GetMatrixSize(GetNativePointer());
             // The size is read once per call and used as the exclusive upper bound for raw pointer
             // indexing in the item accessors.
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            ulong b = a;
-            return b;
+            ExceptionIxsazo.ThrowIfUnderZero(size);
+            return size;
         }
 
         /**
@@ -169,24 +159,22 @@ namespace SOLRIFEN
          */
         public unsafe double GetDataItem(ulong index)
         {
-            ulong a;
-            double b;
-            double* c;
-            bool d;
+            ulong position;
+            double* data;
+            bool inRange;
             // The bound check is the only guard on the raw pointer read below; an index equal to
             // the size is already out of range, e.g. size 6 allows 0 to 5.
-            ulong e = GetSizeNative();
-            a = ULongHelper.prune(index);
-            d = a < e;
-            if (!d)
+            ulong size = GetSizeNative();
+            position = ULongHelper.prune(index);
+            inRange = position < size;
+            if (!inRange)
             {
-                throw new ExceptionUsage(UsageMessages.hhh14463);
+                throw new ExceptionUsage(UsageMessages.IndexOutOfBoundsMessage);
             }
-            c = NativeBindings.hhh5512(GetNativePointer());
+            data = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
             // This reads native memory directly, so it depends on the bound check above.
-            b = c[a];
-            return b;
+            return data[position];
         }
 
         /**
@@ -201,11 +189,9 @@ namespace SOLRIFEN
         public unsafe double GetMean(ulong i, ContinuousChanceNode node)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            double a;
-            double b = NativeBindings.hhh9267(GetNativePointer(), ULongHelper.prune(i), node.hhh8056());
+            double mean = NativeBindings.GetMatrixCellValue(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return mean;
         }
 
         /** Get the nodes.
@@ -213,8 +199,7 @@ namespace SOLRIFEN
          */
         public unsafe NodeList GetNodes()
         {
-            NodeList a = new NodeList(NativeBindings.hhh11359(GetNativePointer()));
-            return a;
+            return new NodeList(NativeBindings.GetMatrixNextRow(GetNativePointer()));
         }
 
         /**
@@ -229,11 +214,9 @@ namespace SOLRIFEN
         public unsafe double GetVariance(ulong i, ContinuousChanceNode node)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
-            double a;
-            double b = NativeBindings.hhh10042(GetNativePointer(), ULongHelper.prune(i), node.hhh8056());
+            double variance = NativeBindings.GetMatrixCellScore(GetNativePointer(), ULongHelper.prune(i), node.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return variance;
         }
 
         /** Reorder node list.
@@ -243,7 +226,7 @@ namespace SOLRIFEN
         public unsafe void ReorderNodes(NodeList nodes)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh11758(GetNativePointer(), nodes.hhh12729()));
+            ExceptionIxsazo.ThrowException(NativeBindings.FindMatrixByNodes(GetNativePointer(), nodes.GetNodeHandles()));
         }
 
         /**
@@ -255,24 +238,24 @@ namespace SOLRIFEN
          */
         public unsafe void SetDataItem(ulong index, double value)
         {
-            ulong a;
-            double* b;
-            bool c;
+            ulong position;
+            double* data;
+            bool inRange;
             // The bound is checked before writing through the raw pointer, since an out-of-range
             // write would corrupt native memory.
-            ulong d = GetSizeNative();
-            a = ULongHelper.prune(index);
-            c = a < d;
-            if (!c)
+            ulong size = GetSizeNative();
+            position = ULongHelper.prune(index);
+            inRange = position < size;
+            if (!inRange)
             {
-                throw new ExceptionUsage(UsageMessages.hhh14463);
+                throw new ExceptionUsage(UsageMessages.IndexOutOfBoundsMessage);
             }
-            b = NativeBindings.hhh5512(GetNativePointer());
+            data = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            b[a] = value;
+            data[position] = value;
             // The data is written through the raw pointer, so this call follows every write to let
             // the native side register the change.
-            NativeBindings.hhh5278(GetNativePointer());
+            NativeBindings.ClearMatrix(GetNativePointer());
         }
 
         /** Set all items. Sets all items of this table to the same value.
@@ -280,18 +263,18 @@ namespace SOLRIFEN
          */
         public unsafe void SetAllDataItems(double value)
         {
-            ulong a;
-            double* c;
+            ulong i;
+            double* data;
             // An empty table (size 0) skips the loop, but the notify call still runs.
-            ulong d = GetSizeNative();
-            c = NativeBindings.hhh5512(GetNativePointer());
+            ulong size = GetSizeNative();
+            data = NativeBindings.GetMatrixValues(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            for (a = 0ul; a < d; a = a + 1ul)
+            for (i = 0ul; i < size; i = i + 1ul)
             {
-                c[a] = value;
+                data[i] = value;
             }
             // This runs once after the whole fill rather than once for each item.
-            NativeBindings.hhh5278(GetNativePointer());
+            NativeBindings.ClearMatrix(GetNativePointer());
         }
 
         /**
@@ -309,10 +292,10 @@ namespace SOLRIFEN
             int a;
             // The array must have at least as many entries as the table has dimensions; longer
             // arrays are allowed.
-            bool b = configuration.LongLength >= (long)NativeBindings.hhh12712(GetNativePointer());
+            bool b = configuration.LongLength >= (long)NativeBindings.GetMatrixNodeCount(GetNativePointer());
             if (!b)
             {
-                throw new ExceptionUsage(UsageMessages.hhh13367);
+                throw new ExceptionUsage(UsageMessages.SizeMismatchMessage);
             }
             // The buffer copies the whole array, including entries past the dimension count. It
             // lives on the stack, so a very large array could overflow the stack.
@@ -321,11 +304,9 @@ namespace SOLRIFEN
             {
                 c[a] = ULongHelper.prune(configuration[a]);
             }
-            ulong d;
-            ulong e = NativeBindings.hhh16640(GetNativePointer(), c);
+            ulong index = NativeBindings.GetMatrixRowIndex(GetNativePointer(), c);
             ExceptionIxsazo.ThrowException();
-            d = ULongHelper.prune(e);
-            return d;
+            return ULongHelper.prune(index);
         }
 
         /**
@@ -348,12 +329,11 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
             int a;
-            bool b;
             ulong d = ULongHelper.prune(index);
             bool e;
             // Both the array length and the index are checked here, and one message is used for
             // either failure.
-            if (configuration.LongLength >= (long)NativeBindings.hhh12712(GetNativePointer()))
+            if (configuration.LongLength >= (long)NativeBindings.GetMatrixNodeCount(GetNativePointer()))
             {
                 // The index must be below the size, e.g. for size 6 the largest valid index is 5.
                 e = d < GetSizeNative();
@@ -362,15 +342,14 @@ namespace SOLRIFEN
             {
                 e = false;
             }
-            b = e;
-            if (!b)
+            if (!e)
             {
-                throw new ExceptionUsage(UsageMessages.hhh13367);
+                throw new ExceptionUsage(UsageMessages.SizeMismatchMessage);
             }
             // The engine writes the configuration into this stack buffer, and it is copied back
             // into the caller's array only after the error check.
             ulong* c = stackalloc ulong[configuration.Length];
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh6549(GetNativePointer(), c, d));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetMatrixRowOutcome(GetNativePointer(), c, d));
             // The whole array is overwritten, including entries past the dimension count.
             for (a = 0; a < configuration.Length; a = a + 1)
             {
@@ -384,11 +363,9 @@ namespace SOLRIFEN
          */
         public unsafe ulong GetCGSize()
         {
-            ulong a;
-            ulong b = NativeBindings.hhh17181(GetNativePointer());
+            ulong cgSize = NativeBindings.GetMatrixCapacity(GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            a = ULongHelper.prune(b);
-            return a;
+            return ULongHelper.prune(cgSize);
         }
 
         /** Compute the probability content of an interval % for a mean-variance table.
@@ -402,12 +379,10 @@ namespace SOLRIFEN
          */
         public unsafe double ComputeProbabilityOfInterval(double x, double y)
         {
-            double a;
             // The interval probability is not normalized by this call.
-            double b = NativeBindings.hhh10593(GetNativePointer(), x, y);
+            double probability = NativeBindings.GetMatrixInterpolation(GetNativePointer(), x, y);
             ExceptionIxsazo.ThrowException();
-            a = b;
-            return a;
+            return probability;
         }
     }
 }

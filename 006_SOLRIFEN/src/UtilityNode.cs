@@ -34,8 +34,7 @@ namespace SOLRIFEN
          */
         public override Node.Category GetCategory()
         {
-            Node.Category a = Node.Category.H_CATEGORY_UTILITY;
-            return a;
+            return Node.Category.H_CATEGORY_UTILITY;
         }
 
         /**
@@ -45,8 +44,7 @@ namespace SOLRIFEN
         public override Node.Kind GetKind()
         {
             // A utility node always reports the discrete kind.
-            Node.Kind a = Node.Kind.H_KIND_DISCRETE;
-            return a;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         /**
@@ -61,7 +59,7 @@ namespace SOLRIFEN
         {
             // Builds the table with zero entries for every parent configuration; a table of the
             // wrong size is rebuilt.
-            ExceptionIxsazo.ThrowException(NativeBindings.hhh16006(hhh8056()));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetNodeDefaultOutcome(GetNativeHandle()));
         }
 
         /**
@@ -71,13 +69,12 @@ namespace SOLRIFEN
         public unsafe double GetExpectedUtility()
         {
             // The second argument is always 0 here.
-            double a = NativeBindings.hhh6568(hhh8056(), 0ul);
+            double expectedUtility = NativeBindings.GetNodeOutcomeScore(GetNativeHandle(), 0ul);
             // The engine returns a negative value to signal failure, so any negative result is
             // treated as an error and raises an exception; this applies to all the utility getters
             // below.
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            ExceptionIxsazo.ThrowIfUnderZero(expectedUtility);
+            return expectedUtility;
         }
 
         /**
@@ -88,10 +85,9 @@ namespace SOLRIFEN
         {
             // A variance is never negative, so a negative result here can only be the engine's
             // failure signal.
-            double a = NativeBindings.hhh9123(hhh8056());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            double varianceOfUtility = NativeBindings.GetNodeMinScore(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(varianceOfUtility);
+            return varianceOfUtility;
         }
 
         /**
@@ -100,10 +96,9 @@ namespace SOLRIFEN
          */
         public unsafe double GetMinUtility()
         {
-            double a = NativeBindings.hhh11730(hhh8056());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            double minUtility = NativeBindings.GetNodeMaxScore(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(minUtility);
+            return minUtility;
         }
 
         /**
@@ -112,10 +107,9 @@ namespace SOLRIFEN
          */
         public unsafe double GetMaxUtility()
         {
-            double a = NativeBindings.hhh8620(hhh8056());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            double maxUtility = NativeBindings.GetNodeMeanScore(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(maxUtility);
+            return maxUtility;
         }
 
         /**
@@ -124,10 +118,9 @@ namespace SOLRIFEN
          */
         public unsafe double GetSampledUtility()
         {
-            double a = NativeBindings.hhh10751(hhh8056());
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            double sampledUtility = NativeBindings.GetNodeWeight(GetNativeHandle());
+            ExceptionIxsazo.ThrowIfUnderZero(sampledUtility);
+            return sampledUtility;
         }
     }
 }
