@@ -1,17 +1,17 @@
 namespace HAPI
 {
-	class hhh10960
+	class ParseErrorCallbackFactory
 	{
 		/// <summary>
 		/// The forwarder object is held only through the delegate target, so the delegate must stay
 		/// referenced while native code can call it.
 		/// </summary>
-		public static  hhh14692.hhh5806 GetParseErrorCallback(ParseListener
+		public static  Callbacks.NotifyCallback GetParseErrorCallback(ParseListener
             parseListener)
 		{
 	      ParseErrorForwarder forwarder = new
             ParseErrorForwarder(parseListener);
-			hhh14692.hhh5806 cb = new hhh14692.hhh5806(forwarder.ParseError);
+			Callbacks.NotifyCallback cb = new Callbacks.NotifyCallback(forwarder.ParseError);
 			return cb;
 		}
 	}
