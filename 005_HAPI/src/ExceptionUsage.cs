@@ -14,7 +14,7 @@ namespace HAPI
         /// <summary>
         /// Default message comes from the shared table.
         /// </summary>
-        internal ExceptionUsage() : base(hhh14692.hhh5070.hhh6001.hhh7197)
+        internal ExceptionUsage() : base(Callbacks.Constants.TokenKind.Value1)
         {}
 
         internal ExceptionUsage(string message) : base(message)

@@ -11,8 +11,8 @@ namespace HAPI
     public class FunctionNode : Node
     {
         internal FunctionNode(NetworkModel belongsTo)
-            : base(belongsTo, hhh14692.hhh5070.hhh14451.hhh12688, hhh14692.hhh5070.hhh9831.hhh5151,
-                   hhh14692.hhh5070.hhh10293.hhh5920)
+            : base(belongsTo, Callbacks.Constants.ModeKind.Value5, Callbacks.Constants.ResultKind.ValueMinus1A,
+                   Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal unsafe FunctionNode(void* nodePtr) : base(nodePtr)

@@ -11,11 +11,11 @@ namespace HAPI
     public class IntervalDFNode : DiscreteFunctionNode, NumericDiscreteNode
     {
         internal IntervalDFNode(NetworkModel belongsTo)
-            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7918)
+            : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal IntervalDFNode(DiscreteFunctionNode node)
-            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7918)
+            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal unsafe IntervalDFNode(void* nodePtr) : base(nodePtr)

@@ -11,11 +11,11 @@ namespace HAPI
     public class LabelledDDNode : DiscreteDecisionNode
     {
         internal LabelledDDNode(NetworkModel belongsTo)
-            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh5920)
+            : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal LabelledDDNode(DiscreteNode node)
-            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh5920)
+            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal unsafe LabelledDDNode(void* nodePtr) : base(nodePtr)

@@ -15,7 +15,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="belongsTo">The network that the new instance will belong to.</param>
-		internal NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7144)
+		internal NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32)
 		{
 		}
 		
@@ -26,7 +26,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="node">The node to copy.</param>
-		internal NumberedDCNode(DiscreteNode node) : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7144)
+		internal NumberedDCNode(DiscreteNode node) : base(node.hhh12488, Callbacks.Constants.StatusCode.Value32)
 		{
 		}
 		
