@@ -13,7 +13,7 @@ namespace HAPI
 		/// This is the handle to the native model. All native calls go through hhh8056, which
 		/// checks it is still alive.
 		/// </summary>
-		internal hhh14692.hhh6893 hhh12488;
+		internal Callbacks.ObjectHandle Handle;
 		/// <summary>
 		/// Returns the native pointer and throws ExceptionObjectNotAlive if the native object has
 		/// been deleted, so no call reaches a freed model.
@@ -23,8 +23,8 @@ namespace HAPI
          void * nativePointer;
          // Liveness is checked before the pointer is read, so a deleted model fails here instead
          // of inside native code.
-         if(!(hhh12488.hhh14524()))throw new ExceptionObjectNotAlive();
-         nativePointer=hhh12488.hhh15790();
+         if(!(Handle.IsAlive()))throw new ExceptionObjectNotAlive();
+         nativePointer=Handle.GetPointer();
 			return nativePointer;
 
 		}
@@ -36,7 +36,7 @@ namespace HAPI
 		{
 			// This check never throws, unlike hhh8056, so callers can test liveness before using
 			// the model.
-			return hhh12488.hhh14524();
+			return Handle.IsAlive();
 		}
 		
 		/// <summary>
@@ -45,9 +45,9 @@ namespace HAPI
 		/// </summary>
 		internal unsafe HModel(void * nativeObject)
 		{
-			this.hhh12488=new hhh14692.hhh6893(this, nativeObject);
+			this.Handle=new Callbacks.ObjectHandle(this, nativeObject);
          // Registration must come after the handle is assigned, because hhh8056 reads it.
-         hhh15926.hhh6758.hhh13713(hhh8056(),hhh14692.hhh12374.hhh13455(hhh12488));
+         hhh15926.hhh6758.hhh13713(hhh8056(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -73,10 +73,10 @@ namespace HAPI
 	      // A null result means the native engine refused the model, for example because of wrong
 	      // model nodes, and it is reported before any wrapper state is set.
 	      ExceptionIxsazo.ThrowIfNull(nativeModel);
-			this.hhh12488=new hhh14692.hhh6893(this, nativeModel);
+			this.Handle=new Callbacks.ObjectHandle(this, nativeModel);
          // Registers the new wrapper so hhh9046 finds it instead of making a second wrapper for
          // the same native model.
-         hhh15926.hhh6758.hhh13713(hhh8056(),hhh14692.hhh12374.hhh13455(hhh12488));
+         hhh15926.hhh6758.hhh13713(hhh8056(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -116,7 +116,7 @@ namespace HAPI
          // An index of -1 means no wrapper is registered yet; otherwise the registered wrapper is
          // reused.
          if(index==-1)model=new HModel(nativeModel);
-         else model=(HModel)hhh14692.hhh12374.hhh13938(index).hhh8881();
+         else model=(HModel)Callbacks.HandleRegistry.Lookup(index).GetOwner();
          return model;
 		}
 

@@ -25,10 +25,10 @@ namespace HAPI
                 ExceptionIxsazo.ThrowIfNull(result);
                 // The handle must be created before hhh8056 is used on the next line, since that
                 // method reads it.
-                hhh12488 = new hhh14692.hhh6893(this, result);
+                Handle = new Callbacks.ObjectHandle(this, result);
                 // Registers the wrapper index with the native node so later lookups return this
                 // same object.
-                hhh15926.hhh6758.hhh15185(hhh8056(), hhh14692.hhh12374.hhh13455(hhh12488));
+                hhh15926.hhh6758.hhh15185(hhh8056(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 

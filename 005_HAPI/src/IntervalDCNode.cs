@@ -15,7 +15,7 @@ namespace HAPI
         {}
 
         internal IntervalDCNode(DiscreteNode node)
-            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value33)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal unsafe IntervalDCNode(void* nodePtr) : base(nodePtr)

@@ -15,7 +15,7 @@ namespace HAPI
         {}
 
         internal IntervalDDNode(DiscreteNode node)
-            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value33)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal unsafe IntervalDDNode(void* nodePtr): base(nodePtr)

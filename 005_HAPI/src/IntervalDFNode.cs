@@ -15,7 +15,7 @@ namespace HAPI
         {}
 
         internal IntervalDFNode(DiscreteFunctionNode node)
-            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value33)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal unsafe IntervalDFNode(void* nodePtr) : base(nodePtr)

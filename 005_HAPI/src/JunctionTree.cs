@@ -11,25 +11,25 @@ namespace HAPI
     Guid("e8fc2d88-d70b-adb7-27f9-b1c38f6e0332")]
     public class JunctionTree
     {
-        internal hhh14692.hhh6893 hhh12488;
+        internal Callbacks.ObjectHandle Handle;
 
         /// <summary>
         /// Throws ExceptionObjectNotAlive rather than passing a stale pointer to the engine.
         /// </summary>
         internal unsafe void* hhh8056()
         {
-            if (!hhh12488.hhh14524())
+            if (!Handle.IsAlive())
                 throw new ExceptionObjectNotAlive();
             unsafe
             {
-                void* result = hhh12488.hhh15790();
+                void* result = Handle.GetPointer();
                 return result;
             }
         }
 
         public bool IsAlive()
         {
-            return (hhh12488.hhh14524());
+            return (Handle.IsAlive());
         }
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace HAPI
             unsafe
             {
                 ExceptionIxsazo.ThrowIfNull(jtPtr);
-                hhh12488 = new hhh14692.hhh6893(this, jtPtr);
-                hhh15926.hhh6758.hhh15371(hhh8056(), hhh14692.hhh12374.hhh13455(hhh12488));
+                Handle = new Callbacks.ObjectHandle(this, jtPtr);
+                hhh15926.hhh6758.hhh15371(hhh8056(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -73,7 +73,7 @@ namespace HAPI
             }
             else
             {
-                oldObject = (JunctionTree)hhh14692.hhh12374.hhh13938(objectIndex).hhh8881();
+                oldObject = (JunctionTree)Callbacks.HandleRegistry.Lookup(objectIndex).GetOwner();
             }
 
             return oldObject;

@@ -38,12 +38,12 @@ namespace HAPI
         /// <summary>
         /// Collects the native handles in list order.
         /// </summary>
-        internal List<hhh14692.hhh6893> hhh7666()
+        internal List<Callbacks.ObjectHandle> hhh7666()
         {
-            List<hhh14692.hhh6893> ixsazo = new List<hhh14692.hhh6893>();
+            List<Callbacks.ObjectHandle> ixsazo = new List<Callbacks.ObjectHandle>();
             foreach (JunctionTree jt in this)
             {
-                ixsazo.Add(jt.hhh12488);
+                ixsazo.Add(jt.Handle);
             }
 
             return ixsazo;

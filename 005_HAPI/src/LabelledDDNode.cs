@@ -15,7 +15,7 @@ namespace HAPI
         {}
 
         internal LabelledDDNode(DiscreteNode node)
-            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value30)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal unsafe LabelledDDNode(void* nodePtr) : base(nodePtr)

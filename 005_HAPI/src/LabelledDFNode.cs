@@ -15,7 +15,7 @@ namespace HAPI
         {}
 
         internal LabelledDFNode(DiscreteFunctionNode node)
-            : base(node.hhh12488, Callbacks.Constants.StatusCode.Value30)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal unsafe LabelledDFNode(void* nodePtr) : base(nodePtr)

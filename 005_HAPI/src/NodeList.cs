@@ -45,14 +45,14 @@ namespace HAPI
 		/// Collects native handles in list order. hhh8056 is called for each node only to throw if
 		/// it is dead before any handle is passed on.
 		/// </summary>
-		internal unsafe List<hhh14692.hhh6893> hhh12729()
+		internal unsafe List<Callbacks.ObjectHandle> hhh12729()
 		{
-         List<hhh14692.hhh6893> handles=
-            new List<hhh14692.hhh6893>();
+         List<Callbacks.ObjectHandle> handles=
+            new List<Callbacks.ObjectHandle>();
 			foreach(Node n in this)
          {
 				n.hhh8056();
-            handles.Add(n.hhh12488);
+            handles.Add(n.Handle);
 			}
 			return handles;
 		}

@@ -26,7 +26,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="node">The node to copy.</param>
-		internal NumberedDCNode(DiscreteNode node) : base(node.hhh12488, Callbacks.Constants.StatusCode.Value32)
+		internal NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32)
 		{
 		}
 		
