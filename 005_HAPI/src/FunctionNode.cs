@@ -37,7 +37,7 @@ namespace HAPI
         public unsafe double GetValue()
         {
             double result;
-            double value = hhh15926.hhh6758.hhh7579(hhh8056());
+            double value = hhh15926.hhh6758.hhh7579(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             result = value;
             return result;
@@ -50,7 +50,7 @@ namespace HAPI
         public unsafe double GetPredictedValue(long time)
         {
             double result;
-            double value = hhh15926.hhh6758.hhh16845(hhh8056(), hhh16791.prune(time));
+            double value = hhh15926.hhh6758.hhh16845(GetNativeHandle(), hhh16791.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(value);
             result = value;
             return result;
@@ -62,7 +62,7 @@ namespace HAPI
         public unsafe double GetSampledValue()
         {
             double result;
-            double value = hhh15926.hhh6758.hhh8121(hhh8056());
+            double value = hhh15926.hhh6758.hhh8121(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             result = value;
             return result;

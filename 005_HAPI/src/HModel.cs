@@ -10,7 +10,7 @@ namespace HAPI
 	public class HModel
     {
 		/// <summary>
-		/// This is the handle to the native model. All native calls go through hhh8056, which
+		/// This is the handle to the native model. All native calls go through GetHandle, which
 		/// checks it is still alive.
 		/// </summary>
 		internal Callbacks.ObjectHandle Handle;
@@ -18,7 +18,7 @@ namespace HAPI
 		/// Returns the native pointer and throws ExceptionObjectNotAlive if the native object has
 		/// been deleted, so no call reaches a freed model.
 		/// </summary>
-		internal unsafe void * hhh8056()
+		internal unsafe void * GetHandle()
 		{
          void * nativePointer;
          // Liveness is checked before the pointer is read, so a deleted model fails here instead
@@ -34,20 +34,20 @@ namespace HAPI
         /// </summary>
 		public bool IsAlive()
 		{
-			// This check never throws, unlike hhh8056, so callers can test liveness before using
+			// This check never throws, unlike GetHandle, so callers can test liveness before using
 			// the model.
 			return Handle.IsAlive();
 		}
 		
 		/// <summary>
 		/// This wraps an existing native model. The handle is registered with the native side so
-		/// later lookups in hhh9046 return this same wrapper.
+		/// later lookups in FromHandle return this same wrapper.
 		/// </summary>
 		internal unsafe HModel(void * nativeObject)
 		{
 			this.Handle=new Callbacks.ObjectHandle(this, nativeObject);
-         // Registration must come after the handle is assigned, because hhh8056 reads it.
-         hhh15926.hhh6758.hhh13713(hhh8056(),Callbacks.HandleRegistry.Register(Handle));
+         // Registration must come after the handle is assigned, because GetHandle reads it.
+         hhh15926.hhh6758.hhh13713(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -69,14 +69,14 @@ namespace HAPI
 	      ExceptionIxsazo.ThrowArgumentIsNull(argumentIsNull);
          // The model nodes are passed as native handles in their list order, and that order must
          // match the order in which the parents were defined.
-         void * nativeModel; nativeModel=hhh15926.hhh6758.hhh14941(belongsTo.hhh8056(),modelNodes.hhh12729());
+         void * nativeModel; nativeModel=hhh15926.hhh6758.hhh14941(belongsTo.GetNativeHandle(),modelNodes.hhh12729());
 	      // A null result means the native engine refused the model, for example because of wrong
 	      // model nodes, and it is reported before any wrapper state is set.
 	      ExceptionIxsazo.ThrowIfNull(nativeModel);
 			this.Handle=new Callbacks.ObjectHandle(this, nativeModel);
-         // Registers the new wrapper so hhh9046 finds it instead of making a second wrapper for
+         // Registers the new wrapper so FromHandle finds it instead of making a second wrapper for
          // the same native model.
-         hhh15926.hhh6758.hhh13713(hhh8056(),Callbacks.HandleRegistry.Register(Handle));
+         hhh15926.hhh6758.hhh13713(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -86,7 +86,7 @@ namespace HAPI
 		{
          // The native status result is turned into an exception. After a successful delete,
          // further calls fail the liveness check.
-         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16433(this.hhh8056()));
+         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16433(this.GetHandle()));
 		}
 
 		/// <summary> 
@@ -96,7 +96,7 @@ namespace HAPI
 		{
          void * nativeList;
 			// The returned native list is walked into a fresh managed NodeList on each call.
-			nativeList=hhh15926.hhh6758.hhh11658(this.hhh8056());
+			nativeList=hhh15926.hhh6758.hhh11658(this.GetHandle());
 			return new NodeList(nativeList);
 		}
 
@@ -104,7 +104,7 @@ namespace HAPI
 		/// Maps a native model pointer to its managed wrapper. A pointer that is already registered
 		/// returns the existing object, so identity is kept.
 		/// </summary>
-		internal static unsafe HModel hhh9046(void * nativeModel)
+		internal static unsafe HModel FromHandle(void * nativeModel)
 		{
          // A null pointer reports the pending native error. The return is only reached if that
          // call does not throw.
@@ -126,7 +126,7 @@ namespace HAPI
 		public unsafe long GetSize()
 		{
 			// The native size is unsigned and is narrowed to long by prune after the error check.
-			ulong nativeSize=hhh15926.hhh6758.hhh8860(this.hhh8056());
+			ulong nativeSize=hhh15926.hhh6758.hhh8860(this.GetHandle());
 	      // Any pending native error is checked before the size is converted, so a failed call is
 	      // not read as a size.
 	      ExceptionIxsazo.ThrowException();
@@ -145,7 +145,7 @@ namespace HAPI
 		{
          // The count is pruned to the native type before the call, and a non-success status
          // becomes an exception.
-         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16334(hhh8056(),hhh16791.prune(count)));
+         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16334(GetHandle(),hhh16791.prune(count)));
 		}
 
 		/// <summary> 
@@ -155,7 +155,7 @@ namespace HAPI
 		{
 			// A negative native result signals an error and is turned into an exception before the
 			// value is converted.
-			long count=hhh15926.hhh6758.hhh16360(this.hhh8056());
+			long count=hhh15926.hhh6758.hhh16360(this.GetHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(count);
 			long result;
 	      result=hhh16791.prune((ulong)count);
@@ -171,7 +171,7 @@ namespace HAPI
 		{
 			// The index is pruned to the native type, and a null result, for example from an index
 			// out of range, is raised as an exception.
-			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.hhh8056(),hhh16791.prune(index));
+			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.GetHandle(),hhh16791.prune(index));
 	      ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			// Expression.hhh11249 builds the managed expression tree from the native expression.
 			Expression expression; expression=Expression.hhh11249(nativeExpression);
@@ -194,7 +194,7 @@ namespace HAPI
          // If the native set fails, the native expression built above is released so it is not
          // leaked, and the exception is rethrown.
          try{
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh7018(hhh8056(),hhh16791.prune(index),nativeExpression));
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh7018(GetHandle(),hhh16791.prune(index),nativeExpression));
          }
          catch(ExceptionIxsazo exception){
             hhh15926.hhh6758.hhh13552(nativeExpression);

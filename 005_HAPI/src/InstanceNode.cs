@@ -21,14 +21,14 @@ namespace HAPI
 
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh11086(home.hhh8056(), instanceOf.hhh8056());
+                void* result = hhh15926.hhh6758.hhh11086(home.GetNativeHandle(), instanceOf.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
-                // The handle must be created before hhh8056 is used on the next line, since that
+                // The handle must be created before GetNativeHandle is used on the next line, since that
                 // method reads it.
                 Handle = new Callbacks.ObjectHandle(this, result);
                 // Registers the wrapper index with the native node so later lookups return this
                 // same object.
-                hhh15926.hhh6758.hhh15185(hhh8056(), Callbacks.HandleRegistry.Register(Handle));
+                hhh15926.hhh6758.hhh15185(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -56,18 +56,18 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh12901(hhh8056(), formalInput.hhh8056());
+                void* result = hhh15926.hhh6758.hhh12901(GetNativeHandle(), formalInput.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
-                Node myNode = Node.hhh9046(result);
+                Node myNode = Node.FromNativeHandle(result);
                 return myNode;
             }
         }
 
         public unsafe Class GetInstanceClass()
         {
-            void* result = hhh15926.hhh6758.hhh12183(hhh8056());
+            void* result = hhh15926.hhh6758.hhh12183(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(result);
-            Class myClass = Class.hhh9046(result);
+            Class myClass = Class.FromNativeHandle(result);
             return myClass;
         }
 
@@ -81,7 +81,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!output.IsAlive());
             unsafe
             {
-                Node result = Node.hhh9046(hhh15926.hhh6758.hhh14888(hhh8056(), output.hhh8056()));
+                Node result = Node.FromNativeHandle(hhh15926.hhh6758.hhh14888(GetNativeHandle(), output.GetNativeHandle()));
                 return result;
             }
         }
@@ -91,7 +91,7 @@ namespace HAPI
         /// </summary>
         public unsafe NodeList GetOutputs()
         {
-            void* aPtr = hhh15926.hhh6758.hhh12183(hhh8056());
+            void* aPtr = hhh15926.hhh6758.hhh12183(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(aPtr);
             NodeList nodeList = new NodeList(hhh15926.hhh6758.hhh15314(aPtr));
             return nodeList;
@@ -107,7 +107,7 @@ namespace HAPI
 
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh11638(hhh8056(), formalInput.hhh8056(), actualInput.hhh8056()));
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh11638(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
             }
         }
 
@@ -117,7 +117,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15625(hhh8056(), newClass.hhh8056()));
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15625(GetNativeHandle(), newClass.GetNativeHandle()));
             }
         }
 
@@ -130,7 +130,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16073(hhh8056(), formalInput.hhh8056()));
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16073(GetNativeHandle(), formalInput.GetNativeHandle()));
             }
         }
     } //End of class definition

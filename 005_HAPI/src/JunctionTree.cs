@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace HAPI
 {
     /// <summary>
-    /// Wrapper for a native junction tree; every call goes through hhh8056, which first checks that
+    /// Wrapper for a native junction tree; every call goes through GetNativeHandle, which first checks that
     /// the native object is still alive.
     /// </summary>
     [ClassInterface(ClassInterfaceType.AutoDual),
@@ -16,7 +16,7 @@ namespace HAPI
         /// <summary>
         /// Throws ExceptionObjectNotAlive rather than passing a stale pointer to the engine.
         /// </summary>
-        internal unsafe void* hhh8056()
+        internal unsafe void* GetNativeHandle()
         {
             if (!Handle.IsAlive())
                 throw new ExceptionObjectNotAlive();
@@ -33,7 +33,7 @@ namespace HAPI
         }
 
         /// <summary>
-        /// Registers this wrapper's index with the native tree so hhh9046 can find it again.
+        /// Registers this wrapper's index with the native tree so FromNativeHandle can find it again.
         /// </summary>
         internal unsafe JunctionTree(void* jtPtr)
         {
@@ -41,7 +41,7 @@ namespace HAPI
             {
                 ExceptionIxsazo.ThrowIfNull(jtPtr);
                 Handle = new Callbacks.ObjectHandle(this, jtPtr);
-                hhh15926.hhh6758.hhh15371(hhh8056(), Callbacks.HandleRegistry.Register(Handle));
+                hhh15926.hhh6758.hhh15371(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -49,7 +49,7 @@ namespace HAPI
         /// Returns the existing wrapper for a pointer when one is registered, so each native tree
         /// maps to one managed object.
         /// </summary>
-        internal static unsafe JunctionTree hhh9046(void* jtPtr)
+        internal static unsafe JunctionTree FromNativeHandle(void* jtPtr)
         {
             // A null pointer means the engine failed; the pending error is raised, and null is
             // returned only if none was pending.
@@ -85,7 +85,7 @@ namespace HAPI
             unsafe
             {
                 // CheckBoolean turns the engine's status into a bool, raising any reported error.
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh14387(hhh8056()));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh14387(GetNativeHandle()));
                 return result;
             }
         }
@@ -95,7 +95,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh8590(hhh8056(), Domain.toC(equilibrium)));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh8590(GetNativeHandle(), Domain.toC(equilibrium)));
                 return result;
             }
         }
@@ -105,7 +105,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh7404(hhh8056()));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh7404(GetNativeHandle()));
                 return result;
             }
         }
@@ -115,7 +115,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh11400(hhh8056(), Domain.toC(mode)));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh11400(GetNativeHandle(), Domain.toC(mode)));
                 return result;
             }
         }
@@ -125,7 +125,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh9567(hhh8056()));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh9567(GetNativeHandle()));
                 return result;
             }
         }
@@ -135,7 +135,7 @@ namespace HAPI
             CliqueList cliques;
             unsafe
             {
-                cliques = new CliqueList(hhh15926.hhh6758.hhh14287(hhh8056()));
+                cliques = new CliqueList(hhh15926.hhh6758.hhh14287(GetNativeHandle()));
                 return cliques;
             }
         }
@@ -145,7 +145,7 @@ namespace HAPI
         /// </summary>
         public unsafe double GetConflict()
         {
-            double result = hhh15926.hhh6758.hhh14660(hhh8056());
+            double result = hhh15926.hhh6758.hhh14660(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -154,7 +154,7 @@ namespace HAPI
         {
             unsafe
             {
-                Clique root = Clique.hhh9046(hhh15926.hhh6758.hhh15680(hhh8056()));
+                Clique root = Clique.FromNativeHandle(hhh15926.hhh6758.hhh15680(GetNativeHandle()));
                 return root;
             }
         }
@@ -164,7 +164,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10513(hhh8056()));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10513(GetNativeHandle()));
                 return result;
             }
         }
@@ -176,7 +176,7 @@ namespace HAPI
         {
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh17097(hhh8056(), Domain.toC(equilibrium),
+                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh17097(GetNativeHandle(), Domain.toC(equilibrium),
                                                                         Domain.toC(evidenceMode)));
             }
         }
@@ -186,7 +186,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10140(hhh8056()));
+                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10140(GetNativeHandle()));
                 return result;
             }
         }
@@ -199,7 +199,7 @@ namespace HAPI
             Int64 result;
             unsafe
             {
-                UInt64 totalCGSize = hhh15926.hhh6758.hhh7946(hhh8056());
+                UInt64 totalCGSize = hhh15926.hhh6758.hhh7946(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
                 result = hhh16791.prune(totalCGSize);
                 return result;
@@ -214,7 +214,7 @@ namespace HAPI
             Int64 result;
             unsafe
             {
-                UInt64 totalSize = hhh15926.hhh6758.hhh16019(hhh8056());
+                UInt64 totalSize = hhh15926.hhh6758.hhh16019(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
                 result = hhh16791.prune(totalSize);
                 return result;

@@ -29,7 +29,7 @@ namespace HAPI
                 void* classPtr = listPtr;
                 while ((void*)0 != classPtr)
                 {
-                    this.Add(JunctionTree.hhh9046(classPtr));
+                    this.Add(JunctionTree.FromNativeHandle(classPtr));
                     classPtr = hhh15926.hhh6758.hhh7317(classPtr);
                 }
             }

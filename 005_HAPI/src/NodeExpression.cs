@@ -38,12 +38,12 @@ namespace HAPI
 		}
 
 		/// <summary>
-		/// Builds a native node expression for n, which throws through hhh8056 if the node is no
+		/// Builds a native node expression for n, which throws through GetNativeHandle if the node is no
 		/// longer alive.
 		/// </summary>
 		internal override unsafe void * hhh14502()
 		{
-			void * nativeExpression=hhh15926.hhh6758.hhh12504(n.hhh8056());
+			void * nativeExpression=hhh15926.hhh6758.hhh12504(n.GetNativeHandle());
 			// A null native result is raised as an exception instead of being passed up.
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			void * result;

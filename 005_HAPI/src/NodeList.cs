@@ -34,15 +34,15 @@ namespace HAPI
 			nativeNode=hhh15926.hhh6758.hhh12262(nativeList, index);
 			while(nativeNode!=((void*)0))
          {
-				// Node.hhh9046 maps each native node to its managed wrapper, so repeated reads
+				// Node.FromNativeHandle maps each native node to its managed wrapper, so repeated reads
 				// give the same Node objects.
-				this.Add(Node.hhh9046(nativeNode));
+				this.Add(Node.FromNativeHandle(nativeNode));
 				nativeNode=hhh15926.hhh6758.hhh12262(nativeList,++index);
 			}
 		}
 
 		/// <summary>
-		/// Collects native handles in list order. hhh8056 is called for each node only to throw if
+		/// Collects native handles in list order. GetNativeHandle is called for each node only to throw if
 		/// it is dead before any handle is passed on.
 		/// </summary>
 		internal unsafe List<Callbacks.ObjectHandle> hhh12729()
@@ -51,7 +51,7 @@ namespace HAPI
             new List<Callbacks.ObjectHandle>();
 			foreach(Node n in this)
          {
-				n.hhh8056();
+				n.GetNativeHandle();
             handles.Add(n.Handle);
 			}
 			return handles;
