@@ -69,7 +69,7 @@ namespace HAPI
 	      ExceptionIxsazo.ThrowArgumentIsNull(argumentIsNull);
          // The model nodes are passed as native handles in their list order, and that order must
          // match the order in which the parents were defined.
-         void * nativeModel; nativeModel=hhh15926.hhh6758.hhh14941(belongsTo.GetNativeHandle(),modelNodes.hhh12729());
+         void * nativeModel; nativeModel=hhh15926.hhh6758.hhh14941(belongsTo.GetNativeHandle(),modelNodes.GetNodeHandles());
 	      // A null result means the native engine refused the model, for example because of wrong
 	      // model nodes, and it is reported before any wrapper state is set.
 	      ExceptionIxsazo.ThrowIfNull(nativeModel);
@@ -173,8 +173,8 @@ namespace HAPI
 			// out of range, is raised as an exception.
 			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.GetHandle(),hhh16791.prune(index));
 	      ExceptionIxsazo.ThrowIfNull(nativeExpression);
-			// Expression.hhh11249 builds the managed expression tree from the native expression.
-			Expression expression; expression=Expression.hhh11249(nativeExpression);
+			// Expression.FromHandle builds the managed expression tree from the native expression.
+			Expression expression; expression=Expression.FromHandle(nativeExpression);
 			return expression;
 		}
 		
@@ -189,7 +189,7 @@ namespace HAPI
 		{
 			// A native copy of the expression is built first, and construction errors are raised
 			// before the model is touched.
-			void * nativeExpression; nativeExpression=expression.hhh14502();
+			void * nativeExpression; nativeExpression=expression.CreateHandle();
 	      ExceptionIxsazo.ThrowException();
          // If the native set fails, the native expression built above is released so it is not
          // leaked, and the exception is rethrown.

@@ -38,7 +38,7 @@ namespace HAPI
         /// <summary>
         /// Collects the native handles in list order.
         /// </summary>
-        internal List<Callbacks.ObjectHandle> hhh7666()
+        internal List<Callbacks.ObjectHandle> GetHandles()
         {
             List<Callbacks.ObjectHandle> ixsazo = new List<Callbacks.ObjectHandle>();
             foreach (JunctionTree jt in this)

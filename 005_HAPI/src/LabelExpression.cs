@@ -38,7 +38,7 @@ namespace HAPI
         /// <summary>
         /// Builds a native label expression from the stored string; a null result throws.
         /// </summary>
-        internal unsafe override void* hhh14502()
+        internal unsafe override void* CreateHandle()
         {
             unsafe
             {

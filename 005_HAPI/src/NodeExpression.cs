@@ -41,7 +41,7 @@ namespace HAPI
 		/// Builds a native node expression for n, which throws through GetNativeHandle if the node is no
 		/// longer alive.
 		/// </summary>
-		internal override unsafe void * hhh14502()
+		internal override unsafe void * CreateHandle()
 		{
 			void * nativeExpression=hhh15926.hhh6758.hhh12504(n.GetNativeHandle());
 			// A null native result is raised as an exception instead of being passed up.

@@ -45,7 +45,7 @@ namespace HAPI
 		/// Collects native handles in list order. GetNativeHandle is called for each node only to throw if
 		/// it is dead before any handle is passed on.
 		/// </summary>
-		internal unsafe List<Callbacks.ObjectHandle> hhh12729()
+		internal unsafe List<Callbacks.ObjectHandle> GetNodeHandles()
 		{
          List<Callbacks.ObjectHandle> handles=
             new List<Callbacks.ObjectHandle>();

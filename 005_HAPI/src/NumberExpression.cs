@@ -7,7 +7,7 @@ namespace HAPI
 	public class NumberExpression : ConstantExpression
 	{
 		/// <summary>
-		/// The value is kept on the managed side, and a native copy is made only when hhh14502 is
+		/// The value is kept on the managed side, and a native copy is made only when CreateHandle is
 		/// called.
 		/// </summary>
 		private double value;
@@ -34,7 +34,7 @@ namespace HAPI
 			return Expression.Operator.H_OPERATOR_NUMBER;
 		}
 
-		internal override unsafe void * hhh14502()
+		internal override unsafe void * CreateHandle()
 		{
 			// Each call creates a new native number expression from the stored value.
 			void * nativeExpression=hhh15926.hhh6758.hhh10419(value);
