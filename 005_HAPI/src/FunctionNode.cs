@@ -50,7 +50,7 @@ namespace HAPI
         public unsafe double GetPredictedValue(long time)
         {
             double result;
-            double value = hhh15926.hhh6758.hhh16845(GetNativeHandle(), hhh16791.prune(time));
+            double value = hhh15926.hhh6758.hhh16845(GetNativeHandle(), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(value);
             result = value;
             return result;

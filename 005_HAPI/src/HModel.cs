@@ -131,7 +131,7 @@ namespace HAPI
 	      // not read as a size.
 	      ExceptionIxsazo.ThrowException();
 	      long size;
-	      size=hhh16791.prune(nativeSize);
+	      size=IntegerConverter.prune(nativeSize);
 			return size;
 		}
 
@@ -145,7 +145,7 @@ namespace HAPI
 		{
          // The count is pruned to the native type before the call, and a non-success status
          // becomes an exception.
-         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16334(GetHandle(),hhh16791.prune(count)));
+         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16334(GetHandle(),IntegerConverter.prune(count)));
 		}
 
 		/// <summary> 
@@ -158,7 +158,7 @@ namespace HAPI
 			long count=hhh15926.hhh6758.hhh16360(this.GetHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(count);
 			long result;
-	      result=hhh16791.prune((ulong)count);
+	      result=IntegerConverter.prune((ulong)count);
 			return result;
 		}
 
@@ -171,7 +171,7 @@ namespace HAPI
 		{
 			// The index is pruned to the native type, and a null result, for example from an index
 			// out of range, is raised as an exception.
-			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.GetHandle(),hhh16791.prune(index));
+			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.GetHandle(),IntegerConverter.prune(index));
 	      ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			// Expression.FromHandle builds the managed expression tree from the native expression.
 			Expression expression; expression=Expression.FromHandle(nativeExpression);
@@ -194,7 +194,7 @@ namespace HAPI
          // If the native set fails, the native expression built above is released so it is not
          // leaked, and the exception is rethrown.
          try{
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh7018(GetHandle(),hhh16791.prune(index),nativeExpression));
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh7018(GetHandle(),IntegerConverter.prune(index),nativeExpression));
          }
          catch(ExceptionIxsazo exception){
             hhh15926.hhh6758.hhh13552(nativeExpression);

@@ -39,7 +39,7 @@ namespace HAPI
         public unsafe double GetStateValue(Int64 s)
         {
             double result;
-            double value = hhh15926.hhh6758.hhh11164(GetNativeHandle(), hhh16791.prune(s));
+            double value = hhh15926.hhh6758.hhh11164(GetNativeHandle(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(value);
             result = value;
             return result;
@@ -47,7 +47,7 @@ namespace HAPI
 
         public unsafe void SetStateValue(Int64 s, double v)
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(), hhh16791.prune(s), v));
+            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>

@@ -201,7 +201,7 @@ namespace HAPI
             {
                 UInt64 totalCGSize = hhh15926.hhh6758.hhh7946(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
-                result = hhh16791.prune(totalCGSize);
+                result = IntegerConverter.prune(totalCGSize);
                 return result;
             }
         }
@@ -216,7 +216,7 @@ namespace HAPI
             {
                 UInt64 totalSize = hhh15926.hhh6758.hhh16019(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
-                result = hhh16791.prune(totalSize);
+                result = IntegerConverter.prune(totalSize);
                 return result;
             }
         }

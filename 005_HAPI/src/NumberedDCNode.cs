@@ -67,7 +67,7 @@ namespace HAPI
 		{
 			// The index is pruned before the native call. A negative return is read as an error,
 			// so a state value below zero would also throw.
-			double stateValue=hhh15926.hhh6758.hhh11164(this.GetNativeHandle(),hhh16791.prune(s));
+			double stateValue=hhh15926.hhh6758.hhh11164(this.GetNativeHandle(),IntegerConverter.prune(s));
  			ExceptionIxsazo.ThrowIfUnderZero(stateValue);
 			double result;
 	      result=stateValue;
@@ -83,7 +83,7 @@ namespace HAPI
 		public unsafe void SetStateValue( long  s,  double  v)
 		{
 			// A non-success native status becomes an exception.
-			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(),hhh16791.prune(s),v));
+			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(),IntegerConverter.prune(s),v));
 		}
 
 		/// <summary> 

@@ -67,7 +67,7 @@ namespace HAPI
 		{
 			// A negative return is treated as an error, so a negative state value would also throw
 			// here.
-			double stateValue=hhh15926.hhh6758.hhh11164(this.GetNativeHandle(),hhh16791.prune(s));
+			double stateValue=hhh15926.hhh6758.hhh11164(this.GetNativeHandle(),IntegerConverter.prune(s));
  			ExceptionIxsazo.ThrowIfUnderZero(stateValue);
 			double result;
 	      result=stateValue;
@@ -83,7 +83,7 @@ namespace HAPI
 		{
 			// The index is pruned to the native type, and a non-success status becomes an
 			// exception.
-			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(),hhh16791.prune(s),v));
+			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(),IntegerConverter.prune(s),v));
 		}
 
 		/// <summary> 
