@@ -37,7 +37,7 @@ namespace HAPI
         public unsafe double GetValue()
         {
             double result;
-            double value = hhh15926.hhh6758.hhh7579(GetNativeHandle());
+            double value = BayesNet.Interop.NativeBridge.GetNodeCost(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             result = value;
             return result;
@@ -50,7 +50,7 @@ namespace HAPI
         public unsafe double GetPredictedValue(long time)
         {
             double result;
-            double value = hhh15926.hhh6758.hhh16845(GetNativeHandle(), IntegerConverter.prune(time));
+            double value = BayesNet.Interop.NativeBridge.GetNodeStateOffset(GetNativeHandle(), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(value);
             result = value;
             return result;
@@ -62,7 +62,7 @@ namespace HAPI
         public unsafe double GetSampledValue()
         {
             double result;
-            double value = hhh15926.hhh6758.hhh8121(GetNativeHandle());
+            double value = BayesNet.Interop.NativeBridge.GetNodeVarianceValue(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             result = value;
             return result;

@@ -47,7 +47,7 @@ namespace HAPI
 		{
 			this.Handle=new Callbacks.ObjectHandle(this, nativeObject);
          // Registration must come after the handle is assigned, because GetHandle reads it.
-         hhh15926.hhh6758.hhh13713(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
+         BayesNet.Interop.NativeBridge.SelectClusterAt(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -69,14 +69,14 @@ namespace HAPI
 	      ExceptionIxsazo.ThrowArgumentIsNull(argumentIsNull);
          // The model nodes are passed as native handles in their list order, and that order must
          // match the order in which the parents were defined.
-         void * nativeModel; nativeModel=hhh15926.hhh6758.hhh14941(belongsTo.GetNativeHandle(),modelNodes.GetNodeHandles());
+         void * nativeModel; nativeModel=BayesNet.Interop.NativeBridge.FindClusterByNodes(belongsTo.GetNativeHandle(),modelNodes.GetNodeHandles());
 	      // A null result means the native engine refused the model, for example because of wrong
 	      // model nodes, and it is reported before any wrapper state is set.
 	      ExceptionIxsazo.ThrowIfNull(nativeModel);
 			this.Handle=new Callbacks.ObjectHandle(this, nativeModel);
          // Registers the new wrapper so FromHandle finds it instead of making a second wrapper for
          // the same native model.
-         hhh15926.hhh6758.hhh13713(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
+         BayesNet.Interop.NativeBridge.SelectClusterAt(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -86,7 +86,7 @@ namespace HAPI
 		{
          // The native status result is turned into an exception. After a successful delete,
          // further calls fail the liveness check.
-         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16433(this.GetHandle()));
+         ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.GetClusterOutcome(this.GetHandle()));
 		}
 
 		/// <summary> 
@@ -96,7 +96,7 @@ namespace HAPI
 		{
          void * nativeList;
 			// The returned native list is walked into a fresh managed NodeList on each call.
-			nativeList=hhh15926.hhh6758.hhh11658(this.GetHandle());
+			nativeList=BayesNet.Interop.NativeBridge.GetClusterHandle(this.GetHandle());
 			return new NodeList(nativeList);
 		}
 
@@ -112,7 +112,7 @@ namespace HAPI
          HModel model;
          int index;
          model=null;
-         index=hhh15926.hhh6758.hhh14051(nativeModel);
+         index=BayesNet.Interop.NativeBridge.GetClusterCount(nativeModel);
          // An index of -1 means no wrapper is registered yet; otherwise the registered wrapper is
          // reused.
          if(index==-1)model=new HModel(nativeModel);
@@ -126,7 +126,7 @@ namespace HAPI
 		public unsafe long GetSize()
 		{
 			// The native size is unsigned and is narrowed to long by prune after the error check.
-			ulong nativeSize=hhh15926.hhh6758.hhh8860(this.GetHandle());
+			ulong nativeSize=BayesNet.Interop.NativeBridge.GetClusterSize(this.GetHandle());
 	      // Any pending native error is checked before the size is converted, so a failed call is
 	      // not read as a size.
 	      ExceptionIxsazo.ThrowException();
@@ -145,7 +145,7 @@ namespace HAPI
 		{
          // The count is pruned to the native type before the call, and a non-success status
          // becomes an exception.
-         ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16334(GetHandle(),IntegerConverter.prune(count)));
+         ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.GetClusterItemOutcome(GetHandle(),IntegerConverter.prune(count)));
 		}
 
 		/// <summary> 
@@ -155,7 +155,7 @@ namespace HAPI
 		{
 			// A negative native result signals an error and is turned into an exception before the
 			// value is converted.
-			long count=hhh15926.hhh6758.hhh16360(this.GetHandle());
+			long count=BayesNet.Interop.NativeBridge.GetClusterOrder(this.GetHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(count);
 			long result;
 	      result=IntegerConverter.prune((ulong)count);
@@ -171,7 +171,7 @@ namespace HAPI
 		{
 			// The index is pruned to the native type, and a null result, for example from an index
 			// out of range, is raised as an exception.
-			void * nativeExpression; nativeExpression=hhh15926.hhh6758.hhh12419(this.GetHandle(),IntegerConverter.prune(index));
+			void * nativeExpression; nativeExpression=BayesNet.Interop.NativeBridge.GetClusterEntry(this.GetHandle(),IntegerConverter.prune(index));
 	      ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			// Expression.FromHandle builds the managed expression tree from the native expression.
 			Expression expression; expression=Expression.FromHandle(nativeExpression);
@@ -194,10 +194,10 @@ namespace HAPI
          // If the native set fails, the native expression built above is released so it is not
          // leaked, and the exception is rethrown.
          try{
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh7018(GetHandle(),IntegerConverter.prune(index),nativeExpression));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetClusterProperty(GetHandle(),IntegerConverter.prune(index),nativeExpression));
          }
          catch(ExceptionIxsazo exception){
-            hhh15926.hhh6758.hhh13552(nativeExpression);
+            BayesNet.Interop.NativeBridge.GetPropertyOutcome(nativeExpression);
             throw exception;
          }
 		}

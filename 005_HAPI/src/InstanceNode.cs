@@ -21,14 +21,14 @@ namespace HAPI
 
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh11086(home.GetNativeHandle(), instanceOf.GetNativeHandle());
+                void* result = BayesNet.Interop.NativeBridge.GetTableIntersection(home.GetNativeHandle(), instanceOf.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
                 // The handle must be created before GetNativeHandle is used on the next line, since that
                 // method reads it.
                 Handle = new Callbacks.ObjectHandle(this, result);
                 // Registers the wrapper index with the native node so later lookups return this
                 // same object.
-                hhh15926.hhh6758.hhh15185(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+                BayesNet.Interop.NativeBridge.SelectNodeStateAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -56,7 +56,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh12901(GetNativeHandle(), formalInput.GetNativeHandle());
+                void* result = BayesNet.Interop.NativeBridge.EvaluateNodeWithInput(GetNativeHandle(), formalInput.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
                 Node myNode = Node.FromNativeHandle(result);
                 return myNode;
@@ -65,7 +65,7 @@ namespace HAPI
 
         public unsafe Class GetInstanceClass()
         {
-            void* result = hhh15926.hhh6758.hhh12183(GetNativeHandle());
+            void* result = BayesNet.Interop.NativeBridge.GetNodeInstanceHandle(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(result);
             Class myClass = Class.FromNativeHandle(result);
             return myClass;
@@ -81,7 +81,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!output.IsAlive());
             unsafe
             {
-                Node result = Node.FromNativeHandle(hhh15926.hhh6758.hhh14888(GetNativeHandle(), output.GetNativeHandle()));
+                Node result = Node.FromNativeHandle(BayesNet.Interop.NativeBridge.GetNodeSharedHandle(GetNativeHandle(), output.GetNativeHandle()));
                 return result;
             }
         }
@@ -91,9 +91,9 @@ namespace HAPI
         /// </summary>
         public unsafe NodeList GetOutputs()
         {
-            void* aPtr = hhh15926.hhh6758.hhh12183(GetNativeHandle());
+            void* aPtr = BayesNet.Interop.NativeBridge.GetNodeInstanceHandle(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(aPtr);
-            NodeList nodeList = new NodeList(hhh15926.hhh6758.hhh15314(aPtr));
+            NodeList nodeList = new NodeList(BayesNet.Interop.NativeBridge.GetTableBaseHandle(aPtr));
             return nodeList;
         }
 
@@ -107,7 +107,7 @@ namespace HAPI
 
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh11638(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.AddNodeWithEvidence(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
             }
         }
 
@@ -117,7 +117,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15625(GetNativeHandle(), newClass.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetTableEvidence(GetNativeHandle(), newClass.GetNativeHandle()));
             }
         }
 
@@ -130,7 +130,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16073(GetNativeHandle(), formalInput.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeEvidence(GetNativeHandle(), formalInput.GetNativeHandle()));
             }
         }
     } //End of class definition

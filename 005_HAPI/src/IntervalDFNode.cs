@@ -27,7 +27,7 @@ namespace HAPI
         public unsafe Int64 GetStateIndex(double value)
         {
             Int64 result;
-            Int64 stateIndex = hhh15926.hhh6758.hhh9139(GetNativeHandle(), value);
+            Int64 stateIndex = BayesNet.Interop.NativeBridge.GetNodeStateForScore(GetNativeHandle(), value);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
             result = stateIndex;
             return result;
@@ -39,7 +39,7 @@ namespace HAPI
         public unsafe double GetStateValue(Int64 s)
         {
             double result;
-            double value = hhh15926.hhh6758.hhh11164(GetNativeHandle(), IntegerConverter.prune(s));
+            double value = BayesNet.Interop.NativeBridge.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(value);
             result = value;
             return result;
@@ -47,7 +47,7 @@ namespace HAPI
 
         public unsafe void SetStateValue(Int64 s, double v)
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(), IntegerConverter.prune(s), v));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace HAPI
         /// </summary>
         public unsafe double GetQuantile(double probability)
         {
-            double result = hhh15926.hhh6758.hhh10374(GetNativeHandle(), probability);
+            double result = BayesNet.Interop.NativeBridge.GetNodeTableScore(GetNativeHandle(), probability);
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }

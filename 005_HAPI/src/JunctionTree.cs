@@ -41,7 +41,7 @@ namespace HAPI
             {
                 ExceptionIxsazo.ThrowIfNull(jtPtr);
                 Handle = new Callbacks.ObjectHandle(this, jtPtr);
-                hhh15926.hhh6758.hhh15371(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+                BayesNet.Interop.NativeBridge.SelectSampleAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -63,7 +63,7 @@ namespace HAPI
             JunctionTree oldObject = null;
             unsafe
             {
-                objectIndex = hhh15926.hhh6758.hhh6284(jtPtr);
+                objectIndex = BayesNet.Interop.NativeBridge.GetSampleCount(jtPtr);
             }
             // An index of -1 means no wrapper is registered yet, so a new one is created and
             // registered.
@@ -85,7 +85,7 @@ namespace HAPI
             unsafe
             {
                 // CheckBoolean turns the engine's status into a bool, raising any reported error.
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh14387(GetNativeHandle()));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleSize(GetNativeHandle()));
                 return result;
             }
         }
@@ -95,7 +95,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh8590(GetNativeHandle(), Domain.toC(equilibrium)));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndexOf(GetNativeHandle(), Domain.toC(equilibrium)));
                 return result;
             }
         }
@@ -105,7 +105,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh7404(GetNativeHandle()));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleTotal(GetNativeHandle()));
                 return result;
             }
         }
@@ -115,7 +115,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh11400(GetNativeHandle(), Domain.toC(mode)));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleKindCount(GetNativeHandle(), Domain.toC(mode)));
                 return result;
             }
         }
@@ -125,7 +125,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh9567(GetNativeHandle()));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleDimension(GetNativeHandle()));
                 return result;
             }
         }
@@ -135,7 +135,7 @@ namespace HAPI
             CliqueList cliques;
             unsafe
             {
-                cliques = new CliqueList(hhh15926.hhh6758.hhh14287(GetNativeHandle()));
+                cliques = new CliqueList(BayesNet.Interop.NativeBridge.GetSampleFirstHandle(GetNativeHandle()));
                 return cliques;
             }
         }
@@ -145,7 +145,7 @@ namespace HAPI
         /// </summary>
         public unsafe double GetConflict()
         {
-            double result = hhh15926.hhh6758.hhh14660(GetNativeHandle());
+            double result = BayesNet.Interop.NativeBridge.GetSampleScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -154,7 +154,7 @@ namespace HAPI
         {
             unsafe
             {
-                Clique root = Clique.FromNativeHandle(hhh15926.hhh6758.hhh15680(GetNativeHandle()));
+                Clique root = Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetSampleNextHandle(GetNativeHandle()));
                 return root;
             }
         }
@@ -164,7 +164,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10513(GetNativeHandle()));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndex(GetNativeHandle()));
                 return result;
             }
         }
@@ -176,7 +176,7 @@ namespace HAPI
         {
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh17097(GetNativeHandle(), Domain.toC(equilibrium),
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetSampleKindOf(GetNativeHandle(), Domain.toC(equilibrium),
                                                                         Domain.toC(evidenceMode)));
             }
         }
@@ -186,7 +186,7 @@ namespace HAPI
             bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10140(GetNativeHandle()));
+                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleOrder(GetNativeHandle()));
                 return result;
             }
         }
@@ -199,7 +199,7 @@ namespace HAPI
             Int64 result;
             unsafe
             {
-                UInt64 totalCGSize = hhh15926.hhh6758.hhh7946(GetNativeHandle());
+                UInt64 totalCGSize = BayesNet.Interop.NativeBridge.GetSampleCapacity(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
                 result = IntegerConverter.prune(totalCGSize);
                 return result;
@@ -214,7 +214,7 @@ namespace HAPI
             Int64 result;
             unsafe
             {
-                UInt64 totalSize = hhh15926.hhh6758.hhh16019(GetNativeHandle());
+                UInt64 totalSize = BayesNet.Interop.NativeBridge.GetSampleMaximum(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
                 result = IntegerConverter.prune(totalSize);
                 return result;

@@ -30,7 +30,7 @@ namespace HAPI
                 while ((void*)0 != classPtr)
                 {
                     this.Add(JunctionTree.FromNativeHandle(classPtr));
-                    classPtr = hhh15926.hhh6758.hhh7317(classPtr);
+                    classPtr = BayesNet.Interop.NativeBridge.GetSampleHandle(classPtr);
                 }
             }
         }

@@ -42,7 +42,7 @@ namespace HAPI
         {
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh14706(value);
+                void* result = BayesNet.Interop.NativeBridge.CreatePropertyNamed(value);
                 ExceptionIxsazo.ThrowIfNull(result);
                 return result;
             }

@@ -28,7 +28,7 @@ namespace HAPI
         public unsafe void ReorderStates(string[] order)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(order);
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh12334(GetNativeHandle(), order));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
         }
     } //End of class definition
 } //End of namespace definition

@@ -43,7 +43,7 @@ namespace HAPI
 		/// </summary>
 		internal override unsafe void * CreateHandle()
 		{
-			void * nativeExpression=hhh15926.hhh6758.hhh12504(n.GetNativeHandle());
+			void * nativeExpression=BayesNet.Interop.NativeBridge.GetNodeLastChild(n.GetNativeHandle());
 			// A null native result is raised as an exception instead of being passed up.
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			void * result;

@@ -31,13 +31,13 @@ namespace HAPI
 	      ExceptionIxsazo.ThrowIfNull(nativeList);
          void * nativeNode;
          int index=0;
-			nativeNode=hhh15926.hhh6758.hhh12262(nativeList, index);
+			nativeNode=BayesNet.Interop.NativeBridge.GetListItem(nativeList, index);
 			while(nativeNode!=((void*)0))
          {
 				// Node.FromNativeHandle maps each native node to its managed wrapper, so repeated reads
 				// give the same Node objects.
 				this.Add(Node.FromNativeHandle(nativeNode));
-				nativeNode=hhh15926.hhh6758.hhh12262(nativeList,++index);
+				nativeNode=BayesNet.Interop.NativeBridge.GetListItem(nativeList,++index);
 			}
 		}
 

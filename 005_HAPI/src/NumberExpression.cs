@@ -37,7 +37,7 @@ namespace HAPI
 		internal override unsafe void * CreateHandle()
 		{
 			// Each call creates a new native number expression from the stored value.
-			void * nativeExpression=hhh15926.hhh6758.hhh10419(value);
+			void * nativeExpression=BayesNet.Interop.NativeBridge.CreateScoreHandle(value);
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			void * result;
          result=nativeExpression;

@@ -50,7 +50,7 @@ namespace HAPI
 		{
 			// A negative native result means no state matches the value, and it is raised as an
 			// exception.
-			long index=hhh15926.hhh6758.hhh9139(this.GetNativeHandle(),value);
+			long index=BayesNet.Interop.NativeBridge.GetNodeStateForScore(this.GetNativeHandle(),value);
  			ExceptionIxsazo.ThrowIfUnderZero(index);
 			long result;
 	      result=index;
@@ -67,7 +67,7 @@ namespace HAPI
 		{
 			// A negative return is treated as an error, so a negative state value would also throw
 			// here.
-			double stateValue=hhh15926.hhh6758.hhh11164(this.GetNativeHandle(),IntegerConverter.prune(s));
+			double stateValue=BayesNet.Interop.NativeBridge.GetNodeStateSpread(this.GetNativeHandle(),IntegerConverter.prune(s));
  			ExceptionIxsazo.ThrowIfUnderZero(stateValue);
 			double result;
 	      result=stateValue;
@@ -84,7 +84,7 @@ namespace HAPI
 		{
 			// The index is pruned to the native type, and a non-success status becomes an
 			// exception.
-			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(GetNativeHandle(),IntegerConverter.prune(s),v));
+			ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(),IntegerConverter.prune(s),v));
 		}
 
 		/// <summary> 
@@ -98,7 +98,7 @@ namespace HAPI
 		{
 			// A negative return is treated as an error, so a negative quantile would also throw.
 			double quantile=
-            hhh15926.hhh6758.hhh10374(this.GetNativeHandle(),probability);
+            BayesNet.Interop.NativeBridge.GetNodeTableScore(this.GetNativeHandle(),probability);
  			ExceptionIxsazo.ThrowIfUnderZero(quantile);
 			double result;
 	      result=quantile;
