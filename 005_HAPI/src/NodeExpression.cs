@@ -12,7 +12,7 @@ namespace HAPI
 		/// Holds the referenced node. The constructor rejects null, so GetNode never returns null
 		/// for wrappers built here.
 		/// </summary>
-		internal Node n = null;
+		internal Node BoundNode = null;
 		
 		/// <summary> 
         /// Constructor.  
@@ -21,7 +21,7 @@ namespace HAPI
 		internal NodeExpression(Node node)
 		{
 			ExceptionIxsazo.ThrowArgumentIsNull(node);
-			n = node;
+			BoundNode = node;
 		}
 		
 		/// <summary> 
@@ -29,7 +29,7 @@ namespace HAPI
         /// </summary>
 		public Node GetNode()
 		{
-			return n;
+			return BoundNode;
 		}
 		
 		public override Expression.Operator GetOperator()
@@ -38,12 +38,12 @@ namespace HAPI
 		}
 
 		/// <summary>
-		/// Builds a native node expression for n, which throws through GetNativeHandle if the node is no
-		/// longer alive.
+		/// Builds a native node expression for BoundNode, which throws through GetNativeHandle if the
+		/// node is no longer alive.
 		/// </summary>
 		internal override unsafe void * CreateHandle()
 		{
-			void * nativeExpression=BayesNet.Interop.NativeBridge.GetNodeLastChild(n.GetNativeHandle());
+			void * nativeExpression=BayesNet.Interop.NativeBridge.GetNodeLastChild(BoundNode.GetNativeHandle());
 			// A null native result is raised as an exception instead of being passed up.
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			void * result;
