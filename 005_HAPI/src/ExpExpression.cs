@@ -23,8 +23,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_EXP;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_EXP;
         }
 
     } //End of class definition

@@ -29,8 +29,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_EXPONENTIAL;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_EXPONENTIAL;
         }
     } //End of class definition
 } //End of namespace definition

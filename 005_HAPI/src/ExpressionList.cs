@@ -65,8 +65,7 @@ namespace HAPI
         /// </summary>
         public new IEnumerator GetEnumerator()
         {
-            IEnumerator e = base.GetEnumerator();
-            return e;
+            return base.GetEnumerator();
         }
 
         /// <summary>
@@ -75,8 +74,7 @@ namespace HAPI
         Expression HVBA.IExpressionList.this[Int32 index]
         {
             get {
-                Expression e = base[index];
-                return e;
+                return base[index];
             }
             set {
                 base[index] = value;
@@ -85,8 +83,7 @@ namespace HAPI
 
         Int32 HVBA.IExpressionList.IndexOf(Expression p0, Int32 p1)
         {
-            Int32 index = base.IndexOf(p0, p1);
-            return index;
+            return base.IndexOf(p0, p1);
         }
 
         /// <summary>
@@ -95,8 +92,7 @@ namespace HAPI
         /// </summary>
         Int32 HVBA.IExpressionList.IndexOf(Expression p0, Int32 p1, Int32 p2)
         {
-            Int32 index = base.IndexOf(p0, p1, p2);
-            return index;
+            return base.IndexOf(p0, p1, p2);
         }
 
         void HVBA.IExpressionList.Reverse()

@@ -22,8 +22,7 @@ namespace HAPI
         /// </summary>
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_FLOOR;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_FLOOR;
         }
     } //End of class definition
 } //End of namespace definition

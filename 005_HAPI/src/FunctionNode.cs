@@ -20,14 +20,12 @@ namespace HAPI
 
         public override Node.Category GetCategory()
         {
-            Node.Category myCategory = Node.Category.H_CATEGORY_FUNCTION;
-            return myCategory;
+            return Node.Category.H_CATEGORY_FUNCTION;
         }
 
         public override Node.Kind GetKind()
         {
-            Node.Kind myKind = Node.Kind.H_KIND_OTHER;
-            return myKind;
+            return Node.Kind.H_KIND_OTHER;
         }
 
         /// <summary>

@@ -25,8 +25,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_GAMMA;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_GAMMA;
         }
     } //End of class definition
 } //End of namespace definition

@@ -22,8 +22,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_IF;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_IF;
         }
     } //End of class definition
 } //End of namespace definition

@@ -37,14 +37,12 @@ namespace HAPI
 
         public override Node.Category GetCategory()
         {
-            Node.Category myCategory = Node.Category.H_CATEGORY_INSTANCE;
-            return myCategory;
+            return Node.Category.H_CATEGORY_INSTANCE;
         }
 
         public override Node.Kind GetKind()
         {
-            Node.Kind myKind = Node.Kind.H_KIND_DISCRETE;
-            return myKind;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         /// <summary>
@@ -58,8 +56,7 @@ namespace HAPI
             {
                 void* result = BayesNet.Interop.NativeBridge.EvaluateNodeWithInput(GetNativeHandle(), formalInput.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
-                Node myNode = Node.FromNativeHandle(result);
-                return myNode;
+                return Node.FromNativeHandle(result);
             }
         }
 
@@ -67,8 +64,7 @@ namespace HAPI
         {
             void* result = BayesNet.Interop.NativeBridge.GetNodeInstanceHandle(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(result);
-            Class myClass = Class.FromNativeHandle(result);
-            return myClass;
+            return Class.FromNativeHandle(result);
         }
 
         /// <summary>
@@ -81,8 +77,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!output.IsAlive());
             unsafe
             {
-                Node result = Node.FromNativeHandle(BayesNet.Interop.NativeBridge.GetNodeSharedHandle(GetNativeHandle(), output.GetNativeHandle()));
-                return result;
+                return Node.FromNativeHandle(BayesNet.Interop.NativeBridge.GetNodeSharedHandle(GetNativeHandle(), output.GetNativeHandle()));
             }
         }
 
@@ -93,8 +88,7 @@ namespace HAPI
         {
             void* aPtr = BayesNet.Interop.NativeBridge.GetNodeInstanceHandle(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(aPtr);
-            NodeList nodeList = new NodeList(BayesNet.Interop.NativeBridge.GetTableBaseHandle(aPtr));
-            return nodeList;
+            return new NodeList(BayesNet.Interop.NativeBridge.GetTableBaseHandle(aPtr));
         }
 
         /// <summary>

@@ -728,8 +728,7 @@ namespace HAPI
 		//=============================================================
 		{
 			// Returns the checked string unchanged, with the same null rule as CheckString.
-			string str2 = CheckString(str);
-			return (str2);
+			return CheckString(str);
 		}
 
 		//====================================

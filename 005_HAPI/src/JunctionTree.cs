@@ -22,8 +22,7 @@ namespace HAPI
                 throw new ExceptionObjectNotAlive();
             unsafe
             {
-                void* result = Handle.GetPointer();
-                return result;
+                return Handle.GetPointer();
             }
         }
 
@@ -154,8 +153,7 @@ namespace HAPI
         {
             unsafe
             {
-                Clique root = Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetSampleNextHandle(GetNativeHandle()));
-                return root;
+                return Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetSampleNextHandle(GetNativeHandle()));
             }
         }
 

@@ -54,15 +54,13 @@ namespace HAPI
         /// </summary>
         public new IEnumerator GetEnumerator()
         {
-            IEnumerator e = base.GetEnumerator();
-            return e;
+            return base.GetEnumerator();
         }
 
         JunctionTree HVBA.IJunctionTreeList.this[Int32 index]
         {
             get {
-                JunctionTree e = base[index];
-                return e;
+                return base[index];
             }
             set {
                 base[index] = value;
@@ -71,8 +69,7 @@ namespace HAPI
 
         Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1)
         {
-            Int32 index = base.IndexOf(p0, p1);
-            return index;
+            return base.IndexOf(p0, p1);
         }
 
         /// <summary>
@@ -80,8 +77,7 @@ namespace HAPI
         /// </summary>
         Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1, Int32 p2)
         {
-            Int32 index = base.IndexOf(p0, p1, p2);
-            return index;
+            return base.IndexOf(p0, p1, p2);
         }
 
         void HVBA.IJunctionTreeList.Reverse()

@@ -24,14 +24,12 @@ namespace HAPI
 
         public string GetLabel()
         {
-            string result = value;
-            return (result);
+            return value;
         }
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_LABEL;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_LABEL;
         }
 
 

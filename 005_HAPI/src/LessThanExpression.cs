@@ -20,8 +20,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_LESS_THAN;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_LESS_THAN;
         }
     } //End of class definition
 } //End of namespace definition

@@ -19,8 +19,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_LESS_THAN_OR_EQUALS;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_LESS_THAN_OR_EQUALS;
         }
     } //End of class definition
 } //End of namespace definition

@@ -46,9 +46,7 @@ namespace HAPI
 			void * nativeExpression=BayesNet.Interop.NativeBridge.GetNodeLastChild(BoundNode.GetNativeHandle());
 			// A null native result is raised as an exception instead of being passed up.
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
-			void * result;
-         result=nativeExpression;
-         return result;
+         return nativeExpression;
 		}
 	}
 }

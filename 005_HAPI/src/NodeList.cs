@@ -70,22 +70,17 @@ namespace HAPI
 	    {
 	        get
 	        {
-                Node node=this[index];
-                return node;
+                return this[index];
 	        }
 	        set { base[index] = value; }
 	    }
 	    int HVBA.INodeList.IndexOf(Node item, int index)
 	    {
-            int position=
-	            this.IndexOf(item, index);
-            return position;
+            return this.IndexOf(item, index);
 	    }
 	    int HVBA.INodeList.IndexOf(Node item, int index, int count)
 	    {
-	        int position=
-	            this.IndexOf(item, index, count);
-	        return position;
+	        return this.IndexOf(item, index, count);
 	    }
 	    /// <summary>
 	    /// Calls List&lt;Node&gt;.Reverse in place. The explicit interface member does not call

@@ -11,8 +11,7 @@ namespace HAPI
 		{
 	      ParseErrorForwarder forwarder = new
             ParseErrorForwarder(parseListener);
-			Callbacks.NotifyCallback cb = new Callbacks.NotifyCallback(forwarder.ParseError);
-			return cb;
+			return new Callbacks.NotifyCallback(forwarder.ParseError);
 		}
 	}
 }
