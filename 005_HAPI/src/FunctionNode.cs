@@ -34,11 +34,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetValue()
         {
-            double result;
             double value = BayesNet.Interop.NativeBridge.GetNodeCost(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -47,11 +45,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetPredictedValue(long time)
         {
-            double result;
             double value = BayesNet.Interop.NativeBridge.GetNodeStateOffset(GetNativeHandle(), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -59,11 +55,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetSampledValue()
         {
-            double result;
             double value = BayesNet.Interop.NativeBridge.GetNodeVarianceValue(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = value;
-            return result;
+            return value;
         }
     } //End of class definition
 } //End of namespace definition

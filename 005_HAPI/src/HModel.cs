@@ -20,12 +20,10 @@ namespace HAPI
 		/// </summary>
 		internal unsafe void * GetHandle()
 		{
-         void * nativePointer;
          // Liveness is checked before the pointer is read, so a deleted model fails here instead
          // of inside native code.
          if(!(Handle.IsAlive()))throw new ExceptionObjectNotAlive();
-         nativePointer=Handle.GetPointer();
-			return nativePointer;
+			return Handle.GetPointer();
 
 		}
 
@@ -130,9 +128,7 @@ namespace HAPI
 	      // Any pending native error is checked before the size is converted, so a failed call is
 	      // not read as a size.
 	      ExceptionIxsazo.ThrowException();
-	      long size;
-	      size=IntegerConverter.prune(nativeSize);
-			return size;
+			return IntegerConverter.prune(nativeSize);
 		}
 
 		/// <summary> 
@@ -157,9 +153,7 @@ namespace HAPI
 			// value is converted.
 			long count=BayesNet.Interop.NativeBridge.GetClusterOrder(this.GetHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(count);
-			long result;
-	      result=IntegerConverter.prune((ulong)count);
-			return result;
+			return IntegerConverter.prune((ulong)count);
 		}
 
 		/// <summary> 
@@ -174,8 +168,7 @@ namespace HAPI
 			void * nativeExpression; nativeExpression=BayesNet.Interop.NativeBridge.GetClusterEntry(this.GetHandle(),IntegerConverter.prune(index));
 	      ExceptionIxsazo.ThrowIfNull(nativeExpression);
 			// Expression.FromHandle builds the managed expression tree from the native expression.
-			Expression expression; expression=Expression.FromHandle(nativeExpression);
-			return expression;
+			return Expression.FromHandle(nativeExpression);
 		}
 		
 		/// <summary> 

@@ -26,11 +26,9 @@ namespace HAPI
         /// </summary>
         public unsafe Int64 GetStateIndex(double value)
         {
-            Int64 result;
             Int64 stateIndex = BayesNet.Interop.NativeBridge.GetNodeStateForScore(GetNativeHandle(), value);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
-            result = stateIndex;
-            return result;
+            return stateIndex;
         }
 
         /// <summary>
@@ -39,11 +37,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetStateValue(Int64 s)
         {
-            double result;
             double value = BayesNet.Interop.NativeBridge.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            result = value;
-            return result;
+            return value;
         }
 
         public unsafe void SetStateValue(Int64 s, double v)

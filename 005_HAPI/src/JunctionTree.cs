@@ -80,62 +80,50 @@ namespace HAPI
 
         public unsafe bool CgEvidenceIsPropagated()
         {
-            bool result;
             unsafe
             {
                 // CheckBoolean turns the engine's status into a bool, raising any reported error.
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleSize(GetNativeHandle()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleSize(GetNativeHandle()));
             }
         }
 
         public unsafe bool EquilibriumIs(Domain.Equilibrium equilibrium)
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndexOf(GetNativeHandle(), Domain.toC(equilibrium)));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndexOf(GetNativeHandle(), Domain.toC(equilibrium)));
             }
         }
 
         public unsafe bool EvidenceIsPropagated()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleTotal(GetNativeHandle()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleTotal(GetNativeHandle()));
             }
         }
 
         public unsafe bool EvidenceModeIs(Domain.EvidenceMode mode)
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleKindCount(GetNativeHandle(), Domain.toC(mode)));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleKindCount(GetNativeHandle(), Domain.toC(mode)));
             }
         }
 
         public unsafe bool EvidenceToPropagate()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleDimension(GetNativeHandle()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleDimension(GetNativeHandle()));
             }
         }
 
         public unsafe CliqueList GetCliques()
         {
-            CliqueList cliques;
             unsafe
             {
-                cliques = new CliqueList(BayesNet.Interop.NativeBridge.GetSampleFirstHandle(GetNativeHandle()));
-                return cliques;
+                return new CliqueList(BayesNet.Interop.NativeBridge.GetSampleFirstHandle(GetNativeHandle()));
             }
         }
 
@@ -159,11 +147,9 @@ namespace HAPI
 
         public unsafe bool LikelihoodIsPropagated()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndex(GetNativeHandle()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndex(GetNativeHandle()));
             }
         }
 
@@ -181,11 +167,9 @@ namespace HAPI
 
         public unsafe bool TablesToPropagate()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleOrder(GetNativeHandle()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleOrder(GetNativeHandle()));
             }
         }
 
@@ -194,13 +178,11 @@ namespace HAPI
         /// </summary>
         public unsafe Int64 GetTotalCGSize()
         {
-            Int64 result;
             unsafe
             {
                 UInt64 totalCGSize = BayesNet.Interop.NativeBridge.GetSampleCapacity(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
-                result = IntegerConverter.prune(totalCGSize);
-                return result;
+                return IntegerConverter.prune(totalCGSize);
             }
         }
 
@@ -209,13 +191,11 @@ namespace HAPI
         /// </summary>
         public unsafe Int64 GetTotalSize()
         {
-            Int64 result;
             unsafe
             {
                 UInt64 totalSize = BayesNet.Interop.NativeBridge.GetSampleMaximum(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
-                result = IntegerConverter.prune(totalSize);
-                return result;
+                return IntegerConverter.prune(totalSize);
             }
         }
     } //End of class definition

@@ -39,9 +39,7 @@ namespace HAPI
 			// Each call creates a new native number expression from the stored value.
 			void * nativeExpression=BayesNet.Interop.NativeBridge.CreateScoreHandle(value);
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
-			void * result;
-         result=nativeExpression;
-         return result;
+         return nativeExpression;
 		}
 	}
 }

@@ -52,9 +52,7 @@ namespace HAPI
 			// exception.
 			long index=BayesNet.Interop.NativeBridge.GetNodeStateForScore(this.GetNativeHandle(),value);
  			ExceptionIxsazo.ThrowIfUnderZero(index);
-			long result;
-	      result=index;
-			return result;
+			return index;
 		}
 
 		/// <summary> 
@@ -69,9 +67,7 @@ namespace HAPI
 			// so a state value below zero would also throw.
 			double stateValue=BayesNet.Interop.NativeBridge.GetNodeStateSpread(this.GetNativeHandle(),IntegerConverter.prune(s));
  			ExceptionIxsazo.ThrowIfUnderZero(stateValue);
-			double result;
-	      result=stateValue;
-			return result;
+			return stateValue;
 		}
 
 		/// <summary> 
@@ -100,9 +96,7 @@ namespace HAPI
 			double quantile=
             BayesNet.Interop.NativeBridge.GetNodeTableScore(this.GetNativeHandle(),probability);
  			ExceptionIxsazo.ThrowIfUnderZero(quantile);
-			double result;
-	      result=quantile;
-			return result;
+			return quantile;
 		}
 	}
 }
