@@ -81,18 +81,18 @@ namespace HAPI
             }
         }
 
-        Int32 HVBA.IExpressionList.IndexOf(Expression p0, Int32 p1)
+        Int32 HVBA.IExpressionList.IndexOf(Expression item, Int32 index)
         {
-            return base.IndexOf(p0, p1);
+            return base.IndexOf(item, index);
         }
 
         /// <summary>
         /// Searches count elements starting at the start index, as List.IndexOf does; returns -1
         /// when not found.
         /// </summary>
-        Int32 HVBA.IExpressionList.IndexOf(Expression p0, Int32 p1, Int32 p2)
+        Int32 HVBA.IExpressionList.IndexOf(Expression item, Int32 index, Int32 count)
         {
-            return base.IndexOf(p0, p1, p2);
+            return base.IndexOf(item, index, count);
         }
 
         void HVBA.IExpressionList.Reverse()

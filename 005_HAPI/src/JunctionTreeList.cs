@@ -67,17 +67,17 @@ namespace HAPI
             }
         }
 
-        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1)
+        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree item, Int32 index)
         {
-            return base.IndexOf(p0, p1);
+            return base.IndexOf(item, index);
         }
 
         /// <summary>
         /// Searches count elements from the start index; returns -1 when not found.
         /// </summary>
-        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1, Int32 p2)
+        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree item, Int32 index, Int32 count)
         {
-            return base.IndexOf(p0, p1, p2);
+            return base.IndexOf(item, index, count);
         }
 
         void HVBA.IJunctionTreeList.Reverse()
