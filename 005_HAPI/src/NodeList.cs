@@ -60,7 +60,7 @@ namespace HAPI
 		public System.Collections.IEnumerator GetEnumerator()
 		{
 			// This non-generic enumerator exists for scripting clients that use IEnumerator.
-			return (IEnumerator) base.GetEnumerator();
+			return base.GetEnumerator();
 		}
 	    /// <summary>
 	    /// The explicit interface members forward to List&lt;Node&gt; so COM clients get index and
