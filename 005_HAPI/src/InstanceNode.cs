@@ -23,8 +23,8 @@ namespace HAPI
             {
                 void* result = BayesNet.Interop.NativeBridge.GetTableIntersection(home.GetNativeHandle(), instanceOf.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
-                // The handle must be created before GetNativeHandle is used on the next line, since that
-                // method reads it.
+                // The handle must be created before GetNativeHandle is used on the next line, since
+                // that method reads it.
                 Handle = new Callbacks.ObjectHandle(this, result);
                 // Registers the wrapper index with the native node so later lookups return this
                 // same object.

@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace HAPI
 {
     /// <summary>
-    /// Wrapper for a native junction tree; every call goes through GetNativeHandle, which first checks that
-    /// the native object is still alive.
+    /// Wrapper for a native junction tree; every call goes through GetNativeHandle, which first
+    /// checks that the native object is still alive.
     /// </summary>
     [ClassInterface(ClassInterfaceType.AutoDual),
     Guid("e8fc2d88-d70b-adb7-27f9-b1c38f6e0332")]
@@ -32,7 +32,8 @@ namespace HAPI
         }
 
         /// <summary>
-        /// Registers this wrapper's index with the native tree so FromNativeHandle can find it again.
+        /// Registers this wrapper's index with the native tree so FromNativeHandle can find it
+        /// again.
         /// </summary>
         internal unsafe JunctionTree(void* jtPtr)
         {

@@ -42,8 +42,8 @@ namespace HAPI
 		}
 
 		/// <summary>
-		/// Collects native handles in list order. GetNativeHandle is called for each node only to throw if
-		/// it is dead before any handle is passed on.
+		/// Collects native handles in list order. GetNativeHandle is called for each node only to
+		/// throw if it is dead before any handle is passed on.
 		/// </summary>
 		internal unsafe List<Callbacks.ObjectHandle> GetNodeHandles()
 		{
