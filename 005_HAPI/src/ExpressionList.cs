@@ -65,8 +65,7 @@ namespace HAPI
         /// </summary>
         public new IEnumerator GetEnumerator()
         {
-            IEnumerator e = base.GetEnumerator();
-            return e;
+            return base.GetEnumerator();
         }
 
         /// <summary>
@@ -75,28 +74,25 @@ namespace HAPI
         Expression HVBA.IExpressionList.this[Int32 index]
         {
             get {
-                Expression e = base[index];
-                return e;
+                return base[index];
             }
             set {
                 base[index] = value;
             }
         }
 
-        Int32 HVBA.IExpressionList.IndexOf(Expression p0, Int32 p1)
+        Int32 HVBA.IExpressionList.IndexOf(Expression item, Int32 index)
         {
-            Int32 index = base.IndexOf(p0, p1);
-            return index;
+            return base.IndexOf(item, index);
         }
 
         /// <summary>
         /// Searches count elements starting at the start index, as List.IndexOf does; returns -1
         /// when not found.
         /// </summary>
-        Int32 HVBA.IExpressionList.IndexOf(Expression p0, Int32 p1, Int32 p2)
+        Int32 HVBA.IExpressionList.IndexOf(Expression item, Int32 index, Int32 count)
         {
-            Int32 index = base.IndexOf(p0, p1, p2);
-            return index;
+            return base.IndexOf(item, index, count);
         }
 
         void HVBA.IExpressionList.Reverse()

@@ -11,8 +11,8 @@ namespace HAPI
     public class FunctionNode : Node
     {
         internal FunctionNode(NetworkModel belongsTo)
-            : base(belongsTo, hhh14692.hhh5070.hhh14451.hhh12688, hhh14692.hhh5070.hhh9831.hhh5151,
-                   hhh14692.hhh5070.hhh10293.hhh5920)
+            : base(belongsTo, Callbacks.Constants.ModeKind.Value5, Callbacks.Constants.ResultKind.ValueMinus1A,
+                   Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal unsafe FunctionNode(void* nodePtr) : base(nodePtr)
@@ -20,14 +20,12 @@ namespace HAPI
 
         public override Node.Category GetCategory()
         {
-            Node.Category myCategory = Node.Category.H_CATEGORY_FUNCTION;
-            return myCategory;
+            return Node.Category.H_CATEGORY_FUNCTION;
         }
 
         public override Node.Kind GetKind()
         {
-            Node.Kind myKind = Node.Kind.H_KIND_OTHER;
-            return myKind;
+            return Node.Kind.H_KIND_OTHER;
         }
 
         /// <summary>
@@ -36,11 +34,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetValue()
         {
-            double result;
-            double value = hhh15926.hhh6758.hhh7579(hhh8056());
+            double value = BayesNet.Interop.NativeBridge.GetNodeCost(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -49,11 +45,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetPredictedValue(long time)
         {
-            double result;
-            double value = hhh15926.hhh6758.hhh16845(hhh8056(), hhh16791.prune(time));
+            double value = BayesNet.Interop.NativeBridge.GetNodeStateOffset(GetNativeHandle(), IntegerConverter.prune(time));
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            result = value;
-            return result;
+            return value;
         }
 
         /// <summary>
@@ -61,11 +55,9 @@ namespace HAPI
         /// </summary>
         public unsafe double GetSampledValue()
         {
-            double result;
-            double value = hhh15926.hhh6758.hhh8121(hhh8056());
+            double value = BayesNet.Interop.NativeBridge.GetNodeVarianceValue(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = value;
-            return result;
+            return value;
         }
     } //End of class definition
 } //End of namespace definition

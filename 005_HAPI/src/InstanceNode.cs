@@ -21,14 +21,14 @@ namespace HAPI
 
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh11086(home.hhh8056(), instanceOf.hhh8056());
+                void* result = BayesNet.Interop.NativeBridge.GetTableIntersection(home.GetNativeHandle(), instanceOf.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
-                // The handle must be created before hhh8056 is used on the next line, since that
-                // method reads it.
-                hhh12488 = new hhh14692.hhh6893(this, result);
+                // The handle must be created before GetNativeHandle is used on the next line, since
+                // that method reads it.
+                Handle = new Callbacks.ObjectHandle(this, result);
                 // Registers the wrapper index with the native node so later lookups return this
                 // same object.
-                hhh15926.hhh6758.hhh15185(hhh8056(), hhh14692.hhh12374.hhh13455(hhh12488));
+                BayesNet.Interop.NativeBridge.SelectNodeStateAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -37,14 +37,12 @@ namespace HAPI
 
         public override Node.Category GetCategory()
         {
-            Node.Category myCategory = Node.Category.H_CATEGORY_INSTANCE;
-            return myCategory;
+            return Node.Category.H_CATEGORY_INSTANCE;
         }
 
         public override Node.Kind GetKind()
         {
-            Node.Kind myKind = Node.Kind.H_KIND_DISCRETE;
-            return myKind;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         /// <summary>
@@ -56,19 +54,17 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh12901(hhh8056(), formalInput.hhh8056());
+                void* result = BayesNet.Interop.NativeBridge.EvaluateNodeWithInput(GetNativeHandle(), formalInput.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
-                Node myNode = Node.hhh9046(result);
-                return myNode;
+                return Node.FromNativeHandle(result);
             }
         }
 
         public unsafe Class GetInstanceClass()
         {
-            void* result = hhh15926.hhh6758.hhh12183(hhh8056());
+            void* result = BayesNet.Interop.NativeBridge.GetNodeInstanceHandle(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(result);
-            Class myClass = Class.hhh9046(result);
-            return myClass;
+            return Class.FromNativeHandle(result);
         }
 
         /// <summary>
@@ -81,8 +77,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!output.IsAlive());
             unsafe
             {
-                Node result = Node.hhh9046(hhh15926.hhh6758.hhh14888(hhh8056(), output.hhh8056()));
-                return result;
+                return Node.FromNativeHandle(BayesNet.Interop.NativeBridge.GetNodeSharedHandle(GetNativeHandle(), output.GetNativeHandle()));
             }
         }
 
@@ -91,10 +86,9 @@ namespace HAPI
         /// </summary>
         public unsafe NodeList GetOutputs()
         {
-            void* aPtr = hhh15926.hhh6758.hhh12183(hhh8056());
+            void* aPtr = BayesNet.Interop.NativeBridge.GetNodeInstanceHandle(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(aPtr);
-            NodeList nodeList = new NodeList(hhh15926.hhh6758.hhh15314(aPtr));
-            return nodeList;
+            return new NodeList(BayesNet.Interop.NativeBridge.GetTableBaseHandle(aPtr));
         }
 
         /// <summary>
@@ -107,7 +101,7 @@ namespace HAPI
 
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh11638(hhh8056(), formalInput.hhh8056(), actualInput.hhh8056()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.AddNodeWithEvidence(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
             }
         }
 
@@ -117,7 +111,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh15625(hhh8056(), newClass.hhh8056()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetTableEvidence(GetNativeHandle(), newClass.GetNativeHandle()));
             }
         }
 
@@ -130,7 +124,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh16073(hhh8056(), formalInput.hhh8056()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeEvidence(GetNativeHandle(), formalInput.GetNativeHandle()));
             }
         }
     } //End of class definition

@@ -11,11 +11,11 @@ namespace HAPI
     public class IntervalDDNode : DiscreteDecisionNode, NumericDiscreteNode
     {
         internal IntervalDDNode(NetworkModel belongsTo)
-            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7918)
+            : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal IntervalDDNode(DiscreteNode node)
-            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7918)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
         {}
 
         internal unsafe IntervalDDNode(void* nodePtr): base(nodePtr)
@@ -26,11 +26,9 @@ namespace HAPI
         /// </summary>
         public unsafe Int64 GetStateIndex(double value)
         {
-            Int64 result;
-            Int64 stateIndex = hhh15926.hhh6758.hhh9139(hhh8056(), value);
+            Int64 stateIndex = BayesNet.Interop.NativeBridge.GetNodeStateForScore(GetNativeHandle(), value);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
-            result = stateIndex;
-            return result;
+            return stateIndex;
         }
 
         /// <summary>
@@ -38,16 +36,14 @@ namespace HAPI
         /// </summary>
         public unsafe double GetStateValue(Int64 s)
         {
-            double result;
-            double value = hhh15926.hhh6758.hhh11164(hhh8056(), hhh16791.prune(s));
+            double value = BayesNet.Interop.NativeBridge.GetNodeStateSpread(GetNativeHandle(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            result = value;
-            return result;
+            return value;
         }
 
         public unsafe void SetStateValue(Int64 s, double v)
         {
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(hhh8056(), hhh16791.prune(s), v));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>
@@ -55,7 +51,7 @@ namespace HAPI
         /// </summary>
         public unsafe double GetQuantile(double probability)
         {
-            double result = hhh15926.hhh6758.hhh10374(hhh8056(), probability);
+            double result = BayesNet.Interop.NativeBridge.GetNodeTableScore(GetNativeHandle(), probability);
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }

@@ -4,44 +4,44 @@ using System.Runtime.InteropServices;
 namespace HAPI
 {
     /// <summary>
-    /// Wrapper for a native junction tree; every call goes through hhh8056, which first checks that
-    /// the native object is still alive.
+    /// Wrapper for a native junction tree; every call goes through GetNativeHandle, which first
+    /// checks that the native object is still alive.
     /// </summary>
     [ClassInterface(ClassInterfaceType.AutoDual),
     Guid("e8fc2d88-d70b-adb7-27f9-b1c38f6e0332")]
     public class JunctionTree
     {
-        internal hhh14692.hhh6893 hhh12488;
+        internal Callbacks.ObjectHandle Handle;
 
         /// <summary>
         /// Throws ExceptionObjectNotAlive rather than passing a stale pointer to the engine.
         /// </summary>
-        internal unsafe void* hhh8056()
+        internal unsafe void* GetNativeHandle()
         {
-            if (!hhh12488.hhh14524())
+            if (!Handle.IsAlive())
                 throw new ExceptionObjectNotAlive();
             unsafe
             {
-                void* result = hhh12488.hhh15790();
-                return result;
+                return Handle.GetPointer();
             }
         }
 
         public bool IsAlive()
         {
-            return (hhh12488.hhh14524());
+            return (Handle.IsAlive());
         }
 
         /// <summary>
-        /// Registers this wrapper's index with the native tree so hhh9046 can find it again.
+        /// Registers this wrapper's index with the native tree so FromNativeHandle can find it
+        /// again.
         /// </summary>
         internal unsafe JunctionTree(void* jtPtr)
         {
             unsafe
             {
                 ExceptionIxsazo.ThrowIfNull(jtPtr);
-                hhh12488 = new hhh14692.hhh6893(this, jtPtr);
-                hhh15926.hhh6758.hhh15371(hhh8056(), hhh14692.hhh12374.hhh13455(hhh12488));
+                Handle = new Callbacks.ObjectHandle(this, jtPtr);
+                BayesNet.Interop.NativeBridge.SelectSampleAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -49,7 +49,7 @@ namespace HAPI
         /// Returns the existing wrapper for a pointer when one is registered, so each native tree
         /// maps to one managed object.
         /// </summary>
-        internal static unsafe JunctionTree hhh9046(void* jtPtr)
+        internal static unsafe JunctionTree FromNativeHandle(void* jtPtr)
         {
             // A null pointer means the engine failed; the pending error is raised, and null is
             // returned only if none was pending.
@@ -63,7 +63,7 @@ namespace HAPI
             JunctionTree oldObject = null;
             unsafe
             {
-                objectIndex = hhh15926.hhh6758.hhh6284(jtPtr);
+                objectIndex = BayesNet.Interop.NativeBridge.GetSampleCount(jtPtr);
             }
             // An index of -1 means no wrapper is registered yet, so a new one is created and
             // registered.
@@ -73,7 +73,7 @@ namespace HAPI
             }
             else
             {
-                oldObject = (JunctionTree)hhh14692.hhh12374.hhh13938(objectIndex).hhh8881();
+                oldObject = (JunctionTree)Callbacks.HandleRegistry.Lookup(objectIndex).GetOwner();
             }
 
             return oldObject;
@@ -81,62 +81,50 @@ namespace HAPI
 
         public unsafe bool CgEvidenceIsPropagated()
         {
-            bool result;
             unsafe
             {
                 // CheckBoolean turns the engine's status into a bool, raising any reported error.
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh14387(hhh8056()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleSize(GetNativeHandle()));
             }
         }
 
         public unsafe bool EquilibriumIs(Domain.Equilibrium equilibrium)
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh8590(hhh8056(), Domain.toC(equilibrium)));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndexOf(GetNativeHandle(), Domain.toC(equilibrium)));
             }
         }
 
         public unsafe bool EvidenceIsPropagated()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh7404(hhh8056()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleTotal(GetNativeHandle()));
             }
         }
 
         public unsafe bool EvidenceModeIs(Domain.EvidenceMode mode)
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh11400(hhh8056(), Domain.toC(mode)));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleKindCount(GetNativeHandle(), Domain.toC(mode)));
             }
         }
 
         public unsafe bool EvidenceToPropagate()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh9567(hhh8056()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleDimension(GetNativeHandle()));
             }
         }
 
         public unsafe CliqueList GetCliques()
         {
-            CliqueList cliques;
             unsafe
             {
-                cliques = new CliqueList(hhh15926.hhh6758.hhh14287(hhh8056()));
-                return cliques;
+                return new CliqueList(BayesNet.Interop.NativeBridge.GetSampleFirstHandle(GetNativeHandle()));
             }
         }
 
@@ -145,7 +133,7 @@ namespace HAPI
         /// </summary>
         public unsafe double GetConflict()
         {
-            double result = hhh15926.hhh6758.hhh14660(hhh8056());
+            double result = BayesNet.Interop.NativeBridge.GetSampleScore(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -154,18 +142,15 @@ namespace HAPI
         {
             unsafe
             {
-                Clique root = Clique.hhh9046(hhh15926.hhh6758.hhh15680(hhh8056()));
-                return root;
+                return Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetSampleNextHandle(GetNativeHandle()));
             }
         }
 
         public unsafe bool LikelihoodIsPropagated()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10513(hhh8056()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndex(GetNativeHandle()));
             }
         }
 
@@ -176,18 +161,16 @@ namespace HAPI
         {
             unsafe
             {
-                ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh17097(hhh8056(), Domain.toC(equilibrium),
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetSampleKindOf(GetNativeHandle(), Domain.toC(equilibrium),
                                                                         Domain.toC(evidenceMode)));
             }
         }
 
         public unsafe bool TablesToPropagate()
         {
-            bool result;
             unsafe
             {
-                result = ExceptionIxsazo.CheckBoolean(hhh15926.hhh6758.hhh10140(hhh8056()));
-                return result;
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleOrder(GetNativeHandle()));
             }
         }
 
@@ -196,13 +179,11 @@ namespace HAPI
         /// </summary>
         public unsafe Int64 GetTotalCGSize()
         {
-            Int64 result;
             unsafe
             {
-                UInt64 totalCGSize = hhh15926.hhh6758.hhh7946(hhh8056());
+                UInt64 totalCGSize = BayesNet.Interop.NativeBridge.GetSampleCapacity(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
-                result = hhh16791.prune(totalCGSize);
-                return result;
+                return IntegerConverter.prune(totalCGSize);
             }
         }
 
@@ -211,13 +192,11 @@ namespace HAPI
         /// </summary>
         public unsafe Int64 GetTotalSize()
         {
-            Int64 result;
             unsafe
             {
-                UInt64 totalSize = hhh15926.hhh6758.hhh16019(hhh8056());
+                UInt64 totalSize = BayesNet.Interop.NativeBridge.GetSampleMaximum(GetNativeHandle());
                 ExceptionIxsazo.ThrowException();
-                result = hhh16791.prune(totalSize);
-                return result;
+                return IntegerConverter.prune(totalSize);
             }
         }
     } //End of class definition

@@ -29,8 +29,8 @@ namespace HAPI
                 void* classPtr = listPtr;
                 while ((void*)0 != classPtr)
                 {
-                    this.Add(JunctionTree.hhh9046(classPtr));
-                    classPtr = hhh15926.hhh6758.hhh7317(classPtr);
+                    this.Add(JunctionTree.FromNativeHandle(classPtr));
+                    classPtr = BayesNet.Interop.NativeBridge.GetSampleHandle(classPtr);
                 }
             }
         }
@@ -38,12 +38,12 @@ namespace HAPI
         /// <summary>
         /// Collects the native handles in list order.
         /// </summary>
-        internal List<hhh14692.hhh6893> hhh7666()
+        internal List<Callbacks.ObjectHandle> GetHandles()
         {
-            List<hhh14692.hhh6893> ixsazo = new List<hhh14692.hhh6893>();
+            List<Callbacks.ObjectHandle> ixsazo = new List<Callbacks.ObjectHandle>();
             foreach (JunctionTree jt in this)
             {
-                ixsazo.Add(jt.hhh12488);
+                ixsazo.Add(jt.Handle);
             }
 
             return ixsazo;
@@ -54,34 +54,30 @@ namespace HAPI
         /// </summary>
         public new IEnumerator GetEnumerator()
         {
-            IEnumerator e = base.GetEnumerator();
-            return e;
+            return base.GetEnumerator();
         }
 
         JunctionTree HVBA.IJunctionTreeList.this[Int32 index]
         {
             get {
-                JunctionTree e = base[index];
-                return e;
+                return base[index];
             }
             set {
                 base[index] = value;
             }
         }
 
-        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1)
+        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree item, Int32 index)
         {
-            Int32 index = base.IndexOf(p0, p1);
-            return index;
+            return base.IndexOf(item, index);
         }
 
         /// <summary>
         /// Searches count elements from the start index; returns -1 when not found.
         /// </summary>
-        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree p0, Int32 p1, Int32 p2)
+        Int32 HVBA.IJunctionTreeList.IndexOf(JunctionTree item, Int32 index, Int32 count)
         {
-            Int32 index = base.IndexOf(p0, p1, p2);
-            return index;
+            return base.IndexOf(item, index, count);
         }
 
         void HVBA.IJunctionTreeList.Reverse()

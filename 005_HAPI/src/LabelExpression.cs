@@ -24,25 +24,23 @@ namespace HAPI
 
         public string GetLabel()
         {
-            string result = value;
-            return (result);
+            return value;
         }
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator myOperator = Expression.Operator.H_OPERATOR_LABEL;
-            return myOperator;
+            return Expression.Operator.H_OPERATOR_LABEL;
         }
 
 
         /// <summary>
         /// Builds a native label expression from the stored string; a null result throws.
         /// </summary>
-        internal unsafe override void* hhh14502()
+        internal unsafe override void* CreateHandle()
         {
             unsafe
             {
-                void* result = hhh15926.hhh6758.hhh14706(value);
+                void* result = BayesNet.Interop.NativeBridge.CreatePropertyNamed(value);
                 ExceptionIxsazo.ThrowIfNull(result);
                 return result;
             }

@@ -11,11 +11,11 @@ namespace HAPI
     public class LabelledDCNode : DiscreteChanceNode
     {
         internal LabelledDCNode(NetworkModel belongsTo)
-            : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh5920)
+            : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal LabelledDCNode(DiscreteNode node)
-            : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh5920)
+            : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
         {}
 
         internal unsafe LabelledDCNode(void* nodePtr) : base(nodePtr)
@@ -28,7 +28,7 @@ namespace HAPI
         public unsafe void ReorderStates(string[] order)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(order);
-            ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh12334(hhh8056(), order));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
         }
     } //End of class definition
 } //End of namespace definition

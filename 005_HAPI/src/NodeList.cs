@@ -31,28 +31,28 @@ namespace HAPI
 	      ExceptionIxsazo.ThrowIfNull(nativeList);
          void * nativeNode;
          int index=0;
-			nativeNode=hhh15926.hhh6758.hhh12262(nativeList, index);
+			nativeNode=BayesNet.Interop.NativeBridge.GetListItem(nativeList, index);
 			while(nativeNode!=((void*)0))
          {
-				// Node.hhh9046 maps each native node to its managed wrapper, so repeated reads
+				// Node.FromNativeHandle maps each native node to its managed wrapper, so repeated reads
 				// give the same Node objects.
-				this.Add(Node.hhh9046(nativeNode));
-				nativeNode=hhh15926.hhh6758.hhh12262(nativeList,++index);
+				this.Add(Node.FromNativeHandle(nativeNode));
+				nativeNode=BayesNet.Interop.NativeBridge.GetListItem(nativeList,++index);
 			}
 		}
 
 		/// <summary>
-		/// Collects native handles in list order. hhh8056 is called for each node only to throw if
-		/// it is dead before any handle is passed on.
+		/// Collects native handles in list order. GetNativeHandle is called for each node only to
+		/// throw if it is dead before any handle is passed on.
 		/// </summary>
-		internal unsafe List<hhh14692.hhh6893> hhh12729()
+		internal unsafe List<Callbacks.ObjectHandle> GetNodeHandles()
 		{
-         List<hhh14692.hhh6893> handles=
-            new List<hhh14692.hhh6893>();
+         List<Callbacks.ObjectHandle> handles=
+            new List<Callbacks.ObjectHandle>();
 			foreach(Node n in this)
          {
-				n.hhh8056();
-            handles.Add(n.hhh12488);
+				n.GetNativeHandle();
+            handles.Add(n.Handle);
 			}
 			return handles;
 		}
@@ -60,7 +60,7 @@ namespace HAPI
 		public System.Collections.IEnumerator GetEnumerator()
 		{
 			// This non-generic enumerator exists for scripting clients that use IEnumerator.
-			return (IEnumerator) base.GetEnumerator();
+			return base.GetEnumerator();
 		}
 	    /// <summary>
 	    /// The explicit interface members forward to List&lt;Node&gt; so COM clients get index and
@@ -70,22 +70,17 @@ namespace HAPI
 	    {
 	        get
 	        {
-                Node node=this[index];
-                return node;
+                return this[index];
 	        }
 	        set { base[index] = value; }
 	    }
 	    int HVBA.INodeList.IndexOf(Node item, int index)
 	    {
-            int position=
-	            this.IndexOf(item, index);
-            return position;
+            return this.IndexOf(item, index);
 	    }
 	    int HVBA.INodeList.IndexOf(Node item, int index, int count)
 	    {
-	        int position=
-	            this.IndexOf(item, index, count);
-	        return position;
+	        return this.IndexOf(item, index, count);
 	    }
 	    /// <summary>
 	    /// Calls List&lt;Node&gt;.Reverse in place. The explicit interface member does not call

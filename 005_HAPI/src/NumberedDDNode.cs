@@ -15,7 +15,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="belongsTo">The network that the new instance will belong to.</param>
-		internal NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, hhh14692.hhh5070.hhh10293.hhh7144)
+		internal NumberedDDNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32)
 		{
 		}
 		
@@ -26,7 +26,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="node">The node to copy.</param>
-		internal NumberedDDNode(DiscreteNode node) : base(node.hhh12488, hhh14692.hhh5070.hhh10293.hhh7144)
+		internal NumberedDDNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32)
 		{
 		}
 		
@@ -50,11 +50,9 @@ namespace HAPI
 		{
 			// A negative native result means no state matches the value, and it is raised as an
 			// exception.
-			long index=hhh15926.hhh6758.hhh9139(this.hhh8056(),value);
+			long index=BayesNet.Interop.NativeBridge.GetNodeStateForScore(this.GetNativeHandle(),value);
  			ExceptionIxsazo.ThrowIfUnderZero(index);
-			long result;
-	      result=index;
-			return result;
+			return index;
 		}
 
 		/// <summary> 
@@ -67,11 +65,9 @@ namespace HAPI
 		{
 			// A negative return is treated as an error, so a negative state value would also throw
 			// here.
-			double stateValue=hhh15926.hhh6758.hhh11164(this.hhh8056(),hhh16791.prune(s));
+			double stateValue=BayesNet.Interop.NativeBridge.GetNodeStateSpread(this.GetNativeHandle(),IntegerConverter.prune(s));
  			ExceptionIxsazo.ThrowIfUnderZero(stateValue);
-			double result;
-	      result=stateValue;
-			return result;
+			return stateValue;
 		}
 
 		/// <summary> 
@@ -83,7 +79,7 @@ namespace HAPI
 		{
 			// The index is pruned to the native type, and a non-success status becomes an
 			// exception.
-			ExceptionIxsazo.ThrowException(hhh15926.hhh6758.hhh13539(hhh8056(),hhh16791.prune(s),v));
+			ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(),IntegerConverter.prune(s),v));
 		}
 
 		/// <summary> 
@@ -97,11 +93,9 @@ namespace HAPI
 		{
 			// A negative return is treated as an error, so a negative quantile would also throw.
 			double quantile=
-            hhh15926.hhh6758.hhh10374(this.hhh8056(),probability);
+            BayesNet.Interop.NativeBridge.GetNodeTableScore(this.GetNativeHandle(),probability);
  			ExceptionIxsazo.ThrowIfUnderZero(quantile);
-			double result;
-	      result=quantile;
-			return result;
+			return quantile;
 		}
 	}
 }
