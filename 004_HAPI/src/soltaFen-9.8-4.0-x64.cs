@@ -17,18 +17,18 @@ namespace HAPI
         internal unsafe void* GetNativeHandle()
         {
             void* pointer;
-            bool alive = this.handle.hhh14524();
+            bool alive = this.handle.IsAlive();
             if (!alive)
             {
                 throw new ExceptionObjectNotAlive();
             }
-            pointer = this.handle.hhh15790();
+            pointer = this.handle.GetPointer();
             return pointer;
         }
 
         public bool IsAlive()
         {
-            bool alive = this.handle.hhh14524();
+            bool alive = this.handle.IsAlive();
             return alive;
         }
 
@@ -37,7 +37,7 @@ namespace HAPI
             this.handle = new NativeHandle(this, nativePointer);
             // The new handle is registered and its registry index stored on the native side, which
             // is what lets FromNative find this same wrapper again.
-            NativeApi.hhh15834(this.GetNativeHandle(), ObjectRegistry.hhh13455(this.handle));
+            NativeApi.hhh15834(this.GetNativeHandle(), ObjectRegistry.Register(this.handle));
         }
 
         internal static unsafe Table FromNative(void* nativePointer)
@@ -56,7 +56,7 @@ namespace HAPI
             }
             else
             {
-                table = (Table)ObjectRegistry.hhh13938(registryIndex).hhh8881();
+                table = (Table)ObjectRegistry.Lookup(registryIndex).GetTarget();
             }
             result = table;
             return result;
@@ -82,7 +82,7 @@ namespace HAPI
             }
             ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
             double result;
-            double covariance = NativeApi.hhh14627(this.GetNativeHandle(), CheckedConverter.prune(i), node1.hhh8056(), node2.hhh8056());
+            double covariance = NativeApi.hhh14627(this.GetNativeHandle(), CheckedConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
             // The native getters return a plain double, so errors are picked up by this separate
             // check right after the call; it must stay directly after the native call.
             ExceptionIxsazo.ThrowException();
@@ -134,7 +134,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)node);
             double result;
-            double mean = NativeApi.hhh9267(this.GetNativeHandle(), CheckedConverter.prune(i), node.hhh8056());
+            double mean = NativeApi.hhh9267(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
             result = mean;
             return result;
@@ -150,7 +150,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)node);
             double result;
-            double variance = NativeApi.hhh10042(this.GetNativeHandle(), CheckedConverter.prune(i), node.hhh8056());
+            double variance = NativeApi.hhh10042(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
             result = variance;
             return result;
@@ -442,13 +442,13 @@ namespace HAPI
 
         public unsafe void GenerateTable()
         {
-            ExceptionIxsazo.ThrowException(NativeApi.hhh16006(this.hhh8056()));
+            ExceptionIxsazo.ThrowException(NativeApi.hhh16006(this.GetNativePointer()));
         }
 
         public unsafe double GetExpectedUtility()
         {
             // The second argument is passed as zero on every call from here.
-            double value = NativeApi.hhh6568(this.hhh8056(), 0UL);
+            double value = NativeApi.hhh6568(this.GetNativePointer(), 0UL);
             // Every utility getter validates its result with the same check, so keep these five
             // methods consistent if one changes.
             ExceptionIxsazo.ThrowIfUnderZero(value);
@@ -458,7 +458,7 @@ namespace HAPI
 
         public unsafe double GetVarianceOfUtility()
         {
-            double value = NativeApi.hhh9123(this.hhh8056());
+            double value = NativeApi.hhh9123(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
@@ -466,7 +466,7 @@ namespace HAPI
 
         public unsafe double GetMinUtility()
         {
-            double value = NativeApi.hhh11730(this.hhh8056());
+            double value = NativeApi.hhh11730(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
@@ -474,7 +474,7 @@ namespace HAPI
 
         public unsafe double GetMaxUtility()
         {
-            double value = NativeApi.hhh8620(this.hhh8056());
+            double value = NativeApi.hhh8620(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
@@ -482,7 +482,7 @@ namespace HAPI
 
         public unsafe double GetSampledUtility()
         {
-            double value = NativeApi.hhh10751(this.hhh8056());
+            double value = NativeApi.hhh10751(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
