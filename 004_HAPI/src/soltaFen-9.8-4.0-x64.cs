@@ -37,7 +37,7 @@ namespace HAPI
             this.handle = new NativeHandle(this, nativePointer);
             // The new handle is registered and its registry index stored on the native side, which
             // is what lets FromNative find this same wrapper again.
-            NativeApi.hhh15834(this.GetNativeHandle(), ObjectRegistry.Register(this.handle));
+            NativeApi.TableSetRegistryIndex(this.GetNativeHandle(), ObjectRegistry.Register(this.handle));
         }
 
         internal static unsafe Table FromNative(void* nativePointer)
@@ -47,7 +47,7 @@ namespace HAPI
             // Minus one means no managed wrapper is registered for this native object yet;
             // otherwise the existing wrapper is reused, so each native table maps to a single
             // Table instance.
-            int registryIndex = NativeApi.hhh12512(nativePointer);
+            int registryIndex = NativeApi.TableGetRegistryIndex(nativePointer);
             Table result;
             bool registered = registryIndex != - 1;
             if (!registered)
@@ -64,7 +64,7 @@ namespace HAPI
 
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeApi.hhh11101(this.GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeApi.TableDelete(this.GetNativeHandle()));
         }
 
         public unsafe double GetCovariance(long i, ContinuousChanceNode node1, ContinuousChanceNode node2)
@@ -82,7 +82,7 @@ namespace HAPI
             }
             ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
             double result;
-            double covariance = NativeApi.hhh14627(this.GetNativeHandle(), CheckedConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
+            double covariance = NativeApi.TableGetCovariance(this.GetNativeHandle(), CheckedConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
             // The native getters return a plain double, so errors are picked up by this separate
             // check right after the call; it must stay directly after the native call.
             ExceptionIxsazo.ThrowException();
@@ -100,7 +100,7 @@ namespace HAPI
 
         private unsafe ulong GetSizeNative()
         {
-            ulong size = NativeApi.hhh10277(this.GetNativeHandle());
+            ulong size = NativeApi.TableGetSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(size);
             ulong result = size;
             return result;
@@ -122,7 +122,7 @@ namespace HAPI
             {
                 throw new ExceptionUsage(ErrorMessages.IndexOutOfBoundsMessage);
             }
-            data = NativeApi.hhh5512(this.GetNativeHandle());
+            data = NativeApi.TableGetData(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             // Safe to index only because position was checked against the size read at the start
             // of this method.
@@ -134,7 +134,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)node);
             double result;
-            double mean = NativeApi.hhh9267(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
+            double mean = NativeApi.TableGetMean(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
             result = mean;
             return result;
@@ -142,7 +142,7 @@ namespace HAPI
 
         public unsafe NodeList GetNodes()
         {
-            NodeList nodes = new NodeList(NativeApi.hhh11359(this.GetNativeHandle()));
+            NodeList nodes = new NodeList(NativeApi.TableGetNodes(this.GetNativeHandle()));
             return nodes;
         }
 
@@ -150,7 +150,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)node);
             double result;
-            double variance = NativeApi.hhh10042(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
+            double variance = NativeApi.TableGetVariance(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
             result = variance;
             return result;
@@ -159,7 +159,7 @@ namespace HAPI
         public unsafe void ReorderNodes(NodeList nodes)
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)nodes);
-            ExceptionIxsazo.ThrowException(NativeApi.hhh11758(this.GetNativeHandle(), nodes.GetHandles()));
+            ExceptionIxsazo.ThrowException(NativeApi.TableReorderNodes(this.GetNativeHandle(), nodes.GetHandles()));
         }
 
         public unsafe void SetDataItem(long index, double value)
@@ -174,19 +174,19 @@ namespace HAPI
             {
                 throw new ExceptionUsage(ErrorMessages.IndexOutOfBoundsMessage);
             }
-            data = NativeApi.hhh5512(this.GetNativeHandle());
+            data = NativeApi.TableGetData(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             // The write goes straight into the engine's buffer; the call below must follow every
             // direct write, as SetAllDataItems also does, so keep the two in this order.
             data[position] = value;
-            NativeApi.hhh5278(this.GetNativeHandle());
+            NativeApi.TableDataChanged(this.GetNativeHandle());
         }
 
         public unsafe void SetAllDataItems(double value)
         {
             double* data;
             ulong size = this.GetSizeNative();
-            data = NativeApi.hhh5512(this.GetNativeHandle());
+            data = NativeApi.TableGetData(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             // Fills the raw buffer in one pass and then makes the single following native call,
             // instead of going through SetDataItem, which would repeat the size query and that
@@ -195,14 +195,14 @@ namespace HAPI
             {
                 data[position] = value;
             }
-            NativeApi.hhh5278(this.GetNativeHandle());
+            NativeApi.TableDataChanged(this.GetNativeHandle());
         }
 
         public unsafe long GetIndex(ref long[] configuration)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
             // The array may be longer than the engine's count, but not shorter.
-            bool sizeMatches = configuration.LongLength >= (long)NativeApi.hhh12712(this.GetNativeHandle());
+            bool sizeMatches = configuration.LongLength >= (long)NativeApi.TableGetNodeCount(this.GetNativeHandle());
             if (!sizeMatches)
             {
                 throw new ExceptionUsage(ErrorMessages.SizeMismatchMessage);
@@ -216,7 +216,7 @@ namespace HAPI
                 states[position] = CheckedConverter.prune(configuration[position]);
             }
             long result;
-            ulong index = NativeApi.hhh16640(this.GetNativeHandle(), states);
+            ulong index = NativeApi.TableGetIndex(this.GetNativeHandle(), states);
             ExceptionIxsazo.ThrowException();
             result = CheckedConverter.prune(index);
             return result;
@@ -230,7 +230,7 @@ namespace HAPI
             bool inRange;
             // One combined check covers both the array length and the index range, so either
             // failure reports SizeMismatchMessage rather than an out-of-bounds message.
-            if (configuration.LongLength >= (long)NativeApi.hhh12712(this.GetNativeHandle()))
+            if (configuration.LongLength >= (long)NativeApi.TableGetNodeCount(this.GetNativeHandle()))
             {
                 inRange = position < this.GetSizeNative();
             }
@@ -247,7 +247,7 @@ namespace HAPI
             // engine's count, so the engine can fill every slot it writes; any extra trailing
             // slots come back as whatever stackalloc left there.
             ulong* states = stackalloc ulong[configuration.Length];
-            ExceptionIxsazo.ThrowException(NativeApi.hhh6549(this.GetNativeHandle(), states, position));
+            ExceptionIxsazo.ThrowException(NativeApi.TableGetConfiguration(this.GetNativeHandle(), states, position));
             // Converting back to long throws if a state exceeds long.MaxValue, leaving
             // configuration partly overwritten up to that entry.
             for (int state = 0; state < configuration.Length; state++)
@@ -259,7 +259,7 @@ namespace HAPI
         public unsafe long GetCGSize()
         {
             long result;
-            ulong size = NativeApi.hhh17181(this.GetNativeHandle());
+            ulong size = NativeApi.TableGetCGSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             result = CheckedConverter.prune(size);
             return result;
@@ -268,7 +268,7 @@ namespace HAPI
         public unsafe double ComputeProbabilityOfInterval(double x, double y)
         {
             double result;
-            double probability = NativeApi.hhh10593(this.GetNativeHandle(), x, y);
+            double probability = NativeApi.TableComputeProbabilityOfInterval(this.GetNativeHandle(), x, y);
             ExceptionIxsazo.ThrowException();
             result = probability;
             return result;
