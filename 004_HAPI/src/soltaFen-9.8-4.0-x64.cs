@@ -416,8 +416,8 @@ namespace HAPI
     [Guid("979C50AE-6370-C719-C3F9-347503872B89"), ClassInterface(ClassInterfaceType.AutoDual)]
     public class UtilityNode : Node
     {
-        internal UtilityNode(NetworkModel belongsTo) : base(belongsTo, hhh14692.hhh5070.hhh14451.hhh6845,
-                                                            hhh14692.hhh5070.hhh9831.hhh5151, hhh14692.hhh5070.hhh10293.hhh5920)
+        internal UtilityNode(NetworkModel belongsTo) : base(belongsTo, NativeNodeCategory.Utility,
+                                                            NativeNodeKind.Other, NativeNodeSubtype.Label)
         {
         }
 
@@ -442,13 +442,13 @@ namespace HAPI
 
         public unsafe void GenerateTable()
         {
-            ExceptionIxsazo.ThrowException(NativeApi.hhh16006(this.GetNativePointer()));
+            ExceptionIxsazo.ThrowException(NativeApi.NodeGenerateTable(this.GetNativePointer()));
         }
 
         public unsafe double GetExpectedUtility()
         {
             // The second argument is passed as zero on every call from here.
-            double value = NativeApi.hhh6568(this.GetNativePointer(), 0UL);
+            double value = NativeApi.NodeGetExpectedUtility(this.GetNativePointer(), 0UL);
             // Every utility getter validates its result with the same check, so keep these five
             // methods consistent if one changes.
             ExceptionIxsazo.ThrowIfUnderZero(value);
@@ -458,7 +458,7 @@ namespace HAPI
 
         public unsafe double GetVarianceOfUtility()
         {
-            double value = NativeApi.hhh9123(this.GetNativePointer());
+            double value = NativeApi.NodeGetVarianceOfUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
@@ -466,7 +466,7 @@ namespace HAPI
 
         public unsafe double GetMinUtility()
         {
-            double value = NativeApi.hhh11730(this.GetNativePointer());
+            double value = NativeApi.NodeGetMinUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
@@ -474,7 +474,7 @@ namespace HAPI
 
         public unsafe double GetMaxUtility()
         {
-            double value = NativeApi.hhh8620(this.GetNativePointer());
+            double value = NativeApi.NodeGetMaxUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
@@ -482,7 +482,7 @@ namespace HAPI
 
         public unsafe double GetSampledUtility()
         {
-            double value = NativeApi.hhh10751(this.GetNativePointer());
+            double value = NativeApi.NodeGetSampledUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
             double result = value;
             return result;
