@@ -250,9 +250,9 @@ namespace HAPI
 
     public unsafe double GetPredictedValue( long time )
     {
-      // The time is narrowed through CheckedConverter.prune before the native call, so
+      // The time is narrowed through IntegerConverter.prune before the native call, so
       // out-of-range values fail in conversion instead of being truncated.
-      double v = NativeApi.NodeGetPredictedValue( GetNativePointer(), CheckedConverter.prune( time ) );
+      double v = NativeApi.NodeGetPredictedValue( GetNativePointer(), IntegerConverter.prune( time ) );
       // A negative result is taken as the native error signal, so this getter cannot report a
       // legitimately negative value.
       ExceptionIxsazo.ThrowIfUnderZero( v );
@@ -517,14 +517,14 @@ namespace HAPI
       {
       // The state index is narrowed with prune; a negative returned value is treated as an error,
       // so negative state values cannot be read back through this method.
-      double v = NativeApi.NodeGetStateValue( GetNativePointer(), CheckedConverter.prune( s ) );
+      double v = NativeApi.NodeGetStateValue( GetNativePointer(), IntegerConverter.prune( s ) );
       ExceptionIxsazo.ThrowIfUnderZero( v );
       return v;
       }
 
     public unsafe void SetStateValue( long s, double v )
       {
-      ExceptionIxsazo.ThrowException( NativeApi.NodeSetStateValue( GetNativePointer(), CheckedConverter.prune( s ), v ) );
+      ExceptionIxsazo.ThrowException( NativeApi.NodeSetStateValue( GetNativePointer(), IntegerConverter.prune( s ), v ) );
       }
 
     public unsafe double GetQuantile( double probability )
@@ -565,14 +565,14 @@ namespace HAPI
 
     public unsafe double GetStateValue( long s )
       {
-      double v = NativeApi.NodeGetStateValue( GetNativePointer(), CheckedConverter.prune( s ) );
+      double v = NativeApi.NodeGetStateValue( GetNativePointer(), IntegerConverter.prune( s ) );
       ExceptionIxsazo.ThrowIfUnderZero( v );
       return v;
       }
 
     public unsafe void SetStateValue( long s, double v )
       {
-      ExceptionIxsazo.ThrowException( NativeApi.NodeSetStateValue( GetNativePointer(), CheckedConverter.prune( s ), v ) );
+      ExceptionIxsazo.ThrowException( NativeApi.NodeSetStateValue( GetNativePointer(), IntegerConverter.prune( s ), v ) );
       }
 
     public unsafe double GetQuantile( double probability )
@@ -612,14 +612,14 @@ namespace HAPI
 
     public unsafe double GetStateValue( long s )
       {
-      double v = NativeApi.NodeGetStateValue( GetNativePointer(), CheckedConverter.prune( s ) );
+      double v = NativeApi.NodeGetStateValue( GetNativePointer(), IntegerConverter.prune( s ) );
       ExceptionIxsazo.ThrowIfUnderZero( v );
       return v;
       }
 
     public unsafe void SetStateValue( long s, double v )
       {
-      ExceptionIxsazo.ThrowException( NativeApi.NodeSetStateValue( GetNativePointer(), CheckedConverter.prune( s ), v ) );
+      ExceptionIxsazo.ThrowException( NativeApi.NodeSetStateValue( GetNativePointer(), IntegerConverter.prune( s ), v ) );
       }
 
     public unsafe double GetQuantile( double probability )
@@ -767,14 +767,14 @@ namespace HAPI
       // after any pending native error has been raised.
       ulong s = NativeApi.JtGetTotalCgSize( GetNativePointer() );
       ExceptionIxsazo.ThrowException();
-      return CheckedConverter.prune( s );
+      return IntegerConverter.prune( s );
     }
 
     public unsafe long GetTotalSize()
     {
       ulong s = NativeApi.JtGetTotalSize( GetNativePointer() );
       ExceptionIxsazo.ThrowException();
-      return CheckedConverter.prune( s );
+      return IntegerConverter.prune( s );
     }
   }
 

@@ -119,12 +119,12 @@ namespace HAPI
             // A size of zero can also mean failure, so the native error state is checked before
             // the value is used.
             ExceptionIxsazo.ThrowException();
-            a = CheckedConverter.prune(b);
+            a = IntegerConverter.prune(b);
             return a;
         }
         public unsafe void SetNumberOfSamplesPerInterval(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeApi.SetModelSamplesPerInterval(GetNativePointer(), CheckedConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeApi.SetModelSamplesPerInterval(GetNativePointer(), IntegerConverter.prune(count)));
         }
 
         public unsafe long GetNumberOfSamplesPerInterval()
@@ -132,13 +132,13 @@ namespace HAPI
             long a = NativeApi.GetModelSamplesPerInterval(GetNativePointer());
             // A negative count signals a native error.
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            long b = CheckedConverter.prune((ulong)a);
+            long b = IntegerConverter.prune((ulong)a);
             return b;
         }
 
         public unsafe Expression GetExpression(long index)
         {
-            void* a = NativeApi.GetModelExpression(GetNativePointer(), CheckedConverter.prune(index));
+            void* a = NativeApi.GetModelExpression(GetNativePointer(), IntegerConverter.prune(index));
             ExceptionIxsazo.ThrowIfNull(a);
             Expression b = Expression.CreateFromNative(a);
             return b;
@@ -154,7 +154,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowException();
             try
             {
-                ExceptionIxsazo.ThrowException(NativeApi.SetModelExpression(GetNativePointer(), CheckedConverter.prune(index), a));
+                ExceptionIxsazo.ThrowException(NativeApi.SetModelExpression(GetNativePointer(), IntegerConverter.prune(index), a));
             }
             catch (ExceptionIxsazo b)
             {

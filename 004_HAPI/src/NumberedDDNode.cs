@@ -40,14 +40,14 @@ namespace HAPI
         /// </summary>
         public unsafe double GetStateValue(long s)
         {
-            double a = NativeApi.GetStateValue(GetNativePointer(), CheckedConverter.prune(s));
+            double a = NativeApi.GetStateValue(GetNativePointer(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(a);
             double b = a;
             return b;
         }
         public unsafe void SetStateValue(long s, double v)
         {
-            ExceptionIxsazo.ThrowException(NativeApi.SetStateValue(GetNativePointer(), CheckedConverter.prune(s), v));
+            ExceptionIxsazo.ThrowException(NativeApi.SetStateValue(GetNativePointer(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace HAPI
             }
             ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
             double result;
-            double covariance = NativeApi.TableGetCovariance(this.GetNativeHandle(), CheckedConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
+            double covariance = NativeApi.TableGetCovariance(this.GetNativeHandle(), IntegerConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
             // The native getters return a plain double, so errors are picked up by this separate
             // check right after the call; it must stay directly after the native call.
             ExceptionIxsazo.ThrowException();
@@ -94,7 +94,7 @@ namespace HAPI
         {
             // Throws if the native size exceeds long.MaxValue rather than returning a negative
             // count.
-            long size = CheckedConverter.prune(this.GetSizeNative());
+            long size = IntegerConverter.prune(this.GetSizeNative());
             return size;
         }
 
@@ -113,7 +113,7 @@ namespace HAPI
             double* data;
             bool inRange;
             ulong size = this.GetSizeNative();
-            position = CheckedConverter.prune(index);
+            position = IntegerConverter.prune(index);
             // The size is read before the index is converted, so a negative index throws
             // UnsignedOverflowMessage from prune, while a too-large one throws
             // IndexOutOfBoundsMessage here.
@@ -134,7 +134,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)node);
             double result;
-            double mean = NativeApi.TableGetMean(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
+            double mean = NativeApi.TableGetMean(this.GetNativeHandle(), IntegerConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
             result = mean;
             return result;
@@ -150,7 +150,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object)node);
             double result;
-            double variance = NativeApi.TableGetVariance(this.GetNativeHandle(), CheckedConverter.prune(i), node.GetNativePointer());
+            double variance = NativeApi.TableGetVariance(this.GetNativeHandle(), IntegerConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
             result = variance;
             return result;
@@ -168,7 +168,7 @@ namespace HAPI
             double* data;
             bool inRange;
             ulong size = this.GetSizeNative();
-            position = CheckedConverter.prune(index);
+            position = IntegerConverter.prune(index);
             inRange = position < size;
             if (!inRange)
             {
@@ -213,12 +213,12 @@ namespace HAPI
             ulong* states = stackalloc ulong[configuration.Length];
             for (int position = 0; position < configuration.Length; position++)
             {
-                states[position] = CheckedConverter.prune(configuration[position]);
+                states[position] = IntegerConverter.prune(configuration[position]);
             }
             long result;
             ulong index = NativeApi.TableGetIndex(this.GetNativeHandle(), states);
             ExceptionIxsazo.ThrowException();
-            result = CheckedConverter.prune(index);
+            result = IntegerConverter.prune(index);
             return result;
         }
 
@@ -226,7 +226,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
             bool valid;
-            ulong position = CheckedConverter.prune(index);
+            ulong position = IntegerConverter.prune(index);
             bool inRange;
             // One combined check covers both the array length and the index range, so either
             // failure reports SizeMismatchMessage rather than an out-of-bounds message.
@@ -252,7 +252,7 @@ namespace HAPI
             // configuration partly overwritten up to that entry.
             for (int state = 0; state < configuration.Length; state++)
             {
-                configuration[state] = CheckedConverter.prune(states[state]);
+                configuration[state] = IntegerConverter.prune(states[state]);
             }
         }
 
@@ -261,7 +261,7 @@ namespace HAPI
             long result;
             ulong size = NativeApi.TableGetCGSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = CheckedConverter.prune(size);
+            result = IntegerConverter.prune(size);
             return result;
         }
 
@@ -365,7 +365,7 @@ namespace HAPI
     /// of wrapping. Example: prune(-1L) throws rather than giving 18446744073709551615, and
     /// prune(9223372036854775808UL) throws rather than giving a negative long.
     /// </summary>
-    internal class CheckedConverter
+    internal class IntegerConverter
     {
         public static long prune(ulong i)
         {
