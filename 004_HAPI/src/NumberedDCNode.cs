@@ -12,11 +12,11 @@ namespace HAPI
     public class NumberedDCNode : DiscreteChanceNode, NumericDiscreteNode
     {
         internal NumberedDCNode(NetworkModel belongsTo)
-            : base(belongsTo, NodeSubtypes.Subtype.Numbered)
+            : base(belongsTo, NativeNodeSubtype.Numbered)
         {
         }
         internal NumberedDCNode(DiscreteNode node)
-            : base(node.Handle, NodeSubtypes.Subtype.Numbered)
+            : base(node.Handle, NativeNodeSubtype.Numbered)
         {
         }
         internal unsafe NumberedDCNode(void* pointer)

@@ -12,11 +12,11 @@ namespace HAPI
     public class NumberedDDNode : DiscreteDecisionNode, NumericDiscreteNode
     {
         internal NumberedDDNode(NetworkModel belongsTo)
-            : base(belongsTo, NodeSubtypes.Subtype.Numbered)
+            : base(belongsTo, NativeNodeSubtype.Numbered)
         {
         }
         internal NumberedDDNode(DiscreteNode node)
-            : base(node.Handle, NodeSubtypes.Subtype.Numbered)
+            : base(node.Handle, NativeNodeSubtype.Numbered)
         {
         }
         internal unsafe NumberedDDNode(void* pointer)

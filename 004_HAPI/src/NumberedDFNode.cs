@@ -12,11 +12,11 @@ namespace HAPI
     public class NumberedDFNode : DiscreteFunctionNode, NumericDiscreteNode
     {
         internal NumberedDFNode(NetworkModel belongsTo)
-            : base(belongsTo, NodeSubtypes.Subtype.Numbered)
+            : base(belongsTo, NativeNodeSubtype.Numbered)
         {
         }
         internal NumberedDFNode(DiscreteFunctionNode node)
-            : base(node.Handle, NodeSubtypes.Subtype.Numbered)
+            : base(node.Handle, NativeNodeSubtype.Numbered)
         {
         }
         internal unsafe NumberedDFNode(void* pointer)
