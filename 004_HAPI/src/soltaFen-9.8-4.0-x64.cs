@@ -16,20 +16,17 @@ namespace HAPI
         /// </summary>
         internal unsafe void* GetNativeHandle()
         {
-            void* pointer;
             bool alive = this.handle.IsAlive();
             if (!alive)
             {
                 throw new ExceptionObjectNotAlive();
             }
-            pointer = this.handle.GetPointer();
-            return pointer;
+            return this.handle.GetPointer();
         }
 
         public bool IsAlive()
         {
-            bool alive = this.handle.IsAlive();
-            return alive;
+            return this.handle.IsAlive();
         }
 
         private unsafe Table(void* nativePointer)
@@ -48,7 +45,6 @@ namespace HAPI
             // otherwise the existing wrapper is reused, so each native table maps to a single
             // Table instance.
             int registryIndex = NativeApi.TableGetRegistryIndex(nativePointer);
-            Table result;
             bool registered = registryIndex != - 1;
             if (!registered)
             {
@@ -58,8 +54,7 @@ namespace HAPI
             {
                 table = (Table)ObjectRegistry.Lookup(registryIndex).GetTarget();
             }
-            result = table;
-            return result;
+            return table;
         }
 
         public unsafe void Delete()
@@ -81,35 +76,30 @@ namespace HAPI
                 anyNull = true;
             }
             ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
-            double result;
             double covariance = NativeApi.TableGetCovariance(this.GetNativeHandle(), IntegerConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
             // The native getters return a plain double, so errors are picked up by this separate
             // check right after the call; it must stay directly after the native call.
             ExceptionIxsazo.ThrowException();
-            result = covariance;
-            return result;
+            return covariance;
         }
 
         public long GetSize()
         {
             // Throws if the native size exceeds long.MaxValue rather than returning a negative
             // count.
-            long size = IntegerConverter.prune(this.GetSizeNative());
-            return size;
+            return IntegerConverter.prune(this.GetSizeNative());
         }
 
         private unsafe ulong GetSizeNative()
         {
             ulong size = NativeApi.TableGetSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(size);
-            ulong result = size;
-            return result;
+            return size;
         }
 
         public unsafe double GetDataItem(long index)
         {
             ulong position;
-            double result;
             double* data;
             bool inRange;
             ulong size = this.GetSizeNative();
@@ -126,39 +116,33 @@ namespace HAPI
             ExceptionIxsazo.ThrowException();
             // Safe to index only because position was checked against the size read at the start
             // of this method.
-            result = data[position];
-            return result;
+            return data[position];
         }
 
         public unsafe double GetMean(long i, ContinuousChanceNode node)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object)node);
-            double result;
+            ExceptionIxsazo.ThrowArgumentIsNull(node);
             double mean = NativeApi.TableGetMean(this.GetNativeHandle(), IntegerConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            result = mean;
-            return result;
+            return mean;
         }
 
         public unsafe NodeList GetNodes()
         {
-            NodeList nodes = new NodeList(NativeApi.TableGetNodes(this.GetNativeHandle()));
-            return nodes;
+            return new NodeList(NativeApi.TableGetNodes(this.GetNativeHandle()));
         }
 
         public unsafe double GetVariance(long i, ContinuousChanceNode node)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object)node);
-            double result;
+            ExceptionIxsazo.ThrowArgumentIsNull(node);
             double variance = NativeApi.TableGetVariance(this.GetNativeHandle(), IntegerConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            result = variance;
-            return result;
+            return variance;
         }
 
         public unsafe void ReorderNodes(NodeList nodes)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object)nodes);
+            ExceptionIxsazo.ThrowArgumentIsNull(nodes);
             ExceptionIxsazo.ThrowException(NativeApi.TableReorderNodes(this.GetNativeHandle(), nodes.GetHandles()));
         }
 
@@ -215,17 +199,14 @@ namespace HAPI
             {
                 states[position] = IntegerConverter.prune(configuration[position]);
             }
-            long result;
             ulong index = NativeApi.TableGetIndex(this.GetNativeHandle(), states);
             ExceptionIxsazo.ThrowException();
-            result = IntegerConverter.prune(index);
-            return result;
+            return IntegerConverter.prune(index);
         }
 
         public unsafe void GetConfiguration(ref long[] configuration, long index)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
-            bool valid;
             ulong position = IntegerConverter.prune(index);
             bool inRange;
             // One combined check covers both the array length and the index range, so either
@@ -238,8 +219,7 @@ namespace HAPI
             {
                 inRange = false;
             }
-            valid = inRange;
-            if (!valid)
+            if (!inRange)
             {
                 throw new ExceptionUsage(ErrorMessages.SizeMismatchMessage);
             }
@@ -258,20 +238,16 @@ namespace HAPI
 
         public unsafe long GetCGSize()
         {
-            long result;
             ulong size = NativeApi.TableGetCGSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = IntegerConverter.prune(size);
-            return result;
+            return IntegerConverter.prune(size);
         }
 
         public unsafe double ComputeProbabilityOfInterval(double x, double y)
         {
-            double result;
             double probability = NativeApi.TableComputeProbabilityOfInterval(this.GetNativeHandle(), x, y);
             ExceptionIxsazo.ThrowException();
-            result = probability;
-            return result;
+            return probability;
         }
     }
 
