@@ -264,8 +264,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TAN;
-            return result;
+            return Expression.Operator.H_OPERATOR_TAN;
         }
     }
 
@@ -282,8 +281,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TANH;
-            return result;
+            return Expression.Operator.H_OPERATOR_TANH;
         }
     }
 
@@ -304,8 +302,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TRIANGULAR;
-            return result;
+            return Expression.Operator.H_OPERATOR_TRIANGULAR;
         }
     }
 
@@ -331,8 +328,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TRUNCATE;
-            return result;
+            return Expression.Operator.H_OPERATOR_TRUNCATE;
         }
     }
 
@@ -345,29 +341,24 @@ namespace HAPI
     {
         public static long prune(ulong i)
         {
-            long result;
-            // 9223372036854775807 is long.MaxValue, the largest unsigned value that converts
-            // without changing sign.
-            bool fits = i <= 9223372036854775807UL;
+            // long.MaxValue is the largest unsigned value that converts without changing sign.
+            bool fits = i <= long.MaxValue;
             if (!fits)
             {
                 throw new ExceptionUsage(ErrorMessages.UnsignedOverflowMessage);
             }
-            result = (long)i;
-            return result;
+            return (long)i;
         }
 
         public static ulong prune(long i)
         {
-            ulong result;
             // Zero is allowed; only negative values are rejected.
             bool fits = i >= 0L;
             if (!fits)
             {
                 throw new ExceptionUsage(ErrorMessages.UnsignedOverflowMessage);
             }
-            result = (ulong)i;
-            return result;
+            return (ulong)i;
         }
     }
 
@@ -384,8 +375,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_UNIFORM;
-            return result;
+            return Expression.Operator.H_OPERATOR_UNIFORM;
         }
     }
 
@@ -403,8 +393,7 @@ namespace HAPI
 
         public override Node.Category GetCategory()
         {
-            Node.Category result = Node.Category.H_CATEGORY_UTILITY;
-            return result;
+            return Node.Category.H_CATEGORY_UTILITY;
         }
 
         /// <summary>
@@ -412,8 +401,7 @@ namespace HAPI
         /// </summary>
         public override Node.Kind GetKind()
         {
-            Node.Kind result = Node.Kind.H_KIND_DISCRETE;
-            return result;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         public unsafe void GenerateTable()
@@ -428,40 +416,35 @@ namespace HAPI
             // Every utility getter validates its result with the same check, so keep these five
             // methods consistent if one changes.
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetVarianceOfUtility()
         {
             double value = NativeApi.NodeGetVarianceOfUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetMinUtility()
         {
             double value = NativeApi.NodeGetMinUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetMaxUtility()
         {
             double value = NativeApi.NodeGetMaxUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetSampledUtility()
         {
             double value = NativeApi.NodeGetSampledUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
     }
 
@@ -472,7 +455,7 @@ namespace HAPI
         /// Wraps the node in a NodeExpression so the operator's single argument is an expression,
         /// not the node itself.
         /// </summary>
-        internal VarianceExpression(Node node) : base(new ExpressionList((Expression)new NodeExpression(node)))
+        internal VarianceExpression(Node node) : base(new ExpressionList(new NodeExpression(node)))
         {
         }
 
@@ -482,8 +465,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_VARIANCE;
-            return result;
+            return Expression.Operator.H_OPERATOR_VARIANCE;
         }
     }
 
@@ -508,8 +490,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_WEIBULL;
-            return result;
+            return Expression.Operator.H_OPERATOR_WEIBULL;
         }
     }
 }
