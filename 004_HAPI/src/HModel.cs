@@ -32,8 +32,7 @@ namespace HAPI
 
         public bool IsAlive()
         {
-            bool a = Handle.IsAlive();
-            return a;
+            return Handle.IsAlive();
         }
         /// <summary>
         /// Wraps an existing native model and records its registry index so later lookups return
@@ -74,8 +73,7 @@ namespace HAPI
 
         public unsafe NodeList GetNodes()
         {
-            NodeList a = new NodeList(NativeApi.GetModelNodes(GetNativePointer()));
-            return a;
+            return new NodeList(NativeApi.GetModelNodes(GetNativePointer()));
         }
 
         /// <summary>
@@ -132,16 +130,14 @@ namespace HAPI
             long a = NativeApi.GetModelSamplesPerInterval(GetNativePointer());
             // A negative count signals a native error.
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            long b = IntegerConverter.prune((ulong)a);
-            return b;
+            return IntegerConverter.prune((ulong)a);
         }
 
         public unsafe Expression GetExpression(long index)
         {
             void* a = NativeApi.GetModelExpression(GetNativePointer(), IntegerConverter.prune(index));
             ExceptionIxsazo.ThrowIfNull(a);
-            Expression b = Expression.CreateFromNative(a);
-            return b;
+            return Expression.CreateFromNative(a);
         }
 
         /// <summary>

@@ -26,8 +26,7 @@ namespace HAPI
         /// </summary>
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_LOG;
-            return a;
+            return Expression.Operator.H_OPERATOR_LOG;
         }
     }
 }

@@ -34,8 +34,7 @@ namespace HAPI
         /// </summary>
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_LOGNORMAL;
-            return a;
+            return Expression.Operator.H_OPERATOR_LOGNORMAL;
         }
     }
 }

@@ -21,8 +21,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_MIN;
-            return a;
+            return Expression.Operator.H_OPERATOR_MIN;
         }
     }
 }

@@ -23,8 +23,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_NEGATIVEBINOMIAL;
-            return a;
+            return Expression.Operator.H_OPERATOR_NEGATIVEBINOMIAL;
         }
     }
 }

@@ -21,14 +21,12 @@ namespace HAPI
 
         public Node GetNode()
         {
-            Node a = node;
-            return a;
+            return node;
         }
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_NODE;
-            return a;
+            return Expression.Operator.H_OPERATOR_NODE;
         }
 
         /// <summary>
@@ -39,8 +37,7 @@ namespace HAPI
         {
             void* a = NativeApi.MakeNodeExpression(node.GetNativePointer());
             ExceptionIxsazo.ThrowIfNull(a);
-            void* b = a;
-            return b;
+            return a;
         }
     }
 }

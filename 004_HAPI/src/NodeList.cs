@@ -56,8 +56,7 @@ namespace HAPI
         /// </summary>
         public new System.Collections.IEnumerator GetEnumerator()
         {
-            System.Collections.IEnumerator a = (System.Collections.IEnumerator)base.GetEnumerator();
-            return a;
+            return (System.Collections.IEnumerator)base.GetEnumerator();
         }
 
         Node IxsazoState.INodeList.this[int a]
@@ -68,14 +67,12 @@ namespace HAPI
 
         int IxsazoState.INodeList.IndexOf(Node a, int b)
         {
-            int c = base.IndexOf(a, b);
-            return c;
+            return base.IndexOf(a, b);
         }
 
         int IxsazoState.INodeList.IndexOf(Node a, int b, int c)
         {
-            int d = base.IndexOf(a, b, c);
-            return d;
+            return base.IndexOf(a, b, c);
         }
 
         void IxsazoState.INodeList.Reverse()

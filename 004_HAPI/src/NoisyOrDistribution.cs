@@ -19,8 +19,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_NOISYOR;
-            return a;
+            return Expression.Operator.H_OPERATOR_NOISYOR;
         }
     }
 }

@@ -19,14 +19,12 @@ namespace HAPI
 
         public double GetNumber()
         {
-            double a = value;
-            return a;
+            return value;
         }
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_NUMBER;
-            return a;
+            return Expression.Operator.H_OPERATOR_NUMBER;
         }
 
         /// <summary>
@@ -36,8 +34,7 @@ namespace HAPI
         {
             void* a = NativeApi.MakeNumberExpression(value);
             ExceptionIxsazo.ThrowIfNull(a);
-            void* b = a;
-            return b;
+            return a;
         }
     }
 }

@@ -31,8 +31,7 @@ namespace HAPI
         {
             long a = NativeApi.GetStateIndexFromValue(GetNativePointer(), value);
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            long b = a;
-            return b;
+            return a;
         }
         /// <summary>
         /// A negative result is treated as an error, so states with negative values cannot be read
@@ -42,8 +41,7 @@ namespace HAPI
         {
             double a = NativeApi.GetStateValue(GetNativePointer(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
         public unsafe void SetStateValue(long s, double v)
         {
@@ -57,8 +55,7 @@ namespace HAPI
         {
             double a = NativeApi.GetQuantile(GetNativePointer(), probability);
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
     }
 }

@@ -18,8 +18,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_OR;
-            return a;
+            return Expression.Operator.H_OPERATOR_OR;
         }
     }
 }

@@ -29,8 +29,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_PERT;
-            return a;
+            return Expression.Operator.H_OPERATOR_PERT;
         }
     }
 }

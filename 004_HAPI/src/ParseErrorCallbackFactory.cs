@@ -11,8 +11,7 @@ namespace HAPI
         public static ParseErrorDelegate GetParseErrorCallback(ParseListener parseListener)
         {
             ParseErrorRelay a = new ParseErrorRelay(parseListener);
-            ParseErrorDelegate b = new ParseErrorDelegate(a.ParseError);
-            return b;
+            return new ParseErrorDelegate(a.ParseError);
         }
     }
 }

@@ -24,8 +24,7 @@ namespace HAPI
         }
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_POISSON;
-            return a;
+            return Expression.Operator.H_OPERATOR_POISSON;
         }
     }
 }

@@ -22,8 +22,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_SQRT;
-            return a;
+            return Expression.Operator.H_OPERATOR_SQRT;
         }
     }
 }

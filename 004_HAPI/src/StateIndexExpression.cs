@@ -25,8 +25,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_STATE_INDEX;
-            return a;
+            return Expression.Operator.H_OPERATOR_STATE_INDEX;
         }
     }
 }
