@@ -20,14 +20,12 @@ namespace HAPI
         /// </summary>
         internal unsafe void* GetNativePointer()
         {
-            void* a;
-            bool b = Handle.IsAlive();
-            if (!b)
+            bool alive = Handle.IsAlive();
+            if (!alive)
             {
                 throw new ExceptionObjectNotAlive();
             }
-            a = Handle.GetPointer();
-            return a;
+            return Handle.GetPointer();
         }
 
         public bool IsAlive()
@@ -48,21 +46,21 @@ namespace HAPI
         /// </summary>
         public unsafe HModel(Node belongsTo, NodeList modelNodes)
         {
-            bool b;
+            bool anyNull;
             if (belongsTo != null)
             {
-                b = modelNodes == null;
+                anyNull = modelNodes == null;
             }
             else
             {
-                b = true;
+                anyNull = true;
             }
-            ExceptionIxsazo.ThrowArgumentIsNull(b);
+            ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
             // Native creation failure is reported as a null pointer and turned into an exception
             // below.
-            void* a = NativeApi.NewModel(belongsTo.GetNativePointer(), modelNodes.GetHandles());
-            ExceptionIxsazo.ThrowIfNull(a);
-            Handle = new NativeHandle(this, a);
+            void* pointer = NativeApi.NewModel(belongsTo.GetNativePointer(), modelNodes.GetHandles());
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            Handle = new NativeHandle(this, pointer);
             NativeApi.SetModelRegistryIndex(GetNativePointer(), ObjectRegistry.Register(Handle));
         }
 
@@ -82,43 +80,41 @@ namespace HAPI
         /// </summary>
         internal static unsafe HModel FromNative(void* pointer)
         {
-            HModel a;
-            bool b = pointer != null;
-            int c;
-            HModel d;
-            if (!b)
+            HModel model;
+            bool present = pointer != null;
+            int registryIndex;
+            HModel result;
+            if (!present)
             {
                 // A null pointer means a native call failed, so its pending error is raised here.
                 ExceptionIxsazo.ThrowException();
-                d = null;
+                result = null;
             }
             else
             {
-                a = null;
-                c = NativeApi.GetModelRegistryIndex(pointer);
-                b = !(c == -1);
-                if (!b)
+                model = null;
+                registryIndex = NativeApi.GetModelRegistryIndex(pointer);
+                present = !(registryIndex == -1);
+                if (!present)
                 {
-                    a = new HModel(pointer);
+                    model = new HModel(pointer);
                 }
                 else
                 {
-                    a = (HModel)ObjectRegistry.Lookup(c).GetTarget();
+                    model = (HModel)ObjectRegistry.Lookup(registryIndex).GetTarget();
                 }
-                d = a;
+                result = model;
             }
-            return d;
+            return result;
         }
 
         public unsafe long GetSize()
         {
-            long a;
-            ulong b = NativeApi.GetModelSize(GetNativePointer());
+            ulong size = NativeApi.GetModelSize(GetNativePointer());
             // A size of zero can also mean failure, so the native error state is checked before
             // the value is used.
             ExceptionIxsazo.ThrowException();
-            a = IntegerConverter.prune(b);
-            return a;
+            return IntegerConverter.prune(size);
         }
         public unsafe void SetNumberOfSamplesPerInterval(long count)
         {
@@ -127,17 +123,17 @@ namespace HAPI
 
         public unsafe long GetNumberOfSamplesPerInterval()
         {
-            long a = NativeApi.GetModelSamplesPerInterval(GetNativePointer());
+            long count = NativeApi.GetModelSamplesPerInterval(GetNativePointer());
             // A negative count signals a native error.
-            ExceptionIxsazo.ThrowIfUnderZero(a);
-            return IntegerConverter.prune((ulong)a);
+            ExceptionIxsazo.ThrowIfUnderZero(count);
+            return IntegerConverter.prune((ulong)count);
         }
 
         public unsafe Expression GetExpression(long index)
         {
-            void* a = NativeApi.GetModelExpression(GetNativePointer(), IntegerConverter.prune(index));
-            ExceptionIxsazo.ThrowIfNull(a);
-            return Expression.CreateFromNative(a);
+            void* pointer = NativeApi.GetModelExpression(GetNativePointer(), IntegerConverter.prune(index));
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            return Expression.CreateFromNative(pointer);
         }
 
         /// <summary>
@@ -146,16 +142,16 @@ namespace HAPI
         /// </summary>
         public unsafe void SetExpression(long index, Expression expression)
         {
-            void* a = expression.CreateNative();
+            void* pointer = expression.CreateNative();
             ExceptionIxsazo.ThrowException();
             try
             {
-                ExceptionIxsazo.ThrowException(NativeApi.SetModelExpression(GetNativePointer(), IntegerConverter.prune(index), a));
+                ExceptionIxsazo.ThrowException(NativeApi.SetModelExpression(GetNativePointer(), IntegerConverter.prune(index), pointer));
             }
-            catch (ExceptionIxsazo b)
+            catch (ExceptionIxsazo exception)
             {
-                NativeApi.DeleteExpression(a);
-                throw b;
+                NativeApi.DeleteExpression(pointer);
+                throw exception;
             }
         }
 
@@ -164,8 +160,8 @@ namespace HAPI
         /// </summary>
         public void SetExpressionFromString(long index, string expression, ParseListener parseListener)
         {
-            Expression a = Expression.StringToExpression(expression, this, parseListener);
-            SetExpression(index, a);
+            Expression parsed = Expression.StringToExpression(expression, this, parseListener);
+            SetExpression(index, parsed);
         }
     }
 }
