@@ -25,14 +25,14 @@ namespace HAPI
         internal unsafe NodeList(void* nativeList)
         {
             ExceptionIxsazo.ThrowIfNull(nativeList);
-            int a;
-            void* b = NativeApi.GetNodeListElement(nativeList, 0);
-            a = 1;
-            while (b != null)
+            int index;
+            void* element = NativeApi.GetNodeListElement(nativeList, 0);
+            index = 1;
+            while (element != null)
             {
-                Add(Node.FromNative(b));
-                b = NativeApi.GetNodeListElement(nativeList, a);
-                a = a + 1;
+                Add(Node.FromNative(element));
+                element = NativeApi.GetNodeListElement(nativeList, index);
+                index = index + 1;
             }
         }
 
@@ -42,13 +42,13 @@ namespace HAPI
         /// </summary>
         internal unsafe List<NativeHandle> GetHandles()
         {
-            List<NativeHandle> e = new List<NativeHandle>();
-            foreach (Node d in this)
+            List<NativeHandle> handles = new List<NativeHandle>();
+            foreach (Node node in this)
             {
-                d.GetNativePointer();
-                e.Add(d.Handle);
+                node.GetNativePointer();
+                handles.Add(node.Handle);
             }
-            return e;
+            return handles;
         }
 
         /// <summary>
@@ -59,20 +59,20 @@ namespace HAPI
             return (System.Collections.IEnumerator)base.GetEnumerator();
         }
 
-        Node IxsazoState.INodeList.this[int a]
+        Node IxsazoState.INodeList.this[int index]
         {
-            get { Node b = base[a]; return b; }
-            set { base[a] = value; }
+            get { return base[index]; }
+            set { base[index] = value; }
         }
 
-        int IxsazoState.INodeList.IndexOf(Node a, int b)
+        int IxsazoState.INodeList.IndexOf(Node item, int index)
         {
-            return base.IndexOf(a, b);
+            return base.IndexOf(item, index);
         }
 
-        int IxsazoState.INodeList.IndexOf(Node a, int b, int c)
+        int IxsazoState.INodeList.IndexOf(Node item, int index, int count)
         {
-            return base.IndexOf(a, b, c);
+            return base.IndexOf(item, index, count);
         }
 
         void IxsazoState.INodeList.Reverse()
