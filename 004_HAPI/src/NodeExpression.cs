@@ -35,9 +35,9 @@ namespace HAPI
         /// </summary>
         internal override unsafe void* CreateNative()
         {
-            void* a = NativeApi.MakeNodeExpression(node.GetNativePointer());
-            ExceptionIxsazo.ThrowIfNull(a);
-            return a;
+            void* pointer = NativeApi.MakeNodeExpression(node.GetNativePointer());
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            return pointer;
         }
     }
 }

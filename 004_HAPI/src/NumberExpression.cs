@@ -32,9 +32,9 @@ namespace HAPI
         /// </summary>
         internal override unsafe void* CreateNative()
         {
-            void* a = NativeApi.MakeNumberExpression(value);
-            ExceptionIxsazo.ThrowIfNull(a);
-            return a;
+            void* pointer = NativeApi.MakeNumberExpression(value);
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            return pointer;
         }
     }
 }

@@ -10,8 +10,8 @@ namespace HAPI
         /// </summary>
         public static ParseErrorDelegate GetParseErrorCallback(ParseListener parseListener)
         {
-            ParseErrorRelay a = new ParseErrorRelay(parseListener);
-            return new ParseErrorDelegate(a.ParseError);
+            ParseErrorRelay relay = new ParseErrorRelay(parseListener);
+            return new ParseErrorDelegate(relay.ParseError);
         }
     }
 }
