@@ -19,14 +19,12 @@ namespace HAPI
 
         public double GetNumber()
         {
-            double a = value;
-            return a;
+            return value;
         }
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator a = Expression.Operator.H_OPERATOR_NUMBER;
-            return a;
+            return Expression.Operator.H_OPERATOR_NUMBER;
         }
 
         /// <summary>
@@ -34,10 +32,9 @@ namespace HAPI
         /// </summary>
         internal override unsafe void* CreateNative()
         {
-            void* a = NativeApi.MakeNumberExpression(value);
-            ExceptionIxsazo.ThrowIfNull(a);
-            void* b = a;
-            return b;
+            void* pointer = NativeApi.MakeNumberExpression(value);
+            ExceptionIxsazo.ThrowIfNull(pointer);
+            return pointer;
         }
     }
 }

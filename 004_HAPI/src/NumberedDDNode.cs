@@ -12,11 +12,11 @@ namespace HAPI
     public class NumberedDDNode : DiscreteDecisionNode, NumericDiscreteNode
     {
         internal NumberedDDNode(NetworkModel belongsTo)
-            : base(belongsTo, NodeSubtypes.Subtype.Numbered)
+            : base(belongsTo, NativeNodeSubtype.Numbered)
         {
         }
         internal NumberedDDNode(DiscreteNode node)
-            : base(node.Handle, NodeSubtypes.Subtype.Numbered)
+            : base(node.Handle, NativeNodeSubtype.Numbered)
         {
         }
         internal unsafe NumberedDDNode(void* pointer)
@@ -31,8 +31,7 @@ namespace HAPI
         {
             long a = NativeApi.GetStateIndexFromValue(GetNativePointer(), value);
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            long b = a;
-            return b;
+            return a;
         }
         /// <summary>
         /// A negative result is treated as an error, so states with negative values cannot be read
@@ -40,14 +39,13 @@ namespace HAPI
         /// </summary>
         public unsafe double GetStateValue(long s)
         {
-            double a = NativeApi.GetStateValue(GetNativePointer(), CheckedConverter.prune(s));
+            double a = NativeApi.GetStateValue(GetNativePointer(), IntegerConverter.prune(s));
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
         public unsafe void SetStateValue(long s, double v)
         {
-            ExceptionIxsazo.ThrowException(NativeApi.SetStateValue(GetNativePointer(), CheckedConverter.prune(s), v));
+            ExceptionIxsazo.ThrowException(NativeApi.SetStateValue(GetNativePointer(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>
@@ -57,8 +55,7 @@ namespace HAPI
         {
             double a = NativeApi.GetQuantile(GetNativePointer(), probability);
             ExceptionIxsazo.ThrowIfUnderZero(a);
-            double b = a;
-            return b;
+            return a;
         }
     }
 }

@@ -10,9 +10,8 @@ namespace HAPI
         /// </summary>
         public static ParseErrorDelegate GetParseErrorCallback(ParseListener parseListener)
         {
-            ParseErrorRelay a = new ParseErrorRelay(parseListener);
-            ParseErrorDelegate b = new ParseErrorDelegate(a.ParseError);
-            return b;
+            ParseErrorRelay relay = new ParseErrorRelay(parseListener);
+            return new ParseErrorDelegate(relay.ParseError);
         }
     }
 }

@@ -16,20 +16,17 @@ namespace HAPI
         /// </summary>
         internal unsafe void* GetNativeHandle()
         {
-            void* pointer;
-            bool alive = this.handle.hhh14524();
+            bool alive = this.handle.IsAlive();
             if (!alive)
             {
                 throw new ExceptionObjectNotAlive();
             }
-            pointer = this.handle.hhh15790();
-            return pointer;
+            return this.handle.GetPointer();
         }
 
         public bool IsAlive()
         {
-            bool alive = this.handle.hhh14524();
-            return alive;
+            return this.handle.IsAlive();
         }
 
         private unsafe Table(void* nativePointer)
@@ -37,7 +34,7 @@ namespace HAPI
             this.handle = new NativeHandle(this, nativePointer);
             // The new handle is registered and its registry index stored on the native side, which
             // is what lets FromNative find this same wrapper again.
-            NativeApi.hhh15834(this.GetNativeHandle(), ObjectRegistry.hhh13455(this.handle));
+            NativeApi.TableSetRegistryIndex(this.GetNativeHandle(), ObjectRegistry.Register(this.handle));
         }
 
         internal static unsafe Table FromNative(void* nativePointer)
@@ -47,8 +44,7 @@ namespace HAPI
             // Minus one means no managed wrapper is registered for this native object yet;
             // otherwise the existing wrapper is reused, so each native table maps to a single
             // Table instance.
-            int registryIndex = NativeApi.hhh12512(nativePointer);
-            Table result;
+            int registryIndex = NativeApi.TableGetRegistryIndex(nativePointer);
             bool registered = registryIndex != - 1;
             if (!registered)
             {
@@ -56,15 +52,14 @@ namespace HAPI
             }
             else
             {
-                table = (Table)ObjectRegistry.hhh13938(registryIndex).hhh8881();
+                table = (Table)ObjectRegistry.Lookup(registryIndex).GetTarget();
             }
-            result = table;
-            return result;
+            return table;
         }
 
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeApi.hhh11101(this.GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeApi.TableDelete(this.GetNativeHandle()));
         }
 
         public unsafe double GetCovariance(long i, ContinuousChanceNode node1, ContinuousChanceNode node2)
@@ -81,39 +76,34 @@ namespace HAPI
                 anyNull = true;
             }
             ExceptionIxsazo.ThrowArgumentIsNull(anyNull);
-            double result;
-            double covariance = NativeApi.hhh14627(this.GetNativeHandle(), CheckedConverter.prune(i), node1.hhh8056(), node2.hhh8056());
+            double covariance = NativeApi.TableGetCovariance(this.GetNativeHandle(), IntegerConverter.prune(i), node1.GetNativePointer(), node2.GetNativePointer());
             // The native getters return a plain double, so errors are picked up by this separate
             // check right after the call; it must stay directly after the native call.
             ExceptionIxsazo.ThrowException();
-            result = covariance;
-            return result;
+            return covariance;
         }
 
         public long GetSize()
         {
             // Throws if the native size exceeds long.MaxValue rather than returning a negative
             // count.
-            long size = CheckedConverter.prune(this.GetSizeNative());
-            return size;
+            return IntegerConverter.prune(this.GetSizeNative());
         }
 
         private unsafe ulong GetSizeNative()
         {
-            ulong size = NativeApi.hhh10277(this.GetNativeHandle());
+            ulong size = NativeApi.TableGetSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(size);
-            ulong result = size;
-            return result;
+            return size;
         }
 
         public unsafe double GetDataItem(long index)
         {
             ulong position;
-            double result;
             double* data;
             bool inRange;
             ulong size = this.GetSizeNative();
-            position = CheckedConverter.prune(index);
+            position = IntegerConverter.prune(index);
             // The size is read before the index is converted, so a negative index throws
             // UnsignedOverflowMessage from prune, while a too-large one throws
             // IndexOutOfBoundsMessage here.
@@ -122,44 +112,38 @@ namespace HAPI
             {
                 throw new ExceptionUsage(ErrorMessages.IndexOutOfBoundsMessage);
             }
-            data = NativeApi.hhh5512(this.GetNativeHandle());
+            data = NativeApi.TableGetData(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             // Safe to index only because position was checked against the size read at the start
             // of this method.
-            result = data[position];
-            return result;
+            return data[position];
         }
 
         public unsafe double GetMean(long i, ContinuousChanceNode node)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object)node);
-            double result;
-            double mean = NativeApi.hhh9267(this.GetNativeHandle(), CheckedConverter.prune(i), node.hhh8056());
+            ExceptionIxsazo.ThrowArgumentIsNull(node);
+            double mean = NativeApi.TableGetMean(this.GetNativeHandle(), IntegerConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            result = mean;
-            return result;
+            return mean;
         }
 
         public unsafe NodeList GetNodes()
         {
-            NodeList nodes = new NodeList(NativeApi.hhh11359(this.GetNativeHandle()));
-            return nodes;
+            return new NodeList(NativeApi.TableGetNodes(this.GetNativeHandle()));
         }
 
         public unsafe double GetVariance(long i, ContinuousChanceNode node)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object)node);
-            double result;
-            double variance = NativeApi.hhh10042(this.GetNativeHandle(), CheckedConverter.prune(i), node.hhh8056());
+            ExceptionIxsazo.ThrowArgumentIsNull(node);
+            double variance = NativeApi.TableGetVariance(this.GetNativeHandle(), IntegerConverter.prune(i), node.GetNativePointer());
             ExceptionIxsazo.ThrowException();
-            result = variance;
-            return result;
+            return variance;
         }
 
         public unsafe void ReorderNodes(NodeList nodes)
         {
-            ExceptionIxsazo.ThrowArgumentIsNull((object)nodes);
-            ExceptionIxsazo.ThrowException(NativeApi.hhh11758(this.GetNativeHandle(), nodes.GetHandles()));
+            ExceptionIxsazo.ThrowArgumentIsNull(nodes);
+            ExceptionIxsazo.ThrowException(NativeApi.TableReorderNodes(this.GetNativeHandle(), nodes.GetHandles()));
         }
 
         public unsafe void SetDataItem(long index, double value)
@@ -168,25 +152,25 @@ namespace HAPI
             double* data;
             bool inRange;
             ulong size = this.GetSizeNative();
-            position = CheckedConverter.prune(index);
+            position = IntegerConverter.prune(index);
             inRange = position < size;
             if (!inRange)
             {
                 throw new ExceptionUsage(ErrorMessages.IndexOutOfBoundsMessage);
             }
-            data = NativeApi.hhh5512(this.GetNativeHandle());
+            data = NativeApi.TableGetData(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             // The write goes straight into the engine's buffer; the call below must follow every
             // direct write, as SetAllDataItems also does, so keep the two in this order.
             data[position] = value;
-            NativeApi.hhh5278(this.GetNativeHandle());
+            NativeApi.TableDataChanged(this.GetNativeHandle());
         }
 
         public unsafe void SetAllDataItems(double value)
         {
             double* data;
             ulong size = this.GetSizeNative();
-            data = NativeApi.hhh5512(this.GetNativeHandle());
+            data = NativeApi.TableGetData(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             // Fills the raw buffer in one pass and then makes the single following native call,
             // instead of going through SetDataItem, which would repeat the size query and that
@@ -195,14 +179,14 @@ namespace HAPI
             {
                 data[position] = value;
             }
-            NativeApi.hhh5278(this.GetNativeHandle());
+            NativeApi.TableDataChanged(this.GetNativeHandle());
         }
 
         public unsafe long GetIndex(ref long[] configuration)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
             // The array may be longer than the engine's count, but not shorter.
-            bool sizeMatches = configuration.LongLength >= (long)NativeApi.hhh12712(this.GetNativeHandle());
+            bool sizeMatches = configuration.LongLength >= (long)NativeApi.TableGetNodeCount(this.GetNativeHandle());
             if (!sizeMatches)
             {
                 throw new ExceptionUsage(ErrorMessages.SizeMismatchMessage);
@@ -213,24 +197,21 @@ namespace HAPI
             ulong* states = stackalloc ulong[configuration.Length];
             for (int position = 0; position < configuration.Length; position++)
             {
-                states[position] = CheckedConverter.prune(configuration[position]);
+                states[position] = IntegerConverter.prune(configuration[position]);
             }
-            long result;
-            ulong index = NativeApi.hhh16640(this.GetNativeHandle(), states);
+            ulong index = NativeApi.TableGetIndex(this.GetNativeHandle(), states);
             ExceptionIxsazo.ThrowException();
-            result = CheckedConverter.prune(index);
-            return result;
+            return IntegerConverter.prune(index);
         }
 
         public unsafe void GetConfiguration(ref long[] configuration, long index)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(configuration);
-            bool valid;
-            ulong position = CheckedConverter.prune(index);
+            ulong position = IntegerConverter.prune(index);
             bool inRange;
             // One combined check covers both the array length and the index range, so either
             // failure reports SizeMismatchMessage rather than an out-of-bounds message.
-            if (configuration.LongLength >= (long)NativeApi.hhh12712(this.GetNativeHandle()))
+            if (configuration.LongLength >= (long)NativeApi.TableGetNodeCount(this.GetNativeHandle()))
             {
                 inRange = position < this.GetSizeNative();
             }
@@ -238,8 +219,7 @@ namespace HAPI
             {
                 inRange = false;
             }
-            valid = inRange;
-            if (!valid)
+            if (!inRange)
             {
                 throw new ExceptionUsage(ErrorMessages.SizeMismatchMessage);
             }
@@ -247,31 +227,27 @@ namespace HAPI
             // engine's count, so the engine can fill every slot it writes; any extra trailing
             // slots come back as whatever stackalloc left there.
             ulong* states = stackalloc ulong[configuration.Length];
-            ExceptionIxsazo.ThrowException(NativeApi.hhh6549(this.GetNativeHandle(), states, position));
+            ExceptionIxsazo.ThrowException(NativeApi.TableGetConfiguration(this.GetNativeHandle(), states, position));
             // Converting back to long throws if a state exceeds long.MaxValue, leaving
             // configuration partly overwritten up to that entry.
             for (int state = 0; state < configuration.Length; state++)
             {
-                configuration[state] = CheckedConverter.prune(states[state]);
+                configuration[state] = IntegerConverter.prune(states[state]);
             }
         }
 
         public unsafe long GetCGSize()
         {
-            long result;
-            ulong size = NativeApi.hhh17181(this.GetNativeHandle());
+            ulong size = NativeApi.TableGetCGSize(this.GetNativeHandle());
             ExceptionIxsazo.ThrowException();
-            result = CheckedConverter.prune(size);
-            return result;
+            return IntegerConverter.prune(size);
         }
 
         public unsafe double ComputeProbabilityOfInterval(double x, double y)
         {
-            double result;
-            double probability = NativeApi.hhh10593(this.GetNativeHandle(), x, y);
+            double probability = NativeApi.TableComputeProbabilityOfInterval(this.GetNativeHandle(), x, y);
             ExceptionIxsazo.ThrowException();
-            result = probability;
-            return result;
+            return probability;
         }
     }
 
@@ -288,8 +264,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TAN;
-            return result;
+            return Expression.Operator.H_OPERATOR_TAN;
         }
     }
 
@@ -306,8 +281,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TANH;
-            return result;
+            return Expression.Operator.H_OPERATOR_TANH;
         }
     }
 
@@ -328,8 +302,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TRIANGULAR;
-            return result;
+            return Expression.Operator.H_OPERATOR_TRIANGULAR;
         }
     }
 
@@ -355,8 +328,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_TRUNCATE;
-            return result;
+            return Expression.Operator.H_OPERATOR_TRUNCATE;
         }
     }
 
@@ -365,33 +337,28 @@ namespace HAPI
     /// of wrapping. Example: prune(-1L) throws rather than giving 18446744073709551615, and
     /// prune(9223372036854775808UL) throws rather than giving a negative long.
     /// </summary>
-    internal class CheckedConverter
+    internal class IntegerConverter
     {
         public static long prune(ulong i)
         {
-            long result;
-            // 9223372036854775807 is long.MaxValue, the largest unsigned value that converts
-            // without changing sign.
-            bool fits = i <= 9223372036854775807UL;
+            // long.MaxValue is the largest unsigned value that converts without changing sign.
+            bool fits = i <= long.MaxValue;
             if (!fits)
             {
                 throw new ExceptionUsage(ErrorMessages.UnsignedOverflowMessage);
             }
-            result = (long)i;
-            return result;
+            return (long)i;
         }
 
         public static ulong prune(long i)
         {
-            ulong result;
             // Zero is allowed; only negative values are rejected.
             bool fits = i >= 0L;
             if (!fits)
             {
                 throw new ExceptionUsage(ErrorMessages.UnsignedOverflowMessage);
             }
-            result = (ulong)i;
-            return result;
+            return (ulong)i;
         }
     }
 
@@ -408,16 +375,15 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_UNIFORM;
-            return result;
+            return Expression.Operator.H_OPERATOR_UNIFORM;
         }
     }
 
     [Guid("979C50AE-6370-C719-C3F9-347503872B89"), ClassInterface(ClassInterfaceType.AutoDual)]
     public class UtilityNode : Node
     {
-        internal UtilityNode(NetworkModel belongsTo) : base(belongsTo, hhh14692.hhh5070.hhh14451.hhh6845,
-                                                            hhh14692.hhh5070.hhh9831.hhh5151, hhh14692.hhh5070.hhh10293.hhh5920)
+        internal UtilityNode(NetworkModel belongsTo) : base(belongsTo, NativeNodeCategory.Utility,
+                                                            NativeNodeKind.Other, NativeNodeSubtype.Label)
         {
         }
 
@@ -427,8 +393,7 @@ namespace HAPI
 
         public override Node.Category GetCategory()
         {
-            Node.Category result = Node.Category.H_CATEGORY_UTILITY;
-            return result;
+            return Node.Category.H_CATEGORY_UTILITY;
         }
 
         /// <summary>
@@ -436,56 +401,50 @@ namespace HAPI
         /// </summary>
         public override Node.Kind GetKind()
         {
-            Node.Kind result = Node.Kind.H_KIND_DISCRETE;
-            return result;
+            return Node.Kind.H_KIND_DISCRETE;
         }
 
         public unsafe void GenerateTable()
         {
-            ExceptionIxsazo.ThrowException(NativeApi.hhh16006(this.hhh8056()));
+            ExceptionIxsazo.ThrowException(NativeApi.NodeGenerateTable(this.GetNativePointer()));
         }
 
         public unsafe double GetExpectedUtility()
         {
             // The second argument is passed as zero on every call from here.
-            double value = NativeApi.hhh6568(this.hhh8056(), 0UL);
+            double value = NativeApi.NodeGetExpectedUtility(this.GetNativePointer(), 0UL);
             // Every utility getter validates its result with the same check, so keep these five
             // methods consistent if one changes.
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetVarianceOfUtility()
         {
-            double value = NativeApi.hhh9123(this.hhh8056());
+            double value = NativeApi.NodeGetVarianceOfUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetMinUtility()
         {
-            double value = NativeApi.hhh11730(this.hhh8056());
+            double value = NativeApi.NodeGetMinUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetMaxUtility()
         {
-            double value = NativeApi.hhh8620(this.hhh8056());
+            double value = NativeApi.NodeGetMaxUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
 
         public unsafe double GetSampledUtility()
         {
-            double value = NativeApi.hhh10751(this.hhh8056());
+            double value = NativeApi.NodeGetSampledUtility(this.GetNativePointer());
             ExceptionIxsazo.ThrowIfUnderZero(value);
-            double result = value;
-            return result;
+            return value;
         }
     }
 
@@ -496,7 +455,7 @@ namespace HAPI
         /// Wraps the node in a NodeExpression so the operator's single argument is an expression,
         /// not the node itself.
         /// </summary>
-        internal VarianceExpression(Node node) : base(new ExpressionList((Expression)new NodeExpression(node)))
+        internal VarianceExpression(Node node) : base(new ExpressionList(new NodeExpression(node)))
         {
         }
 
@@ -506,8 +465,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_VARIANCE;
-            return result;
+            return Expression.Operator.H_OPERATOR_VARIANCE;
         }
     }
 
@@ -532,8 +490,7 @@ namespace HAPI
 
         public override Expression.Operator GetOperator()
         {
-            Expression.Operator result = Expression.Operator.H_OPERATOR_WEIBULL;
-            return result;
+            return Expression.Operator.H_OPERATOR_WEIBULL;
         }
     }
 }
