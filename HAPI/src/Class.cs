@@ -15,7 +15,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectModelAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace HAPI
                 ExceptionIxsazo.ThrowException();
                 return null;
             }
-            int index = NativeBridge.GetModelCount(pointer);
+            int index = NativeBridge.GetDomainKey(pointer);
             if (index == -1)
             {
                 return new Class(pointer);

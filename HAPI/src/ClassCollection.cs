@@ -32,7 +32,7 @@ namespace HAPI
             void* pointer = NativeBridge.AllocateModel();
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -44,14 +44,14 @@ namespace HAPI
             void* pointer = NativeBridge.CreateGroupFromNames(hkbFileName, password);
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         internal unsafe ClassCollection(void* pointer)
         {
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace HAPI
                 ExceptionIxsazo.ThrowException();
                 return null;
             }
-            int index = NativeBridge.GetGroupCount(pointer);
+            int index = NativeBridge.GetClassCollectionKey(pointer);
             if (index == -1)
             {
                 return new ClassCollection(pointer);
@@ -115,9 +115,9 @@ namespace HAPI
         /// </summary>
         public unsafe void SetUserData(object data)
         {
-            void* old = NativeBridge.GetGroupFirstChild(GetNativeHandle());
+            void* old = NativeBridge.GetClassCollectionUserData(GetNativeHandle());
             void* slot = data == null ? null : (void*)GCHandle.ToIntPtr(GCHandle.Alloc(data));
-            ExceptionIxsazo.ThrowException(NativeBridge.ConnectGroupNodes(GetNativeHandle(), slot));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetClassCollectionUserData(GetNativeHandle(), slot));
             if (old != null)
             {
                 GCHandle.FromIntPtr((System.IntPtr)old).Free();
@@ -126,7 +126,7 @@ namespace HAPI
 
         public unsafe object GetUserData()
         {
-            void* slot = NativeBridge.GetGroupFirstChild(GetNativeHandle());
+            void* slot = NativeBridge.GetClassCollectionUserData(GetNativeHandle());
             return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
         }
 

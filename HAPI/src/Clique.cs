@@ -30,7 +30,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectCliqueAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetCliqueKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         internal static unsafe Clique FromNativeHandle(void* pointer)
@@ -40,7 +40,7 @@ namespace HAPI
                 ExceptionIxsazo.ThrowException();
                 return null;
             }
-            int index = NativeBridge.GetCliqueCount(pointer);
+            int index = NativeBridge.GetCliqueKey(pointer);
             if (index == -1)
             {
                 return new Clique(pointer);

@@ -39,7 +39,7 @@ namespace HAPI
 			this.Handle = new Callbacks.ObjectHandle(this, result);
 			// The registry key is stored on the native side, so native code can find its way back
 			// to this wrapper.
-			NativeBridge.SelectDataSetAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
+			NativeBridge.SetDataSetKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
 		}
 
 		public unsafe DataSet(string csvStringOrFileName, char separator, ParseListener parseListener)
@@ -56,7 +56,7 @@ namespace HAPI
 			this.Handle = new Callbacks.ObjectHandle(this, result);
 			// This is the same registration step as in the public constructor, so both
 			// construction paths leave the object in the same state.
-			NativeBridge.SelectDataSetAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
+			NativeBridge.SetDataSetKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
 		}
 
 		/// <summary>

@@ -29,7 +29,7 @@ namespace HAPI {
 			// The base constructor has already taken over the handle; the native call below
 			// changes the node's subtype in place.
 			void* hPtr = this.GetNativeHandle();
-			ExceptionIxsazo.ThrowException(NativeBridge.AddNodeOfKind(GetNativeHandle(), c, s));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeSubtype(GetNativeHandle(), c, s));
 		}
 
 		public override Node.Kind GetKind () {
@@ -56,7 +56,7 @@ namespace HAPI {
 		// GetNumberOfStates
 		// =====================================================================
 		public unsafe long GetNumberOfStates () {
-			long number = NativeBridge.GetNodeSize (GetNativeHandle ());
+			long number = NativeBridge.GetNodeNumberOfStates (GetNativeHandle ());
 			ExceptionIxsazo.ThrowIfUnderZero(number);
 			// A count already known to be non-negative is narrowed through ulong for prune.
 			return IntegerConverter.prune ((ulong) number);
@@ -82,7 +82,7 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe long GetStateIndex (System.String label) {
 			ExceptionIxsazo.ThrowArgumentIsNull (label);
-			long state = NativeBridge.GetNodeIdByName (GetNativeHandle (), label);
+			long state = NativeBridge.GetNodeStateIndex (GetNativeHandle (), label);
 			// A negative index means the label was not found or the call failed.
 			ExceptionIxsazo.ThrowIfUnderZero(state);
 			return state;
@@ -111,14 +111,14 @@ namespace HAPI {
 		// SetNumberOfStates
 		// =====================================================================
 		public unsafe void SetNumberOfStates (long newNumber) {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcomeAt (GetNativeHandle (), IntegerConverter.prune (newNumber)));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeNumberOfStates (GetNativeHandle (), IntegerConverter.prune (newNumber)));
 		}
 		
 		// SetStateLabel
 		// =====================================================================
 		public unsafe void SetStateLabel (long state, System.String newLabel) {
 			ExceptionIxsazo.ThrowArgumentIsNull (newLabel);
-			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeOutcomeByName (GetNativeHandle (), IntegerConverter.prune (state), newLabel));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeStateLabel (GetNativeHandle (), IntegerConverter.prune (state), newLabel));
 		}
 
 		/// <summary>Retrieve the belief of a discrete node.

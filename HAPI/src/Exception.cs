@@ -20,7 +20,7 @@ namespace HAPI
         /// while this exception is still being constructed.
         /// </summary>
         internal ExceptionIxsazo(Callbacks.Constants.ErrorCode error)
-            : base(CheckString(NativeBridge.GetHandleName(error)) + ": " + CheckString(NativeBridge.GetHandleLabel(error)))
+            : base(CheckString(NativeBridge.GetErrorName(error)) + ": " + CheckString(NativeBridge.GetErrorDescription(error)))
         {
             // Every constructor records the new instance as the most recent exception at
             // construction time, before any throw. Creating an exception without throwing it still
@@ -168,7 +168,7 @@ namespace HAPI
         internal static void ThrowException()
         {
             // Ok from the engine means nothing is pending.
-            Callbacks.Constants.ErrorCode h_error = NativeBridge.CreateBlankHandle();
+            Callbacks.Constants.ErrorCode h_error = NativeBridge.GetErrorCode();
             if (h_error != Callbacks.Constants.ErrorCode.Ok)
                 ThrowException(h_error);
             // Clears the recorded exception so that a later success does not still report an old

@@ -29,7 +29,7 @@ namespace HAPI {
     /// </summary>
     internal unsafe HModel(void* pointer) {
       this.Handle = new Callbacks.ObjectHandle(this, pointer);
-      RT.SelectClusterAt(GetHandle(), Callbacks.HandleRegistry.Register(Handle));
+      RT.SetModelKey(GetHandle(), Callbacks.HandleRegistry.Register(Handle));
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ namespace HAPI {
       // wrapping it.
       ExceptionIxsazo.ThrowIfNull(pointer);
       Handle = new Callbacks.ObjectHandle(this, pointer);
-      RT.SelectClusterAt(GetHandle(), Callbacks.HandleRegistry.Register(Handle));
+      RT.SetModelKey(GetHandle(), Callbacks.HandleRegistry.Register(Handle));
     }
 
     public unsafe void Delete() {
@@ -68,7 +68,7 @@ namespace HAPI {
         return null;
       }
       n = null;
-      int e = RT.GetClusterCount(pointer);
+      int e = RT.GetModelKey(pointer);
       if (e == -1)
         n = new HModel(pointer);
       else

@@ -27,7 +27,7 @@ namespace HAPI
             this.Handle = new Callbacks.ObjectHandle(this, pointer);
             // Stores the registry index on the native node; FromNativeHandle later uses it to
             // return this same wrapper.
-            BayesNet.Interop.NativeBridge.SelectNodeStateAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
+            BayesNet.Interop.NativeBridge.SetNodeKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
         }
         internal unsafe InstanceNode(void* pointer) : base(pointer)
         {

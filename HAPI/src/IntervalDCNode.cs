@@ -71,7 +71,7 @@ namespace HAPI
             unsafe {
                 // Setting a state value may change an interval bound; native failure is raised as
                 // an exception.
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateNumericValue(GetNativeHandle(), IntegerConverter.prune(s), v));
             }
         }
         /// <summary>

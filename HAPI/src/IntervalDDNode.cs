@@ -69,7 +69,7 @@ namespace HAPI
         {
             unsafe {
                 // The status code is converted to an exception on failure.
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateNumericValue(GetNativeHandle(), IntegerConverter.prune(s), v));
             }
         }
         /// <summary>

@@ -68,7 +68,7 @@ namespace HAPI
         {
             unsafe {
                 // Native status is checked, and failure raises an exception.
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateNumericValue(GetNativeHandle(), IntegerConverter.prune(s), v));
             }
         }
         /// <summary>

@@ -45,7 +45,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowIfNull(pointer);
             this.Handle = new Callbacks.ObjectHandle(this, pointer);
             // Must come after Handle is set, because GetNativeHandle reads it.
-            BayesNet.Interop.NativeBridge.SelectSampleAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
+            BayesNet.Interop.NativeBridge.SetJunctionTreeKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(this.Handle));
         }
         /// <summary>
         /// Returns the existing wrapper when one is registered; only the first lookup creates a new
@@ -64,7 +64,7 @@ namespace HAPI
             else
             {
                 int index;
-                index = BayesNet.Interop.NativeBridge.GetSampleCount(pointer);
+                index = BayesNet.Interop.NativeBridge.GetJunctionTreeKey(pointer);
                 // -1 means no wrapper has been registered yet for this native tree.
                 if (index == -1)
                 {
@@ -181,7 +181,7 @@ namespace HAPI
             Clique a;
             unsafe {
                 // No null check here; FromNativeHandle handles a null root.
-                a = Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetSampleNextHandle(GetNativeHandle()));
+                a = Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetJunctionTreeRoot(GetNativeHandle()));
             }
             return a;
         }

@@ -32,7 +32,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull((object) order);
             unsafe {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.ReorderNodeStates(GetNativeHandle(), order));
             }
         }
     }

@@ -75,7 +75,7 @@ namespace HAPI
         public unsafe void SetAttribute(string key, string value)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(key);
-            ExceptionIxsazo.ThrowException(NativeBridge.LookupModelProperty(GetNativeHandle(), key, value));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainAttribute(GetNativeHandle(), key, value));
         }
 
         public unsafe ExceptionState.IAttributeList GetAttributes()
@@ -91,14 +91,14 @@ namespace HAPI
         public unsafe ExceptionState.IPoint GetNodeSize()
         {
             ulong width, height;
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCoordinates(GetNativeHandle(), &width, &height));
+            ExceptionIxsazo.ThrowException(NativeBridge.GetDomainNodeSize(GetNativeHandle(), &width, &height));
             return new ExceptionState.Point((int)width, (int)height);
         }
 
         public unsafe void SetNodeSize(ExceptionState.IPoint size)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(size);
-            ExceptionIxsazo.ThrowException(NativeBridge.CreateModelGrid(GetNativeHandle(), IntegerConverter.prune((long)size.X), IntegerConverter.prune((long)size.Y)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNodeSize(GetNativeHandle(), IntegerConverter.prune((long)size.X), IntegerConverter.prune((long)size.Y)));
         }
 
         /// <summary>
@@ -107,9 +107,9 @@ namespace HAPI
         /// </summary>
         public unsafe void SetUserData(object data)
         {
-            void* old = NativeBridge.GetModelFirstChild(GetNativeHandle());
+            void* old = NativeBridge.GetDomainUserData(GetNativeHandle());
             void* slot = data == null ? null : (void*)GCHandle.ToIntPtr(GCHandle.Alloc(data));
-            ExceptionIxsazo.ThrowException(NativeBridge.ConnectModelNodes(GetNativeHandle(), slot));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainUserData(GetNativeHandle(), slot));
             if (old != null)
             {
                 GCHandle.FromIntPtr((System.IntPtr)old).Free();
@@ -118,7 +118,7 @@ namespace HAPI
 
         public unsafe object GetUserData()
         {
-            void* slot = NativeBridge.GetModelFirstChild(GetNativeHandle());
+            void* slot = NativeBridge.GetDomainUserData(GetNativeHandle());
             return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
         }
 

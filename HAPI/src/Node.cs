@@ -111,7 +111,7 @@ namespace HAPI {
 			node.Handle = new Callbacks.ObjectHandle (node, hNode);
 			// Stores the registry key on the native node so FromNativeHandle can later find this
 			// same wrapper instead of building a second one.
-			NativeBridge.SelectNodeStateAt ((void*) node.GetNativeHandle (), Callbacks.HandleRegistry.Register (node.Handle));
+			NativeBridge.SetNodeKey ((void*) node.GetNativeHandle (), Callbacks.HandleRegistry.Register (node.Handle));
 		}
 
 		//Constructor only available to MyClass
@@ -140,7 +140,7 @@ namespace HAPI {
 		public unsafe void Delete () {
 			// The native outcome is passed to ThrowException, so a failed delete raises an
 			// exception.
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcome (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.DeleteNode (GetNativeHandle ()));
 		}
 
 		// Node factory. Creates a .NET node from a Ixsazo node.
@@ -157,7 +157,7 @@ namespace HAPI {
 			Callbacks.Constants.NodeSubtype k;
 			// -1 means no wrapper is registered yet; any other value is a registry key written by
 			// Init.
-			int userData = NativeBridge.GetNodeStateCount (hNode);
+			int userData = NativeBridge.GetNodeKey (hNode);
 			if (userData != -1) {
 				// Use the .NET node referenced by the UserData.
 				node = (Node) Callbacks.HandleRegistry.Lookup (userData).GetOwner ();
@@ -257,7 +257,7 @@ namespace HAPI {
 		// SetName
 		// =====================================================================
 		public unsafe void SetName (System.String name) {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcomeByName (GetNativeHandle (), name));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeName (GetNativeHandle (), name));
 		}
 
 		// GetName
@@ -272,7 +272,7 @@ namespace HAPI {
 		public unsafe void AddParent (Node newParent) {
 			ExceptionIxsazo.ThrowArgumentIsNull (newParent);
 			ExceptionIxsazo.ThrowArgumentNotAlive (! newParent.IsAlive ());
-			ExceptionIxsazo.ThrowException (NativeBridge.AddParentNode (GetNativeHandle (), newParent.GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeParent (GetNativeHandle (), newParent.GetNativeHandle ()));
 		}
 
 		// AddToInputs
@@ -293,7 +293,7 @@ namespace HAPI {
 			// MemberwiseClone copies Handle too; Init replaces it so the clone gets its own native
 			// node and registry entry.
 			Node result =  (Node) MemberwiseClone ();
-			void* hNode = NativeBridge.GetNodeNextSibling (GetNativeHandle ());
+			void* hNode = NativeBridge.CloneNode (GetNativeHandle ());
 			Init (result, hNode);
 			return result;
 		}
@@ -332,14 +332,14 @@ namespace HAPI {
 		public unsafe ExceptionState.IAttributeList GetAttributes () {
 			ExceptionState.AttributeList attributes = new ExceptionState.AttributeList ();
 			void* node = GetNativeHandle ();
-			attributes.AddRange (Attribute.GetArray (NativeBridge.GetNodeDefinition(node)));
+			attributes.AddRange (Attribute.GetArray (NativeBridge.GetNodeFirstAttribute(node)));
 			return attributes;
 		}
 		
 		// GetChildren
 		// =====================================================================
 		public unsafe NodeList GetChildren () {
-			NodeList childrenList = new NodeList (NativeBridge.GetNodeAttributeHandle (GetNativeHandle ()));
+			NodeList childrenList = new NodeList (NativeBridge.GetNodeChildList (GetNativeHandle ()));
 			return childrenList;
 		}
 		
@@ -350,7 +350,7 @@ namespace HAPI {
 			ExceptionIxsazo.ThrowArgumentNotAlive (!node.IsAlive());
 			// The native result is cast straight to the managed enum, so both must keep the same
 			// numeric values.
-			NetworkModel.Constraint constraint = (NetworkModel.Constraint) NativeBridge.CompareNodes (GetNativeHandle (), node.GetNativeHandle ());
+			NetworkModel.Constraint constraint = (NetworkModel.Constraint) NativeBridge.GetNodeEdgeConstraint (GetNativeHandle (), node.GetNativeHandle ());
 			// Checks for a pending native error after the call, since the return value alone
 			// carries no error.
 			ExceptionIxsazo.ThrowException ();
@@ -364,11 +364,11 @@ namespace HAPI {
 			// Tries the class container first, then the domain; if neither is set, ExceptionError
 			// is thrown.
 			if ((UInt64) d != 0) {
-				return (NetworkModel) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+				return (NetworkModel) Callbacks.HandleRegistry.Lookup (NativeBridge.GetDomainKey(d)).GetOwner ();
 			}
 			d = NativeBridge.GetNodeLinkHandle (GetNativeHandle ());
 			if ((UInt64) d != 0) {
-				return (NetworkModel) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+				return (NetworkModel) Callbacks.HandleRegistry.Lookup (NativeBridge.GetDomainKey(d)).GetOwner ();
 			}
 			throw new ExceptionError();
 		}
@@ -378,7 +378,7 @@ namespace HAPI {
 		public unsafe Class GetHomeClass () {
 			void* d = NativeBridge.GetNodeTablePointer (GetNativeHandle ());
 			if ((UInt64) d != 0) {
-				return (Class) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+				return (Class) Callbacks.HandleRegistry.Lookup (NativeBridge.GetDomainKey(d)).GetOwner ();
 			}
 			// A null result means the node has no class container; this is not an error.
 			return null;
@@ -389,7 +389,7 @@ namespace HAPI {
 		public unsafe Domain GetHomeDomain () {
 			void* d = NativeBridge.GetNodeLinkHandle (GetNativeHandle ());
 			if ((UInt64) d != 0) {
-				return (Domain) Callbacks.HandleRegistry.Lookup (NativeBridge.GetModelCount(d)).GetOwner ();
+				return (Domain) Callbacks.HandleRegistry.Lookup (NativeBridge.GetDomainKey(d)).GetOwner ();
 			}
 			return null;
 		}
@@ -404,7 +404,7 @@ namespace HAPI {
 		// GetJunctionTree
 		// =====================================================================
 		public unsafe JunctionTree GetJunctionTree () {
-			JunctionTree jt = JunctionTree.FromNativeHandle (NativeBridge.GetNodeTableHandle(GetNativeHandle ()));
+			JunctionTree jt = JunctionTree.FromNativeHandle (NativeBridge.GetNodeJunctionTree(GetNativeHandle ()));
 			return jt;
 		}
 
@@ -431,7 +431,7 @@ namespace HAPI {
 		// GetParents
 		// =====================================================================
 		public unsafe NodeList GetParents () {
-			NodeList parents = new NodeList (NativeBridge.GetNodeEvidenceHandle (GetNativeHandle ()));
+			NodeList parents = new NodeList (NativeBridge.GetNodeParentList (GetNativeHandle ()));
 			return parents;
 		}
 		
@@ -439,14 +439,14 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe void SetPosition (ExceptionState.IPoint position) {
 			ExceptionIxsazo.ThrowArgumentIsNull (position);
-			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeByIndexPair (GetNativeHandle (), position.X, position.Y));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodePosition (GetNativeHandle (), position.X, position.Y));
 		}
 
 		// GetPosition
 		// =====================================================================
 		public unsafe ExceptionState.IPoint GetPosition () {
 			int x, y;
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeIndexPair (GetNativeHandle (), &x, &y));
+			ExceptionIxsazo.ThrowException (NativeBridge.GetNodePosition (GetNativeHandle (), &x, &y));
 			return new ExceptionState.Point (x, y);
 		}
 		
@@ -502,7 +502,7 @@ namespace HAPI {
 		public unsafe void RemoveParent (Node parent) {
 			ExceptionIxsazo.ThrowArgumentIsNull (parent);
 			ExceptionIxsazo.ThrowArgumentNotAlive(! parent.IsAlive());
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeDependency (GetNativeHandle (), parent.GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.RemoveNodeParent (GetNativeHandle (), parent.GetNativeHandle ()));
 		}
 
 		// ReverseEdge
@@ -510,7 +510,7 @@ namespace HAPI {
 		public unsafe void ReverseEdge (Node node) {
 			ExceptionIxsazo.ThrowArgumentIsNull (node);
 			ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeDependency (GetNativeHandle (), node.GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.ReverseNodeEdge (GetNativeHandle (), node.GetNativeHandle ()));
 		}
 
 		// SetAttribute
@@ -518,7 +518,7 @@ namespace HAPI {
 		public unsafe void SetAttribute (System.String key, System.String value) {
 			// Only the key is checked; value is passed through as given, null included.
 			ExceptionIxsazo.ThrowArgumentIsNull (key == null);
-			ExceptionIxsazo.ThrowException (NativeBridge.LookupNodeStateByName (GetNativeHandle (), key, value));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeAttribute (GetNativeHandle (), key, value));
 		}
 
 		// SetAttributes
@@ -532,7 +532,7 @@ namespace HAPI {
 				ExceptionIxsazo.ThrowArgumentIsNull (attribute == null);
 			}
 			foreach (Attribute attribute in attributes) {
-				ExceptionIxsazo.ThrowException (NativeBridge.LookupNodeStateByName (node, attribute.GetKey (), attribute.GetValue ()));
+				ExceptionIxsazo.ThrowException (NativeBridge.SetNodeAttribute (node, attribute.GetKey (), attribute.GetValue ()));
 			}
 		}
 
@@ -541,13 +541,13 @@ namespace HAPI {
 		public unsafe void SetEdgeConstraint (Node node, NetworkModel.Constraint constraint) {
 			ExceptionIxsazo.ThrowArgumentIsNull (node);
 			ExceptionIxsazo.ThrowArgumentNotAlive(! node.IsAlive());
-			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeRelation (GetNativeHandle (), node.GetNativeHandle (), (Callbacks.Constants.EdgeConstraint) constraint));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeEdgeConstraint (GetNativeHandle (), node.GetNativeHandle (), (Callbacks.Constants.EdgeConstraint) constraint));
 		}
 
 		// SetLabel
 		// =====================================================================
 		public unsafe void SetLabel (System.String label) {
-			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeByName (GetNativeHandle (), label));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeLabel (GetNativeHandle (), label));
 		}
 		
 		// SwitchParent
@@ -557,7 +557,7 @@ namespace HAPI {
 			// native call.
 			ExceptionIxsazo.ThrowArgumentIsNull (oldParent == null || newParent == null);
 			ExceptionIxsazo.ThrowArgumentNotAlive (!oldParent.IsAlive() || !newParent.IsAlive());
-			ExceptionIxsazo.ThrowException (NativeBridge.ConnectNodesWithin (GetNativeHandle (), oldParent.GetNativeHandle (), newParent.GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.SwitchNodeParent (GetNativeHandle (), oldParent.GetNativeHandle (), newParent.GetNativeHandle ()));
 		}
 
 		public unsafe HModel GetModel() {

@@ -35,7 +35,7 @@ namespace HAPI {
 
     public unsafe void SetStateValue(long s, double v) {
       // Out-of-range state indices are reported by the native status code.
-      ExceptionIxsazo.ThrowException(RT.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+      ExceptionIxsazo.ThrowException(RT.SetNodeStateNumericValue(GetNativeHandle(), IntegerConverter.prune(s), v));
     }
     
     public unsafe double GetQuantile(double probability) {

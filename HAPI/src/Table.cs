@@ -38,7 +38,7 @@ namespace HAPI
 			handle = new Callbacks.ObjectHandle( this, nativeHandle );
 			// Stores this wrapper's registry address in the native table so GetOrWrap can later
 			// find the same managed object.
-			NativeBridge.SelectMatrixRowAt( GetNativeHandle(), Callbacks.HandleRegistry.Register( handle ) );
+			NativeBridge.SetTableKey( GetNativeHandle(), Callbacks.HandleRegistry.Register( handle ) );
 		}
 
 		internal static unsafe Table   GetOrWrap( void* nativeHandle )
@@ -49,7 +49,7 @@ namespace HAPI
 
 			// A value of -1 means no wrapper is registered for this native table yet; any other
 			// value is its registry address.
-			int                     address = NativeBridge.GetMatrixRowCount( nativeHandle );
+			int                     address = NativeBridge.GetTableKey( nativeHandle );
 			if ( address == -1 )
 			{
 				// Each native table maps to one managed Table, so a new wrapper is made only when
@@ -66,7 +66,7 @@ namespace HAPI
 
 		public unsafe void Delete()
 		{
-			ExceptionIxsazo.ThrowException( NativeBridge.GetMatrixStateOutcome( GetNativeHandle() ) );
+			ExceptionIxsazo.ThrowException( NativeBridge.DeleteTable( GetNativeHandle() ) );
 		}
 
 		public unsafe double GetCovariance( long i, ContinuousChanceNode node1, ContinuousChanceNode node2 )
@@ -144,7 +144,7 @@ namespace HAPI
 
 		public unsafe NodeList   GetNodes()
 		{
-			NodeList              result = new NodeList( NativeBridge.GetMatrixNextRow( GetNativeHandle() ) );
+			NodeList              result = new NodeList( NativeBridge.GetTableNodes( GetNativeHandle() ) );
 
 			return result;
 		}
@@ -167,7 +167,7 @@ namespace HAPI
 		{
 			ExceptionIxsazo.ThrowArgumentIsNull( nodes );
 
-			ExceptionIxsazo.ThrowException( NativeBridge.FindMatrixByNodes( GetNativeHandle(), nodes.GetNodeHandles() ) );
+			ExceptionIxsazo.ThrowException( NativeBridge.ReorderTableNodes( GetNativeHandle(), nodes.GetNodeHandles() ) );
 		}
 
 		public unsafe void      SetDataItem( long index, double value )
@@ -188,7 +188,7 @@ namespace HAPI
 			* ( data + unsignedIndex ) = value;
 			// The value is written directly into native memory, and this call always comes after
 			// that write.
-			NativeBridge.ClearMatrix( GetNativeHandle() );
+			NativeBridge.NotifyTableChanged( GetNativeHandle() );
 		}
 
 		public unsafe void        SetAllDataItems( double value )
@@ -199,13 +199,13 @@ namespace HAPI
 			double*                 data = NativeBridge.GetMatrixValues( GetNativeHandle() );
 
 			ExceptionIxsazo.ThrowException();
-			// With size 0 nothing is written, but ClearMatrix still runs.
+			// With size 0 nothing is written, but NotifyTableChanged still runs.
 			for ( i = 0; i < size; ++i )
 			{
 				* ( data + i ) = value;
 			}
 
-			NativeBridge.ClearMatrix( GetNativeHandle() );
+			NativeBridge.NotifyTableChanged( GetNativeHandle() );
 		}
 
 		public unsafe long GetIndex( ref long[] configuration )
@@ -245,7 +245,7 @@ namespace HAPI
 
 			ulong*                  states = stackalloc ulong[ configuration.Length ];
 
-			ExceptionIxsazo.ThrowException( NativeBridge.GetMatrixRowOutcome( GetNativeHandle(), states, position ) );
+			ExceptionIxsazo.ThrowException( NativeBridge.GetTableConfiguration( GetNativeHandle(), states, position ) );
 
 			for ( int i = 0; i < configuration.Length; i++ )
 			{

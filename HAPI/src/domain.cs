@@ -54,10 +54,10 @@ namespace HAPI
         /// </summary>
         public unsafe Domain()
         {
-            var model = NativeBridge.AllocateHandle();
+            var model = NativeBridge.CreateDomain();
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace HAPI
             var model = NativeBridge.GetTableHandle(cls.GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace HAPI
             var model = NativeBridge.GetTableEntryHandle(cls.GetNativeHandle(), numberOfSlices);
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace HAPI
             var model = NativeBridge.CreateModelFromPaths(hkbFileName, password);
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         public Domain(string hkbFileName) : this(hkbFileName, (string)null) { }
@@ -116,7 +116,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
             var registration = HandleRegistry.Register(Handle);
-            NativeBridge.SelectModelAt(GetNativeHandle(), registration);
+            NativeBridge.SetDomainKey(GetNativeHandle(), registration);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace HAPI
         /// </summary>
         public override unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.DeleteDomain(GetNativeHandle()));
         }
 
         public unsafe void Adapt()
@@ -139,7 +139,7 @@ namespace HAPI
         /// </summary>
         public unsafe double Approximate(double epsilon)
         {
-            var result = NativeBridge.SetModelScore(GetNativeHandle(), epsilon);
+            var result = NativeBridge.ApproximateDomain(GetNativeHandle(), epsilon);
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -157,26 +157,26 @@ namespace HAPI
         public unsafe object Clone()
         {
             Domain newNet = (Domain)MemberwiseClone();
-            var model = NativeBridge.GetModelTableHandle(GetNativeHandle());
+            var model = NativeBridge.CloneDomain(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(model);
             newNet.Handle = new ObjectHandle(newNet, model);
-            NativeBridge.SelectModelAt(newNet.GetNativeHandle(), HandleRegistry.Register(newNet.Handle));
+            NativeBridge.SetDomainKey(newNet.GetNativeHandle(), HandleRegistry.Register(newNet.Handle));
             return newNet;
         }
 
         public unsafe void Compile()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCurrentOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.CompileDomain(GetNativeHandle()));
         }
 
         public unsafe void Triangulate(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.ApplyModelPolicy(GetNativeHandle(), (TriangulationKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomain(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe void TriangulateWithOrder(global::HAPI.NodeList order)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByNodes(GetNativeHandle(), order.GetNodeHandles()));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomainWithOrder(GetNativeHandle(), order.GetNodeHandles()));
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace HAPI
         /// </summary>
         public unsafe double Compress()
         {
-            var result = NativeBridge.GetModelRatio(GetNativeHandle());
+            var result = NativeBridge.CompressDomain(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -342,7 +342,7 @@ namespace HAPI
 
         public unsafe JunctionTreeList GetJunctionTrees()
         {
-            JunctionTreeList result = new JunctionTreeList(NativeBridge.GetModelFirstNodeHandle(GetNativeHandle()));
+            JunctionTreeList result = new JunctionTreeList(NativeBridge.GetDomainFirstJunctionTree(GetNativeHandle()));
             return result;
         }
 
@@ -422,7 +422,7 @@ namespace HAPI
 
         public unsafe void SetInitialTriangulation(NodeList order)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.ReduceModelToNodes(GetNativeHandle(), order.GetNodeHandles()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainInitialTriangulation(GetNativeHandle(), order.GetNodeHandles()));
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace HAPI
         {
             bool sizeNotNegative = size >= 0;
             if (!sizeNotNegative) throw new ExceptionUsage("Maximum separator size must be nonnegative");
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelOutcomeAt(GetNativeHandle(), IntegerConverter.prune(size)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainMaxSeparatorSize(GetNativeHandle(), IntegerConverter.prune(size)));
         }
 
         public unsafe long GetMaxSeparatorSize()
@@ -456,12 +456,12 @@ namespace HAPI
 
         public unsafe bool IsCompiled()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelOrder(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainCompiled(GetNativeHandle()));
         }
 
         public unsafe bool IsCompressed()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelChildCount(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainCompressed(GetNativeHandle()));
         }
 
         public unsafe void LearnClassTables()
@@ -675,7 +675,7 @@ namespace HAPI
 
         public unsafe void SetMaxNumberOfSeparators(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeOutcome(GetNativeHandle(), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainMaxNumberOfSeparators(GetNativeHandle(), IntegerConverter.prune(count)));
         }
 
         public unsafe void SetNumberOfCases(long count)
@@ -700,12 +700,12 @@ namespace HAPI
 
         public unsafe void Uncompile()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelEdgeOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.UncompileDomain(GetNativeHandle()));
         }
 
         public unsafe bool IsTriangulated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelLevel(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainTriangulated(GetNativeHandle()));
         }
 
         public unsafe bool IsTriangulatedForBK()

@@ -80,7 +80,7 @@ namespace BayesNet.Interop
                 {
                     if (!read.Contains(instance.Home))
                     {
-                        GetNodeOutcome((NativeRecord576*)instance.Self);
+                        DeleteNode((NativeRecord576*)instance.Self);
                     }
                 }
                 collection.Classes.Remove(c);
@@ -241,7 +241,7 @@ namespace BayesNet.Interop
         private static void Rename(NodeObj n, NetToken name)
         {
             sbyte* nativeName = ToNativeString(name.Text);
-            NativeErrorCode code = GetNodeOutcomeByName((NativeRecord576*)n.Self, nativeName);
+            NativeErrorCode code = SetNodeName((NativeRecord576*)n.Self, nativeName);
             FreeNativeString(nativeName);
             Check(code, name);
         }

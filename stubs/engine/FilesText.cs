@@ -385,7 +385,7 @@ namespace BayesNet.Interop
                             {
                                 throw new NetTextError(keyword.Line, "a node size must not be negative");
                             }
-                            Check(CreateModelGrid(self, (ulong)width, (ulong)height), keyword);
+                            Check(SetDomainNodeSize(self, (ulong)width, (ulong)height), keyword);
                             text.Expect(NetTokenKind.End, "';'");
                             break;
                         }
@@ -403,7 +403,7 @@ namespace BayesNet.Interop
                             {
                                 NetToken at = text.Peek();
                                 NodeObj parent = ReadNodeName(text, network);
-                                Check(AddParentNode((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self), at);
+                                Check(AddNodeParent((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self), at);
                             }
                             break;
                         }
@@ -413,7 +413,7 @@ namespace BayesNet.Interop
                             NodeObj b = ReadNodeName(text, network);
                             NetToken level = text.Word("a constraint");
                             int index = IndexOfWord(constraintWords, level, "a constraint");
-                            Check(AddNodeRelation((NativeRecord576*)a.Self, (NativeRecord576*)b.Self, NativeEdgeConstraint.None + index), level);
+                            Check(SetNodeEdgeConstraint((NativeRecord576*)a.Self, (NativeRecord576*)b.Self, NativeEdgeConstraint.None + index), level);
                             text.Expect(NetTokenKind.End, "';'");
                             break;
                         }
@@ -577,7 +577,7 @@ namespace BayesNet.Interop
             }
             NativeRecord576* self = (NativeRecord576*)node.Self;
             sbyte* nativeName = ToNativeString(name.Text);
-            NativeErrorCode code = GetNodeOutcomeByName(self, nativeName);
+            NativeErrorCode code = SetNodeName(self, nativeName);
             FreeNativeString(nativeName);
             Check(code, name);
             if (states != null)
@@ -588,7 +588,7 @@ namespace BayesNet.Interop
                 }
                 if (states.Count > 0)
                 {
-                    Check(GetNodeOutcomeAt(self, (ulong)states.Count), statesAt);
+                    Check(SetNodeNumberOfStates(self, (ulong)states.Count), statesAt);
                 }
                 for (int i = 0; i < states.Count; i++)
                 {

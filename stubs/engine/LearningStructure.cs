@@ -253,16 +253,16 @@ namespace BayesNet.Interop
                 {
                     if (nodes.Contains(parent))
                     {
-                        SetNodeDependency((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self);
+                        RemoveNodeParent((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self);
                     }
                 }
             }
             foreach (KeyValuePair<NodeObj, NodeObj> edge in edges)
             {
                 NodeObj parent = edge.Key, child = edge.Value;
-                if (AddParentNode((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self) != NativeErrorCode.Ok && Allowed(child, parent))
+                if (AddNodeParent((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self) != NativeErrorCode.Ok && Allowed(child, parent))
                 {
-                    AddParentNode((NativeRecord576*)parent.Self, (NativeRecord576*)child.Self);
+                    AddNodeParent((NativeRecord576*)parent.Self, (NativeRecord576*)child.Self);
                 }
             }
         }
@@ -641,16 +641,16 @@ namespace BayesNet.Interop
                 }
                 NodeObj x = tops[first], y = tops[second];
                 NodeObj hidden = Find<NodeObj>(CreateNodeOfKind((NativeRecord2112*)network.Self, NativeNodeCategory.Chance, NativeNodeKind.Discrete, NativeNodeSubtype.Labelled, 0));
-                GetNodeOutcomeAt((NativeRecord576*)hidden.Self, (ulong)(x.States * y.States));
+                SetNodeNumberOfStates((NativeRecord576*)hidden.Self, (ulong)(x.States * y.States));
                 for (int s = 0; s < hidden.States; s++)
                 {
                     hidden.StateLabels[s] = StateName(x, s / y.States) + "," + StateName(y, s % y.States);
                 }
-                SetNodeDependency((NativeRecord576*)x.Self, (NativeRecord576*)target.Self);
-                SetNodeDependency((NativeRecord576*)y.Self, (NativeRecord576*)target.Self);
-                AddParentNode((NativeRecord576*)hidden.Self, (NativeRecord576*)target.Self);
-                AddParentNode((NativeRecord576*)x.Self, (NativeRecord576*)hidden.Self);
-                AddParentNode((NativeRecord576*)y.Self, (NativeRecord576*)hidden.Self);
+                RemoveNodeParent((NativeRecord576*)x.Self, (NativeRecord576*)target.Self);
+                RemoveNodeParent((NativeRecord576*)y.Self, (NativeRecord576*)target.Self);
+                AddNodeParent((NativeRecord576*)hidden.Self, (NativeRecord576*)target.Self);
+                AddNodeParent((NativeRecord576*)x.Self, (NativeRecord576*)hidden.Self);
+                AddNodeParent((NativeRecord576*)y.Self, (NativeRecord576*)hidden.Self);
                 for (long e = 0; e < hidden.Table.Size; e++)
                 {
                     hidden.Table.Data[e] = 1.0 / hidden.States;

@@ -187,7 +187,7 @@ namespace BayesNet.Interop
             {
                 if (IsLive(n))
                 {
-                    GetNodeOutcome((NativeRecord576*)n.Self);
+                    DeleteNode((NativeRecord576*)n.Self);
                 }
             }
             if (orphans.Count > 0)

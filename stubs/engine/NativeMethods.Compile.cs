@@ -32,7 +32,7 @@ namespace BayesNet.Interop
             return result;
         }
 
-        public static void* GetNodeTableHandle(NativeRecord576* node)
+        public static void* GetNodeJunctionTree(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -58,7 +58,7 @@ namespace BayesNet.Interop
         /// Drops the configurations whose probability without evidence is below epsilon; gives the
         /// probability mass that is kept.
         /// </summary>
-        public static double SetModelScore(NativeRecord2112* domain, double value)
+        public static double ApproximateDomain(NativeRecord2112* domain, double value)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -91,7 +91,7 @@ namespace BayesNet.Interop
             return kept;
         }
 
-        public static NativeErrorCode GetModelCurrentOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode CompileDomain(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -111,7 +111,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode ApplyModelPolicy(NativeRecord2112* domain, NativeTriangulationKind flag)
+        public static NativeErrorCode TriangulateDomain(NativeRecord2112* domain, NativeTriangulationKind flag)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -122,7 +122,7 @@ namespace BayesNet.Interop
             return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
-        public static NativeErrorCode FindModelByNodes(NativeRecord2112* domain, NativeRecord576** nodes)
+        public static NativeErrorCode TriangulateDomainWithOrder(NativeRecord2112* domain, NativeRecord576** nodes)
         {
             Network network = Find<Network>(domain);
             List<NodeObj> order = Nodes(nodes);
@@ -138,7 +138,7 @@ namespace BayesNet.Interop
         /// Keeps only the nonzero entries of the clique tables; gives the size kept relative to
         /// the full size.
         /// </summary>
-        public static double GetModelRatio(NativeRecord2112* domain)
+        public static double CompressDomain(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -213,7 +213,7 @@ namespace BayesNet.Interop
             return List(network, network.EliminationOrder);
         }
 
-        public static void* GetModelFirstNodeHandle(NativeRecord2112* domain)
+        public static void* GetDomainFirstJunctionTree(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -251,7 +251,7 @@ namespace BayesNet.Interop
             return network.MaxSeparators;
         }
 
-        public static int GetModelOrder(NativeRecord2112* domain)
+        public static int IsDomainCompiled(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -262,7 +262,7 @@ namespace BayesNet.Interop
             return network.Compiled ? 1 : 0;
         }
 
-        public static int GetModelChildCount(NativeRecord2112* domain)
+        public static int IsDomainCompressed(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -273,7 +273,7 @@ namespace BayesNet.Interop
             return network.Compressed ? 1 : 0;
         }
 
-        public static NativeErrorCode GetModelNodeOutcome(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainMaxNumberOfSeparators(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -288,7 +288,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelEdgeOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode UncompileDomain(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -343,7 +343,7 @@ namespace BayesNet.Interop
             return tree.Cliques[0].Self;
         }
 
-        public static void* GetSampleNextHandle(NativeRecord232* sample)
+        public static void* GetJunctionTreeRoot(NativeRecord232* sample)
         {
             JunctionTreeObj tree = Find<JunctionTreeObj>(sample);
             if (tree == null)
@@ -354,7 +354,7 @@ namespace BayesNet.Interop
             return tree.Cliques[0].Self;
         }
 
-        public static int GetModelLevel(NativeRecord2112* domain)
+        public static int IsDomainTriangulated(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -402,7 +402,7 @@ namespace BayesNet.Interop
             return total;
         }
 
-        public static NativeErrorCode ReduceModelToNodes(NativeRecord2112* domain, NativeRecord576** nodes)
+        public static NativeErrorCode SetDomainInitialTriangulation(NativeRecord2112* domain, NativeRecord576** nodes)
         {
             Network network = Find<Network>(domain);
             List<NodeObj> order = Nodes(nodes);
@@ -418,7 +418,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelOutcomeAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainMaxSeparatorSize(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)

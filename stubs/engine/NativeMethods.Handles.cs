@@ -55,17 +55,17 @@ namespace BayesNet.Interop
             new[] { "error", "an error occurred" },
         };
 
-        public static NativeErrorCode CreateBlankHandle()
+        public static NativeErrorCode GetErrorCode()
         {
             return pending;
         }
 
-        public static sbyte* GetHandleName(NativeErrorCode token)
+        public static sbyte* GetErrorName(NativeErrorCode token)
         {
             return ErrorText(token, 0);
         }
 
-        public static sbyte* GetHandleLabel(NativeErrorCode token)
+        public static sbyte* GetErrorDescription(NativeErrorCode token)
         {
             return ErrorText(token, 1);
         }
@@ -80,7 +80,7 @@ namespace BayesNet.Interop
             return Intern(errorTexts[(int)token][part]);
         }
 
-        public static NativeErrorCode ConnectModelNodes(NativeRecord2112* domain, void* other)
+        public static NativeErrorCode SetDomainUserData(NativeRecord2112* domain, void* other)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -91,7 +91,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode ConnectGroupNodes(NativeRecord48A* group, void* other)
+        public static NativeErrorCode SetClassCollectionUserData(NativeRecord48A* group, void* other)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -102,7 +102,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static void* GetModelFirstChild(NativeRecord2112* domain)
+        public static void* GetDomainUserData(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -113,7 +113,7 @@ namespace BayesNet.Interop
             return network.UserData;
         }
 
-        public static void* GetGroupFirstChild(NativeRecord48A* group)
+        public static void* GetClassCollectionUserData(NativeRecord48A* group)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -125,7 +125,7 @@ namespace BayesNet.Interop
         }
 
         /// <summary>
-        /// A class's slot is the one a domain's user data is kept in (ConnectModelNodes).
+        /// A class's slot is the one a domain's user data is kept in (SetDomainUserData).
         /// </summary>
         public static void* GetTableFirstChild(NativeBlock2112* table)
         {
@@ -172,77 +172,77 @@ namespace BayesNet.Interop
             return state.Key;
         }
 
-        public static void SelectModelAt(NativeRecord2112* dom, int index)
+        public static void SetDomainKey(NativeRecord2112* dom, int index)
         {
             SetKey(dom, index);
         }
 
-        public static int GetModelCount(NativeRecord2112* dom)
+        public static int GetDomainKey(NativeRecord2112* dom)
         {
             return GetKey(dom);
         }
 
-        public static void SelectGroupAt(NativeRecord48A* group, int index)
+        public static void SetClassCollectionKey(NativeRecord48A* group, int index)
         {
             SetKey(group, index);
         }
 
-        public static int GetGroupCount(NativeRecord48A* group)
+        public static int GetClassCollectionKey(NativeRecord48A* group)
         {
             return GetKey(group);
         }
 
-        public static void SelectNodeStateAt(NativeRecord576* node, int index)
+        public static void SetNodeKey(NativeRecord576* node, int index)
         {
             SetKey(node, index);
         }
 
-        public static int GetNodeStateCount(NativeRecord576* node)
+        public static int GetNodeKey(NativeRecord576* node)
         {
             return GetKey(node);
         }
 
-        public static void SelectSampleAt(NativeRecord232* dom, int index)
+        public static void SetJunctionTreeKey(NativeRecord232* dom, int index)
         {
             SetKey(dom, index);
         }
 
-        public static int GetSampleCount(NativeRecord232* dom)
+        public static int GetJunctionTreeKey(NativeRecord232* dom)
         {
             return GetKey(dom);
         }
 
-        public static void SelectMatrixRowAt(NativeBlock128* table, int index)
+        public static void SetTableKey(NativeBlock128* table, int index)
         {
             SetKey(table, index);
         }
 
-        public static int GetMatrixRowCount(NativeBlock128* table)
+        public static int GetTableKey(NativeBlock128* table)
         {
             return GetKey(table);
         }
 
-        public static void SelectCliqueAt(NativeBlock120* clique, int index)
+        public static void SetCliqueKey(NativeBlock120* clique, int index)
         {
             SetKey(clique, index);
         }
 
-        public static int GetCliqueCount(NativeBlock120* clique)
+        public static int GetCliqueKey(NativeBlock120* clique)
         {
             return GetKey(clique);
         }
 
-        public static void SelectClusterAt(NativeRecord64* cluster, int index)
+        public static void SetModelKey(NativeRecord64* cluster, int index)
         {
             SetKey(cluster, index);
         }
 
-        public static int GetClusterCount(NativeRecord64* cluster)
+        public static int GetModelKey(NativeRecord64* cluster)
         {
             return GetKey(cluster);
         }
 
-        public static void SelectDataSetAt(NativeBlock80* ds, int index)
+        public static void SetDataSetKey(NativeBlock80* ds, int index)
         {
             SetKey(ds, index);
         }

@@ -20,13 +20,13 @@ namespace BayesNet.Interop
         /// </summary>
         static partial void NetworkDeleted(Network network);
 
-        public static void* AllocateHandle()
+        public static void* CreateDomain()
         {
             Ok();
             return Allocate(new Network(), sizeof(NativeRecord2112));
         }
 
-        public static NativeErrorCode GetModelOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode DeleteDomain(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -68,7 +68,7 @@ namespace BayesNet.Interop
             }
         }
 
-        public static NativeErrorCode GetNodeOutcome(NativeRecord576* node)
+        public static NativeErrorCode DeleteNode(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -94,7 +94,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetNodeOutcomeByName(NativeRecord576* node, sbyte* name)
+        public static NativeErrorCode SetNodeName(NativeRecord576* node, sbyte* name)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -324,7 +324,7 @@ namespace BayesNet.Interop
         /// Both nodes must be in the same network; a utility node has no children, a discrete
         /// node has no continuous parent, and no edge may close a directed cycle.
         /// </summary>
-        public static NativeErrorCode AddParentNode(NativeRecord576* child, NativeRecord576* parent)
+        public static NativeErrorCode AddNodeParent(NativeRecord576* child, NativeRecord576* parent)
         {
             NodeObj c = Find<NodeObj>(child);
             NodeObj p = Find<NodeObj>(parent);
@@ -391,7 +391,7 @@ namespace BayesNet.Interop
         /// A copy of the node in its own network: states, values, label, position, attributes,
         /// parents and table, under a new name.
         /// </summary>
-        public static void* GetNodeNextSibling(NativeRecord576* node)
+        public static void* CloneNode(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -479,7 +479,7 @@ namespace BayesNet.Interop
             return a.Next == null ? null : a.Next.Self;
         }
 
-        public static void* GetNodeDefinition(NativeRecord576* node)
+        public static void* GetNodeFirstAttribute(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -570,7 +570,7 @@ namespace BayesNet.Interop
             }
         }
 
-        public static void* GetNodeAttributeHandle(NativeRecord576* node)
+        public static void* GetNodeChildList(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -614,7 +614,7 @@ namespace BayesNet.Interop
             return Intern(n.Label);
         }
 
-        public static void* GetNodeEvidenceHandle(NativeRecord576* node)
+        public static void* GetNodeParentList(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -625,7 +625,7 @@ namespace BayesNet.Interop
             return List(n, n.Parents);
         }
 
-        public static NativeErrorCode GetNodeIndexPair(NativeRecord576* node, int* first, int* second)
+        public static NativeErrorCode GetNodePosition(NativeRecord576* node, int* first, int* second)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -637,7 +637,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode FindNodeByIndexPair(NativeRecord576* node, int first, int second)
+        public static NativeErrorCode SetNodePosition(NativeRecord576* node, int first, int second)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -649,7 +649,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode SetNodeDependency(NativeRecord576* node, NativeRecord576* other)
+        public static NativeErrorCode RemoveNodeParent(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj n = Find<NodeObj>(node);
             NodeObj p = Find<NodeObj>(other);
@@ -671,7 +671,7 @@ namespace BayesNet.Interop
         /// Reverses the edge between the two nodes, whichever way it points; the reversed edge
         /// must pass the same checks as a new one, or nothing changes.
         /// </summary>
-        public static NativeErrorCode AddNodeDependency(NativeRecord576* node, NativeRecord576* other)
+        public static NativeErrorCode ReverseNodeEdge(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj a = Find<NodeObj>(node);
             NodeObj b = Find<NodeObj>(other);
@@ -703,7 +703,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode LookupNodeStateByName(NativeRecord576* node, sbyte* name, sbyte* value)
+        public static NativeErrorCode SetNodeAttribute(NativeRecord576* node, sbyte* name, sbyte* value)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -719,7 +719,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode FindNodeByName(NativeRecord576* node, sbyte* name)
+        public static NativeErrorCode SetNodeLabel(NativeRecord576* node, sbyte* name)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -734,7 +734,7 @@ namespace BayesNet.Interop
         /// Puts second in the place of the parent first; the table keeps the entries of the old
         /// parent's states that the new parent also has.
         /// </summary>
-        public static NativeErrorCode ConnectNodesWithin(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
+        public static NativeErrorCode SwitchNodeParent(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
         {
             NodeObj n = Find<NodeObj>(node);
             NodeObj oldParent = Find<NodeObj>(first);
@@ -770,7 +770,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeEdgeConstraint CompareNodes(NativeRecord576* node_a, NativeRecord576* node_b)
+        public static NativeEdgeConstraint GetNodeEdgeConstraint(NativeRecord576* node_a, NativeRecord576* node_b)
         {
             NodeObj a = Find<NodeObj>(node_a);
             NodeObj b = Find<NodeObj>(node_b);
@@ -792,7 +792,7 @@ namespace BayesNet.Interop
         /// Stores the constraint on the edge from node to other, and its mirror image on the edge
         /// from other to node.
         /// </summary>
-        public static NativeErrorCode AddNodeRelation(NativeRecord576* node, NativeRecord576* other, NativeEdgeConstraint level)
+        public static NativeErrorCode SetNodeEdgeConstraint(NativeRecord576* node, NativeRecord576* other, NativeEdgeConstraint level)
         {
             NodeObj a = Find<NodeObj>(node);
             NodeObj b = Find<NodeObj>(other);
@@ -828,7 +828,7 @@ namespace BayesNet.Interop
             return n;
         }
 
-        public static long GetNodeSize(NativeRecord576* node)
+        public static long GetNodeNumberOfStates(NativeRecord576* node)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -842,7 +842,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// -1, with no error, when no state has that label.
         /// </summary>
-        public static long GetNodeIdByName(NativeRecord576* node, sbyte* name)
+        public static long GetNodeStateIndex(NativeRecord576* node, sbyte* name)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -873,7 +873,7 @@ namespace BayesNet.Interop
         /// Resizes the node's table and its children's tables; new states have no label, and a
         /// numbered or interval node's new values continue from the index.
         /// </summary>
-        public static NativeErrorCode GetNodeOutcomeAt(NativeRecord576* node, ulong index)
+        public static NativeErrorCode SetNodeNumberOfStates(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -911,7 +911,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode FindNodeOutcomeByName(NativeRecord576* node, ulong index, sbyte* name)
+        public static NativeErrorCode SetNodeStateLabel(NativeRecord576* node, ulong index, sbyte* name)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -981,7 +981,7 @@ namespace BayesNet.Interop
             return -1;
         }
 
-        public static NativeErrorCode SetNodeStateScore(NativeRecord576* node, ulong index, double value)
+        public static NativeErrorCode SetNodeStateNumericValue(NativeRecord576* node, ulong index, double value)
         {
             NodeObj n = FindNumeric(node, index);
             if (n == null)
@@ -1035,7 +1035,7 @@ namespace BayesNet.Interop
             return n == null ? null : (NativeRecord576*)n.Self;
         }
 
-        public static NativeErrorCode GetModelCoordinates(NativeRecord2112* domain, ulong* first, ulong* second)
+        public static NativeErrorCode GetDomainNodeSize(NativeRecord2112* domain, ulong* first, ulong* second)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1047,7 +1047,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode CreateModelGrid(NativeRecord2112* domain, ulong width, ulong height)
+        public static NativeErrorCode SetDomainNodeSize(NativeRecord2112* domain, ulong width, ulong height)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1059,7 +1059,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode LookupModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
+        public static NativeErrorCode SetDomainAttribute(NativeRecord2112* domain, sbyte* name, sbyte* value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1079,7 +1079,7 @@ namespace BayesNet.Interop
         /// A copy of the whole network: nodes, edges, tables, attributes and settings, but nothing
         /// compiled and no evidence.
         /// </summary>
-        public static void* GetModelTableHandle(NativeRecord2112* domain)
+        public static void* CloneDomain(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -1127,7 +1127,7 @@ namespace BayesNet.Interop
         /// Turns a discrete node into another discrete subtype of the same category; a boolean
         /// node has exactly two states.
         /// </summary>
-        public static NativeErrorCode AddNodeOfKind(NativeRecord576* node, NativeNodeCategory category, NativeNodeSubtype subtype)
+        public static NativeErrorCode SetNodeSubtype(NativeRecord576* node, NativeNodeCategory category, NativeNodeSubtype subtype)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -1154,7 +1154,7 @@ namespace BayesNet.Interop
         /// the tables the node is in, its case data, its children's experience and fading tables
         /// and the slots of the models over it are permuted with them.
         /// </summary>
-        public static NativeErrorCode SetNodeStates(NativeRecord576* node, sbyte** states)
+        public static NativeErrorCode ReorderNodeStates(NativeRecord576* node, sbyte** states)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)

@@ -153,7 +153,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A node's own table lives as long as the node; other tables are the user's to delete.
         /// </summary>
-        public static NativeErrorCode GetMatrixStateOutcome(NativeBlock128* matrix)
+        public static NativeErrorCode DeleteTable(NativeBlock128* matrix)
         {
             TableObj table = Find<TableObj>(matrix);
             if (table == null)
@@ -213,7 +213,7 @@ namespace BayesNet.Interop
             return table.Data;
         }
 
-        public static void ClearMatrix(NativeBlock128* matrix)
+        public static void NotifyTableChanged(NativeBlock128* matrix)
         {
             TableObj table = Find<TableObj>(matrix);
             if (table != null)
@@ -249,7 +249,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The discrete nodes first, then the continuous ones.
         /// </summary>
-        public static void* GetMatrixNextRow(NativeBlock128* matrix)
+        public static void* GetTableNodes(NativeBlock128* matrix)
         {
             TableObj table = Find<TableObj>(matrix);
             if (table == null)
@@ -355,7 +355,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The nodes must be the table's own, in a new order; the data is permuted with them.
         /// </summary>
-        public static NativeErrorCode FindMatrixByNodes(NativeBlock128* matrix, NativeRecord576** nodes)
+        public static NativeErrorCode ReorderTableNodes(NativeBlock128* matrix, NativeRecord576** nodes)
         {
             TableObj table = Find<TableObj>(matrix);
             if (table == null)
@@ -402,7 +402,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetMatrixRowOutcome(NativeBlock128* table, ulong* indices, ulong index)
+        public static NativeErrorCode GetTableConfiguration(NativeBlock128* table, ulong* indices, ulong index)
         {
             TableObj t = Find<TableObj>(table);
             if (t == null)

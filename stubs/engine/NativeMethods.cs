@@ -3,7 +3,7 @@
 // stand-in takes its place so that the library's own code runs. Each engine object is a zeroed
 // block of its record type's size that keys one managed state object (EngineObjects.cs);
 // deleting the object frees the block. Every entry point sets the pending error code on failure
-// and clears it on success; CreateBlankHandle reads it.
+// and clears it on success; GetErrorCode reads it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -21,32 +21,32 @@ namespace BayesNet.Interop {
         public static unsafe void FreeHandle(void* handle) {
             NativeMethods.free(handle);
         }
-        public static unsafe void* AllocateHandle() {
-            return NativeMethods.AllocateHandle();
+        public static unsafe void* CreateDomain() {
+            return NativeMethods.CreateDomain();
         }
         /// <summary>
         /// The native token is cast straight to the managed enum, which relies on matching numeric
         /// values.
         /// </summary>
-        public static ErrorCode CreateBlankHandle() {
-            return ((ErrorCode)(NativeMethods.CreateBlankHandle()));
+        public static ErrorCode GetErrorCode() {
+            return ((ErrorCode)(NativeMethods.GetErrorCode()));
         }
         /// <summary>
         /// The returned native string is only converted here. This wrapper never frees it, unlike
         /// the label and description getters further down.
         /// </summary>
-        public static unsafe string GetHandleName(ErrorCode token) {
-            return NativeMethods.FromNativeString(NativeMethods.GetHandleName(((NativeErrorCode)(token))));
+        public static unsafe string GetErrorName(ErrorCode token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetErrorName(((NativeErrorCode)(token))));
         }
-        public static unsafe string GetHandleLabel(ErrorCode token) {
-            return NativeMethods.FromNativeString(NativeMethods.GetHandleLabel(((NativeErrorCode)(token))));
+        public static unsafe string GetErrorDescription(ErrorCode token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetErrorDescription(((NativeErrorCode)(token))));
         }
         /// <summary>
         /// Most ReturnCode results are native token values cast across. Their meaning is whatever
         /// the shared enum defines.
         /// </summary>
-        public static unsafe ReturnCode GetModelOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode DeleteDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.DeleteDomain(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* AllocateModel() {
             return NativeMethods.AllocateModel();
@@ -63,16 +63,16 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableHandle(void* table) {
             return NativeMethods.GetTableHandle(((NativeBlock2112*)(table)));
         }
-        public static unsafe ReturnCode GetNodeOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode DeleteNode(void* node) {
+            return ((ReturnCode)(NativeMethods.DeleteNode(((NativeRecord576*)(node)))));
         }
         /// <summary>
         /// The name string exists only while the engine call runs. It is freed before the result is
         /// cast back to the managed enum.
         /// </summary>
-        public static unsafe ReturnCode GetNodeOutcomeByName(void* node, string name) {
+        public static unsafe ReturnCode SetNodeName(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.GetNodeOutcomeByName(((NativeRecord576*)(node)), nativeName);
+            NativeErrorCode result = NativeMethods.SetNodeName(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -97,17 +97,17 @@ namespace BayesNet.Interop {
         public static unsafe NodeSubtype GetNodeSubtype(void* node) {
             return ((NodeSubtype)(NativeMethods.GetNodeSubtype(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode ConnectModelNodes(void* domain, void* other) {
-            return ((ReturnCode)(NativeMethods.ConnectModelNodes(((NativeRecord2112*)(domain)), other)));
+        public static unsafe ReturnCode SetDomainUserData(void* domain, void* other) {
+            return ((ReturnCode)(NativeMethods.SetDomainUserData(((NativeRecord2112*)(domain)), other)));
         }
-        public static unsafe ReturnCode ConnectGroupNodes(void* group, void* other) {
-            return ((ReturnCode)(NativeMethods.ConnectGroupNodes(((NativeRecord48A*)(group)), other)));
+        public static unsafe ReturnCode SetClassCollectionUserData(void* group, void* other) {
+            return ((ReturnCode)(NativeMethods.SetClassCollectionUserData(((NativeRecord48A*)(group)), other)));
         }
-        public static unsafe void* GetModelFirstChild(void* domain) {
-            return NativeMethods.GetModelFirstChild(((NativeRecord2112*)(domain)));
+        public static unsafe void* GetDomainUserData(void* domain) {
+            return NativeMethods.GetDomainUserData(((NativeRecord2112*)(domain)));
         }
-        public static unsafe void* GetGroupFirstChild(void* group) {
-            return NativeMethods.GetGroupFirstChild(((NativeRecord48A*)(group)));
+        public static unsafe void* GetClassCollectionUserData(void* group) {
+            return NativeMethods.GetClassCollectionUserData(((NativeRecord48A*)(group)));
         }
         public static unsafe void* GetTableFirstChild(void* table) {
             return NativeMethods.GetTableFirstChild(((NativeBlock2112*)(table)));
@@ -116,32 +116,32 @@ namespace BayesNet.Interop {
             return ((ReturnCode)(NativeMethods.FindTableChild(((NativeBlock2112*)(table)), other)));
         }
         /// <summary>
-        /// The Select*At methods pair with the Get*Count methods. Indexes are forwarded without a
-        /// range check, so callers should keep them between 0 and the count minus 1.
+        /// The Set*Key methods store the managed wrapper's registry key (index) on a native object,
+        /// and the Get*Key methods read it back (-1 when none is stored).
         /// </summary>
-        public static unsafe void SelectModelAt(void* dom, int index) {
-            NativeMethods.SelectModelAt(((NativeRecord2112*)(dom)), index);
+        public static unsafe void SetDomainKey(void* dom, int index) {
+            NativeMethods.SetDomainKey(((NativeRecord2112*)(dom)), index);
         }
-        public static unsafe int GetModelCount(void* dom) {
-            return NativeMethods.GetModelCount(((NativeRecord2112*)(dom)));
+        public static unsafe int GetDomainKey(void* dom) {
+            return NativeMethods.GetDomainKey(((NativeRecord2112*)(dom)));
         }
-        public static unsafe void SelectGroupAt(void* group, int index) {
-            NativeMethods.SelectGroupAt(((NativeRecord48A*)(group)), index);
+        public static unsafe void SetClassCollectionKey(void* group, int index) {
+            NativeMethods.SetClassCollectionKey(((NativeRecord48A*)(group)), index);
         }
-        public static unsafe int GetGroupCount(void* group) {
-            return NativeMethods.GetGroupCount(((NativeRecord48A*)(group)));
+        public static unsafe int GetClassCollectionKey(void* group) {
+            return NativeMethods.GetClassCollectionKey(((NativeRecord48A*)(group)));
         }
-        public static unsafe void SelectNodeStateAt(void* node, int index) {
-            NativeMethods.SelectNodeStateAt(((NativeRecord576*)(node)), index);
+        public static unsafe void SetNodeKey(void* node, int index) {
+            NativeMethods.SetNodeKey(((NativeRecord576*)(node)), index);
         }
-        public static unsafe int GetNodeStateCount(void* node) {
-            return NativeMethods.GetNodeStateCount(((NativeRecord576*)(node)));
+        public static unsafe int GetNodeKey(void* node) {
+            return NativeMethods.GetNodeKey(((NativeRecord576*)(node)));
         }
         public static unsafe void* GetTableIntersection(void* table, void* other) {
             return NativeMethods.GetTableIntersection(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
         }
-        public static unsafe ReturnCode AddParentNode(void* child, void* parent) {
-            return ((ReturnCode)(NativeMethods.AddParentNode(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
+        public static unsafe ReturnCode AddNodeParent(void* child, void* parent) {
+            return ((ReturnCode)(NativeMethods.AddNodeParent(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
         }
         public static unsafe ReturnCode GetNodeParents(void* node) {
             return ((ReturnCode)(NativeMethods.GetNodeParents(((NativeRecord576*)(node)))));
@@ -149,8 +149,8 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetNodeChildrenOutcome(void* node) {
             return ((ReturnCode)(NativeMethods.GetNodeChildrenOutcome(((NativeRecord576*)(node)))));
         }
-        public static unsafe void* GetNodeNextSibling(void* node) {
-            return NativeMethods.GetNodeNextSibling(((NativeRecord576*)(node)));
+        public static unsafe void* CloneNode(void* node) {
+            return NativeMethods.CloneNode(((NativeRecord576*)(node)));
         }
         public static unsafe int GetNodeParentCount(void* node) {
             return NativeMethods.GetNodeParentCount(((NativeRecord576*)(node)));
@@ -170,8 +170,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetAnnotationNext(void* attribute) {
             return NativeMethods.GetAnnotationNext(((NativeRecord24D*)(attribute)));
         }
-        public static unsafe void* GetNodeDefinition(void* node) {
-            return NativeMethods.GetNodeDefinition(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeFirstAttribute(void* node) {
+            return NativeMethods.GetNodeFirstAttribute(((NativeRecord576*)(node)));
         }
         /// <summary>
         /// The key is converted for the lookup and freed as soon as the call returns. The returned
@@ -197,11 +197,11 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeKey);
             return NativeMethods.FromNativeString(value);
         }
-        public static unsafe void* GetNodeAttributeHandle(void* node) {
-            return NativeMethods.GetNodeAttributeHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeChildList(void* node) {
+            return NativeMethods.GetNodeChildList(((NativeRecord576*)(node)));
         }
-        public static unsafe EdgeConstraint CompareNodes(void* node_a, void* node_b) {
-            return ((EdgeConstraint)(NativeMethods.CompareNodes(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
+        public static unsafe EdgeConstraint GetNodeEdgeConstraint(void* node_a, void* node_b) {
+            return ((EdgeConstraint)(NativeMethods.GetNodeEdgeConstraint(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
         }
         public static unsafe void* GetNodeLinkHandle(void* node) {
             return NativeMethods.GetNodeLinkHandle(((NativeRecord576*)(node)));
@@ -212,14 +212,14 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeBeliefHandle(void* node) {
             return NativeMethods.GetNodeBeliefHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe void SelectSampleAt(void* dom, int index) {
-            NativeMethods.SelectSampleAt(((NativeRecord232*)(dom)), index);
+        public static unsafe void SetJunctionTreeKey(void* dom, int index) {
+            NativeMethods.SetJunctionTreeKey(((NativeRecord232*)(dom)), index);
         }
-        public static unsafe int GetSampleCount(void* dom) {
-            return NativeMethods.GetSampleCount(((NativeRecord232*)(dom)));
+        public static unsafe int GetJunctionTreeKey(void* dom) {
+            return NativeMethods.GetJunctionTreeKey(((NativeRecord232*)(dom)));
         }
-        public static unsafe void* GetNodeTableHandle(void* node) {
-            return NativeMethods.GetNodeTableHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeJunctionTree(void* node) {
+            return NativeMethods.GetNodeJunctionTree(((NativeRecord576*)(node)));
         }
         public static unsafe string GetNodeDescription(void* node) {
             return NativeMethods.FromNativeString(NativeMethods.GetNodeDescription(((NativeRecord576*)(node))));
@@ -227,18 +227,18 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeMetadataHandle(void* node) {
             return NativeMethods.GetNodeMetadataHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetNodeEvidenceHandle(void* node) {
-            return NativeMethods.GetNodeEvidenceHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeParentList(void* node) {
+            return NativeMethods.GetNodeParentList(((NativeRecord576*)(node)));
         }
         /// <summary>
         /// first and second are output slots written by the engine. Both must point to writable int
         /// storage.
         /// </summary>
-        public static unsafe ReturnCode GetNodeIndexPair(void* node, int* first, int* second) {
-            return ((ReturnCode)(NativeMethods.GetNodeIndexPair(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode GetNodePosition(void* node, int* first, int* second) {
+            return ((ReturnCode)(NativeMethods.GetNodePosition(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe ReturnCode FindNodeByIndexPair(void* node, int first, int second) {
-            return ((ReturnCode)(NativeMethods.FindNodeByIndexPair(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode SetNodePosition(void* node, int first, int second) {
+            return ((ReturnCode)(NativeMethods.SetNodePosition(((NativeRecord576*)(node)), first, second)));
         }
         public static unsafe void* GetNodeValueHandle(void* node) {
             return NativeMethods.GetNodeValueHandle(((NativeRecord576*)(node)));
@@ -255,17 +255,17 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetNodeChildOutcome(void* node) {
             return ((ReturnCode)(NativeMethods.GetNodeChildOutcome(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode SetNodeDependency(void* node, void* other) {
-            return ((ReturnCode)(NativeMethods.SetNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode RemoveNodeParent(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.RemoveNodeParent(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
-        public static unsafe ReturnCode AddNodeDependency(void* node, void* other) {
-            return ((ReturnCode)(NativeMethods.AddNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode ReverseNodeEdge(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.ReverseNodeEdge(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
         /// <summary>
         /// A null value is passed to the engine as a null pointer instead of being converted, so
         /// callers can omit it. The name is always converted.
         /// </summary>
-        public static unsafe ReturnCode LookupNodeStateByName(void* node, string name, string value) {
+        public static unsafe ReturnCode SetNodeAttribute(void* node, string name, string value) {
             sbyte* nativeValue;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             if ((value == null)) {
@@ -274,7 +274,7 @@ namespace BayesNet.Interop {
             else {
                 nativeValue = NativeMethods.ToNativeString(value);
             }
-            NativeErrorCode result = NativeMethods.LookupNodeStateByName(((NativeRecord576*)(node)), nativeName, nativeValue);
+            NativeErrorCode result = NativeMethods.SetNodeAttribute(((NativeRecord576*)(node)), nativeName, nativeValue);
             // The value is released only when it was converted. This test must stay in step with
             // the null check above, so that a null pointer is never freed and a converted string
             // always is.
@@ -286,20 +286,20 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode AddNodeRelation(void* node, void* other, EdgeConstraint level) {
-            return ((ReturnCode)(NativeMethods.AddNodeRelation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeEdgeConstraint)(level)))));
+        public static unsafe ReturnCode SetNodeEdgeConstraint(void* node, void* other, EdgeConstraint level) {
+            return ((ReturnCode)(NativeMethods.SetNodeEdgeConstraint(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeEdgeConstraint)(level)))));
         }
         /// <summary>
         /// The name is freed right after the lookup, so the engine must not keep the pointer.
         /// </summary>
-        public static unsafe ReturnCode FindNodeByName(void* node, string name) {
+        public static unsafe ReturnCode SetNodeLabel(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindNodeByName(((NativeRecord576*)(node)), nativeName);
+            NativeErrorCode result = NativeMethods.SetNodeLabel(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode ConnectNodesWithin(void* node, void* first, void* second) {
-            return ((ReturnCode)(NativeMethods.ConnectNodesWithin(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode SwitchNodeParent(void* node, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.SwitchNodeParent(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
         public static unsafe int GetStateIndex(void* node, ulong index) {
             return NativeMethods.GetStateIndex(((NativeRecord576*)(node)), index);
@@ -322,11 +322,11 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeTotalScore(void* node) {
             return NativeMethods.GetNodeTotalScore(((NativeRecord576*)(node)));
         }
-        public static unsafe void SelectMatrixRowAt(void* table, int index) {
-            NativeMethods.SelectMatrixRowAt(((NativeBlock128*)(table)), index);
+        public static unsafe void SetTableKey(void* table, int index) {
+            NativeMethods.SetTableKey(((NativeBlock128*)(table)), index);
         }
-        public static unsafe int GetMatrixRowCount(void* table) {
-            return NativeMethods.GetMatrixRowCount(((NativeBlock128*)(table)));
+        public static unsafe int GetTableKey(void* table) {
+            return NativeMethods.GetTableKey(((NativeBlock128*)(table)));
         }
         public static unsafe void* GetTableHeaderHandle(void* node) {
             return NativeMethods.GetTableHeaderHandle(((NativeRecord576*)(node)));
@@ -337,8 +337,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeDistance(void* node, void* other) {
             return NativeMethods.GetNodeDistance(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
         }
-        public static unsafe long GetNodeSize(void* node) {
-            return NativeMethods.GetNodeSize(((NativeRecord576*)(node)));
+        public static unsafe long GetNodeNumberOfStates(void* node) {
+            return NativeMethods.GetNodeNumberOfStates(((NativeRecord576*)(node)));
         }
         public static unsafe double GetNodeValueScore(void* node, ulong index) {
             return NativeMethods.GetNodeValueScore(((NativeRecord576*)(node)), index);
@@ -349,9 +349,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The converted name is freed before returning the engine's numeric result.
         /// </summary>
-        public static unsafe long GetNodeIdByName(void* node, string name) {
+        public static unsafe long GetNodeStateIndex(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            long result = NativeMethods.GetNodeIdByName(((NativeRecord576*)(node)), nativeName);
+            long result = NativeMethods.GetNodeStateIndex(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return result;
         }
@@ -376,16 +376,16 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SetNodeOutcomeRange(void* node, ulong first, ulong second) {
             return ((ReturnCode)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe ReturnCode GetNodeOutcomeAt(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode SetNodeNumberOfStates(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeNumberOfStates(((NativeRecord576*)(node)), index)));
         }
         /// <summary>
         /// The index is passed through unchanged. Only the name string needs converting and
         /// freeing.
         /// </summary>
-        public static unsafe ReturnCode FindNodeOutcomeByName(void* node, ulong index, string name) {
+        public static unsafe ReturnCode SetNodeStateLabel(void* node, ulong index, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindNodeOutcomeByName(((NativeRecord576*)(node)), index, nativeName);
+            NativeErrorCode result = NativeMethods.SetNodeStateLabel(((NativeRecord576*)(node)), index, nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -410,8 +410,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetNodeStateForScore(void* node, double value) {
             return NativeMethods.GetNodeStateForScore(((NativeRecord576*)(node)), value);
         }
-        public static unsafe ReturnCode SetNodeStateScore(void* node, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeStateScore(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeStateNumericValue(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeStateNumericValue(((NativeRecord576*)(node)), index, value)));
         }
         public static unsafe ReturnCode SetNodeScore(void* node, double value) {
             return ((ReturnCode)(NativeMethods.SetNodeScore(((NativeRecord576*)(node)), value)));
@@ -525,11 +525,11 @@ namespace BayesNet.Interop {
         /// <summary>
         /// Both pointers receive values from the engine and must point to writable ulong storage.
         /// </summary>
-        public static unsafe ReturnCode GetModelCoordinates(void* domain, ulong* first, ulong* second) {
-            return ((ReturnCode)(NativeMethods.GetModelCoordinates(((NativeRecord2112*)(domain)), first, second)));
+        public static unsafe ReturnCode GetDomainNodeSize(void* domain, ulong* first, ulong* second) {
+            return ((ReturnCode)(NativeMethods.GetDomainNodeSize(((NativeRecord2112*)(domain)), first, second)));
         }
-        public static unsafe ReturnCode CreateModelGrid(void* domain, ulong width, ulong height) {
-            return ((ReturnCode)(NativeMethods.CreateModelGrid(((NativeRecord2112*)(domain)), width, height)));
+        public static unsafe ReturnCode SetDomainNodeSize(void* domain, ulong width, ulong height) {
+            return ((ReturnCode)(NativeMethods.SetDomainNodeSize(((NativeRecord2112*)(domain)), width, height)));
         }
         /// <summary>
         /// Returns double.MaxValue directly, with no native call involved.
@@ -538,10 +538,10 @@ namespace BayesNet.Interop {
             return double.MaxValue;
         }
         /// <summary>
-        /// Treats a null value the same way LookupNodeStateByName does. A null string becomes a
+        /// Treats a null value the same way SetNodeAttribute does. A null string becomes a
         /// null native pointer and is skipped when freeing.
         /// </summary>
-        public static unsafe ReturnCode LookupModelProperty(void* domain, string name, string value) {
+        public static unsafe ReturnCode SetDomainAttribute(void* domain, string name, string value) {
             sbyte* nativeValue;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             if ((value == null)) {
@@ -550,7 +550,7 @@ namespace BayesNet.Interop {
             else {
                 nativeValue = NativeMethods.ToNativeString(value);
             }
-            NativeErrorCode result = NativeMethods.LookupModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+            NativeErrorCode result = NativeMethods.SetDomainAttribute(((NativeRecord2112*)(domain)), nativeName, nativeValue);
             // This mirrors the conversion condition above. Changing one without the other would
             // leak a string or free a null pointer.
             if ((value != null)) {
@@ -593,35 +593,35 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetModelFollowingOutcome(void* domain) {
             return ((ReturnCode)(NativeMethods.GetModelFollowingOutcome(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe double SetModelScore(void* domain, double value) {
-            return NativeMethods.SetModelScore(((NativeRecord2112*)(domain)), value);
+        public static unsafe double ApproximateDomain(void* domain, double value) {
+            return NativeMethods.ApproximateDomain(((NativeRecord2112*)(domain)), value);
         }
         public static unsafe int GetModelNodeCount(void* domain) {
             return NativeMethods.GetModelNodeCount(((NativeRecord2112*)(domain)));
         }
-        public static unsafe void* GetModelTableHandle(void* domain) {
-            return NativeMethods.GetModelTableHandle(((NativeRecord2112*)(domain)));
+        public static unsafe void* CloneDomain(void* domain) {
+            return NativeMethods.CloneDomain(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelCurrentOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelCurrentOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode CompileDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.CompileDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode ApplyModelPolicy(void* domain, TriangulationKind flag) {
-            return ((ReturnCode)(NativeMethods.ApplyModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
+        public static unsafe ReturnCode TriangulateDomain(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.TriangulateDomain(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
         /// <summary>
         /// The handle list is converted to a native node-pointer array that lives only for this
         /// call.
         /// </summary>
-        public static unsafe ReturnCode FindModelByNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode TriangulateDomainWithOrder(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.FindModelByNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.TriangulateDomainWithOrder(((NativeRecord2112*)(domain)), nativeNodes);
             // The array is released with free once the engine returns. It is not kept beyond the
             // call.
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
-        public static unsafe double GetModelRatio(void* domain) {
-            return NativeMethods.GetModelRatio(((NativeRecord2112*)(domain)));
+        public static unsafe double CompressDomain(void* domain) {
+            return NativeMethods.CompressDomain(((NativeRecord2112*)(domain)));
         }
         public static unsafe ReturnCode GetModelCaseOutcome(void* domain, ulong case_index) {
             return ((ReturnCode)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
@@ -700,8 +700,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelStamp(void* domain) {
             return NativeMethods.GetModelStamp(((NativeRecord2112*)(domain)));
         }
-        public static unsafe void* GetModelFirstNodeHandle(void* domain) {
-            return NativeMethods.GetModelFirstNodeHandle(((NativeRecord2112*)(domain)));
+        public static unsafe void* GetDomainFirstJunctionTree(void* domain) {
+            return NativeMethods.GetDomainFirstJunctionTree(((NativeRecord2112*)(domain)));
         }
         public static unsafe void* GetSampleHandle(void* sample) {
             return NativeMethods.GetSampleHandle(((NativeRecord232*)(sample)));
@@ -749,11 +749,11 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetModelFollowingOutcomeItem(void* domain) {
             return ((ReturnCode)(NativeMethods.GetModelFollowingOutcomeItem(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetModelOrder(void* domain) {
-            return NativeMethods.GetModelOrder(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainCompiled(void* domain) {
+            return NativeMethods.IsDomainCompiled(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelChildCount(void* domain) {
-            return NativeMethods.GetModelChildCount(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainCompressed(void* domain) {
+            return NativeMethods.IsDomainCompressed(((NativeRecord2112*)(domain)));
         }
         public static unsafe ReturnCode GetModelEvidenceOutcome(void* domain) {
             return ((ReturnCode)(NativeMethods.GetModelEvidenceOutcome(((NativeRecord2112*)(domain)))));
@@ -879,8 +879,8 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetModelNodeAt(void* domain, ulong index) {
             return ((ReturnCode)(NativeMethods.GetModelNodeAt(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelNodeOutcome(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeOutcome(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainMaxNumberOfSeparators(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainMaxNumberOfSeparators(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe ReturnCode GetModelNodeHandle(void* domain, ulong index) {
             return ((ReturnCode)(NativeMethods.GetModelNodeHandle(((NativeRecord2112*)(domain)), index)));
@@ -894,8 +894,8 @@ namespace BayesNet.Interop {
         public static unsafe int GetModelEdgeCount(void* domain) {
             return NativeMethods.GetModelEdgeCount(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelEdgeOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelEdgeOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode UncompileDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.UncompileDomain(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int GetSampleSize(void* sample) {
             return NativeMethods.GetSampleSize(((NativeRecord232*)(sample)));
@@ -912,11 +912,11 @@ namespace BayesNet.Interop {
         public static unsafe int GetSampleDimension(void* sample) {
             return NativeMethods.GetSampleDimension(((NativeRecord232*)(sample)));
         }
-        public static unsafe void SelectCliqueAt(void* clique, int index) {
-            NativeMethods.SelectCliqueAt(((NativeBlock120*)(clique)), index);
+        public static unsafe void SetCliqueKey(void* clique, int index) {
+            NativeMethods.SetCliqueKey(((NativeBlock120*)(clique)), index);
         }
-        public static unsafe int GetCliqueCount(void* clique) {
-            return NativeMethods.GetCliqueCount(((NativeBlock120*)(clique)));
+        public static unsafe int GetCliqueKey(void* clique) {
+            return NativeMethods.GetCliqueKey(((NativeBlock120*)(clique)));
         }
         public static unsafe void* GetCliqueHandle(void* clique) {
             return NativeMethods.GetCliqueHandle(((NativeBlock120*)(clique)));
@@ -933,8 +933,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetSampleScore(void* sample) {
             return NativeMethods.GetSampleScore(((NativeRecord232*)(sample)));
         }
-        public static unsafe void* GetSampleNextHandle(void* sample) {
-            return NativeMethods.GetSampleNextHandle(((NativeRecord232*)(sample)));
+        public static unsafe void* GetJunctionTreeRoot(void* sample) {
+            return NativeMethods.GetJunctionTreeRoot(((NativeRecord232*)(sample)));
         }
         public static unsafe int GetSampleIndex(void* sample) {
             return NativeMethods.GetSampleIndex(((NativeRecord232*)(sample)));
@@ -958,8 +958,8 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeFirst);
             return ((void*)(domain));
         }
-        public static unsafe ReturnCode GetMatrixStateOutcome(void* matrix) {
-            return ((ReturnCode)(NativeMethods.GetMatrixStateOutcome(((NativeBlock128*)(matrix)))));
+        public static unsafe ReturnCode DeleteTable(void* matrix) {
+            return ((ReturnCode)(NativeMethods.DeleteTable(((NativeBlock128*)(matrix)))));
         }
         public static unsafe double GetMatrixEntryScore(void* matrix, ulong index, void* first, void* second) {
             return NativeMethods.GetMatrixEntryScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(first)), ((NativeRecord576*)(second)));
@@ -970,8 +970,8 @@ namespace BayesNet.Interop {
         public static unsafe double* GetMatrixValues(void* matrix) {
             return NativeMethods.GetMatrixValues(((NativeBlock128*)(matrix)));
         }
-        public static unsafe void ClearMatrix(void* matrix) {
-            NativeMethods.ClearMatrix(((NativeBlock128*)(matrix)));
+        public static unsafe void NotifyTableChanged(void* matrix) {
+            NativeMethods.NotifyTableChanged(((NativeBlock128*)(matrix)));
         }
         public static unsafe ulong GetMatrixSize(void* matrix) {
             return NativeMethods.GetMatrixSize(((NativeBlock128*)(matrix)));
@@ -979,8 +979,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetMatrixCellValue(void* matrix, ulong index, void* node) {
             return NativeMethods.GetMatrixCellValue(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetMatrixNextRow(void* matrix) {
-            return NativeMethods.GetMatrixNextRow(((NativeBlock128*)(matrix)));
+        public static unsafe void* GetTableNodes(void* matrix) {
+            return NativeMethods.GetTableNodes(((NativeBlock128*)(matrix)));
         }
         public static unsafe double GetMatrixCellScore(void* matrix, ulong index, void* node) {
             return NativeMethods.GetMatrixCellScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(node)));
@@ -994,17 +994,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node list is converted to a native array only for the duration of the lookup.
         /// </summary>
-        public static unsafe ReturnCode FindMatrixByNodes(void* matrix, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode ReorderTableNodes(void* matrix, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.FindMatrixByNodes(((NativeBlock128*)(matrix)), nativeNodes);
+            NativeErrorCode result = NativeMethods.ReorderTableNodes(((NativeBlock128*)(matrix)), nativeNodes);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
-        public static unsafe void SelectClusterAt(void* cluster, int index) {
-            NativeMethods.SelectClusterAt(((NativeRecord64*)(cluster)), index);
+        public static unsafe void SetModelKey(void* cluster, int index) {
+            NativeMethods.SetModelKey(((NativeRecord64*)(cluster)), index);
         }
-        public static unsafe int GetClusterCount(void* cluster) {
-            return NativeMethods.GetClusterCount(((NativeRecord64*)(cluster)));
+        public static unsafe int GetModelKey(void* cluster) {
+            return NativeMethods.GetModelKey(((NativeRecord64*)(cluster)));
         }
         /// <summary>
         /// The first argument is cast to a node record, not a cluster. The node array is freed
@@ -1163,14 +1163,14 @@ namespace BayesNet.Interop {
         /// <summary>
         /// indices is forwarded as a raw pointer. Its length is not checked here.
         /// </summary>
-        public static unsafe ReturnCode GetMatrixRowOutcome(void* table, ulong* indices, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetMatrixRowOutcome(((NativeBlock128*)(table)), indices, index)));
+        public static unsafe ReturnCode GetTableConfiguration(void* table, ulong* indices, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetTableConfiguration(((NativeBlock128*)(table)), indices, index)));
         }
         public static unsafe ulong GetMatrixRowIndex(void* matrix, ulong* indices) {
             return NativeMethods.GetMatrixRowIndex(((NativeBlock128*)(matrix)), indices);
         }
-        public static unsafe int GetModelLevel(void* domain) {
-            return NativeMethods.GetModelLevel(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainTriangulated(void* domain) {
+            return NativeMethods.IsDomainTriangulated(((NativeRecord2112*)(domain)));
         }
         public static unsafe int GetModelDepth(void* domain) {
             return NativeMethods.GetModelDepth(((NativeRecord2112*)(domain)));
@@ -1248,8 +1248,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeCost(void* node) {
             return NativeMethods.GetNodeCost(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode AddNodeOfKind(void* node, NodeCategory category, NodeSubtype subtype) {
-            return ((ReturnCode)(NativeMethods.AddNodeOfKind(((NativeRecord576*)(node)), ((NativeNodeCategory)(category)), ((NativeNodeSubtype)(subtype)))));
+        public static unsafe ReturnCode SetNodeSubtype(void* node, NodeCategory category, NodeSubtype subtype) {
+            return ((ReturnCode)(NativeMethods.SetNodeSubtype(((NativeRecord576*)(node)), ((NativeNodeCategory)(category)), ((NativeNodeSubtype)(subtype)))));
         }
         public static unsafe void* GetNodeNextHandle(void* node) {
             return NativeMethods.GetNodeNextHandle(((NativeRecord576*)(node)));
@@ -1257,14 +1257,14 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node array is created for the reduction and freed as soon as it returns.
         /// </summary>
-        public static unsafe ReturnCode ReduceModelToNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode SetDomainInitialTriangulation(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.ReduceModelToNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.SetDomainInitialTriangulation(((NativeRecord2112*)(domain)), nativeNodes);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelOutcomeAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelOutcomeAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainMaxSeparatorSize(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainMaxSeparatorSize(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe long GetModelCompactCount(void* domain) {
             return NativeMethods.GetModelCompactCount(((NativeRecord2112*)(domain)));
@@ -1287,9 +1287,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The state names are converted into a native string array for the duration of the call.
         /// </summary>
-        public static unsafe ReturnCode SetNodeStates(void* node, string[] states) {
+        public static unsafe ReturnCode ReorderNodeStates(void* node, string[] states) {
             sbyte** nativeStates = NativeMethods.ToNativeStringArray(states);
-            NativeErrorCode result = NativeMethods.SetNodeStates(((NativeRecord576*)(node)), nativeStates);
+            NativeErrorCode result = NativeMethods.ReorderNodeStates(((NativeRecord576*)(node)), nativeStates);
             // The array is freed only when conversion produced one. A null array pointer is still
             // forwarded to the engine unchanged.
             if ((nativeStates != null)) {
@@ -1379,8 +1379,8 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetDataSetOutcome(void* data_set) {
             return ((ReturnCode)(NativeMethods.GetDataSetOutcome(((NativeBlock80*)(data_set)))));
         }
-        public static unsafe void SelectDataSetAt(void* ds, int index) {
-            NativeMethods.SelectDataSetAt(((NativeBlock80*)(ds)), index);
+        public static unsafe void SetDataSetKey(void* ds, int index) {
+            NativeMethods.SetDataSetKey(((NativeBlock80*)(ds)), index);
         }
         public static unsafe int GetDataSetCount(void* ds) {
             return NativeMethods.GetDataSetCount(((NativeBlock80*)(ds)));
