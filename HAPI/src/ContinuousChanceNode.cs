@@ -94,7 +94,7 @@ namespace HAPI
 		{
 			// The native status code goes to ThrowException, so a failed entry surfaces as an
 			// exception rather than a return value.
-			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeScore(GetNativeHandle(), value));
+			ExceptionIxsazo.ThrowException(NativeBridge.EnterNodeValue(GetNativeHandle(), value));
 		}
 		/// <summary>
 		/// Clear the entered value for a case.
@@ -109,7 +109,7 @@ namespace HAPI
 		/// </summary>
 		public new unsafe void RetractFindings()
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetNodeNextOutcome(GetNativeHandle()));
+			ExceptionIxsazo.ThrowException(NativeBridge.RetractNodeFindings(GetNativeHandle()));
 		}
 		/// <summary>
 		/// Return the alpha value for index <paramref name="i"/>.
@@ -119,7 +119,7 @@ namespace HAPI
 		/// <seealso cref="SetAlpha(double,long)" />
 		public unsafe double GetAlpha(long i)
 		{
-			double result = NativeBridge.GetNodeStateProbability(GetNativeHandle(), IntegerConverter.prune(i));
+			double result = NativeBridge.GetNodeAlpha(GetNativeHandle(), IntegerConverter.prune(i));
 			// The native call returns the value directly, so a result below zero is the only
 			// failure signal checked here.
 			ExceptionIxsazo.ThrowIfUnderZero(result);
@@ -140,7 +140,7 @@ namespace HAPI
 			ExceptionIxsazo.ThrowArgumentNotAlive(!parent.IsAlive());
 			// The parent's handle is passed with this node's, so the value belongs to this
 			// particular parent and index pair.
-			double result = NativeBridge.GetNodeMutualInformation(GetNativeHandle(), parent.GetNativeHandle(), IntegerConverter.prune(i));
+			double result = NativeBridge.GetNodeBeta(GetNativeHandle(), parent.GetNativeHandle(), IntegerConverter.prune(i));
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -174,7 +174,7 @@ namespace HAPI
 		/// <returns>The entered value.</returns>
 		public unsafe double GetEnteredValue()
 		{
-			double result = NativeBridge.GetNodeMeanValue(GetNativeHandle());
+			double result = NativeBridge.GetNodeEnteredValue(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -186,7 +186,7 @@ namespace HAPI
 		/// <seealso cref="SetGamma" />
 		public unsafe double GetGamma(long i)
 		{
-			double result = NativeBridge.GetNodeConditionalProbability(GetNativeHandle(), IntegerConverter.prune(i));
+			double result = NativeBridge.GetNodeGamma(GetNativeHandle(), IntegerConverter.prune(i));
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -197,7 +197,7 @@ namespace HAPI
 		/// <seealso cref="GetVariance" />
 		public unsafe double GetMean()
 		{
-			double result = NativeBridge.GetNodeTotalProbability(GetNativeHandle());
+			double result = NativeBridge.GetNodeMean(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -207,7 +207,7 @@ namespace HAPI
 		/// <returns>The propagated value.</returns>
 		public unsafe double GetPropagatedValue()
 		{
-			double result = NativeBridge.GetNodeMedianValue(GetNativeHandle());
+			double result = NativeBridge.GetNodePropagatedValue(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -217,7 +217,7 @@ namespace HAPI
 		/// <returns>The sampled value.</returns>
 		public unsafe double GetSampledValue()
 		{
-			double result = NativeBridge.GetNodeVarianceValue(GetNativeHandle());
+			double result = NativeBridge.GetNodeSampledValue(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -228,7 +228,7 @@ namespace HAPI
 		/// <seealso cref="GetMean" />
 		public unsafe double GetVariance()
 		{
-			double result = NativeBridge.GetNodeDeviation(GetNativeHandle());
+			double result = NativeBridge.GetNodeVariance(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -267,7 +267,7 @@ namespace HAPI
 		{
 			// The value comes before the index in this native call, which is the reverse of
 			// SetCaseValue.
-			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeProbabilityAt(GetNativeHandle(), alpha, IntegerConverter.prune(i)));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeAlpha(GetNativeHandle(), alpha, IntegerConverter.prune(i)));
 		}
 		/// <summary>
 		/// Set the beta value for index <paramref name="i"/> given a parent.
@@ -281,7 +281,7 @@ namespace HAPI
 		{
 			// The parent's native handle is taken directly here, so a dead parent makes
 			// GetNativeHandle raise.
-			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeConditionalProbability(GetNativeHandle(), beta, parent.GetNativeHandle(), IntegerConverter.prune(i)));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeBeta(GetNativeHandle(), beta, parent.GetNativeHandle(), IntegerConverter.prune(i)));
 		}
 		/// <summary>
 		/// Set the entered value for a case.
@@ -303,7 +303,7 @@ namespace HAPI
 		/// <seealso cref="ExceptionIxsazo" />
 		public unsafe void SetGamma(double gamma, long i)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeScoreAt(GetNativeHandle(), gamma, IntegerConverter.prune(i)));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeGamma(GetNativeHandle(), gamma, IntegerConverter.prune(i)));
 		}
 
 		#endregion Methods

@@ -61,7 +61,7 @@ namespace HAPI {
 		}
 
 		public unsafe void ComputeSensitivityData (long state) {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeValueOutcome (GetNativeHandle (), IntegerConverter.prune (state)));
+			ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeSensitivityData (GetNativeHandle (), IntegerConverter.prune (state)));
 		}
 
 		/// <summary>
@@ -72,7 +72,7 @@ namespace HAPI {
 		public unsafe double[] GetSensitivityConstants (long input) {
 			double[] constants = new double[4];
 			fixed (double* c = constants) {
-				ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeStatistics (GetNativeHandle (), IntegerConverter.prune (input), c, c + 1, c + 2, c + 3));
+				ExceptionIxsazo.ThrowException (NativeBridge.GetNodeSensitivityConstants (GetNativeHandle (), IntegerConverter.prune (input), c, c + 1, c + 2, c + 3));
 			}
 			return constants;
 		}
@@ -80,7 +80,7 @@ namespace HAPI {
 		public unsafe double[] GetSensitivityConstantsByOutput (long input, long output) {
 			double[] constants = new double[4];
 			fixed (double* c = constants) {
-				ExceptionIxsazo.ThrowException (NativeBridge.QueryNodeStatistics (GetNativeHandle (), IntegerConverter.prune (input), IntegerConverter.prune (output), c, c + 1, c + 2, c + 3));
+				ExceptionIxsazo.ThrowException (NativeBridge.GetNodeSensitivityConstantsByOutput (GetNativeHandle (), IntegerConverter.prune (input), IntegerConverter.prune (output), c, c + 1, c + 2, c + 3));
 			}
 			return constants;
 		}

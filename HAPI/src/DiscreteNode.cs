@@ -41,7 +41,7 @@ namespace HAPI {
 		public unsafe void EnterFinding (long state, double finding) {
 			// The state index is narrowed by IntegerConverter.prune before it reaches the native
 			// API.
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeStateWeight (GetNativeHandle (), IntegerConverter.prune (state), finding));
+			ExceptionIxsazo.ThrowException (NativeBridge.EnterNodeFinding (GetNativeHandle (), IntegerConverter.prune (state), finding));
 		}
 		
 		// GetEnteredFinding
@@ -73,7 +73,7 @@ namespace HAPI {
 		// GetSampledState
 		// =====================================================================
 		public unsafe long GetSampledState () {
-			long s = NativeBridge.GetNodeOrderKey (GetNativeHandle ());
+			long s = NativeBridge.GetNodeSampledState (GetNativeHandle ());
 			ExceptionIxsazo.ThrowIfUnderZero(s);
 			return IntegerConverter.prune ((ulong) s);
 		}
@@ -99,13 +99,13 @@ namespace HAPI {
 		// RetractFindings
 		// =====================================================================
 		public unsafe void RetractFindings () {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeNextOutcome (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.RetractNodeFindings (GetNativeHandle ()));
 		}
 		
 		// SelectState
 		// =====================================================================
 		public unsafe void SelectState (long state) {
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeOutcomeAt (GetNativeHandle (), IntegerConverter.prune (state)));
+			ExceptionIxsazo.ThrowException (NativeBridge.SelectNodeState (GetNativeHandle (), IntegerConverter.prune (state)));
 		}
 		
 		// SetNumberOfStates
@@ -131,7 +131,7 @@ namespace HAPI {
 		/// not alive.
 		/// </exception>
 		public unsafe double GetBelief(long state) {
-			double belief = NativeBridge.GetNodeStateValue(GetNativeHandle(), IntegerConverter.prune(state));
+			double belief = NativeBridge.GetNodeBelief(GetNativeHandle(), IntegerConverter.prune(state));
 			ExceptionIxsazo.ThrowIfUnderZero(belief);
 			return belief;
 		}
@@ -139,7 +139,7 @@ namespace HAPI {
 		// GetExpectedUtility
 		// =====================================================================
 		public unsafe double GetExpectedUtility (long state) {
-			double result = NativeBridge.GetNodeOutcomeScore (GetNativeHandle (), IntegerConverter.prune (state));
+			double result = NativeBridge.GetNodeExpectedUtility (GetNativeHandle (), IntegerConverter.prune (state));
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -151,7 +151,7 @@ namespace HAPI {
 		/// in bits.</remarks>
 		/// <seealso>GetMutualInformation (Node)</seealso>
 		public unsafe double GetEntropy() {
-			double result = NativeBridge.GetNodeTotalScore(GetNativeHandle());
+			double result = NativeBridge.GetNodeEntropy(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -167,7 +167,7 @@ namespace HAPI {
 		public unsafe double GetMutualInformation(DiscreteNode node) {
 			ExceptionIxsazo.ThrowArgumentIsNull(node);
 			ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-			double result = NativeBridge.GetNodeDistance(GetNativeHandle(), node.GetNativeHandle());
+			double result = NativeBridge.GetNodesMutualInformation(GetNativeHandle(), node.GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -192,13 +192,13 @@ namespace HAPI {
 #pragma warning disable 1591
 		public unsafe void ComputeExplanationData (long x, DiscreteNode Y, long y, long maxSubsetSize) {
 			ExceptionIxsazo.ThrowArgumentIsNull (Y);
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodePairOutcome (GetNativeHandle (), IntegerConverter.prune (x), Y.GetNativeHandle (), IntegerConverter.prune (y), IntegerConverter.prune (maxSubsetSize)));
+			ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeExplanationData (GetNativeHandle (), IntegerConverter.prune (x), Y.GetNativeHandle (), IntegerConverter.prune (y), IntegerConverter.prune (maxSubsetSize)));
 		}
 		
 		public unsafe void ComputeExplanationData (long state, long maxSubsetSize) {
 			// Overload with no second node: a null node pointer and state 0 are passed in the
 			// slots used for Y and y.
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodePairOutcome (GetNativeHandle (), IntegerConverter.prune (state), (void*) 0, 0, IntegerConverter.prune (maxSubsetSize)));
+			ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeExplanationData (GetNativeHandle (), IntegerConverter.prune (state), (void*) 0, 0, IntegerConverter.prune (maxSubsetSize)));
 		}
 		
 		public unsafe double GetPredictedBelief (long state, long time) {

@@ -80,7 +80,7 @@ namespace HAPI
             double a;
             unsafe {
                 double b;
-                b = BayesNet.Interop.NativeBridge.GetNodeVarianceValue(GetNativeHandle());
+                b = BayesNet.Interop.NativeBridge.GetNodeSampledValue(GetNativeHandle());
                 // Checks pending native error state immediately, before the value is returned and
                 // any later native call could overwrite that state.
                 ExceptionIxsazo.ThrowException();

@@ -87,7 +87,7 @@ namespace HAPI
             unsafe {
                 // CheckBoolean converts the native truth value and raises any error the native
                 // side reports.
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleSize(GetNativeHandle()));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeCgEvidenceIsPropagated(GetNativeHandle()));
             }
             return a;
         }
@@ -102,7 +102,7 @@ namespace HAPI
             unsafe {
                 // The managed enum is converted to its native value with Domain.toC before the
                 // call.
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndexOf(GetNativeHandle(), Domain.toC(equilibrium)));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEquilibriumIs(GetNativeHandle(), Domain.toC(equilibrium)));
             }
             return a;
         }
@@ -114,7 +114,7 @@ namespace HAPI
         {
             bool a;
             unsafe {
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleTotal(GetNativeHandle()));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEvidenceIsPropagated(GetNativeHandle()));
             }
             return a;
         }
@@ -127,7 +127,7 @@ namespace HAPI
         {
             bool a;
             unsafe {
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleKindCount(GetNativeHandle(), Domain.toC(mode)));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEvidenceModeIs(GetNativeHandle(), Domain.toC(mode)));
             }
             return a;
         }
@@ -139,7 +139,7 @@ namespace HAPI
         {
             bool a;
             unsafe {
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleDimension(GetNativeHandle()));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEvidenceToPropagate(GetNativeHandle()));
             }
             return a;
         }
@@ -193,7 +193,7 @@ namespace HAPI
         {
             bool a;
             unsafe {
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndex(GetNativeHandle()));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeLikelihoodIsPropagated(GetNativeHandle()));
             }
             return a;
         }
@@ -208,7 +208,7 @@ namespace HAPI
             unsafe {
                 // Both managed enums are converted with toC; a non-success status becomes an
                 // exception.
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetSampleKindOf(GetNativeHandle(), Domain.toC(equilibrium), Domain.toC(evidenceMode)));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.PropagateJunctionTree(GetNativeHandle(), Domain.toC(equilibrium), Domain.toC(evidenceMode)));
             }
         }
         /// <summary>
@@ -219,7 +219,7 @@ namespace HAPI
         {
             bool a;
             unsafe {
-                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleOrder(GetNativeHandle()));
+                a = ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeTablesToPropagate(GetNativeHandle()));
             }
             return a;
         }

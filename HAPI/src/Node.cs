@@ -301,21 +301,21 @@ namespace HAPI {
 		// EvidenceIsEntered
 		// =====================================================================
 		public unsafe bool EvidenceIsEntered () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeParentCount (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsEntered (GetNativeHandle ()));
 			return result;
 		}
 		
 		// EvidenceIsPropagated
 		// =====================================================================
 		public unsafe bool EvidenceIsPropagated () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsPropagated (GetNativeHandle ()));
 			return result;
 		}
 
 		// EvidenceToPropagate
 		// =====================================================================
 		public unsafe bool EvidenceToPropagate () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeDimension (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceToPropagate (GetNativeHandle ()));
 			return result;
 		}
 		
@@ -475,14 +475,14 @@ namespace HAPI {
 		// LikelihoodIsEntered
 		// =====================================================================
 		public unsafe bool LikelihoodIsEntered () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeValueCount (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeLikelihoodIsEntered (GetNativeHandle ()));
 			return result;
 		}
 		
 		// LikelihoodIsPropagated
 		// =====================================================================
 		public unsafe bool LikelihoodIsPropagated () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeStateTotal (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeLikelihoodIsPropagated (GetNativeHandle ()));
 			return result;
 		}
 		// RemoveFromInputs

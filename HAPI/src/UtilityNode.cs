@@ -55,7 +55,7 @@ namespace HAPI
 		/// </summary>
 		public unsafe double       GetExpectedUtility()
 		{
-			double                  expectedUtility = NativeBridge.GetNodeOutcomeScore( GetNativeHandle(), 0 );
+			double                  expectedUtility = NativeBridge.GetNodeExpectedUtility( GetNativeHandle(), 0 );
 
 			ExceptionIxsazo.ThrowIfUnderZero( expectedUtility );
 
@@ -66,7 +66,7 @@ namespace HAPI
 
 		public unsafe double       GetVarianceOfUtility()
 		{
-			double                  varianceOfUtility = NativeBridge.GetNodeMinScore( GetNativeHandle() );
+			double                  varianceOfUtility = NativeBridge.GetNodeVarianceOfUtility( GetNativeHandle() );
 
 			ExceptionIxsazo.ThrowIfUnderZero( varianceOfUtility );
 
@@ -77,7 +77,7 @@ namespace HAPI
 
 		public unsafe double       GetMinUtility()
 		{
-			double                  minUtility = NativeBridge.GetNodeMaxScore( GetNativeHandle() );
+			double                  minUtility = NativeBridge.GetNodeMinUtility( GetNativeHandle() );
 
 			ExceptionIxsazo.ThrowIfUnderZero( minUtility );
 
@@ -88,7 +88,7 @@ namespace HAPI
 
 		public unsafe double       GetMaxUtility()
 		{
-			double                  maxUtility = NativeBridge.GetNodeMeanScore( GetNativeHandle() );
+			double                  maxUtility = NativeBridge.GetNodeMaxUtility( GetNativeHandle() );
 
 			ExceptionIxsazo.ThrowIfUnderZero( maxUtility );
 

@@ -146,7 +146,7 @@ namespace HAPI
 
         public unsafe bool CgEvidenceIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelNodeCount(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainCgEvidenceIsPropagated(GetNativeHandle()));
         }
 
         /// <summary>
@@ -228,22 +228,22 @@ namespace HAPI
 
         public unsafe bool EquilibriumIs(Equilibrium equilibrium)
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelEquilibriumIndex(GetNativeHandle(), toC(equilibrium)));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEquilibriumIs(GetNativeHandle(), toC(equilibrium)));
         }
 
         public unsafe bool EvidenceIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDomainSize(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEvidenceIsPropagated(GetNativeHandle()));
         }
 
         public unsafe bool EvidenceModeIs(EvidenceMode evidenceMode)
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelKindCount(GetNativeHandle(), toC(evidenceMode)));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEvidenceModeIs(GetNativeHandle(), toC(evidenceMode)));
         }
 
         public unsafe bool EvidenceToPropagate()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDimension(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEvidenceToPropagate(GetNativeHandle()));
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace HAPI
 
         public unsafe double GetConflict()
         {
-            var result = NativeBridge.GetModelTotalWeight(GetNativeHandle());
+            var result = NativeBridge.GetDomainConflict(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -362,7 +362,7 @@ namespace HAPI
 
         public unsafe double GetLogNormalizationConstant()
         {
-            var result = NativeBridge.GetModelSpread(GetNativeHandle());
+            var result = NativeBridge.GetDomainLogNormalizationConstant(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
@@ -394,7 +394,7 @@ namespace HAPI
 
         public unsafe double GetNormalDeviate(double mean, double variance)
         {
-            var result = NativeBridge.GetModelRangeScore(GetNativeHandle(), mean, variance);
+            var result = NativeBridge.GetDomainNormalDeviate(GetNativeHandle(), mean, variance);
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -444,14 +444,14 @@ namespace HAPI
 
         public unsafe double GetUniformDeviate()
         {
-            var result = NativeBridge.GetModelRecall(GetNativeHandle());
+            var result = NativeBridge.GetDomainUniformDeviate(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
 
         public unsafe void Initialize()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFollowingOutcomeItem(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.InitializeDomain(GetNativeHandle()));
         }
 
         public unsafe bool IsCompiled()
@@ -552,7 +552,7 @@ namespace HAPI
         /// </summary>
         private unsafe bool LikelihoodIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelFlags(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainLikelihoodIsPropagated(GetNativeHandle()));
         }
 
         /// <summary>
@@ -583,17 +583,17 @@ namespace HAPI
 
         public unsafe void Propagate(Equilibrium equilibrium, EvidenceMode evidenceMode)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelKindOf(GetNativeHandle(), toC(equilibrium), toC(evidenceMode)));
+            ExceptionIxsazo.ThrowException(NativeBridge.PropagateDomain(GetNativeHandle(), toC(equilibrium), toC(evidenceMode)));
         }
 
         public unsafe void ResetInferenceEngine()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDefaultOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.ResetDomainInferenceEngine(GetNativeHandle()));
         }
 
         public unsafe void RetractFindings()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelPreviousOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.RetractDomainFindings(GetNativeHandle()));
         }
 
         public unsafe void SaveAsKB(string fileName)
@@ -636,7 +636,7 @@ namespace HAPI
 
         public unsafe void SaveToMemory()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFirstOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainToMemory(GetNativeHandle()));
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace HAPI
         /// </summary>
         public unsafe void SeedRandom(int seed)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelFlags(GetNativeHandle(), (uint)seed));
+            ExceptionIxsazo.ThrowException(NativeBridge.SeedDomainRandom(GetNativeHandle(), (uint)seed));
         }
 
         public unsafe void SetCaseCount(long caseIndex, double caseCount)
@@ -690,12 +690,12 @@ namespace HAPI
 
         public unsafe void Simulate()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeDefault(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SimulateDomain(GetNativeHandle()));
         }
 
         public unsafe bool TablesToPropagate()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelEdgeCount(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainTablesToPropagate(GetNativeHandle()));
         }
 
         public unsafe void Uncompile()
@@ -730,7 +730,7 @@ namespace HAPI
             }
             fixed (ulong* pointer = nativeStates)
             {
-                ExceptionIxsazo.ThrowException(NativeBridge.QueryModelStates(GetNativeHandle(), nodes.GetNodeHandles(), pointer));
+                ExceptionIxsazo.ThrowException(NativeBridge.ComputeDomainSensitivityData(GetNativeHandle(), nodes.GetNodeHandles(), pointer));
             }
         }
 
@@ -753,7 +753,7 @@ namespace HAPI
 
         public unsafe void UpdatePolicies()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelSummaryOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.UpdateDomainPolicies(GetNativeHandle()));
         }
 
         /// <summary>
@@ -763,7 +763,7 @@ namespace HAPI
         public unsafe void FindMAPConfigurations(NodeList nodes, double minProbability)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByWeight(GetNativeHandle(), nodes.GetNodeHandles(), minProbability));
+            ExceptionIxsazo.ThrowException(NativeBridge.FindDomainMAPConfigurations(GetNativeHandle(), nodes.GetNodeHandles(), minProbability));
             mapNodeCount = (ulong)nodes.Count;
         }
 

@@ -55,7 +55,7 @@ namespace BayesNet.Interop
             return r;
         }
 
-        public static double GetNodeTotalScore(NativeRecord576* node)
+        public static double GetNodeEntropy(NativeRecord576* node)
         {
             NodeObj n = FindPropagatedDiscrete(node);
             if (n == null)
@@ -66,7 +66,7 @@ namespace BayesNet.Interop
             return Entropy(n);
         }
 
-        public static double GetNodeDistance(NativeRecord576* node, NativeRecord576* other)
+        public static double GetNodesMutualInformation(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj x = FindPropagatedDiscrete(node);
             NodeObj y = x == null ? null : FindPropagatedDiscrete(other);
@@ -83,7 +83,7 @@ namespace BayesNet.Interop
             return MutualInformation(x, y);
         }
 
-        public static long GetNodeOrderKey(NativeRecord576* node)
+        public static long GetNodeSampledState(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -103,7 +103,7 @@ namespace BayesNet.Interop
         /// The sampled value of a continuous node, or of a real-valued function node: its
         /// expression's value in the sampled states and values of the nodes it rests on.
         /// </summary>
-        public static double GetNodeVarianceValue(NativeRecord576* node)
+        public static double GetNodeSampledValue(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -164,7 +164,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A draw from the normal distribution with the given mean and variance.
         /// </summary>
-        public static double GetModelRangeScore(NativeRecord2112* domain, double low, double high)
+        public static double GetDomainNormalDeviate(NativeRecord2112* domain, double low, double high)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -180,7 +180,7 @@ namespace BayesNet.Interop
             return low + Math.Sqrt(high) * NormalDeviate(GeneratorOf(network));
         }
 
-        public static double GetModelRecall(NativeRecord2112* domain)
+        public static double GetDomainUniformDeviate(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -191,7 +191,7 @@ namespace BayesNet.Interop
             return GeneratorOf(network).NextDouble();
         }
 
-        public static NativeErrorCode SetModelFlags(NativeRecord2112* domain, uint flags)
+        public static NativeErrorCode SeedDomainRandom(NativeRecord2112* domain, uint flags)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -202,7 +202,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelNodeDefault(NativeRecord2112* domain)
+        public static NativeErrorCode SimulateDomain(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -220,7 +220,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sensitivity data for the output node being in state index.
         /// </summary>
-        public static NativeErrorCode GetNodeValueOutcome(NativeRecord576* node, ulong index)
+        public static NativeErrorCode ComputeNodeSensitivityData(NativeRecord576* node, ulong index)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -292,7 +292,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode ComputeNodeStatistics(NativeRecord576* node, ulong index, double* first, double* second, double* third, double* fourth)
+        public static NativeErrorCode GetNodeSensitivityConstants(NativeRecord576* node, ulong index, double* first, double* second, double* third, double* fourth)
         {
             return SensitivityConstants(node, index, 0, first, second, third, fourth);
         }
@@ -312,7 +312,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sensitivity data for several outputs at once: node j in state states[j].
         /// </summary>
-        public static NativeErrorCode QueryModelStates(NativeRecord2112* domain, NativeRecord576** nodes, ulong* states)
+        public static NativeErrorCode ComputeDomainSensitivityData(NativeRecord2112* domain, NativeRecord576** nodes, ulong* states)
         {
             Network network = Find<Network>(domain);
             List<NodeObj> outputs = network == null ? null : NodesOf(network, nodes);
@@ -332,7 +332,7 @@ namespace BayesNet.Interop
             return ComputeSensitivity(network, outputs, copy);
         }
 
-        public static NativeErrorCode QueryNodeStatistics(NativeRecord576* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue)
+        public static NativeErrorCode GetNodeSensitivityConstantsByOutput(NativeRecord576* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue)
         {
             return SensitivityConstants(node, first, second, firstValue, secondValue, thirdValue, fourthValue);
         }
@@ -383,7 +383,7 @@ namespace BayesNet.Interop
             return result == null ? -1 : result.Items[(int)index].Probability;
         }
 
-        public static NativeErrorCode FindModelByWeight(NativeRecord2112* domain, NativeRecord576** nodes, double value)
+        public static NativeErrorCode FindDomainMAPConfigurations(NativeRecord2112* domain, NativeRecord576** nodes, double value)
         {
             Network network = FindCompiled(domain);
             List<NodeObj> list = network == null ? null : NodesOf(network, nodes);
@@ -425,7 +425,7 @@ namespace BayesNet.Interop
         /// Explanations of the hypothesis X = x, against Y = y or, with no Y, against X != x: the
         /// subsets of at most count evidence nodes, by their Bayes factor.
         /// </summary>
-        public static NativeErrorCode GetNodePairOutcome(NativeRecord576* X, ulong x, NativeRecord576* Y, ulong y, ulong count)
+        public static NativeErrorCode ComputeNodeExplanationData(NativeRecord576* X, ulong x, NativeRecord576* Y, ulong y, ulong count)
         {
             NodeObj hypothesis = FindPropagatedDiscrete(X);
             if (hypothesis == null)

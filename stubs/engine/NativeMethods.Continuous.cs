@@ -42,7 +42,7 @@ namespace BayesNet.Interop
         /// A value that a fast-retraction propagation incorporated can't be changed until the
         /// network is initialised again.
         /// </summary>
-        public static NativeErrorCode SetNodeScore(NativeRecord576* node, double value)
+        public static NativeErrorCode EnterNodeValue(NativeRecord576* node, double value)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -61,7 +61,7 @@ namespace BayesNet.Interop
             n.Value = value;
             return Ok();
         }
-        public static double GetNodeStateProbability(NativeRecord576* node, ulong index)
+        public static double GetNodeAlpha(NativeRecord576* node, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -72,7 +72,7 @@ namespace BayesNet.Interop
             Ok();
             return n.Table.Mean[i, 0];
         }
-        public static double GetNodeMutualInformation(NativeRecord576* node, NativeRecord576* other, ulong index)
+        public static double GetNodeBeta(NativeRecord576* node, NativeRecord576* other, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -89,7 +89,7 @@ namespace BayesNet.Interop
             Ok();
             return n.Table.Beta[parent][i];
         }
-        public static double GetNodeConditionalProbability(NativeRecord576* node, ulong index)
+        public static double GetNodeGamma(NativeRecord576* node, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -100,7 +100,7 @@ namespace BayesNet.Interop
             Ok();
             return n.Table.Covariance[i, 0, 0];
         }
-        public static double GetNodeTotalProbability(NativeRecord576* node)
+        public static double GetNodeMean(NativeRecord576* node)
         {
             NodeObj n = FindContinuousResult(node);
             if (n == null)
@@ -110,7 +110,7 @@ namespace BayesNet.Interop
             Ok();
             return n.Mean;
         }
-        public static NativeErrorCode SetNodeProbabilityAt(NativeRecord576* node, double value, ulong index)
+        public static NativeErrorCode SetNodeAlpha(NativeRecord576* node, double value, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -122,7 +122,7 @@ namespace BayesNet.Interop
             TableChanged(n.Table);
             return Ok();
         }
-        public static NativeErrorCode SetNodeConditionalProbability(NativeRecord576* node, double value, NativeRecord576* other, ulong index)
+        public static NativeErrorCode SetNodeBeta(NativeRecord576* node, double value, NativeRecord576* other, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -139,7 +139,7 @@ namespace BayesNet.Interop
             TableChanged(n.Table);
             return Ok();
         }
-        public static NativeErrorCode SetNodeScoreAt(NativeRecord576* node, double value, ulong index)
+        public static NativeErrorCode SetNodeGamma(NativeRecord576* node, double value, ulong index)
         {
             int i;
             NodeObj n = FindCGNode(node, index, out i);
@@ -173,7 +173,7 @@ namespace BayesNet.Interop
             Ok();
             return table.Self;
         }
-        public static double GetNodeMeanValue(NativeRecord576* node)
+        public static double GetNodeEnteredValue(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -188,7 +188,7 @@ namespace BayesNet.Interop
             Ok();
             return n.Value;
         }
-        public static double GetNodeMedianValue(NativeRecord576* node)
+        public static double GetNodePropagatedValue(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -203,7 +203,7 @@ namespace BayesNet.Interop
             Ok();
             return n.PropagatedValue;
         }
-        public static double GetNodeDeviation(NativeRecord576* node)
+        public static double GetNodeVariance(NativeRecord576* node)
         {
             NodeObj n = FindContinuousResult(node);
             if (n == null)

@@ -12,7 +12,7 @@ namespace BayesNet.Interop
         /// The expected utility of state index of a chance or decision node (of choosing it, for a
         /// decision), or of a utility node (index 0).
         /// </summary>
-        public static double GetNodeOutcomeScore(NativeRecord576* node, ulong index)
+        public static double GetNodeExpectedUtility(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindPropagated(node);
             if (n == null)
@@ -44,7 +44,7 @@ namespace BayesNet.Interop
             return n;
         }
 
-        public static double GetNodeMinScore(NativeRecord576* node)
+        public static double GetNodeVarianceOfUtility(NativeRecord576* node)
         {
             NodeObj n = FindUtility(node);
             if (n == null)
@@ -55,7 +55,7 @@ namespace BayesNet.Interop
             return n.UtilityVariance;
         }
 
-        public static double GetNodeMaxScore(NativeRecord576* node)
+        public static double GetNodeMinUtility(NativeRecord576* node)
         {
             NodeObj n = FindUtility(node);
             if (n == null)
@@ -66,7 +66,7 @@ namespace BayesNet.Interop
             return n.MinUtility;
         }
 
-        public static double GetNodeMeanScore(NativeRecord576* node)
+        public static double GetNodeMaxUtility(NativeRecord576* node)
         {
             NodeObj n = FindUtility(node);
             if (n == null)
@@ -104,7 +104,7 @@ namespace BayesNet.Interop
         /// with the highest expected utility given the evidence and the other policies; repeats
         /// until no policy changes, then propagates again.
         /// </summary>
-        public static NativeErrorCode GetModelSummaryOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode UpdateDomainPolicies(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)

@@ -93,32 +93,32 @@ namespace BayesNet.Interop
             return test(n) ? 1 : 0;
         }
 
-        public static int GetNodeParentCount(NativeRecord576* node)
+        public static int NodeEvidenceIsEntered(NativeRecord576* node)
         {
             return Flag(node, n => n.EvidenceEntered);
         }
 
-        public static int GetNodeChildCount(NativeRecord576* node)
+        public static int NodeEvidenceIsPropagated(NativeRecord576* node)
         {
             return Flag(node, n => n.EvidencePropagated);
         }
 
-        public static int GetNodeDimension(NativeRecord576* node)
+        public static int NodeEvidenceToPropagate(NativeRecord576* node)
         {
             return Flag(node, n => n.EvidenceToPropagate);
         }
 
-        public static int GetNodeValueCount(NativeRecord576* node)
+        public static int NodeLikelihoodIsEntered(NativeRecord576* node)
         {
             return Flag(node, n => NodeObj.IsLikelihood(n.Finding));
         }
 
-        public static int GetNodeStateTotal(NativeRecord576* node)
+        public static int NodeLikelihoodIsPropagated(NativeRecord576* node)
         {
             return Flag(node, n => NodeObj.IsLikelihood(n.PropagatedFinding));
         }
 
-        public static NativeErrorCode SetNodeStateWeight(NativeRecord576* node, ulong index, double value)
+        public static NativeErrorCode EnterNodeFinding(NativeRecord576* node, ulong index, double value)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -138,7 +138,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static double GetNodeStateValue(NativeRecord576* node, ulong index)
+        public static double GetNodeBelief(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindPropagated(node);
             if (n == null)
@@ -186,7 +186,7 @@ namespace BayesNet.Interop
         /// a fast-retraction propagation incorporated can't be retracted until the network is
         /// initialised again.
         /// </summary>
-        public static NativeErrorCode GetNodeNextOutcome(NativeRecord576* node)
+        public static NativeErrorCode RetractNodeFindings(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -202,7 +202,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode SetNodeOutcomeAt(NativeRecord576* node, ulong index)
+        public static NativeErrorCode SelectNodeState(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindDiscrete(node);
             if (n == null)
@@ -270,27 +270,27 @@ namespace BayesNet.Interop
             return network.Compiled && network.Trees.TrueForAll(t => test(t)) ? 1 : 0;
         }
 
-        public static int GetModelNodeCount(NativeRecord2112* domain)
+        public static int DomainCgEvidenceIsPropagated(NativeRecord2112* domain)
         {
             return DomainFlag(domain, n => n.PropagatedHasValue);
         }
 
-        public static int GetModelEquilibriumIndex(NativeRecord2112* domain, NativeEquilibriumKind equilibrium)
+        public static int DomainEquilibriumIs(NativeRecord2112* domain, NativeEquilibriumKind equilibrium)
         {
             return AllTrees(domain, t => t.Equilibrium == equilibrium);
         }
 
-        public static int GetModelDomainSize(NativeRecord2112* domain)
+        public static int DomainEvidenceIsPropagated(NativeRecord2112* domain)
         {
             return DomainFlag(domain, n => n.EvidencePropagated);
         }
 
-        public static int GetModelKindCount(NativeRecord2112* domain, NativeEvidenceModeKind option)
+        public static int DomainEvidenceModeIs(NativeRecord2112* domain, NativeEvidenceModeKind option)
         {
             return AllTrees(domain, t => t.Mode == option);
         }
 
-        public static int GetModelDimension(NativeRecord2112* domain)
+        public static int DomainEvidenceToPropagate(NativeRecord2112* domain)
         {
             return DomainFlag(domain, n => n.EvidenceToPropagate);
         }
@@ -318,12 +318,12 @@ namespace BayesNet.Interop
         /// The product of the prior probabilities of each node's evidence over the probability of
         /// all the evidence together: above one, the findings conflict.
         /// </summary>
-        public static double GetModelTotalWeight(NativeRecord2112* domain)
+        public static double GetDomainConflict(NativeRecord2112* domain)
         {
             return Product(domain, t => t.Conflict, false);
         }
 
-        public static double GetModelSpread(NativeRecord2112* domain)
+        public static double GetDomainLogNormalizationConstant(NativeRecord2112* domain)
         {
             return Product(domain, t => t.LogNormalization, true);
         }
@@ -443,7 +443,7 @@ namespace BayesNet.Interop
             return table;
         }
 
-        public static NativeErrorCode GetModelFollowingOutcomeItem(NativeRecord2112* domain)
+        public static NativeErrorCode InitializeDomain(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -457,7 +457,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static int GetModelFlags(NativeRecord2112* domain)
+        public static int DomainLikelihoodIsPropagated(NativeRecord2112* domain)
         {
             return DomainFlag(domain, n => NodeObj.IsLikelihood(n.PropagatedFinding));
         }
@@ -465,7 +465,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Propagates every junction tree; if the evidence is impossible in one, nothing changes.
         /// </summary>
-        public static NativeErrorCode SetModelKindOf(NativeRecord2112* domain, NativeEquilibriumKind phase, NativeEvidenceModeKind option)
+        public static NativeErrorCode PropagateDomain(NativeRecord2112* domain, NativeEquilibriumKind phase, NativeEvidenceModeKind option)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -488,7 +488,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelDefaultOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode ResetDomainInferenceEngine(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -502,7 +502,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelPreviousOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode RetractDomainFindings(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -524,7 +524,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelFirstOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode SaveDomainToMemory(NativeRecord2112* domain)
         {
             Network network = FindCompiled(domain);
             if (network == null)
@@ -538,7 +538,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static int GetModelEdgeCount(NativeRecord2112* domain)
+        public static int DomainTablesToPropagate(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -549,27 +549,27 @@ namespace BayesNet.Interop
             return network.Trees.Exists(t => t.TablesChanged) ? 1 : 0;
         }
 
-        public static int GetSampleSize(NativeRecord232* sample)
+        public static int JunctionTreeCgEvidenceIsPropagated(NativeRecord232* sample)
         {
             return TreeFlag(sample, t => AnyNode(t.Continuous, n => n.PropagatedHasValue) == 1);
         }
 
-        public static int GetSampleIndexOf(NativeRecord232* sample, NativeEquilibriumKind phase)
+        public static int JunctionTreeEquilibriumIs(NativeRecord232* sample, NativeEquilibriumKind phase)
         {
             return TreeFlag(sample, t => t.Equilibrium == phase);
         }
 
-        public static int GetSampleTotal(NativeRecord232* sample)
+        public static int JunctionTreeEvidenceIsPropagated(NativeRecord232* sample)
         {
             return TreeFlag(sample, t => AnyNode(t.Nodes, n => n.EvidencePropagated) == 1);
         }
 
-        public static int GetSampleKindCount(NativeRecord232* sample, NativeEvidenceModeKind option)
+        public static int JunctionTreeEvidenceModeIs(NativeRecord232* sample, NativeEvidenceModeKind option)
         {
             return TreeFlag(sample, t => t.Mode == option);
         }
 
-        public static int GetSampleDimension(NativeRecord232* sample)
+        public static int JunctionTreeEvidenceToPropagate(NativeRecord232* sample)
         {
             return TreeFlag(sample, t => AnyNode(t.Nodes, n => n.EvidenceToPropagate) == 1);
         }
@@ -585,12 +585,12 @@ namespace BayesNet.Interop
             return tree.Conflict;
         }
 
-        public static int GetSampleIndex(NativeRecord232* sample)
+        public static int JunctionTreeLikelihoodIsPropagated(NativeRecord232* sample)
         {
             return TreeFlag(sample, t => AnyNode(t.Nodes, n => NodeObj.IsLikelihood(n.PropagatedFinding)) == 1);
         }
 
-        public static NativeErrorCode SetSampleKindOf(NativeRecord232* sample, NativeEquilibriumKind phase, NativeEvidenceModeKind option)
+        public static NativeErrorCode PropagateJunctionTree(NativeRecord232* sample, NativeEquilibriumKind phase, NativeEvidenceModeKind option)
         {
             JunctionTreeObj tree = Find<JunctionTreeObj>(sample);
             if (tree == null)
@@ -601,7 +601,7 @@ namespace BayesNet.Interop
             return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
-        public static int GetSampleOrder(NativeRecord232* sample)
+        public static int JunctionTreeTablesToPropagate(NativeRecord232* sample)
         {
             return TreeFlag(sample, t => t.TablesChanged);
         }

@@ -152,14 +152,14 @@ namespace BayesNet.Interop {
         public static unsafe void* CloneNode(void* node) {
             return NativeMethods.CloneNode(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeParentCount(void* node) {
-            return NativeMethods.GetNodeParentCount(((NativeRecord576*)(node)));
+        public static unsafe int NodeEvidenceIsEntered(void* node) {
+            return NativeMethods.NodeEvidenceIsEntered(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeChildCount(void* node) {
-            return NativeMethods.GetNodeChildCount(((NativeRecord576*)(node)));
+        public static unsafe int NodeEvidenceIsPropagated(void* node) {
+            return NativeMethods.NodeEvidenceIsPropagated(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeDimension(void* node) {
-            return NativeMethods.GetNodeDimension(((NativeRecord576*)(node)));
+        public static unsafe int NodeEvidenceToPropagate(void* node) {
+            return NativeMethods.NodeEvidenceToPropagate(((NativeRecord576*)(node)));
         }
         public static unsafe string GetAnnotationName(void* attribute) {
             return NativeMethods.FromNativeString(NativeMethods.GetAnnotationName(((NativeRecord24D*)(attribute))));
@@ -243,11 +243,11 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeValueHandle(void* node) {
             return NativeMethods.GetNodeValueHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeValueCount(void* node) {
-            return NativeMethods.GetNodeValueCount(((NativeRecord576*)(node)));
+        public static unsafe int NodeLikelihoodIsEntered(void* node) {
+            return NativeMethods.NodeLikelihoodIsEntered(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeStateTotal(void* node) {
-            return NativeMethods.GetNodeStateTotal(((NativeRecord576*)(node)));
+        public static unsafe int NodeLikelihoodIsPropagated(void* node) {
+            return NativeMethods.NodeLikelihoodIsPropagated(((NativeRecord576*)(node)));
         }
         public static unsafe ReturnCode GetNodeParentOutcome(void* node) {
             return ((ReturnCode)(NativeMethods.GetNodeParentOutcome(((NativeRecord576*)(node)))));
@@ -304,14 +304,14 @@ namespace BayesNet.Interop {
         public static unsafe int GetStateIndex(void* node, ulong index) {
             return NativeMethods.GetStateIndex(((NativeRecord576*)(node)), index);
         }
-        public static unsafe ReturnCode SetNodeStateWeight(void* node, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeStateWeight(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode EnterNodeFinding(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.EnterNodeFinding(((NativeRecord576*)(node)), index, value)));
         }
         public static unsafe ReturnCode GetNodeDefaultOutcome(void* node) {
             return ((ReturnCode)(NativeMethods.GetNodeDefaultOutcome(((NativeRecord576*)(node)))));
         }
-        public static unsafe double GetNodeStateValue(void* node, ulong index) {
-            return NativeMethods.GetNodeStateValue(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeBelief(void* node, ulong index) {
+            return NativeMethods.GetNodeBelief(((NativeRecord576*)(node)), index);
         }
         public static unsafe long GetNodeStateOrdinal(void* node, ulong index) {
             return NativeMethods.GetNodeStateOrdinal(((NativeRecord576*)(node)), index);
@@ -319,8 +319,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeStateScore(void* node, ulong index) {
             return NativeMethods.GetNodeStateScore(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeTotalScore(void* node) {
-            return NativeMethods.GetNodeTotalScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeEntropy(void* node) {
+            return NativeMethods.GetNodeEntropy(((NativeRecord576*)(node)));
         }
         public static unsafe void SetTableKey(void* table, int index) {
             NativeMethods.SetTableKey(((NativeBlock128*)(table)), index);
@@ -334,8 +334,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableFooterHandle(void* node) {
             return NativeMethods.GetTableFooterHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeDistance(void* node, void* other) {
-            return NativeMethods.GetNodeDistance(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
+        public static unsafe double GetNodesMutualInformation(void* node, void* other) {
+            return NativeMethods.GetNodesMutualInformation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
         }
         public static unsafe long GetNodeNumberOfStates(void* node) {
             return NativeMethods.GetNodeNumberOfStates(((NativeRecord576*)(node)));
@@ -343,8 +343,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeValueScore(void* node, ulong index) {
             return NativeMethods.GetNodeValueScore(((NativeRecord576*)(node)), index);
         }
-        public static unsafe long GetNodeOrderKey(void* node) {
-            return NativeMethods.GetNodeOrderKey(((NativeRecord576*)(node)));
+        public static unsafe long GetNodeSampledState(void* node) {
+            return NativeMethods.GetNodeSampledState(((NativeRecord576*)(node)));
         }
         /// <summary>
         /// The converted name is freed before returning the engine's numeric result.
@@ -367,11 +367,11 @@ namespace BayesNet.Interop {
         public static unsafe int GetNodeTypeCode(void* node) {
             return NativeMethods.GetNodeTypeCode(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode GetNodeNextOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeNextOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RetractNodeFindings(void* node) {
+            return ((ReturnCode)(NativeMethods.RetractNodeFindings(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode SetNodeOutcomeAt(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode SelectNodeState(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.SelectNodeState(((NativeRecord576*)(node)), index)));
         }
         public static unsafe ReturnCode SetNodeOutcomeRange(void* node, ulong first, ulong second) {
             return ((ReturnCode)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
@@ -392,17 +392,17 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetNodeOutcomeOf(void* node, ulong index) {
             return ((ReturnCode)(NativeMethods.GetNodeOutcomeOf(((NativeRecord576*)(node)), index)));
         }
-        public static unsafe double GetNodeOutcomeScore(void* node, ulong index) {
-            return NativeMethods.GetNodeOutcomeScore(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeExpectedUtility(void* node, ulong index) {
+            return NativeMethods.GetNodeExpectedUtility(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeMinScore(void* node) {
-            return NativeMethods.GetNodeMinScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeVarianceOfUtility(void* node) {
+            return NativeMethods.GetNodeVarianceOfUtility(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMaxScore(void* node) {
-            return NativeMethods.GetNodeMaxScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeMinUtility(void* node) {
+            return NativeMethods.GetNodeMinUtility(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMeanScore(void* node) {
-            return NativeMethods.GetNodeMeanScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeMaxUtility(void* node) {
+            return NativeMethods.GetNodeMaxUtility(((NativeRecord576*)(node)));
         }
         public static unsafe double GetNodeStateSpread(void* node, ulong index) {
             return NativeMethods.GetNodeStateSpread(((NativeRecord576*)(node)), index);
@@ -413,20 +413,20 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SetNodeStateNumericValue(void* node, ulong index, double value) {
             return ((ReturnCode)(NativeMethods.SetNodeStateNumericValue(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe ReturnCode SetNodeScore(void* node, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeScore(((NativeRecord576*)(node)), value)));
+        public static unsafe ReturnCode EnterNodeValue(void* node, double value) {
+            return ((ReturnCode)(NativeMethods.EnterNodeValue(((NativeRecord576*)(node)), value)));
         }
-        public static unsafe double GetNodeStateProbability(void* node, ulong index) {
-            return NativeMethods.GetNodeStateProbability(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeAlpha(void* node, ulong index) {
+            return NativeMethods.GetNodeAlpha(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeMutualInformation(void* node, void* other, ulong index) {
-            return NativeMethods.GetNodeMutualInformation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), index);
+        public static unsafe double GetNodeBeta(void* node, void* other, ulong index) {
+            return NativeMethods.GetNodeBeta(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), index);
         }
-        public static unsafe double GetNodeConditionalProbability(void* node, ulong index) {
-            return NativeMethods.GetNodeConditionalProbability(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeGamma(void* node, ulong index) {
+            return NativeMethods.GetNodeGamma(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeTotalProbability(void* node) {
-            return NativeMethods.GetNodeTotalProbability(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeMean(void* node) {
+            return NativeMethods.GetNodeMean(((NativeRecord576*)(node)));
         }
         public static unsafe double GetNodeLogProbability(void* node, ulong index) {
             return NativeMethods.GetNodeLogProbability(((NativeRecord576*)(node)), index);
@@ -434,29 +434,29 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SetNodeStateProbability(void* node, ulong index, double value) {
             return ((ReturnCode)(NativeMethods.SetNodeStateProbability(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe ReturnCode SetNodeProbabilityAt(void* node, double value, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeProbabilityAt(((NativeRecord576*)(node)), value, index)));
+        public static unsafe ReturnCode SetNodeAlpha(void* node, double value, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeAlpha(((NativeRecord576*)(node)), value, index)));
         }
-        public static unsafe ReturnCode SetNodeConditionalProbability(void* node, double value, void* other, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeConditionalProbability(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
+        public static unsafe ReturnCode SetNodeBeta(void* node, double value, void* other, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeBeta(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
         }
-        public static unsafe ReturnCode SetNodeScoreAt(void* node, double value, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeScoreAt(((NativeRecord576*)(node)), value, index)));
+        public static unsafe ReturnCode SetNodeGamma(void* node, double value, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeGamma(((NativeRecord576*)(node)), value, index)));
         }
         public static unsafe void* GetNodeDistributionHandle(void* node) {
             return NativeMethods.GetNodeDistributionHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMeanValue(void* node) {
-            return NativeMethods.GetNodeMeanValue(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeEnteredValue(void* node) {
+            return NativeMethods.GetNodeEnteredValue(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMedianValue(void* node) {
-            return NativeMethods.GetNodeMedianValue(((NativeRecord576*)(node)));
+        public static unsafe double GetNodePropagatedValue(void* node) {
+            return NativeMethods.GetNodePropagatedValue(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeVarianceValue(void* node) {
-            return NativeMethods.GetNodeVarianceValue(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeSampledValue(void* node) {
+            return NativeMethods.GetNodeSampledValue(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeDeviation(void* node) {
-            return NativeMethods.GetNodeDeviation(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeVariance(void* node) {
+            return NativeMethods.GetNodeVariance(((NativeRecord576*)(node)));
         }
         public static unsafe void* EvaluateNodeWithInput(void* instance, void* input) {
             return NativeMethods.EvaluateNodeWithInput(((NativeRecord576*)(instance)), ((NativeRecord576*)(input)));
@@ -596,8 +596,8 @@ namespace BayesNet.Interop {
         public static unsafe double ApproximateDomain(void* domain, double value) {
             return NativeMethods.ApproximateDomain(((NativeRecord2112*)(domain)), value);
         }
-        public static unsafe int GetModelNodeCount(void* domain) {
-            return NativeMethods.GetModelNodeCount(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainCgEvidenceIsPropagated(void* domain) {
+            return NativeMethods.DomainCgEvidenceIsPropagated(((NativeRecord2112*)(domain)));
         }
         public static unsafe void* CloneDomain(void* domain) {
             return NativeMethods.CloneDomain(((NativeRecord2112*)(domain)));
@@ -626,17 +626,17 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetModelCaseOutcome(void* domain, ulong case_index) {
             return ((ReturnCode)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
         }
-        public static unsafe int GetModelEquilibriumIndex(void* domain, EquilibriumKind equilibrium) {
-            return NativeMethods.GetModelEquilibriumIndex(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(equilibrium)));
+        public static unsafe int DomainEquilibriumIs(void* domain, EquilibriumKind equilibrium) {
+            return NativeMethods.DomainEquilibriumIs(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(equilibrium)));
         }
-        public static unsafe int GetModelDomainSize(void* domain) {
-            return NativeMethods.GetModelDomainSize(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainEvidenceIsPropagated(void* domain) {
+            return NativeMethods.DomainEvidenceIsPropagated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelKindCount(void* domain, EvidenceModeKind option) {
-            return NativeMethods.GetModelKindCount(((NativeRecord2112*)(domain)), ((NativeEvidenceModeKind)(option)));
+        public static unsafe int DomainEvidenceModeIs(void* domain, EvidenceModeKind option) {
+            return NativeMethods.DomainEvidenceModeIs(((NativeRecord2112*)(domain)), ((NativeEvidenceModeKind)(option)));
         }
-        public static unsafe int GetModelDimension(void* domain) {
-            return NativeMethods.GetModelDimension(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainEvidenceToPropagate(void* domain) {
+            return NativeMethods.DomainEvidenceToPropagate(((NativeRecord2112*)(domain)));
         }
         public static unsafe double GetModelLogLikelihood(void* domain) {
             return NativeMethods.GetModelLogLikelihood(((NativeRecord2112*)(domain)));
@@ -656,8 +656,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelSize(void* domain) {
             return NativeMethods.GetModelSize(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelTotalWeight(void* domain) {
-            return NativeMethods.GetModelTotalWeight(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainConflict(void* domain) {
+            return NativeMethods.GetDomainConflict(((NativeRecord2112*)(domain)));
         }
         /// <summary>
         /// Each of the three lists becomes its own native array. All three must stay alive until
@@ -712,8 +712,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetModelMaxValue(void* domain) {
             return NativeMethods.GetModelMaxValue(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelSpread(void* domain) {
-            return NativeMethods.GetModelSpread(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainLogNormalizationConstant(void* domain) {
+            return NativeMethods.GetDomainLogNormalizationConstant(((NativeRecord2112*)(domain)));
         }
         /// <summary>
         /// The node list is converted to a native array, freed after the lookup, and the matrix
@@ -731,8 +731,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelRank(void* domain) {
             return NativeMethods.GetModelRank(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelRangeScore(void* domain, double low, double high) {
-            return NativeMethods.GetModelRangeScore(((NativeRecord2112*)(domain)), low, high);
+        public static unsafe double GetDomainNormalDeviate(void* domain, double low, double high) {
+            return NativeMethods.GetDomainNormalDeviate(((NativeRecord2112*)(domain)), low, high);
         }
         public static unsafe double GetModelNormalizedValue(void* domain) {
             return NativeMethods.GetModelNormalizedValue(((NativeRecord2112*)(domain)));
@@ -743,11 +743,11 @@ namespace BayesNet.Interop {
         public static unsafe double GetModelPrecision(void* domain) {
             return NativeMethods.GetModelPrecision(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelRecall(void* domain) {
-            return NativeMethods.GetModelRecall(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainUniformDeviate(void* domain) {
+            return NativeMethods.GetDomainUniformDeviate(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelFollowingOutcomeItem(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelFollowingOutcomeItem(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode InitializeDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.InitializeDomain(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int IsDomainCompiled(void* domain) {
             return NativeMethods.IsDomainCompiled(((NativeRecord2112*)(domain)));
@@ -785,20 +785,20 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode GetModelDefault(void* domain) {
             return ((ReturnCode)(NativeMethods.GetModelDefault(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetModelFlags(void* domain) {
-            return NativeMethods.GetModelFlags(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainLikelihoodIsPropagated(void* domain) {
+            return NativeMethods.DomainLikelihoodIsPropagated(((NativeRecord2112*)(domain)));
         }
         public static unsafe long GetModelStride(void* domain) {
             return NativeMethods.GetModelStride(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode SetModelKindOf(void* domain, EquilibriumKind phase, EvidenceModeKind option) {
-            return ((ReturnCode)(NativeMethods.SetModelKindOf(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
+        public static unsafe ReturnCode PropagateDomain(void* domain, EquilibriumKind phase, EvidenceModeKind option) {
+            return ((ReturnCode)(NativeMethods.PropagateDomain(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
         }
-        public static unsafe ReturnCode GetModelDefaultOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelDefaultOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode ResetDomainInferenceEngine(void* domain) {
+            return ((ReturnCode)(NativeMethods.ResetDomainInferenceEngine(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode GetModelPreviousOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelPreviousOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode RetractDomainFindings(void* domain) {
+            return ((ReturnCode)(NativeMethods.RetractDomainFindings(((NativeRecord2112*)(domain)))));
         }
         /// <summary>
         /// The value string is converted to native memory even when useValue is false. That way the
@@ -855,11 +855,11 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeSource);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelFirstOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelFirstOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode SaveDomainToMemory(void* domain) {
+            return ((ReturnCode)(NativeMethods.SaveDomainToMemory(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode SetModelFlags(void* domain, uint flags) {
-            return ((ReturnCode)(NativeMethods.SetModelFlags(((NativeRecord2112*)(domain)), flags)));
+        public static unsafe ReturnCode SeedDomainRandom(void* domain, uint flags) {
+            return ((ReturnCode)(NativeMethods.SeedDomainRandom(((NativeRecord2112*)(domain)), flags)));
         }
         public static unsafe ReturnCode SetModelStateScore(void* domain, ulong index, double value) {
             return ((ReturnCode)(NativeMethods.SetModelStateScore(((NativeRecord2112*)(domain)), index, value)));
@@ -888,29 +888,29 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SetModelNodeScore(void* domain, double value) {
             return ((ReturnCode)(NativeMethods.SetModelNodeScore(((NativeRecord2112*)(domain)), value)));
         }
-        public static unsafe ReturnCode GetModelNodeDefault(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode SimulateDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.SimulateDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetModelEdgeCount(void* domain) {
-            return NativeMethods.GetModelEdgeCount(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainTablesToPropagate(void* domain) {
+            return NativeMethods.DomainTablesToPropagate(((NativeRecord2112*)(domain)));
         }
         public static unsafe ReturnCode UncompileDomain(void* domain) {
             return ((ReturnCode)(NativeMethods.UncompileDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetSampleSize(void* sample) {
-            return NativeMethods.GetSampleSize(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeCgEvidenceIsPropagated(void* sample) {
+            return NativeMethods.JunctionTreeCgEvidenceIsPropagated(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleIndexOf(void* sample, EquilibriumKind phase) {
-            return NativeMethods.GetSampleIndexOf(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)));
+        public static unsafe int JunctionTreeEquilibriumIs(void* sample, EquilibriumKind phase) {
+            return NativeMethods.JunctionTreeEquilibriumIs(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)));
         }
-        public static unsafe int GetSampleTotal(void* sample) {
-            return NativeMethods.GetSampleTotal(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeEvidenceIsPropagated(void* sample) {
+            return NativeMethods.JunctionTreeEvidenceIsPropagated(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleKindCount(void* sample, EvidenceModeKind option) {
-            return NativeMethods.GetSampleKindCount(((NativeRecord232*)(sample)), ((NativeEvidenceModeKind)(option)));
+        public static unsafe int JunctionTreeEvidenceModeIs(void* sample, EvidenceModeKind option) {
+            return NativeMethods.JunctionTreeEvidenceModeIs(((NativeRecord232*)(sample)), ((NativeEvidenceModeKind)(option)));
         }
-        public static unsafe int GetSampleDimension(void* sample) {
-            return NativeMethods.GetSampleDimension(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeEvidenceToPropagate(void* sample) {
+            return NativeMethods.JunctionTreeEvidenceToPropagate(((NativeRecord232*)(sample)));
         }
         public static unsafe void SetCliqueKey(void* clique, int index) {
             NativeMethods.SetCliqueKey(((NativeBlock120*)(clique)), index);
@@ -936,14 +936,14 @@ namespace BayesNet.Interop {
         public static unsafe void* GetJunctionTreeRoot(void* sample) {
             return NativeMethods.GetJunctionTreeRoot(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleIndex(void* sample) {
-            return NativeMethods.GetSampleIndex(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeLikelihoodIsPropagated(void* sample) {
+            return NativeMethods.JunctionTreeLikelihoodIsPropagated(((NativeRecord232*)(sample)));
         }
-        public static unsafe ReturnCode SetSampleKindOf(void* sample, EquilibriumKind phase, EvidenceModeKind option) {
-            return ((ReturnCode)(NativeMethods.SetSampleKindOf(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
+        public static unsafe ReturnCode PropagateJunctionTree(void* sample, EquilibriumKind phase, EvidenceModeKind option) {
+            return ((ReturnCode)(NativeMethods.PropagateJunctionTree(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
         }
-        public static unsafe int GetSampleOrder(void* sample) {
-            return NativeMethods.GetSampleOrder(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeTablesToPropagate(void* sample) {
+            return NativeMethods.JunctionTreeTablesToPropagate(((NativeRecord232*)(sample)));
         }
         /// <summary>
         /// Both path strings must stay converted until the engine has built the model. They are
@@ -1184,14 +1184,14 @@ namespace BayesNet.Interop {
         public static unsafe ulong GetMatrixCapacity(void* matrix) {
             return NativeMethods.GetMatrixCapacity(((NativeBlock128*)(matrix)));
         }
-        public static unsafe ReturnCode GetNodeValueOutcome(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetNodeValueOutcome(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode ComputeNodeSensitivityData(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.ComputeNodeSensitivityData(((NativeRecord576*)(node)), index)));
         }
         /// <summary>
         /// The four double pointers are output slots, and each must point to writable storage.
         /// </summary>
-        public static unsafe ReturnCode ComputeNodeStatistics(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
-            return ((ReturnCode)(NativeMethods.ComputeNodeStatistics(((NativeRecord576*)(node)), index, first, second, third, fourth)));
+        public static unsafe ReturnCode GetNodeSensitivityConstants(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
+            return ((ReturnCode)(NativeMethods.GetNodeSensitivityConstants(((NativeRecord576*)(node)), index, first, second, third, fourth)));
         }
         public static unsafe void* GetModelAuxHandle(void* domain) {
             return NativeMethods.GetModelAuxHandle(((NativeRecord2112*)(domain)));
@@ -1200,17 +1200,17 @@ namespace BayesNet.Interop {
         /// The states pointer is forwarded untouched. The node array is built for the call and
         /// freed afterwards.
         /// </summary>
-        public static unsafe ReturnCode QueryModelStates(void* domain, List<ObjectHandle> nodes, ulong* states) {
+        public static unsafe ReturnCode ComputeDomainSensitivityData(void* domain, List<ObjectHandle> nodes, ulong* states) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.QueryModelStates(((NativeRecord2112*)(domain)), nativeNodes, states);
+            NativeErrorCode result = NativeMethods.ComputeDomainSensitivityData(((NativeRecord2112*)(domain)), nativeNodes, states);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
         /// <summary>
         /// The four result pointers are written by the engine and must be valid for the call.
         /// </summary>
-        public static unsafe ReturnCode QueryNodeStatistics(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
-            return ((ReturnCode)(NativeMethods.QueryNodeStatistics(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
+        public static unsafe ReturnCode GetNodeSensitivityConstantsByOutput(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
+            return ((ReturnCode)(NativeMethods.GetNodeSensitivityConstantsByOutput(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
         }
         public static unsafe void* GetModelItemHandle(void* domain, ulong index) {
             return NativeMethods.GetModelItemHandle(((NativeRecord2112*)(domain)), index);
@@ -1218,8 +1218,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetModelStatistic(void* domain) {
             return NativeMethods.GetModelStatistic(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelSummaryOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelSummaryOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode UpdateDomainPolicies(void* domain) {
+            return ((ReturnCode)(NativeMethods.UpdateDomainPolicies(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* GetNodeSummaryHandle(void* node) {
             return NativeMethods.GetNodeSummaryHandle(((NativeRecord576*)(node)));
@@ -1236,9 +1236,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node list lives in native memory only while the weighted lookup runs.
         /// </summary>
-        public static unsafe ReturnCode FindModelByWeight(void* domain, List<ObjectHandle> nodes, double value) {
+        public static unsafe ReturnCode FindDomainMAPConfigurations(void* domain, List<ObjectHandle> nodes, double value) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.FindModelByWeight(((NativeRecord2112*)(domain)), nativeNodes, value);
+            NativeErrorCode result = NativeMethods.FindDomainMAPConfigurations(((NativeRecord2112*)(domain)), nativeNodes, value);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
@@ -1272,8 +1272,8 @@ namespace BayesNet.Interop {
         /// <summary>
         /// X and Y are node handles, and x and y are their matching indexes.
         /// </summary>
-        public static unsafe ReturnCode GetNodePairOutcome(void* X, ulong x, void* Y, ulong y, ulong count) {
-            return ((ReturnCode)(NativeMethods.GetNodePairOutcome(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
+        public static unsafe ReturnCode ComputeNodeExplanationData(void* X, ulong x, void* Y, ulong y, ulong count) {
+            return ((ReturnCode)(NativeMethods.ComputeNodeExplanationData(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
         }
         public static unsafe long GetModelRevisionCount(void* domain) {
             return NativeMethods.GetModelRevisionCount(((NativeRecord2112*)(domain)));
