@@ -27,7 +27,7 @@ namespace HAPI {
 	    internal unsafe override void* CreateHandle() {
 		    // The boolean is passed as 1 or 0; a null result throws rather than returning an empty
 		    // native expression.
-		    void* result = NativeBridge.AllocateBuffer(value ? 1 : 0);
+		    void* result = NativeBridge.CreateBooleanExpression(value ? 1 : 0);
 		    ExceptionIxsazo.ThrowIfNull(result);
 		    return result;
 	    }

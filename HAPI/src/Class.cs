@@ -41,7 +41,7 @@ namespace HAPI
         /// </summary>
         public override unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetTableOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.DeleteClass(GetNativeHandle()));
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace HAPI
         public unsafe void SetName(string name)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(name);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindTableByName(GetNativeHandle(), name));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetClassName(GetNativeHandle(), name));
         }
 
         public unsafe ClassCollection GetClassCollection()
@@ -60,7 +60,7 @@ namespace HAPI
 
         public unsafe NodeList GetInputs()
         {
-            return new NodeList(NativeBridge.GetTableNextHandle(GetNativeHandle()));
+            return new NodeList(NativeBridge.GetClassInputs(GetNativeHandle()));
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace HAPI
         /// </summary>
         public unsafe NodeList GetInstances()
         {
-            return new NodeList(NativeBridge.GetTablePreviousHandle(GetNativeHandle()));
+            return new NodeList(NativeBridge.GetClassInstances(GetNativeHandle()));
         }
 
         /// <summary>

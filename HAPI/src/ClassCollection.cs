@@ -29,7 +29,7 @@ namespace HAPI
 
         public unsafe ClassCollection()
         {
-            void* pointer = NativeBridge.AllocateModel();
+            void* pointer = NativeBridge.CreateClassCollection();
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
             NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
@@ -77,7 +77,7 @@ namespace HAPI
         /// </summary>
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetGroupOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.DeleteClassCollection(GetNativeHandle()));
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace HAPI
         /// </summary>
         public unsafe Class NewClass()
         {
-            return new Class(NativeBridge.GetGroupHandle(GetNativeHandle()));
+            return new Class(NativeBridge.CreateClass(GetNativeHandle()));
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace HAPI
         public unsafe void SaveAsNet(string fileName)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindGroupOutcomeByName(GetNativeHandle(), fileName));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveClassCollectionAsNet(GetNativeHandle(), fileName));
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace HAPI
         public unsafe void SaveAsKB(string fileName, string password)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.AddGroupProperty(GetNativeHandle(), fileName, password, password != null));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveClassCollectionAsKB(GetNativeHandle(), fileName, password, password != null));
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || parseListener == null);
             Callbacks.NotifyCallback errors = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
             Callbacks.LogCallback insertClass = delegate(string className, void* context) { parseListener.InsertClass(className, this); };
-            ExceptionIxsazo.ThrowException(NativeBridge.ParseGroupClasses(GetNativeHandle(), fileName, errors, insertClass));
+            ExceptionIxsazo.ThrowException(NativeBridge.ParseClassCollectionClasses(GetNativeHandle(), fileName, errors, insertClass));
             System.GC.KeepAlive(insertClass);
         }
     }

@@ -41,7 +41,7 @@ namespace HAPI
                     operands[made] = arguments[made].CreateHandle();
                 }
                 operands[arguments.Count] = null;
-                void* pointer = NativeBridge.AssignPropertyKind((Callbacks.Constants.OperatorKind)GetOperator(), operands);
+                void* pointer = NativeBridge.CreateCompositeExpression((Callbacks.Constants.OperatorKind)GetOperator(), operands);
                 ExceptionIxsazo.ThrowIfNull(pointer);
                 made = 0;
                 return pointer;
@@ -50,7 +50,7 @@ namespace HAPI
             {
                 for (int i = 0; i < made; i++)
                 {
-                    NativeBridge.GetPropertyOutcome(operands[i]);
+                    NativeBridge.DeleteExpression(operands[i]);
                 }
                 NativeBridge.ReleaseBuffer(operands);
             }

@@ -57,7 +57,7 @@ namespace HAPI
 		{
 			// The native integer result is turned into a bool by ExceptionIxsazo.CheckBoolean,
 			// which also gets a chance to raise on a failure code.
-			return ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeIndexInOwner(GetNativeHandle()));
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasExperienceTable(GetNativeHandle()));
 		}
 		/// <summary>
 		/// Return the category (<c>Node.H_CATEGORY_CHANCE</c>) of the node.
@@ -84,7 +84,7 @@ namespace HAPI
 		{
 			// The case index is passed through IntegerConverter.prune before it goes to the native
 			// call, as every index in this class is.
-			return ExceptionIxsazo.CheckBoolean(NativeBridge.GetStateIndex(GetNativeHandle(), IntegerConverter.prune(c)));
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeCaseIsSet(GetNativeHandle(), IntegerConverter.prune(c)));
 		}
 		/// <summary>
 		/// Enter evidence.
@@ -102,7 +102,7 @@ namespace HAPI
 		/// <param name="c">The case.</param>
 		public unsafe void UnsetCase(long c)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcomeOf(GetNativeHandle(), IntegerConverter.prune(c)));
+			ExceptionIxsazo.ThrowException(NativeBridge.UnsetNodeCase(GetNativeHandle(), IntegerConverter.prune(c)));
 		}
 		/// <summary>
 		/// Retract the findings of the node.
@@ -152,7 +152,7 @@ namespace HAPI
 		/// <exception cref="ExceptionIxsazo">The value could not be retrieved.</exception>
 		public unsafe double GetCaseValue(long c)
 		{
-			double result = NativeBridge.GetNodeLogProbability(GetNativeHandle(), IntegerConverter.prune(c));
+			double result = NativeBridge.GetNodeCaseValue(GetNativeHandle(), IntegerConverter.prune(c));
 			// The double result carries no status, so the error state is checked by a separate
 			// call after the native call returns.
 			ExceptionIxsazo.ThrowException();
@@ -292,7 +292,7 @@ namespace HAPI
 		{
 			// The case index comes before the value here, unlike the alpha, beta and gamma
 			// setters.
-			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeStateProbability(GetNativeHandle(), IntegerConverter.prune(c), value));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeCaseValue(GetNativeHandle(), IntegerConverter.prune(c), value));
 		}
 		/// <summary>
 		/// Set the gamma value for index <paramref name="i"/>.

@@ -74,7 +74,7 @@ namespace HAPI
 		/// </summary>
 		public unsafe void Delete()
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetDataSetOutcome(GetNativeHandle()));
+			ExceptionIxsazo.ThrowException(NativeBridge.DeleteDataSet(GetNativeHandle()));
 		}
 		/// <summary>
 		/// Return the user data for this data set.
@@ -127,7 +127,7 @@ namespace HAPI
 		/// <returns>The index of the new row.</returns>
 		public unsafe long NewRow()
 		{
-			long result = NativeBridge.GetDataSetColumns(GetNativeHandle());
+			long result = NativeBridge.NewDataSetRow(GetNativeHandle());
 			// A negative native result is treated as failure; otherwise the value is the index of
 			// the new row.
 			ExceptionIxsazo.ThrowIfUnderZero(result);
@@ -142,7 +142,7 @@ namespace HAPI
 		/// <returns>The index of the new column.</returns>
 		public unsafe long NewColumn(String name)
 		{
-			long result = NativeBridge.GetDataSetColumnIndex(GetNativeHandle(), name);
+			long result = NativeBridge.NewDataSetColumn(GetNativeHandle(), name);
 			// The column name goes to native code unchecked; a negative result raises instead of
 			// returning an index.
 			ExceptionIxsazo.ThrowIfUnderZero(result);
@@ -159,7 +159,7 @@ namespace HAPI
 		/// </param>
 		public unsafe void MoveColumn(long column, long newColumn)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetDataSetCellOutcome(GetNativeHandle(), IntegerConverter.prune(column), IntegerConverter.prune(newColumn)));
+			ExceptionIxsazo.ThrowException(NativeBridge.MoveDataSetColumn(GetNativeHandle(), IntegerConverter.prune(column), IntegerConverter.prune(newColumn)));
 		}
 		/// <summary>
 		/// Move the data in row <paramref name="row" /> to position <paramref name="newRow" />. 
@@ -172,7 +172,7 @@ namespace HAPI
 		/// </param>
 		public unsafe void MoveRow(long row, long newRow)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetDataSetRowOutcome(GetNativeHandle(), IntegerConverter.prune(row), IntegerConverter.prune(newRow)));
+			ExceptionIxsazo.ThrowException(NativeBridge.MoveDataSetRow(GetNativeHandle(), IntegerConverter.prune(row), IntegerConverter.prune(newRow)));
 		}
 		/// <summary>
 		/// Delete the data in row <paramref name="row" /> from the data set.
@@ -182,7 +182,7 @@ namespace HAPI
 		/// </param>
 		public unsafe void DeleteRow(long row)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetDataSetRowAt(GetNativeHandle(), IntegerConverter.prune(row)));
+			ExceptionIxsazo.ThrowException(NativeBridge.DeleteDataSetRow(GetNativeHandle(), IntegerConverter.prune(row)));
 		}
 		/// <summary>
 		/// Delete the data in column <paramref name="column" /> from the data set.
@@ -192,7 +192,7 @@ namespace HAPI
 		/// </param>
 		public unsafe void DeleteColumn(long column)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.GetDataSetColumnAt(GetNativeHandle(), IntegerConverter.prune(column)));
+			ExceptionIxsazo.ThrowException(NativeBridge.DeleteDataSetColumn(GetNativeHandle(), IntegerConverter.prune(column)));
 		}
 		/// <summary>
 		/// Set the data on row <paramref name="row" />, column <paramref name="column" /> to the value contained by <paramref name="data" />.
@@ -252,7 +252,7 @@ namespace HAPI
 		/// </param>
 		public unsafe void SetColumnName(long column, String name)
 		{
-			ExceptionIxsazo.ThrowException(NativeBridge.AddDataSetColumn(GetNativeHandle(), IntegerConverter.prune(column), name));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetDataSetColumnName(GetNativeHandle(), IntegerConverter.prune(column), name));
 		}
 		/// <summary>
 		/// Replace the data <paramref name="data" /> by <paramref name="newData" /> in every row of column <paramref name="column" />.
@@ -285,7 +285,7 @@ namespace HAPI
 			ExceptionIxsazo.ThrowArgumentIsNull((object)fileName);
 			// The file name is null-checked above, because it goes straight to native code, which
 			// writes the file.
-			ExceptionIxsazo.ThrowException(NativeBridge.AddDataSetValue(GetNativeHandle(), fileName, delimiter));
+			ExceptionIxsazo.ThrowException(NativeBridge.SaveDataSetAsCsv(GetNativeHandle(), fileName, delimiter));
 		}
 		/// <summary>
 		/// Return a string containing the data set as CSV (Comma Separated Values) text.
@@ -300,7 +300,7 @@ namespace HAPI
 		{
 			// CheckStringAndFree is used here and not CheckString, because this native text is a
 			// new buffer that must be released after it is copied.
-			String result = ExceptionIxsazo.CheckStringAndFree(NativeBridge.GetDataSetColumnName(GetNativeHandle(), delimiter));
+			String result = ExceptionIxsazo.CheckStringAndFree(NativeBridge.DataSetToCsvString(GetNativeHandle(), delimiter));
 			return result;
 		}
 	}

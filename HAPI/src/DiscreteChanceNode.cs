@@ -33,7 +33,7 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe bool HasExperienceTable () {
 			// CheckBoolean turns the native integer flag into a bool or raises the native error.
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeIndexInOwner (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasExperienceTable (GetNativeHandle ()));
 			return result;
 		}
 		
@@ -49,7 +49,7 @@ namespace HAPI {
 		// HasFadingTable
 		// =====================================================================
 		public unsafe bool HasFadingTable () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeTypeCode (GetNativeHandle ()));
+			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasFadingTable (GetNativeHandle ()));
 			return result;
 		}
 		

@@ -186,7 +186,7 @@ namespace HAPI {
 		/// </remarks>
 		/// <seealso>AutoGenerateTables</seealso>
 		public unsafe void GenerateTable() {
-			ExceptionIxsazo.ThrowException(NativeBridge.GetNodeDefaultOutcome(GetNativeHandle()));
+			ExceptionIxsazo.ThrowException(NativeBridge.GenerateNodeTable(GetNativeHandle()));
 		}
 
 #pragma warning disable 1591
@@ -208,15 +208,15 @@ namespace HAPI {
 		}
 
 		public unsafe void SetCaseState(long c, long state) {
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeOutcomeRange (GetNativeHandle (), IntegerConverter.prune (c), IntegerConverter.prune (state)));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeCaseState (GetNativeHandle (), IntegerConverter.prune (c), IntegerConverter.prune (state)));
 		}
 
 		public unsafe void UnsetCase(long c) {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcomeOf (GetNativeHandle (), IntegerConverter.prune (c)));
+			ExceptionIxsazo.ThrowException (NativeBridge.UnsetNodeCase (GetNativeHandle (), IntegerConverter.prune (c)));
 		}
 		
 		public unsafe bool CaseIsSet(long c) {
-			bool result = ExceptionIxsazo.CheckBoolean (NativeBridge.GetStateIndex (GetNativeHandle (), IntegerConverter.prune (c)));
+			bool result = ExceptionIxsazo.CheckBoolean (NativeBridge.NodeCaseIsSet (GetNativeHandle (), IntegerConverter.prune (c)));
 			return result;
 		}
 

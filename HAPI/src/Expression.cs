@@ -83,7 +83,7 @@ namespace HAPI
         internal static unsafe Expression FromHandle(void* pointer)
         {
             ExceptionIxsazo.ThrowIfNull(pointer);
-            Operator op = (Operator)NativeBridge.GetPropertyKind(pointer);
+            Operator op = (Operator)NativeBridge.GetExpressionOperator(pointer);
             ExceptionIxsazo.ThrowException();
             switch (op)
             {
@@ -169,7 +169,7 @@ namespace HAPI
             }
             finally
             {
-                NativeBridge.GetPropertyOutcome(pointer);
+                NativeBridge.DeleteExpression(pointer);
             }
         }
 
@@ -181,7 +181,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(expression == null || model == null || parseListener == null);
             Callbacks.NotifyCallback cb = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
-            void* pointer = NativeBridge.ParseProperty(expression, model.GetHandle(), cb);
+            void* pointer = NativeBridge.ParseExpressionForModel(expression, model.GetHandle(), cb);
             ExceptionIxsazo.ThrowIfNull(pointer);
             try
             {
@@ -189,7 +189,7 @@ namespace HAPI
             }
             finally
             {
-                NativeBridge.GetPropertyOutcome(pointer);
+                NativeBridge.DeleteExpression(pointer);
             }
         }
     }

@@ -39,7 +39,7 @@ namespace HAPI {
     public unsafe HModel(Node belongsTo, NodeList modelNodes) {
       ExceptionIxsazo.ThrowArgumentIsNull(belongsTo == null || modelNodes == null);
 
-      void* pointer = RT.FindClusterByNodes(belongsTo.GetNativeHandle(), modelNodes.GetNodeHandles());
+      void* pointer = RT.CreateNodeModel(belongsTo.GetNativeHandle(), modelNodes.GetNodeHandles());
       // A null pointer means the native lookup failed, so the constructor throws instead of
       // wrapping it.
       ExceptionIxsazo.ThrowIfNull(pointer);
@@ -48,7 +48,7 @@ namespace HAPI {
     }
 
     public unsafe void Delete() {
-      ExceptionIxsazo.ThrowException(RT.GetClusterOutcome(GetHandle()));
+      ExceptionIxsazo.ThrowException(RT.DeleteNodeModel(GetHandle()));
     }
 
     public unsafe NodeList GetNodes() {
@@ -87,7 +87,7 @@ namespace HAPI {
     }
 
     public unsafe void SetNumberOfSamplesPerInterval(long count) {
-      ExceptionIxsazo.ThrowException(RT.GetClusterItemOutcome(GetHandle(), IntegerConverter.prune(count)));
+      ExceptionIxsazo.ThrowException(RT.SetModelNumberOfSamplesPerInterval(GetHandle(), IntegerConverter.prune(count)));
     }
 
     public unsafe long GetNumberOfSamplesPerInterval() {
@@ -114,11 +114,11 @@ namespace HAPI {
       ExceptionIxsazo.ThrowException();
       try 
       {
-        ExceptionIxsazo.ThrowException(RT.SetClusterProperty(GetHandle(), IntegerConverter.prune(index), pointer));
+        ExceptionIxsazo.ThrowException(RT.SetModelExpression(GetHandle(), IntegerConverter.prune(index), pointer));
       }
       catch (ExceptionIxsazo e)
       {
-        RT.GetPropertyOutcome(pointer);
+        RT.DeleteExpression(pointer);
         throw e;
       }
     }

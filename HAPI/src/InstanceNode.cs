@@ -20,7 +20,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(home == null || instanceOf == null);
             ExceptionIxsazo.ThrowArgumentNotAlive(!home.IsAlive() || !instanceOf.IsAlive());
             void* pointer;
-            pointer = BayesNet.Interop.NativeBridge.GetTableIntersection(home.GetNativeHandle(), instanceOf.GetNativeHandle());
+            pointer = BayesNet.Interop.NativeBridge.CreateInstanceNode(home.GetNativeHandle(), instanceOf.GetNativeHandle());
             // A null result means native creation failed; throw before a handle is built around
             // it.
             ExceptionIxsazo.ThrowIfNull(pointer);
@@ -53,7 +53,7 @@ namespace HAPI
             unsafe {
                 void* pointer;
                 // Looks up the actual node bound to formalInput; a null result signals an error.
-                pointer = BayesNet.Interop.NativeBridge.EvaluateNodeWithInput(GetNativeHandle(), formalInput.GetNativeHandle());
+                pointer = BayesNet.Interop.NativeBridge.GetInstanceNodeInput(GetNativeHandle(), formalInput.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(pointer);
                 a = Node.FromNativeHandle(pointer);
             }
@@ -114,7 +114,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive() || !actualInput.IsAlive());
             unsafe {
                 // ThrowException receives the native status and raises a typed error on failure.
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.AddNodeWithEvidence(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetInstanceNodeInput(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
             }
         }
         /// <summary>
@@ -125,7 +125,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull((object) newClass);
             ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetTableEvidence(GetNativeHandle(), newClass.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SubstituteInstanceNodeClass(GetNativeHandle(), newClass.GetNativeHandle()));
             }
         }
         /// <summary>
@@ -136,7 +136,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull((object) formalInput);
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeEvidence(GetNativeHandle(), formalInput.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.UnsetInstanceNodeInput(GetNativeHandle(), formalInput.GetNativeHandle()));
             }
         }
     }

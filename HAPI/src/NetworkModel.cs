@@ -128,7 +128,7 @@ namespace HAPI
         public unsafe void SaveAsNet(string fileName)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByName(GetNativeHandle(), fileName));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainAsNet(GetNativeHandle(), fileName));
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace HAPI
         /// </summary>
         public unsafe void GenerateTables()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStatus(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.GenerateDomainTables(GetNativeHandle()));
         }
     }
 }

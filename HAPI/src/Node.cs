@@ -278,13 +278,13 @@ namespace HAPI {
 		// AddToInputs
 		// =====================================================================
 		public unsafe void AddToInputs () {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeParents (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeToInputs (GetNativeHandle ()));
 		}
 
 		// AddToOutputs
 		// =====================================================================
 		public unsafe void AddToOutputs () {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeChildrenOutcome (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.AddNodeToOutputs (GetNativeHandle ()));
 		}
 
 		// Clone
@@ -397,7 +397,7 @@ namespace HAPI {
 		// GetInstance
 		// =====================================================================
 		public unsafe Node GetInstance () {
-			Node node = FromNativeHandle (NativeBridge.GetNodeBeliefHandle (GetNativeHandle ()));
+			Node node = FromNativeHandle (NativeBridge.GetNodeInstance (GetNativeHandle ()));
 			return node;
 		}
 
@@ -468,7 +468,7 @@ namespace HAPI {
 		// GetSource
 		// =====================================================================
 		public unsafe NodeList GetSource () {
-			NodeList source = new NodeList (NativeBridge.GetNodeValueHandle (GetNativeHandle ()));
+			NodeList source = new NodeList (NativeBridge.GetNodeSource (GetNativeHandle ()));
 			return source;
 		}
 
@@ -488,13 +488,13 @@ namespace HAPI {
 		// RemoveFromInputs
 		// =====================================================================
 		public unsafe void RemoveFromInputs () {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeParentOutcome (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.RemoveNodeFromInputs (GetNativeHandle ()));
 		}
 
 		// RemoveFromOutputs
 		// =====================================================================
 		public unsafe void RemoveFromOutputs () {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeChildOutcome (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.RemoveNodeFromOutputs (GetNativeHandle ()));
 		}
 
 		// RemoveParent
@@ -573,7 +573,7 @@ namespace HAPI {
 		}
 
 		public unsafe Node CreateTemporalClone() {
-			Node node = FromNativeHandle(NativeBridge.GetNodeBackHandle(GetNativeHandle()));
+			Node node = FromNativeHandle(NativeBridge.CreateNodeTemporalClone(GetNativeHandle()));
 			return node;
 		}
 

@@ -33,7 +33,7 @@ namespace HAPI {
     /// value.
     /// </summary>
     internal override unsafe void* CreateHandle() {
-      void* o = RT.GetNodeLastChild(BoundNode.GetNativeHandle());
+      void* o = RT.CreateNodeExpression(BoundNode.GetNativeHandle());
       ExceptionIxsazo.ThrowIfNull(o);
       return o;
     }

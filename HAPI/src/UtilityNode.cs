@@ -46,7 +46,7 @@ namespace HAPI
 		/// </summary>
 		public unsafe void       GenerateTable()
 		{
-			ExceptionIxsazo.ThrowException( NativeBridge.GetNodeDefaultOutcome( GetNativeHandle() ) );
+			ExceptionIxsazo.ThrowException( NativeBridge.GenerateNodeTable( GetNativeHandle() ) );
 		}
 
 		/// <summary>

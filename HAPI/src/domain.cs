@@ -68,7 +68,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(cls);
             ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
-            var model = NativeBridge.GetTableHandle(cls.GetNativeHandle());
+            var model = NativeBridge.CreateDomainFromClass(cls.GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
             NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
@@ -82,7 +82,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(cls);
             ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
-            var model = NativeBridge.GetTableEntryHandle(cls.GetNativeHandle(), numberOfSlices);
+            var model = NativeBridge.CreateDBNDomainFromClass(cls.GetNativeHandle(), numberOfSlices);
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
             NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
@@ -130,7 +130,7 @@ namespace HAPI
 
         public unsafe void Adapt()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFollowingOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AdaptDomain(GetNativeHandle()));
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace HAPI
         /// </summary>
         public unsafe void EnterCase(long caseIndex)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCaseOutcome(GetNativeHandle(), IntegerConverter.prune(caseIndex)));
+            ExceptionIxsazo.ThrowException(NativeBridge.EnterDomainCase(GetNativeHandle(), IntegerConverter.prune(caseIndex)));
         }
 
         public unsafe bool EquilibriumIs(Equilibrium equilibrium)
@@ -253,14 +253,14 @@ namespace HAPI
         /// </summary>
         public unsafe double GetAIC()
         {
-            var result = NativeBridge.GetModelLogLikelihood(GetNativeHandle());
+            var result = NativeBridge.GetDomainAIC(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
 
         public unsafe double GetBIC()
         {
-            var result = NativeBridge.GetModelEntropyValue(GetNativeHandle());
+            var result = NativeBridge.GetDomainBIC(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
@@ -348,14 +348,14 @@ namespace HAPI
 
         public unsafe double GetLogLikelihood()
         {
-            var result = NativeBridge.GetModelMinValue(GetNativeHandle());
+            var result = NativeBridge.GetDomainLogLikelihood(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
 
         public unsafe double GetLogLikelihoodTolerance()
         {
-            var result = NativeBridge.GetModelMaxValue(GetNativeHandle());
+            var result = NativeBridge.GetDomainLogLikelihoodTolerance(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
@@ -415,7 +415,7 @@ namespace HAPI
 
         public unsafe double GetSignificanceLevel()
         {
-            var result = NativeBridge.GetModelPrecision(GetNativeHandle());
+            var result = NativeBridge.GetDomainSignificanceLevel(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -466,19 +466,19 @@ namespace HAPI
 
         public unsafe void LearnClassTables()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelEvidenceOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainClassTables(GetNativeHandle()));
         }
 
         public unsafe void LearnStructure()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelBeliefOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainStructure(GetNativeHandle()));
         }
 
         public unsafe void LearnTreeStructure(Node root, Node target)
         {
             // Either node may be null; NativeHandleOrZero passes a zero handle in that case. Other
             // learning methods require a non-null target node.
-            ExceptionIxsazo.ThrowException(NativeBridge.LinkModelNodes(GetNativeHandle(), Node.NativeHandleOrZero(root), Node.NativeHandleOrZero(target)));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainTreeStructure(GetNativeHandle(), Node.NativeHandleOrZero(root), Node.NativeHandleOrZero(target)));
         }
 
         public void LearnTreeStructure(Node root)
@@ -493,17 +493,17 @@ namespace HAPI
 
         public unsafe void LearnHNBStructure(Node target)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.AddModelNode(GetNativeHandle(), Node.RequireNativeHandle(target)));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainHNBStructure(GetNativeHandle(), Node.RequireNativeHandle(target)));
         }
 
         public unsafe void FineTuneNBTables(Node target)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelNode(GetNativeHandle(), Node.RequireNativeHandle(target)));
+            ExceptionIxsazo.ThrowException(NativeBridge.FineTuneDomainNBTables(GetNativeHandle(), Node.RequireNativeHandle(target)));
         }
 
         public unsafe void SetNBFineTuneLearningRate(double learningRate)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelThreshold(GetNativeHandle(), learningRate));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNBFineTuneLearningRate(GetNativeHandle(), learningRate));
         }
 
         public unsafe double GetNBFineTuneLearningRate()
@@ -520,7 +520,7 @@ namespace HAPI
         {
             bool limitPositive = limit > 0;
             if (!limitPositive) throw new ExceptionUsage("NB fine-tune iterations-limit must be positive");
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelAt(GetNativeHandle(), IntegerConverter.prune(limit)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNBFineTuneIterationsLimit(GetNativeHandle(), IntegerConverter.prune(limit)));
         }
 
         public unsafe long GetNBFineTuneIterationsLimit()
@@ -532,12 +532,12 @@ namespace HAPI
 
         public unsafe void LearnTables()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDefault(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainTables(GetNativeHandle()));
         }
 
         public unsafe void SetEMConcurrencyLevel(long level)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateOutcome(GetNativeHandle(), IntegerConverter.prune(level)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainEMConcurrencyLevel(GetNativeHandle(), IntegerConverter.prune(level)));
         }
 
         public unsafe long GetEMConcurrencyLevel()
@@ -560,7 +560,7 @@ namespace HAPI
         /// </summary>
         public unsafe long NewCase()
         {
-            var result = NativeBridge.GetModelStride(GetNativeHandle());
+            var result = NativeBridge.NewDomainCase(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return IntegerConverter.prune((ulong)result);
         }
@@ -600,7 +600,7 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
             // An empty password and the false flag mark the saved file as unprotected.
-            ExceptionIxsazo.ThrowException(NativeBridge.InsertModelProperty(GetNativeHandle(), fileName, "", false));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainAsKB(GetNativeHandle(), fileName, "", false));
         }
 
         /// <summary>
@@ -610,13 +610,13 @@ namespace HAPI
         public unsafe void SaveAsKBProtected(string fileName, string password)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || password == null);
-            ExceptionIxsazo.ThrowException(NativeBridge.InsertModelProperty(GetNativeHandle(), fileName, password, true));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainAsKB(GetNativeHandle(), fileName, password, true));
         }
 
         public unsafe void SaveCase(string fileName)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelProperty(GetNativeHandle(), fileName));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainCase(GetNativeHandle(), fileName));
         }
 
         /// <summary>
@@ -630,7 +630,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || nodes == null || cases == null);
             fixed (long* indices = cases)
             {
-                ExceptionIxsazo.ThrowException(NativeBridge.ImportModelRecords(GetNativeHandle(), fileName, nodes.GetNodeHandles(), indices, cases.Length, separator, missingData));
+                ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainCases(GetNativeHandle(), fileName, nodes.GetNodeHandles(), indices, cases.Length, separator, missingData));
             }
         }
 
@@ -650,27 +650,27 @@ namespace HAPI
 
         public unsafe void SetCaseCount(long caseIndex, double caseCount)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelStateScore(GetNativeHandle(), IntegerConverter.prune(caseIndex), caseCount));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainCaseCount(GetNativeHandle(), IntegerConverter.prune(caseIndex), caseCount));
         }
 
         public unsafe void SetConcurrencyLevel(long level)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateHandle(GetNativeHandle(), IntegerConverter.prune(level)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainConcurrencyLevel(GetNativeHandle(), IntegerConverter.prune(level)));
         }
 
         public unsafe void SetGrainSize(long size)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateValueHandle(GetNativeHandle(), IntegerConverter.prune(size)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainGrainSize(GetNativeHandle(), IntegerConverter.prune(size)));
         }
 
         public unsafe void SetLogLikelihoodTolerance(double tolerance)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByScore(GetNativeHandle(), tolerance));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainLogLikelihoodTolerance(GetNativeHandle(), tolerance));
         }
 
         public unsafe void SetMaxNumberOfEMIterations(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeAt(GetNativeHandle(), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainMaxNumberOfEMIterations(GetNativeHandle(), IntegerConverter.prune(count)));
         }
 
         public unsafe void SetMaxNumberOfSeparators(long count)
@@ -680,12 +680,12 @@ namespace HAPI
 
         public unsafe void SetNumberOfCases(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeHandle(GetNativeHandle(), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNumberOfCases(GetNativeHandle(), IntegerConverter.prune(count)));
         }
 
         public unsafe void SetSignificanceLevel(double probability)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelNodeScore(GetNativeHandle(), probability));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainSignificanceLevel(GetNativeHandle(), probability));
         }
 
         public unsafe void Simulate()
@@ -710,7 +710,7 @@ namespace HAPI
 
         public unsafe bool IsTriangulatedForBK()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDepth(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainTriangulatedForBK(GetNativeHandle()));
         }
 
         /// <summary>
@@ -817,12 +817,12 @@ namespace HAPI
 
         public unsafe void TriangulateDBN(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelPolicy(GetNativeHandle(), (TriangulationKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomainDBN(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe void TriangulateDBNForBK(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.CheckModelPolicy(GetNativeHandle(), (TriangulationKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomainDBNForBK(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe long GetDBNWindowOffset()
@@ -838,23 +838,23 @@ namespace HAPI
         /// </summary>
         public unsafe void MoveDBNWindow(long delta)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelStateAt(GetNativeHandle(), IntegerConverter.prune(delta)));
+            ExceptionIxsazo.ThrowException(NativeBridge.MoveDomainDBNWindow(GetNativeHandle(), IntegerConverter.prune(delta)));
         }
 
         public unsafe void InitializeDBNWindow()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateDefault(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.InitializeDomainDBNWindow(GetNativeHandle()));
         }
 
         public unsafe void ComputeDBNPredictions(long numberOfTimePoints)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateByIndex(GetNativeHandle(), IntegerConverter.prune(numberOfTimePoints)));
+            ExceptionIxsazo.ThrowException(NativeBridge.ComputeDomainDBNPredictions(GetNativeHandle(), IntegerConverter.prune(numberOfTimePoints)));
         }
 
         public unsafe void AddCases(DataSet dataSet, long start, long count)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), IntegerConverter.prune(start), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddDomainCases(GetNativeHandle(), dataSet.GetNativeHandle(), IntegerConverter.prune(start), IntegerConverter.prune(count)));
         }
 
         /// <summary>
@@ -866,7 +866,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
             var result = NativeBridge.GetDataSetRows(dataSet.GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), 0, (ulong)result));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddDomainCases(GetNativeHandle(), dataSet.GetNativeHandle(), 0, (ulong)result));
         }
 
         /// <summary>
@@ -881,12 +881,12 @@ namespace HAPI
 
         public unsafe void AdaptClassTablesUsingFractionalUpdate()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDataOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AdaptDomainClassTablesUsingFractionalUpdate(GetNativeHandle()));
         }
 
         public unsafe void AdaptClassTablesUsingOnlineEM(double alpha)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelDataScore(GetNativeHandle(), alpha));
+            ExceptionIxsazo.ThrowException(NativeBridge.AdaptDomainClassTablesUsingOnlineEM(GetNativeHandle(), alpha));
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace BayesNet.Interop
                     {
                         NetToken at = text.Peek();
                         NativeRecord576* node = (NativeRecord576*)ReadNodeName(text, network).Self;
-                        Check(keyword.Text == "inputs" ? GetNodeParents(node) : GetNodeChildrenOutcome(node), at);
+                        Check(keyword.Text == "inputs" ? AddNodeToInputs(node) : AddNodeToOutputs(node), at);
                     }
                     break;
                 case "bind":
@@ -158,7 +158,7 @@ namespace BayesNet.Interop
                         }
                         NetToken at = text.Peek();
                         NodeObj actual = ReadNodeName(text, network);
-                        Check(AddNodeWithEvidence((NativeRecord576*)instance.Self, (NativeRecord576*)formal.Self, (NativeRecord576*)actual.Self), at);
+                        Check(SetInstanceNodeInput((NativeRecord576*)instance.Self, (NativeRecord576*)formal.Self, (NativeRecord576*)actual.Self), at);
                         text.Expect(NetTokenKind.End, "';'");
                         break;
                     }
@@ -217,7 +217,7 @@ namespace BayesNet.Interop
             NetToken name = text.Word("a node name");
             NetToken at = text.Peek();
             NodeObj master = ReadNodeName(text, home);
-            void* clone = GetNodeBackHandle((NativeRecord576*)master.Self);
+            void* clone = CreateNodeTemporalClone((NativeRecord576*)master.Self);
             if (clone == null)
             {
                 Check(pending, at);

@@ -718,7 +718,7 @@ namespace BayesNet.Interop
             {
                 nodes.Add(ReadNodeName(text, network));
             }
-            NativeRecord64* model = FindClusterByNodes((NativeRecord576*)node.Self, (NativeRecord576**)List(network, nodes));
+            NativeRecord64* model = CreateNodeModel((NativeRecord576*)node.Self, (NativeRecord576**)List(network, nodes));
             if (model == null)
             {
                 throw new NetTextError(name.Line, Describe(pending));
@@ -728,7 +728,7 @@ namespace BayesNet.Interop
                 NetToken keyword = text.Word("'samples', 'expression' or '}'");
                 if (keyword.Text == "samples")
                 {
-                    Check(GetClusterItemOutcome(model, (ulong)text.Integer("a number of samples")), keyword);
+                    Check(SetModelNumberOfSamplesPerInterval(model, (ulong)text.Integer("a number of samples")), keyword);
                 }
                 else if (keyword.Text == "expression")
                 {
@@ -739,7 +739,7 @@ namespace BayesNet.Interop
                     {
                         throw new NetTextError(keyword.Line, message);
                     }
-                    NativeErrorCode code = SetClusterProperty(model, (ulong)index, (NativeRecord24C*)e.Self);
+                    NativeErrorCode code = SetModelExpression(model, (ulong)index, (NativeRecord24C*)e.Self);
                     if (code != NativeErrorCode.Ok)
                     {
                         FreeExpression(e);

@@ -196,13 +196,13 @@ namespace BayesNet.Interop
             }
         }
 
-        public static void* AllocateModel()
+        public static void* CreateClassCollection()
         {
             Ok();
             return Allocate(new ClassCollectionObj(), sizeof(NativeRecord48A));
         }
 
-        public static NativeErrorCode GetGroupOutcome(NativeRecord48A* group)
+        public static NativeErrorCode DeleteClassCollection(NativeRecord48A* group)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -221,7 +221,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A new class, named Class1, Class2, ... (the first name no class of the collection has).
         /// </summary>
-        public static void* GetGroupHandle(NativeRecord48A* group)
+        public static void* CreateClass(NativeRecord48A* group)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -265,7 +265,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A class that other classes instantiate cannot be deleted.
         /// </summary>
-        public static NativeErrorCode GetTableOutcome(NativeBlock2112* table)
+        public static NativeErrorCode DeleteClass(NativeBlock2112* table)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -312,7 +312,7 @@ namespace BayesNet.Interop
             return false;
         }
 
-        public static void* GetTableHandle(NativeBlock2112* table)
+        public static void* CreateDomainFromClass(NativeBlock2112* table)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -323,7 +323,7 @@ namespace BayesNet.Interop
             return domain == null ? null : domain.Self;
         }
 
-        public static void* GetTableIntersection(NativeBlock2112* table, NativeBlock2112* other)
+        public static void* CreateInstanceNode(NativeBlock2112* table, NativeBlock2112* other)
         {
             Network home = FindClass(table);
             Network instanceOf = home == null ? null : FindClass(other);
@@ -386,7 +386,7 @@ namespace BayesNet.Interop
         /// An input is a chance or decision node of a class without parents: in an instance it
         /// is replaced by the node bound to it, and where it is unbound it keeps its own table.
         /// </summary>
-        public static NativeErrorCode GetNodeParents(NativeRecord576* node)
+        public static NativeErrorCode AddNodeToInputs(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -407,7 +407,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Every instance of the class gets an output clone of the new output.
         /// </summary>
-        public static NativeErrorCode GetNodeChildrenOutcome(NativeRecord576* node)
+        public static NativeErrorCode AddNodeToOutputs(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -429,7 +429,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static void* GetNodeBeliefHandle(NativeRecord576* node)
+        public static void* GetNodeInstance(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -455,7 +455,7 @@ namespace BayesNet.Interop
         /// Empty for a node that was not unfolded from a class; class nodes deleted since are left
         /// out.
         /// </summary>
-        public static void* GetNodeValueHandle(NativeRecord576* node)
+        public static void* GetNodeSource(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -470,7 +470,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The instances of the class lose their bindings of the input.
         /// </summary>
-        public static NativeErrorCode GetNodeParentOutcome(NativeRecord576* node)
+        public static NativeErrorCode RemoveNodeFromInputs(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -488,7 +488,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The output clones of the output are deleted with their edges.
         /// </summary>
-        public static NativeErrorCode GetNodeChildOutcome(NativeRecord576* node)
+        public static NativeErrorCode RemoveNodeFromOutputs(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -506,7 +506,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Null, with no error, when the input is unbound.
         /// </summary>
-        public static void* EvaluateNodeWithInput(NativeRecord576* instance, NativeRecord576* input)
+        public static void* GetInstanceNodeInput(NativeRecord576* instance, NativeRecord576* input)
         {
             NodeObj n = FindInstance(instance);
             NodeObj formal = n == null ? null : Find<NodeObj>(input);
@@ -568,7 +568,7 @@ namespace BayesNet.Interop
         /// The actual node must be a node of the instance's home class of the formal input's kind
         /// (and number of states), and not an instance node.
         /// </summary>
-        public static NativeErrorCode AddNodeWithEvidence(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
+        public static NativeErrorCode SetInstanceNodeInput(NativeRecord576* node, NativeRecord576* first, NativeRecord576* second)
         {
             NodeObj n = FindInstance(node);
             NodeObj formal = n == null ? null : Find<NodeObj>(first);
@@ -599,7 +599,7 @@ namespace BayesNet.Interop
         /// bindings and outputs like those that have output clones; the clones then stand for the
         /// new outputs, and the new class's other outputs get clones.
         /// </summary>
-        public static NativeErrorCode SetTableEvidence(NativeRecord576* node, NativeBlock2112* table)
+        public static NativeErrorCode SubstituteInstanceNodeClass(NativeRecord576* node, NativeBlock2112* table)
         {
             NodeObj n = FindInstance(node);
             Network c = n == null ? null : FindClass(table);
@@ -652,7 +652,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode SetNodeEvidence(NativeRecord576* node, NativeRecord576* other)
+        public static NativeErrorCode UnsetInstanceNodeInput(NativeRecord576* node, NativeRecord576* other)
         {
             NodeObj n = FindInstance(node);
             NodeObj formal = n == null ? null : Find<NodeObj>(other);
@@ -668,7 +668,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static void* GetTableNextHandle(NativeBlock2112* table)
+        public static void* GetClassInputs(NativeBlock2112* table)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -682,7 +682,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The instance nodes, in every class of the collection, that instantiate the class.
         /// </summary>
-        public static void* GetTablePreviousHandle(NativeBlock2112* table)
+        public static void* GetClassInstances(NativeBlock2112* table)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -718,7 +718,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Class names are unique in their collection.
         /// </summary>
-        public static NativeErrorCode FindTableByName(NativeBlock2112* table, sbyte* name)
+        public static NativeErrorCode SetClassName(NativeBlock2112* table, sbyte* name)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -765,7 +765,7 @@ namespace BayesNet.Interop
             return List(collection, collection.Classes);
         }
 
-        public static int GetModelDepth(NativeRecord2112* domain)
+        public static int IsDomainTriangulatedForBK(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -779,7 +779,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// A time-sliced domain of the given number of slices (at least one).
         /// </summary>
-        public static void* GetTableEntryHandle(NativeBlock2112* table, ulong index)
+        public static void* CreateDBNDomainFromClass(NativeBlock2112* table, ulong index)
         {
             Network c = FindClass(table);
             if (c == null)
@@ -800,7 +800,7 @@ namespace BayesNet.Interop
         /// a node like its master, without parents, whose own table is the prior used in the
         /// first slice.
         /// </summary>
-        public static void* GetNodeBackHandle(NativeRecord576* node)
+        public static void* CreateNodeTemporalClone(NativeRecord576* node)
         {
             NodeObj n = FindClassNode(node);
             if (n == null)
@@ -856,7 +856,7 @@ namespace BayesNet.Interop
         /// Any triangulation of a time-sliced domain holds its interface in one clique (its
         /// nodes are chained), as moving the window needs.
         /// </summary>
-        public static NativeErrorCode RemoveModelPolicy(NativeRecord2112* domain, NativeTriangulationKind flag)
+        public static NativeErrorCode TriangulateDomainDBN(NativeRecord2112* domain, NativeTriangulationKind flag)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -872,7 +872,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode CheckModelPolicy(NativeRecord2112* domain, NativeTriangulationKind flag)
+        public static NativeErrorCode TriangulateDomainDBNForBK(NativeRecord2112* domain, NativeTriangulationKind flag)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -899,7 +899,7 @@ namespace BayesNet.Interop
             return network.Offset;
         }
 
-        public static NativeErrorCode SetModelStateAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode MoveDomainDBNWindow(NativeRecord2112* domain, ulong index)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -914,7 +914,7 @@ namespace BayesNet.Interop
             return result == NativeErrorCode.Ok ? Ok() : Fail(result);
         }
 
-        public static NativeErrorCode GetModelStateDefault(NativeRecord2112* domain)
+        public static NativeErrorCode InitializeDomainDBNWindow(NativeRecord2112* domain)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -925,7 +925,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelStateByIndex(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode ComputeDomainDBNPredictions(NativeRecord2112* domain, ulong index)
         {
             Network network = FindTimeSliced(domain);
             if (network == null)
@@ -1022,7 +1022,7 @@ namespace BayesNet.Interop
         /// instantiates and the collection does not hold is asked for through insertClass, and
         /// the first fault goes to the callback with its line.
         /// </summary>
-        public static NativeErrorCode ParseGroupClasses(NativeRecord48A* group, sbyte* fileName, Callbacks.NotifyCallback cb, Callbacks.LogCallback insertClass)
+        public static NativeErrorCode ParseClassCollectionClasses(NativeRecord48A* group, sbyte* fileName, Callbacks.NotifyCallback cb, Callbacks.LogCallback insertClass)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -1073,7 +1073,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the collection's text in a file.
         /// </summary>
-        public static NativeErrorCode FindGroupOutcomeByName(NativeRecord48A* group, sbyte* name)
+        public static NativeErrorCode SaveClassCollectionAsNet(NativeRecord48A* group, sbyte* name)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)
@@ -1128,7 +1128,7 @@ namespace BayesNet.Interop
             }
             catch (NetTextError)
             {
-                GetGroupOutcome((NativeRecord48A*)collection.Self);
+                DeleteClassCollection((NativeRecord48A*)collection.Self);
                 Fail(NativeErrorCode.BadKBFormat);
                 return null;
             }
@@ -1139,7 +1139,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the collection as a knowledge base, protected by the password unless it is null.
         /// </summary>
-        public static NativeErrorCode AddGroupProperty(NativeRecord48A* group, sbyte* name, sbyte* value)
+        public static NativeErrorCode SaveClassCollectionAsKB(NativeRecord48A* group, sbyte* name, sbyte* value)
         {
             ClassCollectionObj collection = Find<ClassCollectionObj>(group);
             if (collection == null)

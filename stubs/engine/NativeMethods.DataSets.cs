@@ -23,7 +23,7 @@ namespace BayesNet.Interop
             return Allocate(new DataSetObj(), sizeof(NativeBlock80));
         }
 
-        public static NativeErrorCode GetDataSetOutcome(NativeBlock80* data_set)
+        public static NativeErrorCode DeleteDataSet(NativeBlock80* data_set)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -62,7 +62,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Appends a row of unset cells and returns its index.
         /// </summary>
-        public static long GetDataSetColumns(NativeBlock80* data_set)
+        public static long NewDataSetRow(NativeBlock80* data_set)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -77,7 +77,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Appends a column of unset cells under the given name and returns its index.
         /// </summary>
-        public static long GetDataSetColumnIndex(NativeBlock80* data_set, sbyte* name)
+        public static long NewDataSetColumn(NativeBlock80* data_set, sbyte* name)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -102,7 +102,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Moves column first to position second; the columns between shift by one.
         /// </summary>
-        public static NativeErrorCode GetDataSetCellOutcome(NativeBlock80* data_set, ulong first, ulong second)
+        public static NativeErrorCode MoveDataSetColumn(NativeBlock80* data_set, ulong first, ulong second)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -124,7 +124,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Moves row first to position second; the rows between shift by one.
         /// </summary>
-        public static NativeErrorCode GetDataSetRowOutcome(NativeBlock80* data_set, ulong first, ulong second)
+        public static NativeErrorCode MoveDataSetRow(NativeBlock80* data_set, ulong first, ulong second)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -146,7 +146,7 @@ namespace BayesNet.Interop
             items.Insert(to, item);
         }
 
-        public static NativeErrorCode GetDataSetRowAt(NativeBlock80* data_set, ulong index)
+        public static NativeErrorCode DeleteDataSetRow(NativeBlock80* data_set, ulong index)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -161,7 +161,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetDataSetColumnAt(NativeBlock80* data_set, ulong index)
+        public static NativeErrorCode DeleteDataSetColumn(NativeBlock80* data_set, ulong index)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -264,7 +264,7 @@ namespace BayesNet.Interop
             return Intern(data.Columns[(int)index]);
         }
 
-        public static NativeErrorCode AddDataSetColumn(NativeBlock80* data_set, ulong index, sbyte* name)
+        public static NativeErrorCode SetDataSetColumnName(NativeBlock80* data_set, ulong index, sbyte* name)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)

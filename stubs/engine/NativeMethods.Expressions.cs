@@ -159,7 +159,7 @@ namespace BayesNet.Interop
             return size;
         }
 
-        public static NativeErrorCode GetNodeDefaultOutcome(NativeRecord576* node)
+        public static NativeErrorCode GenerateNodeTable(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -178,7 +178,7 @@ namespace BayesNet.Interop
         /// Generates the table of every node of the network that has a model and a table; stops at
         /// the first failure.
         /// </summary>
-        public static NativeErrorCode GetModelStatus(NativeRecord2112* domain)
+        public static NativeErrorCode GenerateDomainTables(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -203,7 +203,7 @@ namespace BayesNet.Interop
         /// A discrete chance node, a utility node or a function node may have a model; its model
         /// nodes are distinct discrete parents of it. A new model replaces the node's old one.
         /// </summary>
-        public static NativeRecord64* FindClusterByNodes(NativeRecord576* node, NativeRecord576** nodes)
+        public static NativeRecord64* CreateNodeModel(NativeRecord576* node, NativeRecord576** nodes)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -244,7 +244,7 @@ namespace BayesNet.Interop
             return (NativeRecord64*)model.Self;
         }
 
-        public static NativeErrorCode GetClusterOutcome(NativeRecord64* cluster)
+        public static NativeErrorCode DeleteNodeModel(NativeRecord64* cluster)
         {
             ModelObj model = Find<ModelObj>(cluster);
             if (model == null)
@@ -291,7 +291,7 @@ namespace BayesNet.Interop
             return (ulong)ModelSize(model);
         }
 
-        public static NativeErrorCode GetClusterItemOutcome(NativeRecord64* cluster, ulong index)
+        public static NativeErrorCode SetModelNumberOfSamplesPerInterval(NativeRecord64* cluster, ulong index)
         {
             ModelObj model = Find<ModelObj>(cluster);
             if (model == null)
@@ -331,7 +331,7 @@ namespace BayesNet.Interop
             return ToNativeString(FormatExpression(e));
         }
 
-        public static void* GetNodeLastChild(NativeRecord576* node)
+        public static void* CreateNodeExpression(NativeRecord576* node)
         {
             NodeObj n = Find<NodeObj>(node);
             if (n == null)
@@ -344,7 +344,7 @@ namespace BayesNet.Interop
             return e.Self;
         }
 
-        public static NativeOperatorKind GetPropertyKind(NativeRecord24C* property)
+        public static NativeOperatorKind GetExpressionOperator(NativeRecord24C* property)
         {
             ExprObj e = Find<ExprObj>(property);
             if (e == null)
@@ -406,10 +406,10 @@ namespace BayesNet.Interop
         /// <summary>
         /// A boolean constant: true for any non-zero argument.
         /// </summary>
-        public static void* AllocateBuffer(int size)
+        public static void* CreateBooleanExpression(int value)
         {
             ExprObj e = NewExpression(NativeOperatorKind.Boolean);
-            e.Boolean = size != 0;
+            e.Boolean = value != 0;
             Ok();
             return e.Self;
         }
@@ -455,7 +455,7 @@ namespace BayesNet.Interop
         /// A composite expression of the operator over the null-terminated operands, which must be
         /// free expressions, as many as the operator takes; it takes them over.
         /// </summary>
-        public static void* AssignPropertyKind(NativeOperatorKind kind, NativeRecord24C** properties)
+        public static void* CreateCompositeExpression(NativeOperatorKind kind, NativeRecord24C** properties)
         {
             if (kind <= NativeOperatorKind.Node || kind > NativeOperatorKind.Weibull || properties == null)
             {
@@ -489,7 +489,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Deletes a free expression and its operands.
         /// </summary>
-        public static NativeErrorCode GetPropertyOutcome(NativeRecord24C* property)
+        public static NativeErrorCode DeleteExpression(NativeRecord24C* property)
         {
             ExprObj e = Find<ExprObj>(property);
             if (e == null)
@@ -528,7 +528,7 @@ namespace BayesNet.Interop
         /// The model takes over the free expression, which must be of a type that fits its node,
         /// and deletes the expression it held there.
         /// </summary>
-        public static NativeErrorCode SetClusterProperty(NativeRecord64* cluster, ulong index, NativeRecord24C* property)
+        public static NativeErrorCode SetModelExpression(NativeRecord64* cluster, ulong index, NativeRecord24C* property)
         {
             ModelObj model = Find<ModelObj>(cluster);
             ExprObj e = Find<ExprObj>(property);
@@ -590,7 +590,7 @@ namespace BayesNet.Interop
         /// Parses the text of an expression, naming nodes of the model's network; the first error
         /// goes to the callback with its position (the index of the character in the text).
         /// </summary>
-        public static NativeRecord24C* ParseProperty(sbyte* expression, NativeRecord64* cluster, Callbacks.NotifyCallback cb)
+        public static NativeRecord24C* ParseExpressionForModel(sbyte* expression, NativeRecord64* cluster, Callbacks.NotifyCallback cb)
         {
             ModelObj model = Find<ModelObj>(cluster);
             if (model == null)

@@ -61,7 +61,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the network text in a file.
         /// </summary>
-        public static NativeErrorCode FindModelByName(NativeRecord2112* domain, sbyte* name)
+        public static NativeErrorCode SaveDomainAsNet(NativeRecord2112* domain, sbyte* name)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -80,7 +80,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the domain as a knowledge base, protected by the password unless it is null.
         /// </summary>
-        public static NativeErrorCode InsertModelProperty(NativeRecord2112* domain, sbyte* name, sbyte* value)
+        public static NativeErrorCode SaveDomainAsKB(NativeRecord2112* domain, sbyte* name, sbyte* value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -107,7 +107,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the entered evidence as a case file.
         /// </summary>
-        public static NativeErrorCode FindModelProperty(NativeRecord2112* domain, sbyte* name)
+        public static NativeErrorCode SaveDomainCase(NativeRecord2112* domain, sbyte* name)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -128,7 +128,7 @@ namespace BayesNet.Interop
         /// secondOption in the fields of unset nodes (empty when null). The file does not keep
         /// secondOption: reading it back takes only an empty field, "*" and "?" as unset.
         /// </summary>
-        public static NativeErrorCode ImportModelRecords(NativeRecord2112* domain, sbyte* source, NativeRecord576** nodes, long* indices, int count, sbyte* firstOption, sbyte* secondOption)
+        public static NativeErrorCode SaveDomainCases(NativeRecord2112* domain, sbyte* source, NativeRecord576** nodes, long* indices, int count, sbyte* firstOption, sbyte* secondOption)
         {
             Network network = FindDomain(domain);
             List<NodeObj> columns = nodes == null ? null : Nodes(nodes);
@@ -195,7 +195,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The data set as CSV text, in a buffer the caller frees.
         /// </summary>
-        public static sbyte* GetDataSetColumnName(NativeBlock80* data_set, int index)
+        public static sbyte* DataSetToCsvString(NativeBlock80* data_set, int index)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)
@@ -234,7 +234,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Saves the data set as CSV text in a file, with the delimiter value.
         /// </summary>
-        public static NativeErrorCode AddDataSetValue(NativeBlock80* data_set, sbyte* name, int value)
+        public static NativeErrorCode SaveDataSetAsCsv(NativeBlock80* data_set, sbyte* name, int value)
         {
             DataSetObj data = Find<DataSetObj>(data_set);
             if (data == null)

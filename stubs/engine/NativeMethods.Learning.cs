@@ -122,7 +122,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Whether the node has an entry in case c.
         /// </summary>
-        public static int GetStateIndex(NativeRecord576* node, ulong index)
+        public static int NodeCaseIsSet(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindCase(node, index, null);
             if (n == null)
@@ -156,7 +156,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the state of a discrete node in case first to second.
         /// </summary>
-        public static NativeErrorCode SetNodeOutcomeRange(NativeRecord576* node, ulong first, ulong second)
+        public static NativeErrorCode SetNodeCaseState(NativeRecord576* node, ulong first, ulong second)
         {
             NodeObj n = FindCase(node, first, true);
             if (n == null)
@@ -174,7 +174,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Removes the node's entry from case c.
         /// </summary>
-        public static NativeErrorCode GetNodeOutcomeOf(NativeRecord576* node, ulong index)
+        public static NativeErrorCode UnsetNodeCase(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindCase(node, index, null);
             if (n == null)
@@ -188,7 +188,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The value of a continuous node in case c.
         /// </summary>
-        public static double GetNodeLogProbability(NativeRecord576* node, ulong index)
+        public static double GetNodeCaseValue(NativeRecord576* node, ulong index)
         {
             NodeObj n = FindCase(node, index, false);
             if (n == null)
@@ -208,7 +208,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the value of a continuous node in case c; the value must be finite.
         /// </summary>
-        public static NativeErrorCode SetNodeStateProbability(NativeRecord576* node, ulong index, double value)
+        public static NativeErrorCode SetNodeCaseValue(NativeRecord576* node, ulong index, double value)
         {
             NodeObj n = FindCase(node, index, false);
             if (n == null)
@@ -226,7 +226,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Appends a case with no entries and count 1; returns its index.
         /// </summary>
-        public static long GetModelStride(NativeRecord2112* domain)
+        public static long NewDomainCase(NativeRecord2112* domain)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -252,7 +252,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the number of cases: the cases beyond it go, new ones have no entries and count 1.
         /// </summary>
-        public static NativeErrorCode GetModelNodeHandle(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainNumberOfCases(NativeRecord2112* domain, ulong index)
         {
             Network network = FindDomain(domain);
             if (network == null)
@@ -307,7 +307,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// Sets the count of case c; a count is finite and not negative.
         /// </summary>
-        public static NativeErrorCode SetModelStateScore(NativeRecord2112* domain, ulong index, double value)
+        public static NativeErrorCode SetDomainCaseCount(NativeRecord2112* domain, ulong index, double value)
         {
             Network network = FindDomainCase(domain, index);
             if (network == null)
@@ -326,7 +326,7 @@ namespace BayesNet.Interop
         /// Enters case c as evidence: each node with an entry in it gets that state selected, or
         /// that value entered; the evidence of the other nodes stays.
         /// </summary>
-        public static NativeErrorCode GetModelCaseOutcome(NativeRecord2112* domain, ulong case_index)
+        public static NativeErrorCode EnterDomainCase(NativeRecord2112* domain, ulong case_index)
         {
             Network network = FindDomainCase(domain, case_index);
             if (network == null)
@@ -371,7 +371,7 @@ namespace BayesNet.Interop
         /// The number of threads EM may use; at least 1. The stand-in computes the same result
         /// with any number, on one thread.
         /// </summary>
-        public static NativeErrorCode GetModelStateOutcome(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainEMConcurrencyLevel(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -386,7 +386,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static double GetModelMaxValue(NativeRecord2112* domain)
+        public static double GetDomainLogLikelihoodTolerance(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -397,7 +397,7 @@ namespace BayesNet.Interop
             return network.LogLikelihoodTolerance;
         }
 
-        public static NativeErrorCode FindModelByScore(NativeRecord2112* domain, double value)
+        public static NativeErrorCode SetDomainLogLikelihoodTolerance(NativeRecord2112* domain, double value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -426,7 +426,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The most EM iterations; 0 sets no limit.
         /// </summary>
-        public static NativeErrorCode GetModelNodeAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainMaxNumberOfEMIterations(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -441,7 +441,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static double GetModelPrecision(NativeRecord2112* domain)
+        public static double GetDomainSignificanceLevel(NativeRecord2112* domain)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -456,7 +456,7 @@ namespace BayesNet.Interop
         /// The significance level of the independence tests of structure learning, strictly
         /// between 0 and 1.
         /// </summary>
-        public static NativeErrorCode SetModelNodeScore(NativeRecord2112* domain, double value)
+        public static NativeErrorCode SetDomainSignificanceLevel(NativeRecord2112* domain, double value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -474,7 +474,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The step size of naive Bayes fine-tuning; positive and finite.
         /// </summary>
-        public static NativeErrorCode SetModelThreshold(NativeRecord2112* domain, double value)
+        public static NativeErrorCode SetDomainNBFineTuneLearningRate(NativeRecord2112* domain, double value)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -503,7 +503,7 @@ namespace BayesNet.Interop
         /// <summary>
         /// The most iterations of naive Bayes fine-tuning; at least 1.
         /// </summary>
-        public static NativeErrorCode GetModelAt(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainNBFineTuneIterationsLimit(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -631,7 +631,7 @@ namespace BayesNet.Interop
             return Fading(n).Self;
         }
 
-        public static int GetNodeIndexInOwner(NativeRecord576* node)
+        public static int NodeHasExperienceTable(NativeRecord576* node)
         {
             NodeObj n = FindLearnable(node, true);
             if (n == null)
@@ -642,7 +642,7 @@ namespace BayesNet.Interop
             return HasExperience(n) ? 1 : 0;
         }
 
-        public static int GetNodeTypeCode(NativeRecord576* node)
+        public static int NodeHasFadingTable(NativeRecord576* node)
         {
             NodeObj n = FindLearnable(node, false);
             if (n == null)
@@ -655,7 +655,7 @@ namespace BayesNet.Interop
 
         // Learning: see LearningEM.cs and LearningStructure.cs.
 
-        public static NativeErrorCode GetModelDefault(NativeRecord2112* domain)
+        public static NativeErrorCode LearnDomainTables(NativeRecord2112* domain)
         {
             return LearnTables(domain, false);
         }
@@ -665,27 +665,27 @@ namespace BayesNet.Interop
         /// unfolded from a class that were copied from one class node pool their expected counts
         /// into that class node's table, which they then all take.
         /// </summary>
-        public static NativeErrorCode GetModelEvidenceOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode LearnDomainClassTables(NativeRecord2112* domain)
         {
             return LearnTables(domain, true);
         }
 
-        public static double GetModelMinValue(NativeRecord2112* domain)
+        public static double GetDomainLogLikelihood(NativeRecord2112* domain)
         {
             return Score(domain, 0);
         }
 
-        public static double GetModelLogLikelihood(NativeRecord2112* domain)
+        public static double GetDomainAIC(NativeRecord2112* domain)
         {
             return Score(domain, 1);
         }
 
-        public static double GetModelEntropyValue(NativeRecord2112* domain)
+        public static double GetDomainBIC(NativeRecord2112* domain)
         {
             return Score(domain, 2);
         }
 
-        public static NativeErrorCode GetModelFollowingOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode AdaptDomain(NativeRecord2112* domain)
         {
             return Adapt(domain, 0, false);
         }
@@ -694,7 +694,7 @@ namespace BayesNet.Interop
         /// Adapts the class tables to the entered evidence by fractional update, the nodes copied
         /// from one class node pooling their counts into its table (see Adapt).
         /// </summary>
-        public static NativeErrorCode GetModelDataOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode AdaptDomainClassTablesUsingFractionalUpdate(NativeRecord2112* domain)
         {
             return Adapt(domain, 0, true);
         }
@@ -703,7 +703,7 @@ namespace BayesNet.Interop
         /// Adapts the class tables to the entered evidence by one step of online EM with step size
         /// value (0 &lt; value &lt;= 1), the nodes copied from one class node sharing its table.
         /// </summary>
-        public static NativeErrorCode SetModelDataScore(NativeRecord2112* domain, double value)
+        public static NativeErrorCode AdaptDomainClassTablesUsingOnlineEM(NativeRecord2112* domain, double value)
         {
             if (!(value > 0 && value <= 1))
             {
@@ -712,22 +712,22 @@ namespace BayesNet.Interop
             return Adapt(domain, value, true);
         }
 
-        public static NativeErrorCode GetModelBeliefOutcome(NativeRecord2112* domain)
+        public static NativeErrorCode LearnDomainStructure(NativeRecord2112* domain)
         {
             return LearnStructure(domain);
         }
 
-        public static NativeErrorCode LinkModelNodes(NativeRecord2112* domain, NativeRecord576* first, NativeRecord576* second)
+        public static NativeErrorCode LearnDomainTreeStructure(NativeRecord2112* domain, NativeRecord576* first, NativeRecord576* second)
         {
             return LearnTree(domain, first, second);
         }
 
-        public static NativeErrorCode AddModelNode(NativeRecord2112* domain, NativeRecord576* node)
+        public static NativeErrorCode LearnDomainHNBStructure(NativeRecord2112* domain, NativeRecord576* node)
         {
             return LearnHNB(domain, node);
         }
 
-        public static NativeErrorCode RemoveModelNode(NativeRecord2112* domain, NativeRecord576* node)
+        public static NativeErrorCode FineTuneDomainNBTables(NativeRecord2112* domain, NativeRecord576* node)
         {
             return FineTuneNB(domain, node);
         }
@@ -739,7 +739,7 @@ namespace BayesNet.Interop
             return ColumnNode(domain, data_set, column);
         }
 
-        public static NativeErrorCode GetModelRowOutcome(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong row_count)
+        public static NativeErrorCode AddDomainCases(NativeRecord2112* domain, NativeBlock80* data_set, ulong first_row, ulong row_count)
         {
             return AddCases(domain, data_set, first_row, row_count);
         }

@@ -32,7 +32,7 @@ namespace BayesNet.Interop
             return network.GrainSize;
         }
 
-        public static NativeErrorCode GetModelStateHandle(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainConcurrencyLevel(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)
@@ -47,7 +47,7 @@ namespace BayesNet.Interop
             return Ok();
         }
 
-        public static NativeErrorCode GetModelStateValueHandle(NativeRecord2112* domain, ulong index)
+        public static NativeErrorCode SetDomainGrainSize(NativeRecord2112* domain, ulong index)
         {
             Network network = Find<Network>(domain);
             if (network == null)

@@ -48,20 +48,20 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode DeleteDomain(void* domain) {
             return ((ReturnCode)(NativeMethods.DeleteDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe void* AllocateModel() {
-            return NativeMethods.AllocateModel();
+        public static unsafe void* CreateClassCollection() {
+            return NativeMethods.CreateClassCollection();
         }
-        public static unsafe ReturnCode GetGroupOutcome(void* group) {
-            return ((ReturnCode)(NativeMethods.GetGroupOutcome(((NativeRecord48A*)(group)))));
+        public static unsafe ReturnCode DeleteClassCollection(void* group) {
+            return ((ReturnCode)(NativeMethods.DeleteClassCollection(((NativeRecord48A*)(group)))));
         }
-        public static unsafe void* GetGroupHandle(void* group) {
-            return NativeMethods.GetGroupHandle(((NativeRecord48A*)(group)));
+        public static unsafe void* CreateClass(void* group) {
+            return NativeMethods.CreateClass(((NativeRecord48A*)(group)));
         }
-        public static unsafe ReturnCode GetTableOutcome(void* table) {
-            return ((ReturnCode)(NativeMethods.GetTableOutcome(((NativeBlock2112*)(table)))));
+        public static unsafe ReturnCode DeleteClass(void* table) {
+            return ((ReturnCode)(NativeMethods.DeleteClass(((NativeBlock2112*)(table)))));
         }
-        public static unsafe void* GetTableHandle(void* table) {
-            return NativeMethods.GetTableHandle(((NativeBlock2112*)(table)));
+        public static unsafe void* CreateDomainFromClass(void* table) {
+            return NativeMethods.CreateDomainFromClass(((NativeBlock2112*)(table)));
         }
         public static unsafe ReturnCode DeleteNode(void* node) {
             return ((ReturnCode)(NativeMethods.DeleteNode(((NativeRecord576*)(node)))));
@@ -137,17 +137,17 @@ namespace BayesNet.Interop {
         public static unsafe int GetNodeKey(void* node) {
             return NativeMethods.GetNodeKey(((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetTableIntersection(void* table, void* other) {
-            return NativeMethods.GetTableIntersection(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
+        public static unsafe void* CreateInstanceNode(void* table, void* other) {
+            return NativeMethods.CreateInstanceNode(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
         }
         public static unsafe ReturnCode AddNodeParent(void* child, void* parent) {
             return ((ReturnCode)(NativeMethods.AddNodeParent(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
         }
-        public static unsafe ReturnCode GetNodeParents(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeParents(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode AddNodeToInputs(void* node) {
+            return ((ReturnCode)(NativeMethods.AddNodeToInputs(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode GetNodeChildrenOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeChildrenOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode AddNodeToOutputs(void* node) {
+            return ((ReturnCode)(NativeMethods.AddNodeToOutputs(((NativeRecord576*)(node)))));
         }
         public static unsafe void* CloneNode(void* node) {
             return NativeMethods.CloneNode(((NativeRecord576*)(node)));
@@ -209,8 +209,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeTablePointer(void* node) {
             return NativeMethods.GetNodeTablePointer(((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetNodeBeliefHandle(void* node) {
-            return NativeMethods.GetNodeBeliefHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeInstance(void* node) {
+            return NativeMethods.GetNodeInstance(((NativeRecord576*)(node)));
         }
         public static unsafe void SetJunctionTreeKey(void* dom, int index) {
             NativeMethods.SetJunctionTreeKey(((NativeRecord232*)(dom)), index);
@@ -240,8 +240,8 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SetNodePosition(void* node, int first, int second) {
             return ((ReturnCode)(NativeMethods.SetNodePosition(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe void* GetNodeValueHandle(void* node) {
-            return NativeMethods.GetNodeValueHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeSource(void* node) {
+            return NativeMethods.GetNodeSource(((NativeRecord576*)(node)));
         }
         public static unsafe int NodeLikelihoodIsEntered(void* node) {
             return NativeMethods.NodeLikelihoodIsEntered(((NativeRecord576*)(node)));
@@ -249,11 +249,11 @@ namespace BayesNet.Interop {
         public static unsafe int NodeLikelihoodIsPropagated(void* node) {
             return NativeMethods.NodeLikelihoodIsPropagated(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode GetNodeParentOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeParentOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RemoveNodeFromInputs(void* node) {
+            return ((ReturnCode)(NativeMethods.RemoveNodeFromInputs(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode GetNodeChildOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeChildOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RemoveNodeFromOutputs(void* node) {
+            return ((ReturnCode)(NativeMethods.RemoveNodeFromOutputs(((NativeRecord576*)(node)))));
         }
         public static unsafe ReturnCode RemoveNodeParent(void* node, void* other) {
             return ((ReturnCode)(NativeMethods.RemoveNodeParent(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
@@ -301,14 +301,14 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SwitchNodeParent(void* node, void* first, void* second) {
             return ((ReturnCode)(NativeMethods.SwitchNodeParent(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe int GetStateIndex(void* node, ulong index) {
-            return NativeMethods.GetStateIndex(((NativeRecord576*)(node)), index);
+        public static unsafe int NodeCaseIsSet(void* node, ulong index) {
+            return NativeMethods.NodeCaseIsSet(((NativeRecord576*)(node)), index);
         }
         public static unsafe ReturnCode EnterNodeFinding(void* node, ulong index, double value) {
             return ((ReturnCode)(NativeMethods.EnterNodeFinding(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe ReturnCode GetNodeDefaultOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeDefaultOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GenerateNodeTable(void* node) {
+            return ((ReturnCode)(NativeMethods.GenerateNodeTable(((NativeRecord576*)(node)))));
         }
         public static unsafe double GetNodeBelief(void* node, ulong index) {
             return NativeMethods.GetNodeBelief(((NativeRecord576*)(node)), index);
@@ -361,11 +361,11 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeOwnerHandle(void* node) {
             return NativeMethods.GetNodeOwnerHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeIndexInOwner(void* node) {
-            return NativeMethods.GetNodeIndexInOwner(((NativeRecord576*)(node)));
+        public static unsafe int NodeHasExperienceTable(void* node) {
+            return NativeMethods.NodeHasExperienceTable(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeTypeCode(void* node) {
-            return NativeMethods.GetNodeTypeCode(((NativeRecord576*)(node)));
+        public static unsafe int NodeHasFadingTable(void* node) {
+            return NativeMethods.NodeHasFadingTable(((NativeRecord576*)(node)));
         }
         public static unsafe ReturnCode RetractNodeFindings(void* node) {
             return ((ReturnCode)(NativeMethods.RetractNodeFindings(((NativeRecord576*)(node)))));
@@ -373,8 +373,8 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SelectNodeState(void* node, ulong index) {
             return ((ReturnCode)(NativeMethods.SelectNodeState(((NativeRecord576*)(node)), index)));
         }
-        public static unsafe ReturnCode SetNodeOutcomeRange(void* node, ulong first, ulong second) {
-            return ((ReturnCode)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode SetNodeCaseState(void* node, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.SetNodeCaseState(((NativeRecord576*)(node)), first, second)));
         }
         public static unsafe ReturnCode SetNodeNumberOfStates(void* node, ulong index) {
             return ((ReturnCode)(NativeMethods.SetNodeNumberOfStates(((NativeRecord576*)(node)), index)));
@@ -389,8 +389,8 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetNodeOutcomeOf(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetNodeOutcomeOf(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode UnsetNodeCase(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.UnsetNodeCase(((NativeRecord576*)(node)), index)));
         }
         public static unsafe double GetNodeExpectedUtility(void* node, ulong index) {
             return NativeMethods.GetNodeExpectedUtility(((NativeRecord576*)(node)), index);
@@ -428,11 +428,11 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeMean(void* node) {
             return NativeMethods.GetNodeMean(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeLogProbability(void* node, ulong index) {
-            return NativeMethods.GetNodeLogProbability(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeCaseValue(void* node, ulong index) {
+            return NativeMethods.GetNodeCaseValue(((NativeRecord576*)(node)), index);
         }
-        public static unsafe ReturnCode SetNodeStateProbability(void* node, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeStateProbability(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeCaseValue(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeCaseValue(((NativeRecord576*)(node)), index, value)));
         }
         public static unsafe ReturnCode SetNodeAlpha(void* node, double value, ulong index) {
             return ((ReturnCode)(NativeMethods.SetNodeAlpha(((NativeRecord576*)(node)), value, index)));
@@ -458,8 +458,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeVariance(void* node) {
             return NativeMethods.GetNodeVariance(((NativeRecord576*)(node)));
         }
-        public static unsafe void* EvaluateNodeWithInput(void* instance, void* input) {
-            return NativeMethods.EvaluateNodeWithInput(((NativeRecord576*)(instance)), ((NativeRecord576*)(input)));
+        public static unsafe void* GetInstanceNodeInput(void* instance, void* input) {
+            return NativeMethods.GetInstanceNodeInput(((NativeRecord576*)(instance)), ((NativeRecord576*)(input)));
         }
         public static unsafe void* GetNodeInstanceHandle(void* instance) {
             return NativeMethods.GetNodeInstanceHandle(((NativeRecord576*)(instance)));
@@ -470,20 +470,20 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableBaseHandle(void* table) {
             return NativeMethods.GetTableBaseHandle(((NativeBlock2112*)(table)));
         }
-        public static unsafe ReturnCode AddNodeWithEvidence(void* node, void* first, void* second) {
-            return ((ReturnCode)(NativeMethods.AddNodeWithEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode SetInstanceNodeInput(void* node, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.SetInstanceNodeInput(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe ReturnCode SetTableEvidence(void* node, void* table) {
-            return ((ReturnCode)(NativeMethods.SetTableEvidence(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
+        public static unsafe ReturnCode SubstituteInstanceNodeClass(void* node, void* table) {
+            return ((ReturnCode)(NativeMethods.SubstituteInstanceNodeClass(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
         }
-        public static unsafe ReturnCode SetNodeEvidence(void* node, void* other) {
-            return ((ReturnCode)(NativeMethods.SetNodeEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode UnsetInstanceNodeInput(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.UnsetInstanceNodeInput(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
-        public static unsafe void* GetTableNextHandle(void* table) {
-            return NativeMethods.GetTableNextHandle(((NativeBlock2112*)(table)));
+        public static unsafe void* GetClassInputs(void* table) {
+            return NativeMethods.GetClassInputs(((NativeBlock2112*)(table)));
         }
-        public static unsafe void* GetTablePreviousHandle(void* table) {
-            return NativeMethods.GetTablePreviousHandle(((NativeBlock2112*)(table)));
+        public static unsafe void* GetClassInstances(void* table) {
+            return NativeMethods.GetClassInstances(((NativeBlock2112*)(table)));
         }
         public static unsafe void* GetTableParentHandle(void* table) {
             return NativeMethods.GetTableParentHandle(((NativeBlock2112*)(table)));
@@ -494,17 +494,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The name lives in native memory only for the lookup.
         /// </summary>
-        public static unsafe ReturnCode FindTableByName(void* table, string name) {
+        public static unsafe ReturnCode SetClassName(void* table, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindTableByName(((NativeBlock2112*)(table)), nativeName);
+            NativeErrorCode result = NativeMethods.SetClassName(((NativeBlock2112*)(table)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
         public static unsafe void ResetModel(void* domain) {
             NativeMethods.ResetModel(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelStatus(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelStatus(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GenerateDomainTables(void* domain) {
+            return ((ReturnCode)(NativeMethods.GenerateDomainTables(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* GetModelHandle(void* domain) {
             return NativeMethods.GetModelHandle(((NativeRecord2112*)(domain)));
@@ -562,9 +562,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The converted name is released as soon as the engine returns.
         /// </summary>
-        public static unsafe ReturnCode FindModelByName(void* domain, string name) {
+        public static unsafe ReturnCode SaveDomainAsNet(void* domain, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindModelByName(((NativeRecord2112*)(domain)), nativeName);
+            NativeErrorCode result = NativeMethods.SaveDomainAsNet(((NativeRecord2112*)(domain)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -584,14 +584,14 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The name is freed right after the engine call.
         /// </summary>
-        public static unsafe ReturnCode FindGroupOutcomeByName(void* group, string name) {
+        public static unsafe ReturnCode SaveClassCollectionAsNet(void* group, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindGroupOutcomeByName(((NativeRecord48A*)(group)), nativeName);
+            NativeErrorCode result = NativeMethods.SaveClassCollectionAsNet(((NativeRecord48A*)(group)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelFollowingOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelFollowingOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode AdaptDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.AdaptDomain(((NativeRecord2112*)(domain)))));
         }
         public static unsafe double ApproximateDomain(void* domain, double value) {
             return NativeMethods.ApproximateDomain(((NativeRecord2112*)(domain)), value);
@@ -623,8 +623,8 @@ namespace BayesNet.Interop {
         public static unsafe double CompressDomain(void* domain) {
             return NativeMethods.CompressDomain(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelCaseOutcome(void* domain, ulong case_index) {
-            return ((ReturnCode)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
+        public static unsafe ReturnCode EnterDomainCase(void* domain, ulong case_index) {
+            return ((ReturnCode)(NativeMethods.EnterDomainCase(((NativeRecord2112*)(domain)), case_index)));
         }
         public static unsafe int DomainEquilibriumIs(void* domain, EquilibriumKind equilibrium) {
             return NativeMethods.DomainEquilibriumIs(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(equilibrium)));
@@ -638,11 +638,11 @@ namespace BayesNet.Interop {
         public static unsafe int DomainEvidenceToPropagate(void* domain) {
             return NativeMethods.DomainEvidenceToPropagate(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelLogLikelihood(void* domain) {
-            return NativeMethods.GetModelLogLikelihood(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainAIC(void* domain) {
+            return NativeMethods.GetDomainAIC(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelEntropyValue(void* domain) {
-            return NativeMethods.GetModelEntropyValue(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainBIC(void* domain) {
+            return NativeMethods.GetDomainBIC(((NativeRecord2112*)(domain)));
         }
         public static unsafe double GetModelAverageValue(void* domain) {
             return NativeMethods.GetModelAverageValue(((NativeRecord2112*)(domain)));
@@ -706,11 +706,11 @@ namespace BayesNet.Interop {
         public static unsafe void* GetSampleHandle(void* sample) {
             return NativeMethods.GetSampleHandle(((NativeRecord232*)(sample)));
         }
-        public static unsafe double GetModelMinValue(void* domain) {
-            return NativeMethods.GetModelMinValue(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainLogLikelihood(void* domain) {
+            return NativeMethods.GetDomainLogLikelihood(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelMaxValue(void* domain) {
-            return NativeMethods.GetModelMaxValue(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainLogLikelihoodTolerance(void* domain) {
+            return NativeMethods.GetDomainLogLikelihoodTolerance(((NativeRecord2112*)(domain)));
         }
         public static unsafe double GetDomainLogNormalizationConstant(void* domain) {
             return NativeMethods.GetDomainLogNormalizationConstant(((NativeRecord2112*)(domain)));
@@ -740,8 +740,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelIdentifier(void* domain) {
             return NativeMethods.GetModelIdentifier(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelPrecision(void* domain) {
-            return NativeMethods.GetModelPrecision(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainSignificanceLevel(void* domain) {
+            return NativeMethods.GetDomainSignificanceLevel(((NativeRecord2112*)(domain)));
         }
         public static unsafe double GetDomainUniformDeviate(void* domain) {
             return NativeMethods.GetDomainUniformDeviate(((NativeRecord2112*)(domain)));
@@ -755,41 +755,41 @@ namespace BayesNet.Interop {
         public static unsafe int IsDomainCompressed(void* domain) {
             return NativeMethods.IsDomainCompressed(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelEvidenceOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelEvidenceOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode LearnDomainClassTables(void* domain) {
+            return ((ReturnCode)(NativeMethods.LearnDomainClassTables(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode GetModelBeliefOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelBeliefOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode LearnDomainStructure(void* domain) {
+            return ((ReturnCode)(NativeMethods.LearnDomainStructure(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode LinkModelNodes(void* domain, void* first, void* second) {
-            return ((ReturnCode)(NativeMethods.LinkModelNodes(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode LearnDomainTreeStructure(void* domain, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.LearnDomainTreeStructure(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe ReturnCode AddModelNode(void* domain, void* node) {
-            return ((ReturnCode)(NativeMethods.AddModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode LearnDomainHNBStructure(void* domain, void* node) {
+            return ((ReturnCode)(NativeMethods.LearnDomainHNBStructure(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode RemoveModelNode(void* domain, void* node) {
-            return ((ReturnCode)(NativeMethods.RemoveModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode FineTuneDomainNBTables(void* domain, void* node) {
+            return ((ReturnCode)(NativeMethods.FineTuneDomainNBTables(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode SetModelThreshold(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelThreshold(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetDomainNBFineTuneLearningRate(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainNBFineTuneLearningRate(((NativeRecord2112*)(domain)), value)));
         }
         public static unsafe double GetModelThreshold(void* domain) {
             return NativeMethods.GetModelThreshold(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainNBFineTuneIterationsLimit(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainNBFineTuneIterationsLimit(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe long GetModelOffset(void* domain) {
             return NativeMethods.GetModelOffset(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelDefault(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode LearnDomainTables(void* domain) {
+            return ((ReturnCode)(NativeMethods.LearnDomainTables(((NativeRecord2112*)(domain)))));
         }
         public static unsafe int DomainLikelihoodIsPropagated(void* domain) {
             return NativeMethods.DomainLikelihoodIsPropagated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe long GetModelStride(void* domain) {
-            return NativeMethods.GetModelStride(((NativeRecord2112*)(domain)));
+        public static unsafe long NewDomainCase(void* domain) {
+            return NativeMethods.NewDomainCase(((NativeRecord2112*)(domain)));
         }
         public static unsafe ReturnCode PropagateDomain(void* domain, EquilibriumKind phase, EvidenceModeKind option) {
             return ((ReturnCode)(NativeMethods.PropagateDomain(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
@@ -804,7 +804,7 @@ namespace BayesNet.Interop {
         /// The value string is converted to native memory even when useValue is false. That way the
         /// single free below always has a matching allocation, whichever branch runs.
         /// </summary>
-        public static unsafe ReturnCode InsertModelProperty(void* domain, string name, string value, bool useValue) {
+        public static unsafe ReturnCode SaveDomainAsKB(void* domain, string name, string value, bool useValue) {
             bool expected = true;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
@@ -812,12 +812,12 @@ namespace BayesNet.Interop {
             // Comparing with expected, which is always true, is the same as testing useValue
             // directly.
             if ((useValue == expected)) {
-                result = NativeMethods.InsertModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+                result = NativeMethods.SaveDomainAsKB(((NativeRecord2112*)(domain)), nativeName, nativeValue);
             }
             else {
                 // When useValue is false, a null pointer is passed in place of the value. The
                 // converted copy goes unused but is still released below.
-                result = NativeMethods.InsertModelProperty(((NativeRecord2112*)(domain)), nativeName, ((sbyte*)(0)));
+                result = NativeMethods.SaveDomainAsKB(((NativeRecord2112*)(domain)), nativeName, ((sbyte*)(0)));
             }
             // Both strings are released after the native call and in reverse order of conversion.
             // Neither pointer may be used after this point.
@@ -828,9 +828,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The property name is converted and freed around the lookup.
         /// </summary>
-        public static unsafe ReturnCode FindModelProperty(void* domain, string name) {
+        public static unsafe ReturnCode SaveDomainCase(void* domain, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindModelProperty(((NativeRecord2112*)(domain)), nativeName);
+            NativeErrorCode result = NativeMethods.SaveDomainCase(((NativeRecord2112*)(domain)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -839,7 +839,7 @@ namespace BayesNet.Interop {
         /// afterwards. The indices and count arguments are passed straight through and are not
         /// checked against the node list here.
         /// </summary>
-        public static unsafe ReturnCode ImportModelRecords(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
+        public static unsafe ReturnCode SaveDomainCases(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
             NativeRecord576** nativeNodes;
             sbyte* nativeSecondOption;
             sbyte* nativeFirstOption;
@@ -847,7 +847,7 @@ namespace BayesNet.Interop {
             nativeFirstOption = NativeMethods.ToNativeString(firstOption);
             nativeSecondOption = NativeMethods.ToNativeString(secondOption);
             nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.ImportModelRecords(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
+            NativeErrorCode result = NativeMethods.SaveDomainCases(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
             // The node array is released first, then the strings in reverse order of conversion.
             NativeMethods.free(nativeNodes);
             NativeMethods.FreeNativeString(nativeSecondOption);
@@ -861,32 +861,32 @@ namespace BayesNet.Interop {
         public static unsafe ReturnCode SeedDomainRandom(void* domain, uint flags) {
             return ((ReturnCode)(NativeMethods.SeedDomainRandom(((NativeRecord2112*)(domain)), flags)));
         }
-        public static unsafe ReturnCode SetModelStateScore(void* domain, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelStateScore(((NativeRecord2112*)(domain)), index, value)));
+        public static unsafe ReturnCode SetDomainCaseCount(void* domain, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainCaseCount(((NativeRecord2112*)(domain)), index, value)));
         }
-        public static unsafe ReturnCode GetModelStateHandle(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainConcurrencyLevel(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainConcurrencyLevel(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelStateOutcome(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateOutcome(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainEMConcurrencyLevel(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainEMConcurrencyLevel(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelStateValueHandle(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateValueHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainGrainSize(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainGrainSize(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode FindModelByScore(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.FindModelByScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetDomainLogLikelihoodTolerance(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainLogLikelihoodTolerance(((NativeRecord2112*)(domain)), value)));
         }
-        public static unsafe ReturnCode GetModelNodeAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainMaxNumberOfEMIterations(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainMaxNumberOfEMIterations(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe ReturnCode SetDomainMaxNumberOfSeparators(void* domain, ulong index) {
             return ((ReturnCode)(NativeMethods.SetDomainMaxNumberOfSeparators(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelNodeHandle(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainNumberOfCases(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainNumberOfCases(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode SetModelNodeScore(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelNodeScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetDomainSignificanceLevel(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainSignificanceLevel(((NativeRecord2112*)(domain)), value)));
         }
         public static unsafe ReturnCode SimulateDomain(void* domain) {
             return ((ReturnCode)(NativeMethods.SimulateDomain(((NativeRecord2112*)(domain)))));
@@ -1010,14 +1010,14 @@ namespace BayesNet.Interop {
         /// The first argument is cast to a node record, not a cluster. The node array is freed
         /// after the lookup, and the cluster pointer is returned.
         /// </summary>
-        public static unsafe void* FindClusterByNodes(void* node, List<ObjectHandle> nodes) {
+        public static unsafe void* CreateNodeModel(void* node, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeRecord64* cluster = NativeMethods.FindClusterByNodes(((NativeRecord576*)(node)), nativeNodes);
+            NativeRecord64* cluster = NativeMethods.CreateNodeModel(((NativeRecord576*)(node)), nativeNodes);
             NativeMethods.free(nativeNodes);
             return ((void*)(cluster));
         }
-        public static unsafe ReturnCode GetClusterOutcome(void* cluster) {
-            return ((ReturnCode)(NativeMethods.GetClusterOutcome(((NativeRecord64*)(cluster)))));
+        public static unsafe ReturnCode DeleteNodeModel(void* cluster) {
+            return ((ReturnCode)(NativeMethods.DeleteNodeModel(((NativeRecord64*)(cluster)))));
         }
         public static unsafe void* GetClusterHandle(void* cluster) {
             return NativeMethods.GetClusterHandle(((NativeRecord64*)(cluster)));
@@ -1028,8 +1028,8 @@ namespace BayesNet.Interop {
         public static unsafe ulong GetClusterSize(void* cluster) {
             return NativeMethods.GetClusterSize(((NativeRecord64*)(cluster)));
         }
-        public static unsafe ReturnCode GetClusterItemOutcome(void* cluster, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetClusterItemOutcome(((NativeRecord64*)(cluster)), index)));
+        public static unsafe ReturnCode SetModelNumberOfSamplesPerInterval(void* cluster, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetModelNumberOfSamplesPerInterval(((NativeRecord64*)(cluster)), index)));
         }
         public static unsafe long GetClusterOrder(void* cluster) {
             return NativeMethods.GetClusterOrder(((NativeRecord64*)(cluster)));
@@ -1051,8 +1051,8 @@ namespace BayesNet.Interop {
         /// The column name is copied to a managed string and then the native buffer is released
         /// with free, the same as GetPropertyLabel.
         /// </summary>
-        public static unsafe string GetDataSetColumnName(void* data_set, int index) {
-            sbyte* name = NativeMethods.GetDataSetColumnName(((NativeBlock80*)(data_set)), index);
+        public static unsafe string DataSetToCsvString(void* data_set, int index) {
+            sbyte* name = NativeMethods.DataSetToCsvString(((NativeBlock80*)(data_set)), index);
             string text = NativeMethods.FromNativeString(name);
             NativeMethods.free(name);
             return text;
@@ -1076,11 +1076,11 @@ namespace BayesNet.Interop {
             NativeMethods.free(label);
             return text;
         }
-        public static unsafe void* GetNodeLastChild(void* node) {
-            return NativeMethods.GetNodeLastChild(((NativeRecord576*)(node)));
+        public static unsafe void* CreateNodeExpression(void* node) {
+            return NativeMethods.CreateNodeExpression(((NativeRecord576*)(node)));
         }
-        public static unsafe OperatorKind GetPropertyKind(void* property) {
-            return ((OperatorKind)(NativeMethods.GetPropertyKind(((NativeRecord24C*)(property)))));
+        public static unsafe OperatorKind GetExpressionOperator(void* property) {
+            return ((OperatorKind)(NativeMethods.GetExpressionOperator(((NativeRecord24C*)(property)))));
         }
         public static unsafe int GetPropertyCount(void* property) {
             return NativeMethods.GetPropertyCount(((NativeRecord24C*)(property)));
@@ -1091,8 +1091,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetPropertyNextHandle(void* property) {
             return NativeMethods.GetPropertyNextHandle(((NativeRecord24C*)(property)));
         }
-        public static unsafe void* AllocateBuffer(int size) {
-            return NativeMethods.AllocateBuffer(size);
+        public static unsafe void* CreateBooleanExpression(int value) {
+            return NativeMethods.CreateBooleanExpression(value);
         }
         public static unsafe int GetPropertyIndex(void* property) {
             return NativeMethods.GetPropertyIndex(((NativeRecord24C*)(property)));
@@ -1133,7 +1133,7 @@ namespace BayesNet.Interop {
             return NativeMethods.AllocateMemory(((ulong)(size)));
         }
         /// <summary>
-        /// Memory from AllocateBuffer or AllocateArray can be returned through this method, which
+        /// Memory from AllocateArray can be returned through this method, which
         /// uses the same free routine.
         /// </summary>
         public static unsafe void ReleaseBuffer(void* buffer) {
@@ -1142,17 +1142,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The untyped properties pointer is reinterpreted as an array of property record pointers.
         /// </summary>
-        public static unsafe void* AssignPropertyKind(OperatorKind kind, void* properties) {
-            return NativeMethods.AssignPropertyKind(((NativeOperatorKind)(kind)), ((NativeRecord24C**)(properties)));
+        public static unsafe void* CreateCompositeExpression(OperatorKind kind, void* properties) {
+            return NativeMethods.CreateCompositeExpression(((NativeOperatorKind)(kind)), ((NativeRecord24C**)(properties)));
         }
-        public static unsafe ReturnCode GetPropertyOutcome(void* property) {
-            return ((ReturnCode)(NativeMethods.GetPropertyOutcome(((NativeRecord24C*)(property)))));
+        public static unsafe ReturnCode DeleteExpression(void* property) {
+            return ((ReturnCode)(NativeMethods.DeleteExpression(((NativeRecord24C*)(property)))));
         }
         public static unsafe void* GetClusterEntry(void* cluster, ulong index) {
             return NativeMethods.GetClusterEntry(((NativeRecord64*)(cluster)), index);
         }
-        public static unsafe ReturnCode SetClusterProperty(void* cluster, ulong index, void* property) {
-            return ((ReturnCode)(NativeMethods.SetClusterProperty(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
+        public static unsafe ReturnCode SetModelExpression(void* cluster, ulong index, void* property) {
+            return ((ReturnCode)(NativeMethods.SetModelExpression(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
         }
         public static unsafe string GetPropertyName(void* property) {
             return NativeMethods.FromNativeString(NativeMethods.GetPropertyName(((NativeRecord24C*)(property))));
@@ -1172,8 +1172,8 @@ namespace BayesNet.Interop {
         public static unsafe int IsDomainTriangulated(void* domain) {
             return NativeMethods.IsDomainTriangulated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelDepth(void* domain) {
-            return NativeMethods.GetModelDepth(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainTriangulatedForBK(void* domain) {
+            return NativeMethods.IsDomainTriangulatedForBK(((NativeRecord2112*)(domain)));
         }
         public static unsafe ulong GetSampleCapacity(void* sample) {
             return NativeMethods.GetSampleCapacity(((NativeRecord232*)(sample)));
@@ -1297,11 +1297,11 @@ namespace BayesNet.Interop {
             }
             return ((ReturnCode)(result));
         }
-        public static unsafe void* GetTableEntryHandle(void* table, ulong index) {
-            return NativeMethods.GetTableEntryHandle(((NativeBlock2112*)(table)), index);
+        public static unsafe void* CreateDBNDomainFromClass(void* table, ulong index) {
+            return NativeMethods.CreateDBNDomainFromClass(((NativeBlock2112*)(table)), index);
         }
-        public static unsafe void* GetNodeBackHandle(void* node) {
-            return NativeMethods.GetNodeBackHandle(((NativeRecord576*)(node)));
+        public static unsafe void* CreateNodeTemporalClone(void* node) {
+            return NativeMethods.CreateNodeTemporalClone(((NativeRecord576*)(node)));
         }
         public static unsafe void* GetNodeFrontHandle(void* node) {
             return NativeMethods.GetNodeFrontHandle(((NativeRecord576*)(node)));
@@ -1309,23 +1309,23 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeLinkedHandle(void* node) {
             return NativeMethods.GetNodeLinkedHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode RemoveModelPolicy(void* domain, TriangulationKind flag) {
-            return ((ReturnCode)(NativeMethods.RemoveModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
+        public static unsafe ReturnCode TriangulateDomainDBN(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.TriangulateDomainDBN(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
-        public static unsafe ReturnCode CheckModelPolicy(void* domain, TriangulationKind flag) {
-            return ((ReturnCode)(NativeMethods.CheckModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
+        public static unsafe ReturnCode TriangulateDomainDBNForBK(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.TriangulateDomainDBNForBK(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
         public static unsafe long GetModelLastIndex(void* domain) {
             return NativeMethods.GetModelLastIndex(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode SetModelStateAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetModelStateAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode MoveDomainDBNWindow(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.MoveDomainDBNWindow(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelStateDefault(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelStateDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode InitializeDomainDBNWindow(void* domain) {
+            return ((ReturnCode)(NativeMethods.InitializeDomainDBNWindow(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode GetModelStateByIndex(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateByIndex(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode ComputeDomainDBNPredictions(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.ComputeDomainDBNPredictions(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe double GetNodeStateRatio(void* node, ulong first, ulong second) {
             return NativeMethods.GetNodeStateRatio(((NativeRecord576*)(node)), first, second);
@@ -1353,21 +1353,21 @@ namespace BayesNet.Interop {
             return ((void*)(group));
         }
         /// <summary>
-        /// Follows the same pattern as InsertModelProperty, but targets a group. The value is
+        /// Follows the same pattern as SaveDomainAsKB, but targets a group. The value is
         /// always converted, and it is forwarded only when useValue is true.
         /// </summary>
-        public static unsafe ReturnCode AddGroupProperty(void* group, string name, string value, bool useValue) {
+        public static unsafe ReturnCode SaveClassCollectionAsKB(void* group, string name, string value, bool useValue) {
             bool expected = true;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
             NativeErrorCode result;
             if ((useValue == expected)) {
-                result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, nativeValue);
+                result = NativeMethods.SaveClassCollectionAsKB(((NativeRecord48A*)(group)), nativeName, nativeValue);
             }
             else {
                 // A null value pointer is sent when useValue is false. The converted value string
                 // is still freed below.
-                result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, ((sbyte*)(0)));
+                result = NativeMethods.SaveClassCollectionAsKB(((NativeRecord48A*)(group)), nativeName, ((sbyte*)(0)));
             }
             NativeMethods.FreeNativeString(nativeValue);
             NativeMethods.FreeNativeString(nativeName);
@@ -1376,8 +1376,8 @@ namespace BayesNet.Interop {
         public static unsafe void* CreateDataSetHandle() {
             return NativeMethods.CreateDataSetHandle();
         }
-        public static unsafe ReturnCode GetDataSetOutcome(void* data_set) {
-            return ((ReturnCode)(NativeMethods.GetDataSetOutcome(((NativeBlock80*)(data_set)))));
+        public static unsafe ReturnCode DeleteDataSet(void* data_set) {
+            return ((ReturnCode)(NativeMethods.DeleteDataSet(((NativeBlock80*)(data_set)))));
         }
         public static unsafe void SetDataSetKey(void* ds, int index) {
             NativeMethods.SetDataSetKey(((NativeBlock80*)(ds)), index);
@@ -1391,29 +1391,29 @@ namespace BayesNet.Interop {
         public static unsafe long GetDataSetRows(void* data_set) {
             return NativeMethods.GetDataSetRows(((NativeBlock80*)(data_set)));
         }
-        public static unsafe long GetDataSetColumns(void* data_set) {
-            return NativeMethods.GetDataSetColumns(((NativeBlock80*)(data_set)));
+        public static unsafe long NewDataSetRow(void* data_set) {
+            return NativeMethods.NewDataSetRow(((NativeBlock80*)(data_set)));
         }
         /// <summary>
         /// The column name is converted for the lookup and freed before the index is returned.
         /// </summary>
-        public static unsafe long GetDataSetColumnIndex(void* data_set, string name) {
+        public static unsafe long NewDataSetColumn(void* data_set, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            long result = NativeMethods.GetDataSetColumnIndex(((NativeBlock80*)(data_set)), nativeName);
+            long result = NativeMethods.NewDataSetColumn(((NativeBlock80*)(data_set)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return result;
         }
-        public static unsafe ReturnCode GetDataSetCellOutcome(void* data_set, ulong first, ulong second) {
-            return ((ReturnCode)(NativeMethods.GetDataSetCellOutcome(((NativeBlock80*)(data_set)), first, second)));
+        public static unsafe ReturnCode MoveDataSetColumn(void* data_set, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.MoveDataSetColumn(((NativeBlock80*)(data_set)), first, second)));
         }
-        public static unsafe ReturnCode GetDataSetRowOutcome(void* data_set, ulong first, ulong second) {
-            return ((ReturnCode)(NativeMethods.GetDataSetRowOutcome(((NativeBlock80*)(data_set)), first, second)));
+        public static unsafe ReturnCode MoveDataSetRow(void* data_set, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.MoveDataSetRow(((NativeBlock80*)(data_set)), first, second)));
         }
-        public static unsafe ReturnCode GetDataSetRowAt(void* data_set, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetDataSetRowAt(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode DeleteDataSetRow(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.DeleteDataSetRow(((NativeBlock80*)(data_set)), index)));
         }
-        public static unsafe ReturnCode GetDataSetColumnAt(void* data_set, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetDataSetColumnAt(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode DeleteDataSetColumn(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.DeleteDataSetColumn(((NativeBlock80*)(data_set)), index)));
         }
         /// <summary>
         /// The cell text is copied to native memory for the call and freed afterwards.
@@ -1461,9 +1461,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The column name is freed once the engine has added the column.
         /// </summary>
-        public static unsafe ReturnCode AddDataSetColumn(void* data_set, ulong index, string name) {
+        public static unsafe ReturnCode SetDataSetColumnName(void* data_set, ulong index, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.AddDataSetColumn(((NativeBlock80*)(data_set)), index, nativeName);
+            NativeErrorCode result = NativeMethods.SetDataSetColumnName(((NativeBlock80*)(data_set)), index, nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -1515,23 +1515,23 @@ namespace BayesNet.Interop {
         public static unsafe void* GetModelColumnHandle(void* domain, void* data_set, ulong column) {
             return NativeMethods.GetModelColumnHandle(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), column);
         }
-        public static unsafe ReturnCode GetModelRowOutcome(void* domain, void* data_set, ulong first_row, ulong row_count) {
-            return ((ReturnCode)(NativeMethods.GetModelRowOutcome(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
+        public static unsafe ReturnCode AddDomainCases(void* domain, void* data_set, ulong first_row, ulong row_count) {
+            return ((ReturnCode)(NativeMethods.AddDomainCases(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
         }
         /// <summary>
         /// The name is converted for the call. The int value is passed by value.
         /// </summary>
-        public static unsafe ReturnCode AddDataSetValue(void* data_set, string name, int value) {
+        public static unsafe ReturnCode SaveDataSetAsCsv(void* data_set, string name, int value) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.AddDataSetValue(((NativeBlock80*)(data_set)), nativeName, value);
+            NativeErrorCode result = NativeMethods.SaveDataSetAsCsv(((NativeBlock80*)(data_set)), nativeName, value);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelDataOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelDataOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode AdaptDomainClassTablesUsingFractionalUpdate(void* domain) {
+            return ((ReturnCode)(NativeMethods.AdaptDomainClassTablesUsingFractionalUpdate(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode SetModelDataScore(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelDataScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode AdaptDomainClassTablesUsingOnlineEM(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.AdaptDomainClassTablesUsingOnlineEM(((NativeRecord2112*)(domain)), value)));
         }
         /// <summary>
         /// The node list is converted for the call and released with free right after it.
@@ -1583,16 +1583,16 @@ namespace BayesNet.Interop {
             System.GC.KeepAlive(cb);
             return result;
         }
-        public static unsafe void* ParseProperty(string expression, void* cluster, NotifyCallback cb) {
+        public static unsafe void* ParseExpressionForModel(string expression, void* cluster, NotifyCallback cb) {
             sbyte* nativeText = NativeMethods.ToNativeString(expression);
-            NativeRecord24C* result = NativeMethods.ParseProperty(nativeText, ((NativeRecord64*)(cluster)), cb);
+            NativeRecord24C* result = NativeMethods.ParseExpressionForModel(nativeText, ((NativeRecord64*)(cluster)), cb);
             NativeMethods.FreeNativeString(nativeText);
             System.GC.KeepAlive(cb);
             return result;
         }
-        public static unsafe ReturnCode ParseGroupClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
+        public static unsafe ReturnCode ParseClassCollectionClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
             sbyte* nativeName = NativeMethods.ToNativeString(fileName);
-            NativeErrorCode result = NativeMethods.ParseGroupClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
+            NativeErrorCode result = NativeMethods.ParseClassCollectionClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
             NativeMethods.FreeNativeString(nativeName);
             System.GC.KeepAlive(cb);
             System.GC.KeepAlive(insertClass);
