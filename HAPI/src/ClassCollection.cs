@@ -29,10 +29,10 @@ namespace HAPI
 
         public unsafe ClassCollection()
         {
-            void* pointer = NativeBridge.AllocateModel();
+            void* pointer = NativeBridge.CreateClassCollection();
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -44,14 +44,14 @@ namespace HAPI
             void* pointer = NativeBridge.CreateGroupFromNames(hkbFileName, password);
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         internal unsafe ClassCollection(void* pointer)
         {
             ExceptionIxsazo.ThrowIfNull(pointer);
             Handle = new Callbacks.ObjectHandle(this, pointer);
-            NativeBridge.SelectGroupAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+            NativeBridge.SetClassCollectionKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace HAPI
                 ExceptionIxsazo.ThrowException();
                 return null;
             }
-            int index = NativeBridge.GetGroupCount(pointer);
+            int index = NativeBridge.GetClassCollectionKey(pointer);
             if (index == -1)
             {
                 return new ClassCollection(pointer);
@@ -77,7 +77,7 @@ namespace HAPI
         /// </summary>
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetGroupOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.DeleteClassCollection(GetNativeHandle()));
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace HAPI
         /// </summary>
         public unsafe Class NewClass()
         {
-            return new Class(NativeBridge.GetGroupHandle(GetNativeHandle()));
+            return new Class(NativeBridge.CreateClass(GetNativeHandle()));
         }
 
         /// <summary>
@@ -115,9 +115,9 @@ namespace HAPI
         /// </summary>
         public unsafe void SetUserData(object data)
         {
-            void* old = NativeBridge.GetGroupFirstChild(GetNativeHandle());
+            void* old = NativeBridge.GetClassCollectionUserData(GetNativeHandle());
             void* slot = data == null ? null : (void*)GCHandle.ToIntPtr(GCHandle.Alloc(data));
-            ExceptionIxsazo.ThrowException(NativeBridge.ConnectGroupNodes(GetNativeHandle(), slot));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetClassCollectionUserData(GetNativeHandle(), slot));
             if (old != null)
             {
                 GCHandle.FromIntPtr((System.IntPtr)old).Free();
@@ -126,7 +126,7 @@ namespace HAPI
 
         public unsafe object GetUserData()
         {
-            void* slot = NativeBridge.GetGroupFirstChild(GetNativeHandle());
+            void* slot = NativeBridge.GetClassCollectionUserData(GetNativeHandle());
             return slot == null ? null : GCHandle.FromIntPtr((System.IntPtr)slot).Target;
         }
 
@@ -136,7 +136,7 @@ namespace HAPI
         public unsafe void SaveAsNet(string fileName)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindGroupOutcomeByName(GetNativeHandle(), fileName));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveClassCollectionAsNet(GetNativeHandle(), fileName));
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace HAPI
         public unsafe void SaveAsKB(string fileName, string password)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.AddGroupProperty(GetNativeHandle(), fileName, password, password != null));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveClassCollectionAsKB(GetNativeHandle(), fileName, password, password != null));
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || parseListener == null);
             Callbacks.NotifyCallback errors = ParseErrorCallbackFactory.GetParseErrorCallback(parseListener);
             Callbacks.LogCallback insertClass = delegate(string className, void* context) { parseListener.InsertClass(className, this); };
-            ExceptionIxsazo.ThrowException(NativeBridge.ParseGroupClasses(GetNativeHandle(), fileName, errors, insertClass));
+            ExceptionIxsazo.ThrowException(NativeBridge.ParseClassCollectionClasses(GetNativeHandle(), fileName, errors, insertClass));
             System.GC.KeepAlive(insertClass);
         }
     }

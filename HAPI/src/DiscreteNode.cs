@@ -29,7 +29,7 @@ namespace HAPI {
 			// The base constructor has already taken over the handle; the native call below
 			// changes the node's subtype in place.
 			void* hPtr = this.GetNativeHandle();
-			ExceptionIxsazo.ThrowException(NativeBridge.AddNodeOfKind(GetNativeHandle(), c, s));
+			ExceptionIxsazo.ThrowException(NativeBridge.SetNodeSubtype(GetNativeHandle(), c, s));
 		}
 
 		public override Node.Kind GetKind () {
@@ -41,7 +41,7 @@ namespace HAPI {
 		public unsafe void EnterFinding (long state, double finding) {
 			// The state index is narrowed by IntegerConverter.prune before it reaches the native
 			// API.
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeStateWeight (GetNativeHandle (), IntegerConverter.prune (state), finding));
+			ExceptionIxsazo.ThrowException (NativeBridge.EnterNodeFinding (GetNativeHandle (), IntegerConverter.prune (state), finding));
 		}
 		
 		// GetEnteredFinding
@@ -56,7 +56,7 @@ namespace HAPI {
 		// GetNumberOfStates
 		// =====================================================================
 		public unsafe long GetNumberOfStates () {
-			long number = NativeBridge.GetNodeSize (GetNativeHandle ());
+			long number = NativeBridge.GetNodeNumberOfStates (GetNativeHandle ());
 			ExceptionIxsazo.ThrowIfUnderZero(number);
 			// A count already known to be non-negative is narrowed through ulong for prune.
 			return IntegerConverter.prune ((ulong) number);
@@ -73,7 +73,7 @@ namespace HAPI {
 		// GetSampledState
 		// =====================================================================
 		public unsafe long GetSampledState () {
-			long s = NativeBridge.GetNodeOrderKey (GetNativeHandle ());
+			long s = NativeBridge.GetNodeSampledState (GetNativeHandle ());
 			ExceptionIxsazo.ThrowIfUnderZero(s);
 			return IntegerConverter.prune ((ulong) s);
 		}
@@ -82,7 +82,7 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe long GetStateIndex (System.String label) {
 			ExceptionIxsazo.ThrowArgumentIsNull (label);
-			long state = NativeBridge.GetNodeIdByName (GetNativeHandle (), label);
+			long state = NativeBridge.GetNodeStateIndex (GetNativeHandle (), label);
 			// A negative index means the label was not found or the call failed.
 			ExceptionIxsazo.ThrowIfUnderZero(state);
 			return state;
@@ -99,26 +99,26 @@ namespace HAPI {
 		// RetractFindings
 		// =====================================================================
 		public unsafe void RetractFindings () {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeNextOutcome (GetNativeHandle ()));
+			ExceptionIxsazo.ThrowException (NativeBridge.RetractNodeFindings (GetNativeHandle ()));
 		}
 		
 		// SelectState
 		// =====================================================================
 		public unsafe void SelectState (long state) {
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeOutcomeAt (GetNativeHandle (), IntegerConverter.prune (state)));
+			ExceptionIxsazo.ThrowException (NativeBridge.SelectNodeState (GetNativeHandle (), IntegerConverter.prune (state)));
 		}
 		
 		// SetNumberOfStates
 		// =====================================================================
 		public unsafe void SetNumberOfStates (long newNumber) {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcomeAt (GetNativeHandle (), IntegerConverter.prune (newNumber)));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeNumberOfStates (GetNativeHandle (), IntegerConverter.prune (newNumber)));
 		}
 		
 		// SetStateLabel
 		// =====================================================================
 		public unsafe void SetStateLabel (long state, System.String newLabel) {
 			ExceptionIxsazo.ThrowArgumentIsNull (newLabel);
-			ExceptionIxsazo.ThrowException (NativeBridge.FindNodeOutcomeByName (GetNativeHandle (), IntegerConverter.prune (state), newLabel));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeStateLabel (GetNativeHandle (), IntegerConverter.prune (state), newLabel));
 		}
 
 		/// <summary>Retrieve the belief of a discrete node.
@@ -131,7 +131,7 @@ namespace HAPI {
 		/// not alive.
 		/// </exception>
 		public unsafe double GetBelief(long state) {
-			double belief = NativeBridge.GetNodeStateValue(GetNativeHandle(), IntegerConverter.prune(state));
+			double belief = NativeBridge.GetNodeBelief(GetNativeHandle(), IntegerConverter.prune(state));
 			ExceptionIxsazo.ThrowIfUnderZero(belief);
 			return belief;
 		}
@@ -139,7 +139,7 @@ namespace HAPI {
 		// GetExpectedUtility
 		// =====================================================================
 		public unsafe double GetExpectedUtility (long state) {
-			double result = NativeBridge.GetNodeOutcomeScore (GetNativeHandle (), IntegerConverter.prune (state));
+			double result = NativeBridge.GetNodeExpectedUtility (GetNativeHandle (), IntegerConverter.prune (state));
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -151,7 +151,7 @@ namespace HAPI {
 		/// in bits.</remarks>
 		/// <seealso>GetMutualInformation (Node)</seealso>
 		public unsafe double GetEntropy() {
-			double result = NativeBridge.GetNodeTotalScore(GetNativeHandle());
+			double result = NativeBridge.GetNodeEntropy(GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -167,7 +167,7 @@ namespace HAPI {
 		public unsafe double GetMutualInformation(DiscreteNode node) {
 			ExceptionIxsazo.ThrowArgumentIsNull(node);
 			ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-			double result = NativeBridge.GetNodeDistance(GetNativeHandle(), node.GetNativeHandle());
+			double result = NativeBridge.GetNodesMutualInformation(GetNativeHandle(), node.GetNativeHandle());
 			ExceptionIxsazo.ThrowIfUnderZero(result);
 			return result;
 		}
@@ -186,19 +186,19 @@ namespace HAPI {
 		/// </remarks>
 		/// <seealso>AutoGenerateTables</seealso>
 		public unsafe void GenerateTable() {
-			ExceptionIxsazo.ThrowException(NativeBridge.GetNodeDefaultOutcome(GetNativeHandle()));
+			ExceptionIxsazo.ThrowException(NativeBridge.GenerateNodeTable(GetNativeHandle()));
 		}
 
 #pragma warning disable 1591
 		public unsafe void ComputeExplanationData (long x, DiscreteNode Y, long y, long maxSubsetSize) {
 			ExceptionIxsazo.ThrowArgumentIsNull (Y);
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodePairOutcome (GetNativeHandle (), IntegerConverter.prune (x), Y.GetNativeHandle (), IntegerConverter.prune (y), IntegerConverter.prune (maxSubsetSize)));
+			ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeExplanationData (GetNativeHandle (), IntegerConverter.prune (x), Y.GetNativeHandle (), IntegerConverter.prune (y), IntegerConverter.prune (maxSubsetSize)));
 		}
 		
 		public unsafe void ComputeExplanationData (long state, long maxSubsetSize) {
 			// Overload with no second node: a null node pointer and state 0 are passed in the
 			// slots used for Y and y.
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodePairOutcome (GetNativeHandle (), IntegerConverter.prune (state), (void*) 0, 0, IntegerConverter.prune (maxSubsetSize)));
+			ExceptionIxsazo.ThrowException (NativeBridge.ComputeNodeExplanationData (GetNativeHandle (), IntegerConverter.prune (state), (void*) 0, 0, IntegerConverter.prune (maxSubsetSize)));
 		}
 		
 		public unsafe double GetPredictedBelief (long state, long time) {
@@ -208,15 +208,15 @@ namespace HAPI {
 		}
 
 		public unsafe void SetCaseState(long c, long state) {
-			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeOutcomeRange (GetNativeHandle (), IntegerConverter.prune (c), IntegerConverter.prune (state)));
+			ExceptionIxsazo.ThrowException (NativeBridge.SetNodeCaseState (GetNativeHandle (), IntegerConverter.prune (c), IntegerConverter.prune (state)));
 		}
 
 		public unsafe void UnsetCase(long c) {
-			ExceptionIxsazo.ThrowException (NativeBridge.GetNodeOutcomeOf (GetNativeHandle (), IntegerConverter.prune (c)));
+			ExceptionIxsazo.ThrowException (NativeBridge.UnsetNodeCase (GetNativeHandle (), IntegerConverter.prune (c)));
 		}
 		
 		public unsafe bool CaseIsSet(long c) {
-			bool result = ExceptionIxsazo.CheckBoolean (NativeBridge.GetStateIndex (GetNativeHandle (), IntegerConverter.prune (c)));
+			bool result = ExceptionIxsazo.CheckBoolean (NativeBridge.NodeCaseIsSet (GetNativeHandle (), IntegerConverter.prune (c)));
 			return result;
 		}
 

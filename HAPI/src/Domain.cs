@@ -54,10 +54,10 @@ namespace HAPI
         /// </summary>
         public unsafe Domain()
         {
-            var model = NativeBridge.AllocateHandle();
+            var model = NativeBridge.CreateDomain();
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -68,10 +68,10 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(cls);
             ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
-            var model = NativeBridge.GetTableHandle(cls.GetNativeHandle());
+            var model = NativeBridge.CreateDomainFromClass(cls.GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -82,10 +82,10 @@ namespace HAPI
         {
             ExceptionIxsazo.ThrowArgumentIsNull(cls);
             ExceptionIxsazo.ThrowArgumentNotAlive(!cls.IsAlive());
-            var model = NativeBridge.GetTableEntryHandle(cls.GetNativeHandle(), numberOfSlices);
+            var model = NativeBridge.CreateDBNDomainFromClass(cls.GetNativeHandle(), numberOfSlices);
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace HAPI
             var model = NativeBridge.CreateModelFromPaths(hkbFileName, password);
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
-            NativeBridge.SelectModelAt(GetNativeHandle(), HandleRegistry.Register(Handle));
+            NativeBridge.SetDomainKey(GetNativeHandle(), HandleRegistry.Register(Handle));
         }
 
         public Domain(string hkbFileName) : this(hkbFileName, (string)null) { }
@@ -116,7 +116,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowIfNull(model);
             Handle = new ObjectHandle(this, model);
             var registration = HandleRegistry.Register(Handle);
-            NativeBridge.SelectModelAt(GetNativeHandle(), registration);
+            NativeBridge.SetDomainKey(GetNativeHandle(), registration);
         }
 
         /// <summary>
@@ -125,12 +125,12 @@ namespace HAPI
         /// </summary>
         public override unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.DeleteDomain(GetNativeHandle()));
         }
 
         public unsafe void Adapt()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFollowingOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AdaptDomain(GetNativeHandle()));
         }
 
         /// <summary>
@@ -139,14 +139,14 @@ namespace HAPI
         /// </summary>
         public unsafe double Approximate(double epsilon)
         {
-            var result = NativeBridge.SetModelScore(GetNativeHandle(), epsilon);
+            var result = NativeBridge.ApproximateDomain(GetNativeHandle(), epsilon);
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
 
         public unsafe bool CgEvidenceIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelNodeCount(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainCgEvidenceIsPropagated(GetNativeHandle()));
         }
 
         /// <summary>
@@ -157,26 +157,26 @@ namespace HAPI
         public unsafe object Clone()
         {
             Domain newNet = (Domain)MemberwiseClone();
-            var model = NativeBridge.GetModelTableHandle(GetNativeHandle());
+            var model = NativeBridge.CloneDomain(GetNativeHandle());
             ExceptionIxsazo.ThrowIfNull(model);
             newNet.Handle = new ObjectHandle(newNet, model);
-            NativeBridge.SelectModelAt(newNet.GetNativeHandle(), HandleRegistry.Register(newNet.Handle));
+            NativeBridge.SetDomainKey(newNet.GetNativeHandle(), HandleRegistry.Register(newNet.Handle));
             return newNet;
         }
 
         public unsafe void Compile()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCurrentOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.CompileDomain(GetNativeHandle()));
         }
 
         public unsafe void Triangulate(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.ApplyModelPolicy(GetNativeHandle(), (TriangulationKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomain(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe void TriangulateWithOrder(global::HAPI.NodeList order)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByNodes(GetNativeHandle(), order.GetNodeHandles()));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomainWithOrder(GetNativeHandle(), order.GetNodeHandles()));
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace HAPI
         /// </summary>
         public unsafe double Compress()
         {
-            var result = NativeBridge.GetModelRatio(GetNativeHandle());
+            var result = NativeBridge.CompressDomain(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -223,27 +223,27 @@ namespace HAPI
         /// </summary>
         public unsafe void EnterCase(long caseIndex)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelCaseOutcome(GetNativeHandle(), IntegerConverter.prune(caseIndex)));
+            ExceptionIxsazo.ThrowException(NativeBridge.EnterDomainCase(GetNativeHandle(), IntegerConverter.prune(caseIndex)));
         }
 
         public unsafe bool EquilibriumIs(Equilibrium equilibrium)
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelEquilibriumIndex(GetNativeHandle(), toC(equilibrium)));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEquilibriumIs(GetNativeHandle(), toC(equilibrium)));
         }
 
         public unsafe bool EvidenceIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDomainSize(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEvidenceIsPropagated(GetNativeHandle()));
         }
 
         public unsafe bool EvidenceModeIs(EvidenceMode evidenceMode)
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelKindCount(GetNativeHandle(), toC(evidenceMode)));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEvidenceModeIs(GetNativeHandle(), toC(evidenceMode)));
         }
 
         public unsafe bool EvidenceToPropagate()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDimension(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainEvidenceToPropagate(GetNativeHandle()));
         }
 
         /// <summary>
@@ -253,14 +253,14 @@ namespace HAPI
         /// </summary>
         public unsafe double GetAIC()
         {
-            var result = NativeBridge.GetModelLogLikelihood(GetNativeHandle());
+            var result = NativeBridge.GetDomainAIC(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
 
         public unsafe double GetBIC()
         {
-            var result = NativeBridge.GetModelEntropyValue(GetNativeHandle());
+            var result = NativeBridge.GetDomainBIC(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
@@ -295,7 +295,7 @@ namespace HAPI
 
         public unsafe double GetConflict()
         {
-            var result = NativeBridge.GetModelTotalWeight(GetNativeHandle());
+            var result = NativeBridge.GetDomainConflict(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -342,27 +342,27 @@ namespace HAPI
 
         public unsafe JunctionTreeList GetJunctionTrees()
         {
-            JunctionTreeList result = new JunctionTreeList(NativeBridge.GetModelFirstNodeHandle(GetNativeHandle()));
+            JunctionTreeList result = new JunctionTreeList(NativeBridge.GetDomainFirstJunctionTree(GetNativeHandle()));
             return result;
         }
 
         public unsafe double GetLogLikelihood()
         {
-            var result = NativeBridge.GetModelMinValue(GetNativeHandle());
+            var result = NativeBridge.GetDomainLogLikelihood(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
 
         public unsafe double GetLogLikelihoodTolerance()
         {
-            var result = NativeBridge.GetModelMaxValue(GetNativeHandle());
+            var result = NativeBridge.GetDomainLogLikelihoodTolerance(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
 
         public unsafe double GetLogNormalizationConstant()
         {
-            var result = NativeBridge.GetModelSpread(GetNativeHandle());
+            var result = NativeBridge.GetDomainLogNormalizationConstant(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return result;
         }
@@ -394,7 +394,7 @@ namespace HAPI
 
         public unsafe double GetNormalDeviate(double mean, double variance)
         {
-            var result = NativeBridge.GetModelRangeScore(GetNativeHandle(), mean, variance);
+            var result = NativeBridge.GetDomainNormalDeviate(GetNativeHandle(), mean, variance);
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
@@ -415,14 +415,14 @@ namespace HAPI
 
         public unsafe double GetSignificanceLevel()
         {
-            var result = NativeBridge.GetModelPrecision(GetNativeHandle());
+            var result = NativeBridge.GetDomainSignificanceLevel(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
 
         public unsafe void SetInitialTriangulation(NodeList order)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.ReduceModelToNodes(GetNativeHandle(), order.GetNodeHandles()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainInitialTriangulation(GetNativeHandle(), order.GetNodeHandles()));
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace HAPI
         {
             bool sizeNotNegative = size >= 0;
             if (!sizeNotNegative) throw new ExceptionUsage("Maximum separator size must be nonnegative");
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelOutcomeAt(GetNativeHandle(), IntegerConverter.prune(size)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainMaxSeparatorSize(GetNativeHandle(), IntegerConverter.prune(size)));
         }
 
         public unsafe long GetMaxSeparatorSize()
@@ -444,41 +444,41 @@ namespace HAPI
 
         public unsafe double GetUniformDeviate()
         {
-            var result = NativeBridge.GetModelRecall(GetNativeHandle());
+            var result = NativeBridge.GetDomainUniformDeviate(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return result;
         }
 
         public unsafe void Initialize()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFollowingOutcomeItem(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.InitializeDomain(GetNativeHandle()));
         }
 
         public unsafe bool IsCompiled()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelOrder(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainCompiled(GetNativeHandle()));
         }
 
         public unsafe bool IsCompressed()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelChildCount(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainCompressed(GetNativeHandle()));
         }
 
         public unsafe void LearnClassTables()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelEvidenceOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainClassTables(GetNativeHandle()));
         }
 
         public unsafe void LearnStructure()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelBeliefOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainStructure(GetNativeHandle()));
         }
 
         public unsafe void LearnTreeStructure(Node root, Node target)
         {
             // Either node may be null; NativeHandleOrZero passes a zero handle in that case. Other
             // learning methods require a non-null target node.
-            ExceptionIxsazo.ThrowException(NativeBridge.LinkModelNodes(GetNativeHandle(), Node.NativeHandleOrZero(root), Node.NativeHandleOrZero(target)));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainTreeStructure(GetNativeHandle(), Node.NativeHandleOrZero(root), Node.NativeHandleOrZero(target)));
         }
 
         public void LearnTreeStructure(Node root)
@@ -493,17 +493,17 @@ namespace HAPI
 
         public unsafe void LearnHNBStructure(Node target)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.AddModelNode(GetNativeHandle(), Node.RequireNativeHandle(target)));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainHNBStructure(GetNativeHandle(), Node.RequireNativeHandle(target)));
         }
 
         public unsafe void FineTuneNBTables(Node target)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelNode(GetNativeHandle(), Node.RequireNativeHandle(target)));
+            ExceptionIxsazo.ThrowException(NativeBridge.FineTuneDomainNBTables(GetNativeHandle(), Node.RequireNativeHandle(target)));
         }
 
         public unsafe void SetNBFineTuneLearningRate(double learningRate)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelThreshold(GetNativeHandle(), learningRate));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNBFineTuneLearningRate(GetNativeHandle(), learningRate));
         }
 
         public unsafe double GetNBFineTuneLearningRate()
@@ -520,7 +520,7 @@ namespace HAPI
         {
             bool limitPositive = limit > 0;
             if (!limitPositive) throw new ExceptionUsage("NB fine-tune iterations-limit must be positive");
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelAt(GetNativeHandle(), IntegerConverter.prune(limit)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNBFineTuneIterationsLimit(GetNativeHandle(), IntegerConverter.prune(limit)));
         }
 
         public unsafe long GetNBFineTuneIterationsLimit()
@@ -532,12 +532,12 @@ namespace HAPI
 
         public unsafe void LearnTables()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDefault(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.LearnDomainTables(GetNativeHandle()));
         }
 
         public unsafe void SetEMConcurrencyLevel(long level)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateOutcome(GetNativeHandle(), IntegerConverter.prune(level)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainEMConcurrencyLevel(GetNativeHandle(), IntegerConverter.prune(level)));
         }
 
         public unsafe long GetEMConcurrencyLevel()
@@ -552,7 +552,7 @@ namespace HAPI
         /// </summary>
         private unsafe bool LikelihoodIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelFlags(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainLikelihoodIsPropagated(GetNativeHandle()));
         }
 
         /// <summary>
@@ -560,7 +560,7 @@ namespace HAPI
         /// </summary>
         public unsafe long NewCase()
         {
-            var result = NativeBridge.GetModelStride(GetNativeHandle());
+            var result = NativeBridge.NewDomainCase(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
             return IntegerConverter.prune((ulong)result);
         }
@@ -583,24 +583,24 @@ namespace HAPI
 
         public unsafe void Propagate(Equilibrium equilibrium, EvidenceMode evidenceMode)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelKindOf(GetNativeHandle(), toC(equilibrium), toC(evidenceMode)));
+            ExceptionIxsazo.ThrowException(NativeBridge.PropagateDomain(GetNativeHandle(), toC(equilibrium), toC(evidenceMode)));
         }
 
         public unsafe void ResetInferenceEngine()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDefaultOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.ResetDomainInferenceEngine(GetNativeHandle()));
         }
 
         public unsafe void RetractFindings()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelPreviousOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.RetractDomainFindings(GetNativeHandle()));
         }
 
         public unsafe void SaveAsKB(string fileName)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
             // An empty password and the false flag mark the saved file as unprotected.
-            ExceptionIxsazo.ThrowException(NativeBridge.InsertModelProperty(GetNativeHandle(), fileName, "", false));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainAsKB(GetNativeHandle(), fileName, "", false));
         }
 
         /// <summary>
@@ -610,13 +610,13 @@ namespace HAPI
         public unsafe void SaveAsKBProtected(string fileName, string password)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || password == null);
-            ExceptionIxsazo.ThrowException(NativeBridge.InsertModelProperty(GetNativeHandle(), fileName, password, true));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainAsKB(GetNativeHandle(), fileName, password, true));
         }
 
         public unsafe void SaveCase(string fileName)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(fileName);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelProperty(GetNativeHandle(), fileName));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainCase(GetNativeHandle(), fileName));
         }
 
         /// <summary>
@@ -630,13 +630,13 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(fileName == null || nodes == null || cases == null);
             fixed (long* indices = cases)
             {
-                ExceptionIxsazo.ThrowException(NativeBridge.ImportModelRecords(GetNativeHandle(), fileName, nodes.GetNodeHandles(), indices, cases.Length, separator, missingData));
+                ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainCases(GetNativeHandle(), fileName, nodes.GetNodeHandles(), indices, cases.Length, separator, missingData));
             }
         }
 
         public unsafe void SaveToMemory()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelFirstOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SaveDomainToMemory(GetNativeHandle()));
         }
 
         /// <summary>
@@ -645,72 +645,72 @@ namespace HAPI
         /// </summary>
         public unsafe void SeedRandom(int seed)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelFlags(GetNativeHandle(), (uint)seed));
+            ExceptionIxsazo.ThrowException(NativeBridge.SeedDomainRandom(GetNativeHandle(), (uint)seed));
         }
 
         public unsafe void SetCaseCount(long caseIndex, double caseCount)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelStateScore(GetNativeHandle(), IntegerConverter.prune(caseIndex), caseCount));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainCaseCount(GetNativeHandle(), IntegerConverter.prune(caseIndex), caseCount));
         }
 
         public unsafe void SetConcurrencyLevel(long level)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateHandle(GetNativeHandle(), IntegerConverter.prune(level)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainConcurrencyLevel(GetNativeHandle(), IntegerConverter.prune(level)));
         }
 
         public unsafe void SetGrainSize(long size)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateValueHandle(GetNativeHandle(), IntegerConverter.prune(size)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainGrainSize(GetNativeHandle(), IntegerConverter.prune(size)));
         }
 
         public unsafe void SetLogLikelihoodTolerance(double tolerance)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByScore(GetNativeHandle(), tolerance));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainLogLikelihoodTolerance(GetNativeHandle(), tolerance));
         }
 
         public unsafe void SetMaxNumberOfEMIterations(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeAt(GetNativeHandle(), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainMaxNumberOfEMIterations(GetNativeHandle(), IntegerConverter.prune(count)));
         }
 
         public unsafe void SetMaxNumberOfSeparators(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeOutcome(GetNativeHandle(), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainMaxNumberOfSeparators(GetNativeHandle(), IntegerConverter.prune(count)));
         }
 
         public unsafe void SetNumberOfCases(long count)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeHandle(GetNativeHandle(), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNumberOfCases(GetNativeHandle(), IntegerConverter.prune(count)));
         }
 
         public unsafe void SetSignificanceLevel(double probability)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelNodeScore(GetNativeHandle(), probability));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainSignificanceLevel(GetNativeHandle(), probability));
         }
 
         public unsafe void Simulate()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelNodeDefault(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.SimulateDomain(GetNativeHandle()));
         }
 
         public unsafe bool TablesToPropagate()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelEdgeCount(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.DomainTablesToPropagate(GetNativeHandle()));
         }
 
         public unsafe void Uncompile()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelEdgeOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.UncompileDomain(GetNativeHandle()));
         }
 
         public unsafe bool IsTriangulated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelLevel(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainTriangulated(GetNativeHandle()));
         }
 
         public unsafe bool IsTriangulatedForBK()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetModelDepth(GetNativeHandle()));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.IsDomainTriangulatedForBK(GetNativeHandle()));
         }
 
         /// <summary>
@@ -730,7 +730,7 @@ namespace HAPI
             }
             fixed (ulong* pointer = nativeStates)
             {
-                ExceptionIxsazo.ThrowException(NativeBridge.QueryModelStates(GetNativeHandle(), nodes.GetNodeHandles(), pointer));
+                ExceptionIxsazo.ThrowException(NativeBridge.ComputeDomainSensitivityData(GetNativeHandle(), nodes.GetNodeHandles(), pointer));
             }
         }
 
@@ -753,7 +753,7 @@ namespace HAPI
 
         public unsafe void UpdatePolicies()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelSummaryOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.UpdateDomainPolicies(GetNativeHandle()));
         }
 
         /// <summary>
@@ -763,7 +763,7 @@ namespace HAPI
         public unsafe void FindMAPConfigurations(NodeList nodes, double minProbability)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            ExceptionIxsazo.ThrowException(NativeBridge.FindModelByWeight(GetNativeHandle(), nodes.GetNodeHandles(), minProbability));
+            ExceptionIxsazo.ThrowException(NativeBridge.FindDomainMAPConfigurations(GetNativeHandle(), nodes.GetNodeHandles(), minProbability));
             mapNodeCount = (ulong)nodes.Count;
         }
 
@@ -817,12 +817,12 @@ namespace HAPI
 
         public unsafe void TriangulateDBN(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.RemoveModelPolicy(GetNativeHandle(), (TriangulationKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomainDBN(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe void TriangulateDBNForBK(TriangulationMethod method)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.CheckModelPolicy(GetNativeHandle(), (TriangulationKind)method));
+            ExceptionIxsazo.ThrowException(NativeBridge.TriangulateDomainDBNForBK(GetNativeHandle(), (TriangulationKind)method));
         }
 
         public unsafe long GetDBNWindowOffset()
@@ -838,23 +838,23 @@ namespace HAPI
         /// </summary>
         public unsafe void MoveDBNWindow(long delta)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelStateAt(GetNativeHandle(), IntegerConverter.prune(delta)));
+            ExceptionIxsazo.ThrowException(NativeBridge.MoveDomainDBNWindow(GetNativeHandle(), IntegerConverter.prune(delta)));
         }
 
         public unsafe void InitializeDBNWindow()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateDefault(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.InitializeDomainDBNWindow(GetNativeHandle()));
         }
 
         public unsafe void ComputeDBNPredictions(long numberOfTimePoints)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelStateByIndex(GetNativeHandle(), IntegerConverter.prune(numberOfTimePoints)));
+            ExceptionIxsazo.ThrowException(NativeBridge.ComputeDomainDBNPredictions(GetNativeHandle(), IntegerConverter.prune(numberOfTimePoints)));
         }
 
         public unsafe void AddCases(DataSet dataSet, long start, long count)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), IntegerConverter.prune(start), IntegerConverter.prune(count)));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddDomainCases(GetNativeHandle(), dataSet.GetNativeHandle(), IntegerConverter.prune(start), IntegerConverter.prune(count)));
         }
 
         /// <summary>
@@ -866,7 +866,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentIsNull(dataSet);
             var result = NativeBridge.GetDataSetRows(dataSet.GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(result);
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelRowOutcome(GetNativeHandle(), dataSet.GetNativeHandle(), 0, (ulong)result));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddDomainCases(GetNativeHandle(), dataSet.GetNativeHandle(), 0, (ulong)result));
         }
 
         /// <summary>
@@ -881,12 +881,12 @@ namespace HAPI
 
         public unsafe void AdaptClassTablesUsingFractionalUpdate()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetModelDataOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AdaptDomainClassTablesUsingFractionalUpdate(GetNativeHandle()));
         }
 
         public unsafe void AdaptClassTablesUsingOnlineEM(double alpha)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.SetModelDataScore(GetNativeHandle(), alpha));
+            ExceptionIxsazo.ThrowException(NativeBridge.AdaptDomainClassTablesUsingOnlineEM(GetNativeHandle(), alpha));
         }
 
         /// <summary>

@@ -385,7 +385,7 @@ namespace BayesNet.Interop
                             {
                                 throw new NetTextError(keyword.Line, "a node size must not be negative");
                             }
-                            Check(CreateModelGrid(self, (ulong)width, (ulong)height), keyword);
+                            Check(SetDomainNodeSize(self, (ulong)width, (ulong)height), keyword);
                             text.Expect(NetTokenKind.End, "';'");
                             break;
                         }
@@ -403,7 +403,7 @@ namespace BayesNet.Interop
                             {
                                 NetToken at = text.Peek();
                                 NodeObj parent = ReadNodeName(text, network);
-                                Check(AddParentNode((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self), at);
+                                Check(AddNodeParent((NativeRecord576*)child.Self, (NativeRecord576*)parent.Self), at);
                             }
                             break;
                         }
@@ -413,7 +413,7 @@ namespace BayesNet.Interop
                             NodeObj b = ReadNodeName(text, network);
                             NetToken level = text.Word("a constraint");
                             int index = IndexOfWord(constraintWords, level, "a constraint");
-                            Check(AddNodeRelation((NativeRecord576*)a.Self, (NativeRecord576*)b.Self, NativeEdgeConstraint.None + index), level);
+                            Check(SetNodeEdgeConstraint((NativeRecord576*)a.Self, (NativeRecord576*)b.Self, NativeEdgeConstraint.None + index), level);
                             text.Expect(NetTokenKind.End, "';'");
                             break;
                         }
@@ -577,7 +577,7 @@ namespace BayesNet.Interop
             }
             NativeRecord576* self = (NativeRecord576*)node.Self;
             sbyte* nativeName = ToNativeString(name.Text);
-            NativeErrorCode code = GetNodeOutcomeByName(self, nativeName);
+            NativeErrorCode code = SetNodeName(self, nativeName);
             FreeNativeString(nativeName);
             Check(code, name);
             if (states != null)
@@ -588,7 +588,7 @@ namespace BayesNet.Interop
                 }
                 if (states.Count > 0)
                 {
-                    Check(GetNodeOutcomeAt(self, (ulong)states.Count), statesAt);
+                    Check(SetNodeNumberOfStates(self, (ulong)states.Count), statesAt);
                 }
                 for (int i = 0; i < states.Count; i++)
                 {
@@ -718,7 +718,7 @@ namespace BayesNet.Interop
             {
                 nodes.Add(ReadNodeName(text, network));
             }
-            NativeRecord64* model = FindClusterByNodes((NativeRecord576*)node.Self, (NativeRecord576**)List(network, nodes));
+            NativeRecord64* model = CreateNodeModel((NativeRecord576*)node.Self, (NativeRecord576**)List(network, nodes));
             if (model == null)
             {
                 throw new NetTextError(name.Line, Describe(pending));
@@ -728,7 +728,7 @@ namespace BayesNet.Interop
                 NetToken keyword = text.Word("'samples', 'expression' or '}'");
                 if (keyword.Text == "samples")
                 {
-                    Check(GetClusterItemOutcome(model, (ulong)text.Integer("a number of samples")), keyword);
+                    Check(SetModelNumberOfSamplesPerInterval(model, (ulong)text.Integer("a number of samples")), keyword);
                 }
                 else if (keyword.Text == "expression")
                 {
@@ -739,7 +739,7 @@ namespace BayesNet.Interop
                     {
                         throw new NetTextError(keyword.Line, message);
                     }
-                    NativeErrorCode code = SetClusterProperty(model, (ulong)index, (NativeRecord24C*)e.Self);
+                    NativeErrorCode code = SetModelExpression(model, (ulong)index, (NativeRecord24C*)e.Self);
                     if (code != NativeErrorCode.Ok)
                     {
                         FreeExpression(e);

@@ -21,58 +21,58 @@ namespace BayesNet.Interop {
         public static unsafe void FreeHandle(void* handle) {
             NativeMethods.free(handle);
         }
-        public static unsafe void* AllocateHandle() {
-            return NativeMethods.AllocateHandle();
+        public static unsafe void* CreateDomain() {
+            return NativeMethods.CreateDomain();
         }
         /// <summary>
         /// The native token is cast straight to the managed enum, which relies on matching numeric
         /// values.
         /// </summary>
-        public static ErrorCode CreateBlankHandle() {
-            return ((ErrorCode)(NativeMethods.CreateBlankHandle()));
+        public static ErrorCode GetErrorCode() {
+            return ((ErrorCode)(NativeMethods.GetErrorCode()));
         }
         /// <summary>
         /// The returned native string is only converted here. This wrapper never frees it, unlike
         /// the label and description getters further down.
         /// </summary>
-        public static unsafe string GetHandleName(ErrorCode token) {
-            return NativeMethods.FromNativeString(NativeMethods.GetHandleName(((NativeErrorCode)(token))));
+        public static unsafe string GetErrorName(ErrorCode token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetErrorName(((NativeErrorCode)(token))));
         }
-        public static unsafe string GetHandleLabel(ErrorCode token) {
-            return NativeMethods.FromNativeString(NativeMethods.GetHandleLabel(((NativeErrorCode)(token))));
+        public static unsafe string GetErrorDescription(ErrorCode token) {
+            return NativeMethods.FromNativeString(NativeMethods.GetErrorDescription(((NativeErrorCode)(token))));
         }
         /// <summary>
         /// Most ReturnCode results are native token values cast across. Their meaning is whatever
         /// the shared enum defines.
         /// </summary>
-        public static unsafe ReturnCode GetModelOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode DeleteDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.DeleteDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe void* AllocateModel() {
-            return NativeMethods.AllocateModel();
+        public static unsafe void* CreateClassCollection() {
+            return NativeMethods.CreateClassCollection();
         }
-        public static unsafe ReturnCode GetGroupOutcome(void* group) {
-            return ((ReturnCode)(NativeMethods.GetGroupOutcome(((NativeRecord48A*)(group)))));
+        public static unsafe ReturnCode DeleteClassCollection(void* group) {
+            return ((ReturnCode)(NativeMethods.DeleteClassCollection(((NativeRecord48A*)(group)))));
         }
-        public static unsafe void* GetGroupHandle(void* group) {
-            return NativeMethods.GetGroupHandle(((NativeRecord48A*)(group)));
+        public static unsafe void* CreateClass(void* group) {
+            return NativeMethods.CreateClass(((NativeRecord48A*)(group)));
         }
-        public static unsafe ReturnCode GetTableOutcome(void* table) {
-            return ((ReturnCode)(NativeMethods.GetTableOutcome(((NativeBlock2112*)(table)))));
+        public static unsafe ReturnCode DeleteClass(void* table) {
+            return ((ReturnCode)(NativeMethods.DeleteClass(((NativeBlock2112*)(table)))));
         }
-        public static unsafe void* GetTableHandle(void* table) {
-            return NativeMethods.GetTableHandle(((NativeBlock2112*)(table)));
+        public static unsafe void* CreateDomainFromClass(void* table) {
+            return NativeMethods.CreateDomainFromClass(((NativeBlock2112*)(table)));
         }
-        public static unsafe ReturnCode GetNodeOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode DeleteNode(void* node) {
+            return ((ReturnCode)(NativeMethods.DeleteNode(((NativeRecord576*)(node)))));
         }
         /// <summary>
         /// The name string exists only while the engine call runs. It is freed before the result is
         /// cast back to the managed enum.
         /// </summary>
-        public static unsafe ReturnCode GetNodeOutcomeByName(void* node, string name) {
+        public static unsafe ReturnCode SetNodeName(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.GetNodeOutcomeByName(((NativeRecord576*)(node)), nativeName);
+            NativeErrorCode result = NativeMethods.SetNodeName(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -97,17 +97,17 @@ namespace BayesNet.Interop {
         public static unsafe NodeSubtype GetNodeSubtype(void* node) {
             return ((NodeSubtype)(NativeMethods.GetNodeSubtype(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode ConnectModelNodes(void* domain, void* other) {
-            return ((ReturnCode)(NativeMethods.ConnectModelNodes(((NativeRecord2112*)(domain)), other)));
+        public static unsafe ReturnCode SetDomainUserData(void* domain, void* other) {
+            return ((ReturnCode)(NativeMethods.SetDomainUserData(((NativeRecord2112*)(domain)), other)));
         }
-        public static unsafe ReturnCode ConnectGroupNodes(void* group, void* other) {
-            return ((ReturnCode)(NativeMethods.ConnectGroupNodes(((NativeRecord48A*)(group)), other)));
+        public static unsafe ReturnCode SetClassCollectionUserData(void* group, void* other) {
+            return ((ReturnCode)(NativeMethods.SetClassCollectionUserData(((NativeRecord48A*)(group)), other)));
         }
-        public static unsafe void* GetModelFirstChild(void* domain) {
-            return NativeMethods.GetModelFirstChild(((NativeRecord2112*)(domain)));
+        public static unsafe void* GetDomainUserData(void* domain) {
+            return NativeMethods.GetDomainUserData(((NativeRecord2112*)(domain)));
         }
-        public static unsafe void* GetGroupFirstChild(void* group) {
-            return NativeMethods.GetGroupFirstChild(((NativeRecord48A*)(group)));
+        public static unsafe void* GetClassCollectionUserData(void* group) {
+            return NativeMethods.GetClassCollectionUserData(((NativeRecord48A*)(group)));
         }
         public static unsafe void* GetTableFirstChild(void* table) {
             return NativeMethods.GetTableFirstChild(((NativeBlock2112*)(table)));
@@ -116,50 +116,50 @@ namespace BayesNet.Interop {
             return ((ReturnCode)(NativeMethods.FindTableChild(((NativeBlock2112*)(table)), other)));
         }
         /// <summary>
-        /// The Select*At methods pair with the Get*Count methods. Indexes are forwarded without a
-        /// range check, so callers should keep them between 0 and the count minus 1.
+        /// The Set*Key methods store the managed wrapper's registry key (index) on a native object,
+        /// and the Get*Key methods read it back (-1 when none is stored).
         /// </summary>
-        public static unsafe void SelectModelAt(void* dom, int index) {
-            NativeMethods.SelectModelAt(((NativeRecord2112*)(dom)), index);
+        public static unsafe void SetDomainKey(void* dom, int index) {
+            NativeMethods.SetDomainKey(((NativeRecord2112*)(dom)), index);
         }
-        public static unsafe int GetModelCount(void* dom) {
-            return NativeMethods.GetModelCount(((NativeRecord2112*)(dom)));
+        public static unsafe int GetDomainKey(void* dom) {
+            return NativeMethods.GetDomainKey(((NativeRecord2112*)(dom)));
         }
-        public static unsafe void SelectGroupAt(void* group, int index) {
-            NativeMethods.SelectGroupAt(((NativeRecord48A*)(group)), index);
+        public static unsafe void SetClassCollectionKey(void* group, int index) {
+            NativeMethods.SetClassCollectionKey(((NativeRecord48A*)(group)), index);
         }
-        public static unsafe int GetGroupCount(void* group) {
-            return NativeMethods.GetGroupCount(((NativeRecord48A*)(group)));
+        public static unsafe int GetClassCollectionKey(void* group) {
+            return NativeMethods.GetClassCollectionKey(((NativeRecord48A*)(group)));
         }
-        public static unsafe void SelectNodeStateAt(void* node, int index) {
-            NativeMethods.SelectNodeStateAt(((NativeRecord576*)(node)), index);
+        public static unsafe void SetNodeKey(void* node, int index) {
+            NativeMethods.SetNodeKey(((NativeRecord576*)(node)), index);
         }
-        public static unsafe int GetNodeStateCount(void* node) {
-            return NativeMethods.GetNodeStateCount(((NativeRecord576*)(node)));
+        public static unsafe int GetNodeKey(void* node) {
+            return NativeMethods.GetNodeKey(((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetTableIntersection(void* table, void* other) {
-            return NativeMethods.GetTableIntersection(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
+        public static unsafe void* CreateInstanceNode(void* table, void* other) {
+            return NativeMethods.CreateInstanceNode(((NativeBlock2112*)(table)), ((NativeBlock2112*)(other)));
         }
-        public static unsafe ReturnCode AddParentNode(void* child, void* parent) {
-            return ((ReturnCode)(NativeMethods.AddParentNode(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
+        public static unsafe ReturnCode AddNodeParent(void* child, void* parent) {
+            return ((ReturnCode)(NativeMethods.AddNodeParent(((NativeRecord576*)(child)), ((NativeRecord576*)(parent)))));
         }
-        public static unsafe ReturnCode GetNodeParents(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeParents(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode AddNodeToInputs(void* node) {
+            return ((ReturnCode)(NativeMethods.AddNodeToInputs(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode GetNodeChildrenOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeChildrenOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode AddNodeToOutputs(void* node) {
+            return ((ReturnCode)(NativeMethods.AddNodeToOutputs(((NativeRecord576*)(node)))));
         }
-        public static unsafe void* GetNodeNextSibling(void* node) {
-            return NativeMethods.GetNodeNextSibling(((NativeRecord576*)(node)));
+        public static unsafe void* CloneNode(void* node) {
+            return NativeMethods.CloneNode(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeParentCount(void* node) {
-            return NativeMethods.GetNodeParentCount(((NativeRecord576*)(node)));
+        public static unsafe int NodeEvidenceIsEntered(void* node) {
+            return NativeMethods.NodeEvidenceIsEntered(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeChildCount(void* node) {
-            return NativeMethods.GetNodeChildCount(((NativeRecord576*)(node)));
+        public static unsafe int NodeEvidenceIsPropagated(void* node) {
+            return NativeMethods.NodeEvidenceIsPropagated(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeDimension(void* node) {
-            return NativeMethods.GetNodeDimension(((NativeRecord576*)(node)));
+        public static unsafe int NodeEvidenceToPropagate(void* node) {
+            return NativeMethods.NodeEvidenceToPropagate(((NativeRecord576*)(node)));
         }
         public static unsafe string GetAnnotationName(void* attribute) {
             return NativeMethods.FromNativeString(NativeMethods.GetAnnotationName(((NativeRecord24D*)(attribute))));
@@ -170,8 +170,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetAnnotationNext(void* attribute) {
             return NativeMethods.GetAnnotationNext(((NativeRecord24D*)(attribute)));
         }
-        public static unsafe void* GetNodeDefinition(void* node) {
-            return NativeMethods.GetNodeDefinition(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeFirstAttribute(void* node) {
+            return NativeMethods.GetNodeFirstAttribute(((NativeRecord576*)(node)));
         }
         /// <summary>
         /// The key is converted for the lookup and freed as soon as the call returns. The returned
@@ -197,11 +197,11 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeKey);
             return NativeMethods.FromNativeString(value);
         }
-        public static unsafe void* GetNodeAttributeHandle(void* node) {
-            return NativeMethods.GetNodeAttributeHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeChildList(void* node) {
+            return NativeMethods.GetNodeChildList(((NativeRecord576*)(node)));
         }
-        public static unsafe EdgeConstraint CompareNodes(void* node_a, void* node_b) {
-            return ((EdgeConstraint)(NativeMethods.CompareNodes(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
+        public static unsafe EdgeConstraint GetNodeEdgeConstraint(void* node_a, void* node_b) {
+            return ((EdgeConstraint)(NativeMethods.GetNodeEdgeConstraint(((NativeRecord576*)(node_a)), ((NativeRecord576*)(node_b)))));
         }
         public static unsafe void* GetNodeLinkHandle(void* node) {
             return NativeMethods.GetNodeLinkHandle(((NativeRecord576*)(node)));
@@ -209,17 +209,17 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeTablePointer(void* node) {
             return NativeMethods.GetNodeTablePointer(((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetNodeBeliefHandle(void* node) {
-            return NativeMethods.GetNodeBeliefHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeInstance(void* node) {
+            return NativeMethods.GetNodeInstance(((NativeRecord576*)(node)));
         }
-        public static unsafe void SelectSampleAt(void* dom, int index) {
-            NativeMethods.SelectSampleAt(((NativeRecord232*)(dom)), index);
+        public static unsafe void SetJunctionTreeKey(void* dom, int index) {
+            NativeMethods.SetJunctionTreeKey(((NativeRecord232*)(dom)), index);
         }
-        public static unsafe int GetSampleCount(void* dom) {
-            return NativeMethods.GetSampleCount(((NativeRecord232*)(dom)));
+        public static unsafe int GetJunctionTreeKey(void* dom) {
+            return NativeMethods.GetJunctionTreeKey(((NativeRecord232*)(dom)));
         }
-        public static unsafe void* GetNodeTableHandle(void* node) {
-            return NativeMethods.GetNodeTableHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeJunctionTree(void* node) {
+            return NativeMethods.GetNodeJunctionTree(((NativeRecord576*)(node)));
         }
         public static unsafe string GetNodeDescription(void* node) {
             return NativeMethods.FromNativeString(NativeMethods.GetNodeDescription(((NativeRecord576*)(node))));
@@ -227,45 +227,45 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeMetadataHandle(void* node) {
             return NativeMethods.GetNodeMetadataHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetNodeEvidenceHandle(void* node) {
-            return NativeMethods.GetNodeEvidenceHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeParentList(void* node) {
+            return NativeMethods.GetNodeParentList(((NativeRecord576*)(node)));
         }
         /// <summary>
         /// first and second are output slots written by the engine. Both must point to writable int
         /// storage.
         /// </summary>
-        public static unsafe ReturnCode GetNodeIndexPair(void* node, int* first, int* second) {
-            return ((ReturnCode)(NativeMethods.GetNodeIndexPair(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode GetNodePosition(void* node, int* first, int* second) {
+            return ((ReturnCode)(NativeMethods.GetNodePosition(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe ReturnCode FindNodeByIndexPair(void* node, int first, int second) {
-            return ((ReturnCode)(NativeMethods.FindNodeByIndexPair(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode SetNodePosition(void* node, int first, int second) {
+            return ((ReturnCode)(NativeMethods.SetNodePosition(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe void* GetNodeValueHandle(void* node) {
-            return NativeMethods.GetNodeValueHandle(((NativeRecord576*)(node)));
+        public static unsafe void* GetNodeSource(void* node) {
+            return NativeMethods.GetNodeSource(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeValueCount(void* node) {
-            return NativeMethods.GetNodeValueCount(((NativeRecord576*)(node)));
+        public static unsafe int NodeLikelihoodIsEntered(void* node) {
+            return NativeMethods.NodeLikelihoodIsEntered(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeStateTotal(void* node) {
-            return NativeMethods.GetNodeStateTotal(((NativeRecord576*)(node)));
+        public static unsafe int NodeLikelihoodIsPropagated(void* node) {
+            return NativeMethods.NodeLikelihoodIsPropagated(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode GetNodeParentOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeParentOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RemoveNodeFromInputs(void* node) {
+            return ((ReturnCode)(NativeMethods.RemoveNodeFromInputs(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode GetNodeChildOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeChildOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RemoveNodeFromOutputs(void* node) {
+            return ((ReturnCode)(NativeMethods.RemoveNodeFromOutputs(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode SetNodeDependency(void* node, void* other) {
-            return ((ReturnCode)(NativeMethods.SetNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode RemoveNodeParent(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.RemoveNodeParent(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
-        public static unsafe ReturnCode AddNodeDependency(void* node, void* other) {
-            return ((ReturnCode)(NativeMethods.AddNodeDependency(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode ReverseNodeEdge(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.ReverseNodeEdge(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
         /// <summary>
         /// A null value is passed to the engine as a null pointer instead of being converted, so
         /// callers can omit it. The name is always converted.
         /// </summary>
-        public static unsafe ReturnCode LookupNodeStateByName(void* node, string name, string value) {
+        public static unsafe ReturnCode SetNodeAttribute(void* node, string name, string value) {
             sbyte* nativeValue;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             if ((value == null)) {
@@ -274,7 +274,7 @@ namespace BayesNet.Interop {
             else {
                 nativeValue = NativeMethods.ToNativeString(value);
             }
-            NativeErrorCode result = NativeMethods.LookupNodeStateByName(((NativeRecord576*)(node)), nativeName, nativeValue);
+            NativeErrorCode result = NativeMethods.SetNodeAttribute(((NativeRecord576*)(node)), nativeName, nativeValue);
             // The value is released only when it was converted. This test must stay in step with
             // the null check above, so that a null pointer is never freed and a converted string
             // always is.
@@ -286,32 +286,32 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode AddNodeRelation(void* node, void* other, EdgeConstraint level) {
-            return ((ReturnCode)(NativeMethods.AddNodeRelation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeEdgeConstraint)(level)))));
+        public static unsafe ReturnCode SetNodeEdgeConstraint(void* node, void* other, EdgeConstraint level) {
+            return ((ReturnCode)(NativeMethods.SetNodeEdgeConstraint(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), ((NativeEdgeConstraint)(level)))));
         }
         /// <summary>
         /// The name is freed right after the lookup, so the engine must not keep the pointer.
         /// </summary>
-        public static unsafe ReturnCode FindNodeByName(void* node, string name) {
+        public static unsafe ReturnCode SetNodeLabel(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindNodeByName(((NativeRecord576*)(node)), nativeName);
+            NativeErrorCode result = NativeMethods.SetNodeLabel(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode ConnectNodesWithin(void* node, void* first, void* second) {
-            return ((ReturnCode)(NativeMethods.ConnectNodesWithin(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode SwitchNodeParent(void* node, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.SwitchNodeParent(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe int GetStateIndex(void* node, ulong index) {
-            return NativeMethods.GetStateIndex(((NativeRecord576*)(node)), index);
+        public static unsafe int NodeCaseIsSet(void* node, ulong index) {
+            return NativeMethods.NodeCaseIsSet(((NativeRecord576*)(node)), index);
         }
-        public static unsafe ReturnCode SetNodeStateWeight(void* node, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeStateWeight(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode EnterNodeFinding(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.EnterNodeFinding(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe ReturnCode GetNodeDefaultOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeDefaultOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode GenerateNodeTable(void* node) {
+            return ((ReturnCode)(NativeMethods.GenerateNodeTable(((NativeRecord576*)(node)))));
         }
-        public static unsafe double GetNodeStateValue(void* node, ulong index) {
-            return NativeMethods.GetNodeStateValue(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeBelief(void* node, ulong index) {
+            return NativeMethods.GetNodeBelief(((NativeRecord576*)(node)), index);
         }
         public static unsafe long GetNodeStateOrdinal(void* node, ulong index) {
             return NativeMethods.GetNodeStateOrdinal(((NativeRecord576*)(node)), index);
@@ -319,14 +319,14 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeStateScore(void* node, ulong index) {
             return NativeMethods.GetNodeStateScore(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeTotalScore(void* node) {
-            return NativeMethods.GetNodeTotalScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeEntropy(void* node) {
+            return NativeMethods.GetNodeEntropy(((NativeRecord576*)(node)));
         }
-        public static unsafe void SelectMatrixRowAt(void* table, int index) {
-            NativeMethods.SelectMatrixRowAt(((NativeBlock128*)(table)), index);
+        public static unsafe void SetTableKey(void* table, int index) {
+            NativeMethods.SetTableKey(((NativeBlock128*)(table)), index);
         }
-        public static unsafe int GetMatrixRowCount(void* table) {
-            return NativeMethods.GetMatrixRowCount(((NativeBlock128*)(table)));
+        public static unsafe int GetTableKey(void* table) {
+            return NativeMethods.GetTableKey(((NativeBlock128*)(table)));
         }
         public static unsafe void* GetTableHeaderHandle(void* node) {
             return NativeMethods.GetTableHeaderHandle(((NativeRecord576*)(node)));
@@ -334,24 +334,24 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableFooterHandle(void* node) {
             return NativeMethods.GetTableFooterHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeDistance(void* node, void* other) {
-            return NativeMethods.GetNodeDistance(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
+        public static unsafe double GetNodesMutualInformation(void* node, void* other) {
+            return NativeMethods.GetNodesMutualInformation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)));
         }
-        public static unsafe long GetNodeSize(void* node) {
-            return NativeMethods.GetNodeSize(((NativeRecord576*)(node)));
+        public static unsafe long GetNodeNumberOfStates(void* node) {
+            return NativeMethods.GetNodeNumberOfStates(((NativeRecord576*)(node)));
         }
         public static unsafe double GetNodeValueScore(void* node, ulong index) {
             return NativeMethods.GetNodeValueScore(((NativeRecord576*)(node)), index);
         }
-        public static unsafe long GetNodeOrderKey(void* node) {
-            return NativeMethods.GetNodeOrderKey(((NativeRecord576*)(node)));
+        public static unsafe long GetNodeSampledState(void* node) {
+            return NativeMethods.GetNodeSampledState(((NativeRecord576*)(node)));
         }
         /// <summary>
         /// The converted name is freed before returning the engine's numeric result.
         /// </summary>
-        public static unsafe long GetNodeIdByName(void* node, string name) {
+        public static unsafe long GetNodeStateIndex(void* node, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            long result = NativeMethods.GetNodeIdByName(((NativeRecord576*)(node)), nativeName);
+            long result = NativeMethods.GetNodeStateIndex(((NativeRecord576*)(node)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return result;
         }
@@ -361,48 +361,48 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeOwnerHandle(void* node) {
             return NativeMethods.GetNodeOwnerHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeIndexInOwner(void* node) {
-            return NativeMethods.GetNodeIndexInOwner(((NativeRecord576*)(node)));
+        public static unsafe int NodeHasExperienceTable(void* node) {
+            return NativeMethods.NodeHasExperienceTable(((NativeRecord576*)(node)));
         }
-        public static unsafe int GetNodeTypeCode(void* node) {
-            return NativeMethods.GetNodeTypeCode(((NativeRecord576*)(node)));
+        public static unsafe int NodeHasFadingTable(void* node) {
+            return NativeMethods.NodeHasFadingTable(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode GetNodeNextOutcome(void* node) {
-            return ((ReturnCode)(NativeMethods.GetNodeNextOutcome(((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode RetractNodeFindings(void* node) {
+            return ((ReturnCode)(NativeMethods.RetractNodeFindings(((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode SetNodeOutcomeAt(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode SelectNodeState(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.SelectNodeState(((NativeRecord576*)(node)), index)));
         }
-        public static unsafe ReturnCode SetNodeOutcomeRange(void* node, ulong first, ulong second) {
-            return ((ReturnCode)(NativeMethods.SetNodeOutcomeRange(((NativeRecord576*)(node)), first, second)));
+        public static unsafe ReturnCode SetNodeCaseState(void* node, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.SetNodeCaseState(((NativeRecord576*)(node)), first, second)));
         }
-        public static unsafe ReturnCode GetNodeOutcomeAt(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetNodeOutcomeAt(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode SetNodeNumberOfStates(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeNumberOfStates(((NativeRecord576*)(node)), index)));
         }
         /// <summary>
         /// The index is passed through unchanged. Only the name string needs converting and
         /// freeing.
         /// </summary>
-        public static unsafe ReturnCode FindNodeOutcomeByName(void* node, ulong index, string name) {
+        public static unsafe ReturnCode SetNodeStateLabel(void* node, ulong index, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindNodeOutcomeByName(((NativeRecord576*)(node)), index, nativeName);
+            NativeErrorCode result = NativeMethods.SetNodeStateLabel(((NativeRecord576*)(node)), index, nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetNodeOutcomeOf(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetNodeOutcomeOf(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode UnsetNodeCase(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.UnsetNodeCase(((NativeRecord576*)(node)), index)));
         }
-        public static unsafe double GetNodeOutcomeScore(void* node, ulong index) {
-            return NativeMethods.GetNodeOutcomeScore(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeExpectedUtility(void* node, ulong index) {
+            return NativeMethods.GetNodeExpectedUtility(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeMinScore(void* node) {
-            return NativeMethods.GetNodeMinScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeVarianceOfUtility(void* node) {
+            return NativeMethods.GetNodeVarianceOfUtility(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMaxScore(void* node) {
-            return NativeMethods.GetNodeMaxScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeMinUtility(void* node) {
+            return NativeMethods.GetNodeMinUtility(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMeanScore(void* node) {
-            return NativeMethods.GetNodeMeanScore(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeMaxUtility(void* node) {
+            return NativeMethods.GetNodeMaxUtility(((NativeRecord576*)(node)));
         }
         public static unsafe double GetNodeStateSpread(void* node, ulong index) {
             return NativeMethods.GetNodeStateSpread(((NativeRecord576*)(node)), index);
@@ -410,56 +410,56 @@ namespace BayesNet.Interop {
         public static unsafe long GetNodeStateForScore(void* node, double value) {
             return NativeMethods.GetNodeStateForScore(((NativeRecord576*)(node)), value);
         }
-        public static unsafe ReturnCode SetNodeStateScore(void* node, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeStateScore(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeStateNumericValue(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeStateNumericValue(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe ReturnCode SetNodeScore(void* node, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeScore(((NativeRecord576*)(node)), value)));
+        public static unsafe ReturnCode EnterNodeValue(void* node, double value) {
+            return ((ReturnCode)(NativeMethods.EnterNodeValue(((NativeRecord576*)(node)), value)));
         }
-        public static unsafe double GetNodeStateProbability(void* node, ulong index) {
-            return NativeMethods.GetNodeStateProbability(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeAlpha(void* node, ulong index) {
+            return NativeMethods.GetNodeAlpha(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeMutualInformation(void* node, void* other, ulong index) {
-            return NativeMethods.GetNodeMutualInformation(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), index);
+        public static unsafe double GetNodeBeta(void* node, void* other, ulong index) {
+            return NativeMethods.GetNodeBeta(((NativeRecord576*)(node)), ((NativeRecord576*)(other)), index);
         }
-        public static unsafe double GetNodeConditionalProbability(void* node, ulong index) {
-            return NativeMethods.GetNodeConditionalProbability(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeGamma(void* node, ulong index) {
+            return NativeMethods.GetNodeGamma(((NativeRecord576*)(node)), index);
         }
-        public static unsafe double GetNodeTotalProbability(void* node) {
-            return NativeMethods.GetNodeTotalProbability(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeMean(void* node) {
+            return NativeMethods.GetNodeMean(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeLogProbability(void* node, ulong index) {
-            return NativeMethods.GetNodeLogProbability(((NativeRecord576*)(node)), index);
+        public static unsafe double GetNodeCaseValue(void* node, ulong index) {
+            return NativeMethods.GetNodeCaseValue(((NativeRecord576*)(node)), index);
         }
-        public static unsafe ReturnCode SetNodeStateProbability(void* node, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetNodeStateProbability(((NativeRecord576*)(node)), index, value)));
+        public static unsafe ReturnCode SetNodeCaseValue(void* node, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetNodeCaseValue(((NativeRecord576*)(node)), index, value)));
         }
-        public static unsafe ReturnCode SetNodeProbabilityAt(void* node, double value, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeProbabilityAt(((NativeRecord576*)(node)), value, index)));
+        public static unsafe ReturnCode SetNodeAlpha(void* node, double value, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeAlpha(((NativeRecord576*)(node)), value, index)));
         }
-        public static unsafe ReturnCode SetNodeConditionalProbability(void* node, double value, void* other, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeConditionalProbability(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
+        public static unsafe ReturnCode SetNodeBeta(void* node, double value, void* other, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeBeta(((NativeRecord576*)(node)), value, ((NativeRecord576*)(other)), index)));
         }
-        public static unsafe ReturnCode SetNodeScoreAt(void* node, double value, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetNodeScoreAt(((NativeRecord576*)(node)), value, index)));
+        public static unsafe ReturnCode SetNodeGamma(void* node, double value, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetNodeGamma(((NativeRecord576*)(node)), value, index)));
         }
         public static unsafe void* GetNodeDistributionHandle(void* node) {
             return NativeMethods.GetNodeDistributionHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMeanValue(void* node) {
-            return NativeMethods.GetNodeMeanValue(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeEnteredValue(void* node) {
+            return NativeMethods.GetNodeEnteredValue(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeMedianValue(void* node) {
-            return NativeMethods.GetNodeMedianValue(((NativeRecord576*)(node)));
+        public static unsafe double GetNodePropagatedValue(void* node) {
+            return NativeMethods.GetNodePropagatedValue(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeVarianceValue(void* node) {
-            return NativeMethods.GetNodeVarianceValue(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeSampledValue(void* node) {
+            return NativeMethods.GetNodeSampledValue(((NativeRecord576*)(node)));
         }
-        public static unsafe double GetNodeDeviation(void* node) {
-            return NativeMethods.GetNodeDeviation(((NativeRecord576*)(node)));
+        public static unsafe double GetNodeVariance(void* node) {
+            return NativeMethods.GetNodeVariance(((NativeRecord576*)(node)));
         }
-        public static unsafe void* EvaluateNodeWithInput(void* instance, void* input) {
-            return NativeMethods.EvaluateNodeWithInput(((NativeRecord576*)(instance)), ((NativeRecord576*)(input)));
+        public static unsafe void* GetInstanceNodeInput(void* instance, void* input) {
+            return NativeMethods.GetInstanceNodeInput(((NativeRecord576*)(instance)), ((NativeRecord576*)(input)));
         }
         public static unsafe void* GetNodeInstanceHandle(void* instance) {
             return NativeMethods.GetNodeInstanceHandle(((NativeRecord576*)(instance)));
@@ -470,20 +470,20 @@ namespace BayesNet.Interop {
         public static unsafe void* GetTableBaseHandle(void* table) {
             return NativeMethods.GetTableBaseHandle(((NativeBlock2112*)(table)));
         }
-        public static unsafe ReturnCode AddNodeWithEvidence(void* node, void* first, void* second) {
-            return ((ReturnCode)(NativeMethods.AddNodeWithEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode SetInstanceNodeInput(void* node, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.SetInstanceNodeInput(((NativeRecord576*)(node)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe ReturnCode SetTableEvidence(void* node, void* table) {
-            return ((ReturnCode)(NativeMethods.SetTableEvidence(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
+        public static unsafe ReturnCode SubstituteInstanceNodeClass(void* node, void* table) {
+            return ((ReturnCode)(NativeMethods.SubstituteInstanceNodeClass(((NativeRecord576*)(node)), ((NativeBlock2112*)(table)))));
         }
-        public static unsafe ReturnCode SetNodeEvidence(void* node, void* other) {
-            return ((ReturnCode)(NativeMethods.SetNodeEvidence(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
+        public static unsafe ReturnCode UnsetInstanceNodeInput(void* node, void* other) {
+            return ((ReturnCode)(NativeMethods.UnsetInstanceNodeInput(((NativeRecord576*)(node)), ((NativeRecord576*)(other)))));
         }
-        public static unsafe void* GetTableNextHandle(void* table) {
-            return NativeMethods.GetTableNextHandle(((NativeBlock2112*)(table)));
+        public static unsafe void* GetClassInputs(void* table) {
+            return NativeMethods.GetClassInputs(((NativeBlock2112*)(table)));
         }
-        public static unsafe void* GetTablePreviousHandle(void* table) {
-            return NativeMethods.GetTablePreviousHandle(((NativeBlock2112*)(table)));
+        public static unsafe void* GetClassInstances(void* table) {
+            return NativeMethods.GetClassInstances(((NativeBlock2112*)(table)));
         }
         public static unsafe void* GetTableParentHandle(void* table) {
             return NativeMethods.GetTableParentHandle(((NativeBlock2112*)(table)));
@@ -494,17 +494,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The name lives in native memory only for the lookup.
         /// </summary>
-        public static unsafe ReturnCode FindTableByName(void* table, string name) {
+        public static unsafe ReturnCode SetClassName(void* table, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindTableByName(((NativeBlock2112*)(table)), nativeName);
+            NativeErrorCode result = NativeMethods.SetClassName(((NativeBlock2112*)(table)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
         public static unsafe void ResetModel(void* domain) {
             NativeMethods.ResetModel(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelStatus(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelStatus(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode GenerateDomainTables(void* domain) {
+            return ((ReturnCode)(NativeMethods.GenerateDomainTables(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* GetModelHandle(void* domain) {
             return NativeMethods.GetModelHandle(((NativeRecord2112*)(domain)));
@@ -525,11 +525,11 @@ namespace BayesNet.Interop {
         /// <summary>
         /// Both pointers receive values from the engine and must point to writable ulong storage.
         /// </summary>
-        public static unsafe ReturnCode GetModelCoordinates(void* domain, ulong* first, ulong* second) {
-            return ((ReturnCode)(NativeMethods.GetModelCoordinates(((NativeRecord2112*)(domain)), first, second)));
+        public static unsafe ReturnCode GetDomainNodeSize(void* domain, ulong* first, ulong* second) {
+            return ((ReturnCode)(NativeMethods.GetDomainNodeSize(((NativeRecord2112*)(domain)), first, second)));
         }
-        public static unsafe ReturnCode CreateModelGrid(void* domain, ulong width, ulong height) {
-            return ((ReturnCode)(NativeMethods.CreateModelGrid(((NativeRecord2112*)(domain)), width, height)));
+        public static unsafe ReturnCode SetDomainNodeSize(void* domain, ulong width, ulong height) {
+            return ((ReturnCode)(NativeMethods.SetDomainNodeSize(((NativeRecord2112*)(domain)), width, height)));
         }
         /// <summary>
         /// Returns double.MaxValue directly, with no native call involved.
@@ -538,10 +538,10 @@ namespace BayesNet.Interop {
             return double.MaxValue;
         }
         /// <summary>
-        /// Treats a null value the same way LookupNodeStateByName does. A null string becomes a
+        /// Treats a null value the same way SetNodeAttribute does. A null string becomes a
         /// null native pointer and is skipped when freeing.
         /// </summary>
-        public static unsafe ReturnCode LookupModelProperty(void* domain, string name, string value) {
+        public static unsafe ReturnCode SetDomainAttribute(void* domain, string name, string value) {
             sbyte* nativeValue;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             if ((value == null)) {
@@ -550,7 +550,7 @@ namespace BayesNet.Interop {
             else {
                 nativeValue = NativeMethods.ToNativeString(value);
             }
-            NativeErrorCode result = NativeMethods.LookupModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+            NativeErrorCode result = NativeMethods.SetDomainAttribute(((NativeRecord2112*)(domain)), nativeName, nativeValue);
             // This mirrors the conversion condition above. Changing one without the other would
             // leak a string or free a null pointer.
             if ((value != null)) {
@@ -562,9 +562,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The converted name is released as soon as the engine returns.
         /// </summary>
-        public static unsafe ReturnCode FindModelByName(void* domain, string name) {
+        public static unsafe ReturnCode SaveDomainAsNet(void* domain, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindModelByName(((NativeRecord2112*)(domain)), nativeName);
+            NativeErrorCode result = NativeMethods.SaveDomainAsNet(((NativeRecord2112*)(domain)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -584,65 +584,65 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The name is freed right after the engine call.
         /// </summary>
-        public static unsafe ReturnCode FindGroupOutcomeByName(void* group, string name) {
+        public static unsafe ReturnCode SaveClassCollectionAsNet(void* group, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindGroupOutcomeByName(((NativeRecord48A*)(group)), nativeName);
+            NativeErrorCode result = NativeMethods.SaveClassCollectionAsNet(((NativeRecord48A*)(group)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelFollowingOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelFollowingOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode AdaptDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.AdaptDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe double SetModelScore(void* domain, double value) {
-            return NativeMethods.SetModelScore(((NativeRecord2112*)(domain)), value);
+        public static unsafe double ApproximateDomain(void* domain, double value) {
+            return NativeMethods.ApproximateDomain(((NativeRecord2112*)(domain)), value);
         }
-        public static unsafe int GetModelNodeCount(void* domain) {
-            return NativeMethods.GetModelNodeCount(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainCgEvidenceIsPropagated(void* domain) {
+            return NativeMethods.DomainCgEvidenceIsPropagated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe void* GetModelTableHandle(void* domain) {
-            return NativeMethods.GetModelTableHandle(((NativeRecord2112*)(domain)));
+        public static unsafe void* CloneDomain(void* domain) {
+            return NativeMethods.CloneDomain(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelCurrentOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelCurrentOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode CompileDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.CompileDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode ApplyModelPolicy(void* domain, TriangulationKind flag) {
-            return ((ReturnCode)(NativeMethods.ApplyModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
+        public static unsafe ReturnCode TriangulateDomain(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.TriangulateDomain(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
         /// <summary>
         /// The handle list is converted to a native node-pointer array that lives only for this
         /// call.
         /// </summary>
-        public static unsafe ReturnCode FindModelByNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode TriangulateDomainWithOrder(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.FindModelByNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.TriangulateDomainWithOrder(((NativeRecord2112*)(domain)), nativeNodes);
             // The array is released with free once the engine returns. It is not kept beyond the
             // call.
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
-        public static unsafe double GetModelRatio(void* domain) {
-            return NativeMethods.GetModelRatio(((NativeRecord2112*)(domain)));
+        public static unsafe double CompressDomain(void* domain) {
+            return NativeMethods.CompressDomain(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelCaseOutcome(void* domain, ulong case_index) {
-            return ((ReturnCode)(NativeMethods.GetModelCaseOutcome(((NativeRecord2112*)(domain)), case_index)));
+        public static unsafe ReturnCode EnterDomainCase(void* domain, ulong case_index) {
+            return ((ReturnCode)(NativeMethods.EnterDomainCase(((NativeRecord2112*)(domain)), case_index)));
         }
-        public static unsafe int GetModelEquilibriumIndex(void* domain, EquilibriumKind equilibrium) {
-            return NativeMethods.GetModelEquilibriumIndex(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(equilibrium)));
+        public static unsafe int DomainEquilibriumIs(void* domain, EquilibriumKind equilibrium) {
+            return NativeMethods.DomainEquilibriumIs(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(equilibrium)));
         }
-        public static unsafe int GetModelDomainSize(void* domain) {
-            return NativeMethods.GetModelDomainSize(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainEvidenceIsPropagated(void* domain) {
+            return NativeMethods.DomainEvidenceIsPropagated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelKindCount(void* domain, EvidenceModeKind option) {
-            return NativeMethods.GetModelKindCount(((NativeRecord2112*)(domain)), ((NativeEvidenceModeKind)(option)));
+        public static unsafe int DomainEvidenceModeIs(void* domain, EvidenceModeKind option) {
+            return NativeMethods.DomainEvidenceModeIs(((NativeRecord2112*)(domain)), ((NativeEvidenceModeKind)(option)));
         }
-        public static unsafe int GetModelDimension(void* domain) {
-            return NativeMethods.GetModelDimension(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainEvidenceToPropagate(void* domain) {
+            return NativeMethods.DomainEvidenceToPropagate(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelLogLikelihood(void* domain) {
-            return NativeMethods.GetModelLogLikelihood(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainAIC(void* domain) {
+            return NativeMethods.GetDomainAIC(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelEntropyValue(void* domain) {
-            return NativeMethods.GetModelEntropyValue(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainBIC(void* domain) {
+            return NativeMethods.GetDomainBIC(((NativeRecord2112*)(domain)));
         }
         public static unsafe double GetModelAverageValue(void* domain) {
             return NativeMethods.GetModelAverageValue(((NativeRecord2112*)(domain)));
@@ -656,8 +656,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelSize(void* domain) {
             return NativeMethods.GetModelSize(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelTotalWeight(void* domain) {
-            return NativeMethods.GetModelTotalWeight(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainConflict(void* domain) {
+            return NativeMethods.GetDomainConflict(((NativeRecord2112*)(domain)));
         }
         /// <summary>
         /// Each of the three lists becomes its own native array. All three must stay alive until
@@ -700,20 +700,20 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelStamp(void* domain) {
             return NativeMethods.GetModelStamp(((NativeRecord2112*)(domain)));
         }
-        public static unsafe void* GetModelFirstNodeHandle(void* domain) {
-            return NativeMethods.GetModelFirstNodeHandle(((NativeRecord2112*)(domain)));
+        public static unsafe void* GetDomainFirstJunctionTree(void* domain) {
+            return NativeMethods.GetDomainFirstJunctionTree(((NativeRecord2112*)(domain)));
         }
         public static unsafe void* GetSampleHandle(void* sample) {
             return NativeMethods.GetSampleHandle(((NativeRecord232*)(sample)));
         }
-        public static unsafe double GetModelMinValue(void* domain) {
-            return NativeMethods.GetModelMinValue(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainLogLikelihood(void* domain) {
+            return NativeMethods.GetDomainLogLikelihood(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelMaxValue(void* domain) {
-            return NativeMethods.GetModelMaxValue(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainLogLikelihoodTolerance(void* domain) {
+            return NativeMethods.GetDomainLogLikelihoodTolerance(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelSpread(void* domain) {
-            return NativeMethods.GetModelSpread(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainLogNormalizationConstant(void* domain) {
+            return NativeMethods.GetDomainLogNormalizationConstant(((NativeRecord2112*)(domain)));
         }
         /// <summary>
         /// The node list is converted to a native array, freed after the lookup, and the matrix
@@ -731,8 +731,8 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelRank(void* domain) {
             return NativeMethods.GetModelRank(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelRangeScore(void* domain, double low, double high) {
-            return NativeMethods.GetModelRangeScore(((NativeRecord2112*)(domain)), low, high);
+        public static unsafe double GetDomainNormalDeviate(void* domain, double low, double high) {
+            return NativeMethods.GetDomainNormalDeviate(((NativeRecord2112*)(domain)), low, high);
         }
         public static unsafe double GetModelNormalizedValue(void* domain) {
             return NativeMethods.GetModelNormalizedValue(((NativeRecord2112*)(domain)));
@@ -740,71 +740,71 @@ namespace BayesNet.Interop {
         public static unsafe long GetModelIdentifier(void* domain) {
             return NativeMethods.GetModelIdentifier(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelPrecision(void* domain) {
-            return NativeMethods.GetModelPrecision(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainSignificanceLevel(void* domain) {
+            return NativeMethods.GetDomainSignificanceLevel(((NativeRecord2112*)(domain)));
         }
-        public static unsafe double GetModelRecall(void* domain) {
-            return NativeMethods.GetModelRecall(((NativeRecord2112*)(domain)));
+        public static unsafe double GetDomainUniformDeviate(void* domain) {
+            return NativeMethods.GetDomainUniformDeviate(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelFollowingOutcomeItem(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelFollowingOutcomeItem(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode InitializeDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.InitializeDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetModelOrder(void* domain) {
-            return NativeMethods.GetModelOrder(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainCompiled(void* domain) {
+            return NativeMethods.IsDomainCompiled(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelChildCount(void* domain) {
-            return NativeMethods.GetModelChildCount(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainCompressed(void* domain) {
+            return NativeMethods.IsDomainCompressed(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelEvidenceOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelEvidenceOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode LearnDomainClassTables(void* domain) {
+            return ((ReturnCode)(NativeMethods.LearnDomainClassTables(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode GetModelBeliefOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelBeliefOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode LearnDomainStructure(void* domain) {
+            return ((ReturnCode)(NativeMethods.LearnDomainStructure(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode LinkModelNodes(void* domain, void* first, void* second) {
-            return ((ReturnCode)(NativeMethods.LinkModelNodes(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
+        public static unsafe ReturnCode LearnDomainTreeStructure(void* domain, void* first, void* second) {
+            return ((ReturnCode)(NativeMethods.LearnDomainTreeStructure(((NativeRecord2112*)(domain)), ((NativeRecord576*)(first)), ((NativeRecord576*)(second)))));
         }
-        public static unsafe ReturnCode AddModelNode(void* domain, void* node) {
-            return ((ReturnCode)(NativeMethods.AddModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode LearnDomainHNBStructure(void* domain, void* node) {
+            return ((ReturnCode)(NativeMethods.LearnDomainHNBStructure(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode RemoveModelNode(void* domain, void* node) {
-            return ((ReturnCode)(NativeMethods.RemoveModelNode(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
+        public static unsafe ReturnCode FineTuneDomainNBTables(void* domain, void* node) {
+            return ((ReturnCode)(NativeMethods.FineTuneDomainNBTables(((NativeRecord2112*)(domain)), ((NativeRecord576*)(node)))));
         }
-        public static unsafe ReturnCode SetModelThreshold(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelThreshold(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetDomainNBFineTuneLearningRate(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainNBFineTuneLearningRate(((NativeRecord2112*)(domain)), value)));
         }
         public static unsafe double GetModelThreshold(void* domain) {
             return NativeMethods.GetModelThreshold(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainNBFineTuneIterationsLimit(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainNBFineTuneIterationsLimit(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe long GetModelOffset(void* domain) {
             return NativeMethods.GetModelOffset(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelDefault(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode LearnDomainTables(void* domain) {
+            return ((ReturnCode)(NativeMethods.LearnDomainTables(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetModelFlags(void* domain) {
-            return NativeMethods.GetModelFlags(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainLikelihoodIsPropagated(void* domain) {
+            return NativeMethods.DomainLikelihoodIsPropagated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe long GetModelStride(void* domain) {
-            return NativeMethods.GetModelStride(((NativeRecord2112*)(domain)));
+        public static unsafe long NewDomainCase(void* domain) {
+            return NativeMethods.NewDomainCase(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode SetModelKindOf(void* domain, EquilibriumKind phase, EvidenceModeKind option) {
-            return ((ReturnCode)(NativeMethods.SetModelKindOf(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
+        public static unsafe ReturnCode PropagateDomain(void* domain, EquilibriumKind phase, EvidenceModeKind option) {
+            return ((ReturnCode)(NativeMethods.PropagateDomain(((NativeRecord2112*)(domain)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
         }
-        public static unsafe ReturnCode GetModelDefaultOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelDefaultOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode ResetDomainInferenceEngine(void* domain) {
+            return ((ReturnCode)(NativeMethods.ResetDomainInferenceEngine(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode GetModelPreviousOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelPreviousOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode RetractDomainFindings(void* domain) {
+            return ((ReturnCode)(NativeMethods.RetractDomainFindings(((NativeRecord2112*)(domain)))));
         }
         /// <summary>
         /// The value string is converted to native memory even when useValue is false. That way the
         /// single free below always has a matching allocation, whichever branch runs.
         /// </summary>
-        public static unsafe ReturnCode InsertModelProperty(void* domain, string name, string value, bool useValue) {
+        public static unsafe ReturnCode SaveDomainAsKB(void* domain, string name, string value, bool useValue) {
             bool expected = true;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
@@ -812,12 +812,12 @@ namespace BayesNet.Interop {
             // Comparing with expected, which is always true, is the same as testing useValue
             // directly.
             if ((useValue == expected)) {
-                result = NativeMethods.InsertModelProperty(((NativeRecord2112*)(domain)), nativeName, nativeValue);
+                result = NativeMethods.SaveDomainAsKB(((NativeRecord2112*)(domain)), nativeName, nativeValue);
             }
             else {
                 // When useValue is false, a null pointer is passed in place of the value. The
                 // converted copy goes unused but is still released below.
-                result = NativeMethods.InsertModelProperty(((NativeRecord2112*)(domain)), nativeName, ((sbyte*)(0)));
+                result = NativeMethods.SaveDomainAsKB(((NativeRecord2112*)(domain)), nativeName, ((sbyte*)(0)));
             }
             // Both strings are released after the native call and in reverse order of conversion.
             // Neither pointer may be used after this point.
@@ -828,9 +828,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The property name is converted and freed around the lookup.
         /// </summary>
-        public static unsafe ReturnCode FindModelProperty(void* domain, string name) {
+        public static unsafe ReturnCode SaveDomainCase(void* domain, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.FindModelProperty(((NativeRecord2112*)(domain)), nativeName);
+            NativeErrorCode result = NativeMethods.SaveDomainCase(((NativeRecord2112*)(domain)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -839,7 +839,7 @@ namespace BayesNet.Interop {
         /// afterwards. The indices and count arguments are passed straight through and are not
         /// checked against the node list here.
         /// </summary>
-        public static unsafe ReturnCode ImportModelRecords(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
+        public static unsafe ReturnCode SaveDomainCases(void* domain, string source, List<ObjectHandle> nodes, long* indices, int count, string firstOption, string secondOption) {
             NativeRecord576** nativeNodes;
             sbyte* nativeSecondOption;
             sbyte* nativeFirstOption;
@@ -847,7 +847,7 @@ namespace BayesNet.Interop {
             nativeFirstOption = NativeMethods.ToNativeString(firstOption);
             nativeSecondOption = NativeMethods.ToNativeString(secondOption);
             nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.ImportModelRecords(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
+            NativeErrorCode result = NativeMethods.SaveDomainCases(((NativeRecord2112*)(domain)), nativeSource, nativeNodes, indices, count, nativeFirstOption, nativeSecondOption);
             // The node array is released first, then the strings in reverse order of conversion.
             NativeMethods.free(nativeNodes);
             NativeMethods.FreeNativeString(nativeSecondOption);
@@ -855,68 +855,68 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeSource);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelFirstOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelFirstOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode SaveDomainToMemory(void* domain) {
+            return ((ReturnCode)(NativeMethods.SaveDomainToMemory(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode SetModelFlags(void* domain, uint flags) {
-            return ((ReturnCode)(NativeMethods.SetModelFlags(((NativeRecord2112*)(domain)), flags)));
+        public static unsafe ReturnCode SeedDomainRandom(void* domain, uint flags) {
+            return ((ReturnCode)(NativeMethods.SeedDomainRandom(((NativeRecord2112*)(domain)), flags)));
         }
-        public static unsafe ReturnCode SetModelStateScore(void* domain, ulong index, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelStateScore(((NativeRecord2112*)(domain)), index, value)));
+        public static unsafe ReturnCode SetDomainCaseCount(void* domain, ulong index, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainCaseCount(((NativeRecord2112*)(domain)), index, value)));
         }
-        public static unsafe ReturnCode GetModelStateHandle(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainConcurrencyLevel(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainConcurrencyLevel(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelStateOutcome(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateOutcome(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainEMConcurrencyLevel(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainEMConcurrencyLevel(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelStateValueHandle(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateValueHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainGrainSize(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainGrainSize(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode FindModelByScore(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.FindModelByScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetDomainLogLikelihoodTolerance(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainLogLikelihoodTolerance(((NativeRecord2112*)(domain)), value)));
         }
-        public static unsafe ReturnCode GetModelNodeAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainMaxNumberOfEMIterations(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainMaxNumberOfEMIterations(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelNodeOutcome(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeOutcome(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainMaxNumberOfSeparators(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainMaxNumberOfSeparators(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelNodeHandle(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeHandle(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainNumberOfCases(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainNumberOfCases(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode SetModelNodeScore(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelNodeScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode SetDomainSignificanceLevel(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.SetDomainSignificanceLevel(((NativeRecord2112*)(domain)), value)));
         }
-        public static unsafe ReturnCode GetModelNodeDefault(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelNodeDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode SimulateDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.SimulateDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetModelEdgeCount(void* domain) {
-            return NativeMethods.GetModelEdgeCount(((NativeRecord2112*)(domain)));
+        public static unsafe int DomainTablesToPropagate(void* domain) {
+            return NativeMethods.DomainTablesToPropagate(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelEdgeOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelEdgeOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode UncompileDomain(void* domain) {
+            return ((ReturnCode)(NativeMethods.UncompileDomain(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe int GetSampleSize(void* sample) {
-            return NativeMethods.GetSampleSize(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeCgEvidenceIsPropagated(void* sample) {
+            return NativeMethods.JunctionTreeCgEvidenceIsPropagated(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleIndexOf(void* sample, EquilibriumKind phase) {
-            return NativeMethods.GetSampleIndexOf(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)));
+        public static unsafe int JunctionTreeEquilibriumIs(void* sample, EquilibriumKind phase) {
+            return NativeMethods.JunctionTreeEquilibriumIs(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)));
         }
-        public static unsafe int GetSampleTotal(void* sample) {
-            return NativeMethods.GetSampleTotal(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeEvidenceIsPropagated(void* sample) {
+            return NativeMethods.JunctionTreeEvidenceIsPropagated(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleKindCount(void* sample, EvidenceModeKind option) {
-            return NativeMethods.GetSampleKindCount(((NativeRecord232*)(sample)), ((NativeEvidenceModeKind)(option)));
+        public static unsafe int JunctionTreeEvidenceModeIs(void* sample, EvidenceModeKind option) {
+            return NativeMethods.JunctionTreeEvidenceModeIs(((NativeRecord232*)(sample)), ((NativeEvidenceModeKind)(option)));
         }
-        public static unsafe int GetSampleDimension(void* sample) {
-            return NativeMethods.GetSampleDimension(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeEvidenceToPropagate(void* sample) {
+            return NativeMethods.JunctionTreeEvidenceToPropagate(((NativeRecord232*)(sample)));
         }
-        public static unsafe void SelectCliqueAt(void* clique, int index) {
-            NativeMethods.SelectCliqueAt(((NativeBlock120*)(clique)), index);
+        public static unsafe void SetCliqueKey(void* clique, int index) {
+            NativeMethods.SetCliqueKey(((NativeBlock120*)(clique)), index);
         }
-        public static unsafe int GetCliqueCount(void* clique) {
-            return NativeMethods.GetCliqueCount(((NativeBlock120*)(clique)));
+        public static unsafe int GetCliqueKey(void* clique) {
+            return NativeMethods.GetCliqueKey(((NativeBlock120*)(clique)));
         }
         public static unsafe void* GetCliqueHandle(void* clique) {
             return NativeMethods.GetCliqueHandle(((NativeBlock120*)(clique)));
@@ -933,17 +933,17 @@ namespace BayesNet.Interop {
         public static unsafe double GetSampleScore(void* sample) {
             return NativeMethods.GetSampleScore(((NativeRecord232*)(sample)));
         }
-        public static unsafe void* GetSampleNextHandle(void* sample) {
-            return NativeMethods.GetSampleNextHandle(((NativeRecord232*)(sample)));
+        public static unsafe void* GetJunctionTreeRoot(void* sample) {
+            return NativeMethods.GetJunctionTreeRoot(((NativeRecord232*)(sample)));
         }
-        public static unsafe int GetSampleIndex(void* sample) {
-            return NativeMethods.GetSampleIndex(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeLikelihoodIsPropagated(void* sample) {
+            return NativeMethods.JunctionTreeLikelihoodIsPropagated(((NativeRecord232*)(sample)));
         }
-        public static unsafe ReturnCode SetSampleKindOf(void* sample, EquilibriumKind phase, EvidenceModeKind option) {
-            return ((ReturnCode)(NativeMethods.SetSampleKindOf(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
+        public static unsafe ReturnCode PropagateJunctionTree(void* sample, EquilibriumKind phase, EvidenceModeKind option) {
+            return ((ReturnCode)(NativeMethods.PropagateJunctionTree(((NativeRecord232*)(sample)), ((NativeEquilibriumKind)(phase)), ((NativeEvidenceModeKind)(option)))));
         }
-        public static unsafe int GetSampleOrder(void* sample) {
-            return NativeMethods.GetSampleOrder(((NativeRecord232*)(sample)));
+        public static unsafe int JunctionTreeTablesToPropagate(void* sample) {
+            return NativeMethods.JunctionTreeTablesToPropagate(((NativeRecord232*)(sample)));
         }
         /// <summary>
         /// Both path strings must stay converted until the engine has built the model. They are
@@ -958,8 +958,8 @@ namespace BayesNet.Interop {
             NativeMethods.FreeNativeString(nativeFirst);
             return ((void*)(domain));
         }
-        public static unsafe ReturnCode GetMatrixStateOutcome(void* matrix) {
-            return ((ReturnCode)(NativeMethods.GetMatrixStateOutcome(((NativeBlock128*)(matrix)))));
+        public static unsafe ReturnCode DeleteTable(void* matrix) {
+            return ((ReturnCode)(NativeMethods.DeleteTable(((NativeBlock128*)(matrix)))));
         }
         public static unsafe double GetMatrixEntryScore(void* matrix, ulong index, void* first, void* second) {
             return NativeMethods.GetMatrixEntryScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(first)), ((NativeRecord576*)(second)));
@@ -970,8 +970,8 @@ namespace BayesNet.Interop {
         public static unsafe double* GetMatrixValues(void* matrix) {
             return NativeMethods.GetMatrixValues(((NativeBlock128*)(matrix)));
         }
-        public static unsafe void ClearMatrix(void* matrix) {
-            NativeMethods.ClearMatrix(((NativeBlock128*)(matrix)));
+        public static unsafe void NotifyTableChanged(void* matrix) {
+            NativeMethods.NotifyTableChanged(((NativeBlock128*)(matrix)));
         }
         public static unsafe ulong GetMatrixSize(void* matrix) {
             return NativeMethods.GetMatrixSize(((NativeBlock128*)(matrix)));
@@ -979,8 +979,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetMatrixCellValue(void* matrix, ulong index, void* node) {
             return NativeMethods.GetMatrixCellValue(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(node)));
         }
-        public static unsafe void* GetMatrixNextRow(void* matrix) {
-            return NativeMethods.GetMatrixNextRow(((NativeBlock128*)(matrix)));
+        public static unsafe void* GetTableNodes(void* matrix) {
+            return NativeMethods.GetTableNodes(((NativeBlock128*)(matrix)));
         }
         public static unsafe double GetMatrixCellScore(void* matrix, ulong index, void* node) {
             return NativeMethods.GetMatrixCellScore(((NativeBlock128*)(matrix)), index, ((NativeRecord576*)(node)));
@@ -994,30 +994,30 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node list is converted to a native array only for the duration of the lookup.
         /// </summary>
-        public static unsafe ReturnCode FindMatrixByNodes(void* matrix, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode ReorderTableNodes(void* matrix, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.FindMatrixByNodes(((NativeBlock128*)(matrix)), nativeNodes);
+            NativeErrorCode result = NativeMethods.ReorderTableNodes(((NativeBlock128*)(matrix)), nativeNodes);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
-        public static unsafe void SelectClusterAt(void* cluster, int index) {
-            NativeMethods.SelectClusterAt(((NativeRecord64*)(cluster)), index);
+        public static unsafe void SetModelKey(void* cluster, int index) {
+            NativeMethods.SetModelKey(((NativeRecord64*)(cluster)), index);
         }
-        public static unsafe int GetClusterCount(void* cluster) {
-            return NativeMethods.GetClusterCount(((NativeRecord64*)(cluster)));
+        public static unsafe int GetModelKey(void* cluster) {
+            return NativeMethods.GetModelKey(((NativeRecord64*)(cluster)));
         }
         /// <summary>
         /// The first argument is cast to a node record, not a cluster. The node array is freed
         /// after the lookup, and the cluster pointer is returned.
         /// </summary>
-        public static unsafe void* FindClusterByNodes(void* node, List<ObjectHandle> nodes) {
+        public static unsafe void* CreateNodeModel(void* node, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeRecord64* cluster = NativeMethods.FindClusterByNodes(((NativeRecord576*)(node)), nativeNodes);
+            NativeRecord64* cluster = NativeMethods.CreateNodeModel(((NativeRecord576*)(node)), nativeNodes);
             NativeMethods.free(nativeNodes);
             return ((void*)(cluster));
         }
-        public static unsafe ReturnCode GetClusterOutcome(void* cluster) {
-            return ((ReturnCode)(NativeMethods.GetClusterOutcome(((NativeRecord64*)(cluster)))));
+        public static unsafe ReturnCode DeleteNodeModel(void* cluster) {
+            return ((ReturnCode)(NativeMethods.DeleteNodeModel(((NativeRecord64*)(cluster)))));
         }
         public static unsafe void* GetClusterHandle(void* cluster) {
             return NativeMethods.GetClusterHandle(((NativeRecord64*)(cluster)));
@@ -1028,8 +1028,8 @@ namespace BayesNet.Interop {
         public static unsafe ulong GetClusterSize(void* cluster) {
             return NativeMethods.GetClusterSize(((NativeRecord64*)(cluster)));
         }
-        public static unsafe ReturnCode GetClusterItemOutcome(void* cluster, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetClusterItemOutcome(((NativeRecord64*)(cluster)), index)));
+        public static unsafe ReturnCode SetModelNumberOfSamplesPerInterval(void* cluster, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetModelNumberOfSamplesPerInterval(((NativeRecord64*)(cluster)), index)));
         }
         public static unsafe long GetClusterOrder(void* cluster) {
             return NativeMethods.GetClusterOrder(((NativeRecord64*)(cluster)));
@@ -1051,8 +1051,8 @@ namespace BayesNet.Interop {
         /// The column name is copied to a managed string and then the native buffer is released
         /// with free, the same as GetPropertyLabel.
         /// </summary>
-        public static unsafe string GetDataSetColumnName(void* data_set, int index) {
-            sbyte* name = NativeMethods.GetDataSetColumnName(((NativeBlock80*)(data_set)), index);
+        public static unsafe string DataSetToCsvString(void* data_set, int index) {
+            sbyte* name = NativeMethods.DataSetToCsvString(((NativeBlock80*)(data_set)), index);
             string text = NativeMethods.FromNativeString(name);
             NativeMethods.free(name);
             return text;
@@ -1076,11 +1076,11 @@ namespace BayesNet.Interop {
             NativeMethods.free(label);
             return text;
         }
-        public static unsafe void* GetNodeLastChild(void* node) {
-            return NativeMethods.GetNodeLastChild(((NativeRecord576*)(node)));
+        public static unsafe void* CreateNodeExpression(void* node) {
+            return NativeMethods.CreateNodeExpression(((NativeRecord576*)(node)));
         }
-        public static unsafe OperatorKind GetPropertyKind(void* property) {
-            return ((OperatorKind)(NativeMethods.GetPropertyKind(((NativeRecord24C*)(property)))));
+        public static unsafe OperatorKind GetExpressionOperator(void* property) {
+            return ((OperatorKind)(NativeMethods.GetExpressionOperator(((NativeRecord24C*)(property)))));
         }
         public static unsafe int GetPropertyCount(void* property) {
             return NativeMethods.GetPropertyCount(((NativeRecord24C*)(property)));
@@ -1091,8 +1091,8 @@ namespace BayesNet.Interop {
         public static unsafe void* GetPropertyNextHandle(void* property) {
             return NativeMethods.GetPropertyNextHandle(((NativeRecord24C*)(property)));
         }
-        public static unsafe void* AllocateBuffer(int size) {
-            return NativeMethods.AllocateBuffer(size);
+        public static unsafe void* CreateBooleanExpression(int value) {
+            return NativeMethods.CreateBooleanExpression(value);
         }
         public static unsafe int GetPropertyIndex(void* property) {
             return NativeMethods.GetPropertyIndex(((NativeRecord24C*)(property)));
@@ -1133,7 +1133,7 @@ namespace BayesNet.Interop {
             return NativeMethods.AllocateMemory(((ulong)(size)));
         }
         /// <summary>
-        /// Memory from AllocateBuffer or AllocateArray can be returned through this method, which
+        /// Memory from AllocateArray can be returned through this method, which
         /// uses the same free routine.
         /// </summary>
         public static unsafe void ReleaseBuffer(void* buffer) {
@@ -1142,17 +1142,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The untyped properties pointer is reinterpreted as an array of property record pointers.
         /// </summary>
-        public static unsafe void* AssignPropertyKind(OperatorKind kind, void* properties) {
-            return NativeMethods.AssignPropertyKind(((NativeOperatorKind)(kind)), ((NativeRecord24C**)(properties)));
+        public static unsafe void* CreateCompositeExpression(OperatorKind kind, void* properties) {
+            return NativeMethods.CreateCompositeExpression(((NativeOperatorKind)(kind)), ((NativeRecord24C**)(properties)));
         }
-        public static unsafe ReturnCode GetPropertyOutcome(void* property) {
-            return ((ReturnCode)(NativeMethods.GetPropertyOutcome(((NativeRecord24C*)(property)))));
+        public static unsafe ReturnCode DeleteExpression(void* property) {
+            return ((ReturnCode)(NativeMethods.DeleteExpression(((NativeRecord24C*)(property)))));
         }
         public static unsafe void* GetClusterEntry(void* cluster, ulong index) {
             return NativeMethods.GetClusterEntry(((NativeRecord64*)(cluster)), index);
         }
-        public static unsafe ReturnCode SetClusterProperty(void* cluster, ulong index, void* property) {
-            return ((ReturnCode)(NativeMethods.SetClusterProperty(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
+        public static unsafe ReturnCode SetModelExpression(void* cluster, ulong index, void* property) {
+            return ((ReturnCode)(NativeMethods.SetModelExpression(((NativeRecord64*)(cluster)), index, ((NativeRecord24C*)(property)))));
         }
         public static unsafe string GetPropertyName(void* property) {
             return NativeMethods.FromNativeString(NativeMethods.GetPropertyName(((NativeRecord24C*)(property))));
@@ -1163,17 +1163,17 @@ namespace BayesNet.Interop {
         /// <summary>
         /// indices is forwarded as a raw pointer. Its length is not checked here.
         /// </summary>
-        public static unsafe ReturnCode GetMatrixRowOutcome(void* table, ulong* indices, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetMatrixRowOutcome(((NativeBlock128*)(table)), indices, index)));
+        public static unsafe ReturnCode GetTableConfiguration(void* table, ulong* indices, ulong index) {
+            return ((ReturnCode)(NativeMethods.GetTableConfiguration(((NativeBlock128*)(table)), indices, index)));
         }
         public static unsafe ulong GetMatrixRowIndex(void* matrix, ulong* indices) {
             return NativeMethods.GetMatrixRowIndex(((NativeBlock128*)(matrix)), indices);
         }
-        public static unsafe int GetModelLevel(void* domain) {
-            return NativeMethods.GetModelLevel(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainTriangulated(void* domain) {
+            return NativeMethods.IsDomainTriangulated(((NativeRecord2112*)(domain)));
         }
-        public static unsafe int GetModelDepth(void* domain) {
-            return NativeMethods.GetModelDepth(((NativeRecord2112*)(domain)));
+        public static unsafe int IsDomainTriangulatedForBK(void* domain) {
+            return NativeMethods.IsDomainTriangulatedForBK(((NativeRecord2112*)(domain)));
         }
         public static unsafe ulong GetSampleCapacity(void* sample) {
             return NativeMethods.GetSampleCapacity(((NativeRecord232*)(sample)));
@@ -1184,14 +1184,14 @@ namespace BayesNet.Interop {
         public static unsafe ulong GetMatrixCapacity(void* matrix) {
             return NativeMethods.GetMatrixCapacity(((NativeBlock128*)(matrix)));
         }
-        public static unsafe ReturnCode GetNodeValueOutcome(void* node, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetNodeValueOutcome(((NativeRecord576*)(node)), index)));
+        public static unsafe ReturnCode ComputeNodeSensitivityData(void* node, ulong index) {
+            return ((ReturnCode)(NativeMethods.ComputeNodeSensitivityData(((NativeRecord576*)(node)), index)));
         }
         /// <summary>
         /// The four double pointers are output slots, and each must point to writable storage.
         /// </summary>
-        public static unsafe ReturnCode ComputeNodeStatistics(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
-            return ((ReturnCode)(NativeMethods.ComputeNodeStatistics(((NativeRecord576*)(node)), index, first, second, third, fourth)));
+        public static unsafe ReturnCode GetNodeSensitivityConstants(void* node, ulong index, double* first, double* second, double* third, double* fourth) {
+            return ((ReturnCode)(NativeMethods.GetNodeSensitivityConstants(((NativeRecord576*)(node)), index, first, second, third, fourth)));
         }
         public static unsafe void* GetModelAuxHandle(void* domain) {
             return NativeMethods.GetModelAuxHandle(((NativeRecord2112*)(domain)));
@@ -1200,17 +1200,17 @@ namespace BayesNet.Interop {
         /// The states pointer is forwarded untouched. The node array is built for the call and
         /// freed afterwards.
         /// </summary>
-        public static unsafe ReturnCode QueryModelStates(void* domain, List<ObjectHandle> nodes, ulong* states) {
+        public static unsafe ReturnCode ComputeDomainSensitivityData(void* domain, List<ObjectHandle> nodes, ulong* states) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.QueryModelStates(((NativeRecord2112*)(domain)), nativeNodes, states);
+            NativeErrorCode result = NativeMethods.ComputeDomainSensitivityData(((NativeRecord2112*)(domain)), nativeNodes, states);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
         /// <summary>
         /// The four result pointers are written by the engine and must be valid for the call.
         /// </summary>
-        public static unsafe ReturnCode QueryNodeStatistics(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
-            return ((ReturnCode)(NativeMethods.QueryNodeStatistics(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
+        public static unsafe ReturnCode GetNodeSensitivityConstantsByOutput(void* node, ulong first, ulong second, double* firstValue, double* secondValue, double* thirdValue, double* fourthValue) {
+            return ((ReturnCode)(NativeMethods.GetNodeSensitivityConstantsByOutput(((NativeRecord576*)(node)), first, second, firstValue, secondValue, thirdValue, fourthValue)));
         }
         public static unsafe void* GetModelItemHandle(void* domain, ulong index) {
             return NativeMethods.GetModelItemHandle(((NativeRecord2112*)(domain)), index);
@@ -1218,8 +1218,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetModelStatistic(void* domain) {
             return NativeMethods.GetModelStatistic(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode GetModelSummaryOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelSummaryOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode UpdateDomainPolicies(void* domain) {
+            return ((ReturnCode)(NativeMethods.UpdateDomainPolicies(((NativeRecord2112*)(domain)))));
         }
         public static unsafe void* GetNodeSummaryHandle(void* node) {
             return NativeMethods.GetNodeSummaryHandle(((NativeRecord576*)(node)));
@@ -1236,9 +1236,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node list lives in native memory only while the weighted lookup runs.
         /// </summary>
-        public static unsafe ReturnCode FindModelByWeight(void* domain, List<ObjectHandle> nodes, double value) {
+        public static unsafe ReturnCode FindDomainMAPConfigurations(void* domain, List<ObjectHandle> nodes, double value) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.FindModelByWeight(((NativeRecord2112*)(domain)), nativeNodes, value);
+            NativeErrorCode result = NativeMethods.FindDomainMAPConfigurations(((NativeRecord2112*)(domain)), nativeNodes, value);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
@@ -1248,8 +1248,8 @@ namespace BayesNet.Interop {
         public static unsafe double GetNodeCost(void* node) {
             return NativeMethods.GetNodeCost(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode AddNodeOfKind(void* node, NodeCategory category, NodeSubtype subtype) {
-            return ((ReturnCode)(NativeMethods.AddNodeOfKind(((NativeRecord576*)(node)), ((NativeNodeCategory)(category)), ((NativeNodeSubtype)(subtype)))));
+        public static unsafe ReturnCode SetNodeSubtype(void* node, NodeCategory category, NodeSubtype subtype) {
+            return ((ReturnCode)(NativeMethods.SetNodeSubtype(((NativeRecord576*)(node)), ((NativeNodeCategory)(category)), ((NativeNodeSubtype)(subtype)))));
         }
         public static unsafe void* GetNodeNextHandle(void* node) {
             return NativeMethods.GetNodeNextHandle(((NativeRecord576*)(node)));
@@ -1257,14 +1257,14 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The node array is created for the reduction and freed as soon as it returns.
         /// </summary>
-        public static unsafe ReturnCode ReduceModelToNodes(void* domain, List<ObjectHandle> nodes) {
+        public static unsafe ReturnCode SetDomainInitialTriangulation(void* domain, List<ObjectHandle> nodes) {
             NativeRecord576** nativeNodes = NativeMethods.ToNativeNodeArray(nodes);
-            NativeErrorCode result = NativeMethods.ReduceModelToNodes(((NativeRecord2112*)(domain)), nativeNodes);
+            NativeErrorCode result = NativeMethods.SetDomainInitialTriangulation(((NativeRecord2112*)(domain)), nativeNodes);
             NativeMethods.free(nativeNodes);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelOutcomeAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelOutcomeAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode SetDomainMaxSeparatorSize(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.SetDomainMaxSeparatorSize(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe long GetModelCompactCount(void* domain) {
             return NativeMethods.GetModelCompactCount(((NativeRecord2112*)(domain)));
@@ -1272,8 +1272,8 @@ namespace BayesNet.Interop {
         /// <summary>
         /// X and Y are node handles, and x and y are their matching indexes.
         /// </summary>
-        public static unsafe ReturnCode GetNodePairOutcome(void* X, ulong x, void* Y, ulong y, ulong count) {
-            return ((ReturnCode)(NativeMethods.GetNodePairOutcome(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
+        public static unsafe ReturnCode ComputeNodeExplanationData(void* X, ulong x, void* Y, ulong y, ulong count) {
+            return ((ReturnCode)(NativeMethods.ComputeNodeExplanationData(((NativeRecord576*)(X)), x, ((NativeRecord576*)(Y)), y, count)));
         }
         public static unsafe long GetModelRevisionCount(void* domain) {
             return NativeMethods.GetModelRevisionCount(((NativeRecord2112*)(domain)));
@@ -1287,9 +1287,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The state names are converted into a native string array for the duration of the call.
         /// </summary>
-        public static unsafe ReturnCode SetNodeStates(void* node, string[] states) {
+        public static unsafe ReturnCode ReorderNodeStates(void* node, string[] states) {
             sbyte** nativeStates = NativeMethods.ToNativeStringArray(states);
-            NativeErrorCode result = NativeMethods.SetNodeStates(((NativeRecord576*)(node)), nativeStates);
+            NativeErrorCode result = NativeMethods.ReorderNodeStates(((NativeRecord576*)(node)), nativeStates);
             // The array is freed only when conversion produced one. A null array pointer is still
             // forwarded to the engine unchanged.
             if ((nativeStates != null)) {
@@ -1297,11 +1297,11 @@ namespace BayesNet.Interop {
             }
             return ((ReturnCode)(result));
         }
-        public static unsafe void* GetTableEntryHandle(void* table, ulong index) {
-            return NativeMethods.GetTableEntryHandle(((NativeBlock2112*)(table)), index);
+        public static unsafe void* CreateDBNDomainFromClass(void* table, ulong index) {
+            return NativeMethods.CreateDBNDomainFromClass(((NativeBlock2112*)(table)), index);
         }
-        public static unsafe void* GetNodeBackHandle(void* node) {
-            return NativeMethods.GetNodeBackHandle(((NativeRecord576*)(node)));
+        public static unsafe void* CreateNodeTemporalClone(void* node) {
+            return NativeMethods.CreateNodeTemporalClone(((NativeRecord576*)(node)));
         }
         public static unsafe void* GetNodeFrontHandle(void* node) {
             return NativeMethods.GetNodeFrontHandle(((NativeRecord576*)(node)));
@@ -1309,23 +1309,23 @@ namespace BayesNet.Interop {
         public static unsafe void* GetNodeLinkedHandle(void* node) {
             return NativeMethods.GetNodeLinkedHandle(((NativeRecord576*)(node)));
         }
-        public static unsafe ReturnCode RemoveModelPolicy(void* domain, TriangulationKind flag) {
-            return ((ReturnCode)(NativeMethods.RemoveModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
+        public static unsafe ReturnCode TriangulateDomainDBN(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.TriangulateDomainDBN(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
-        public static unsafe ReturnCode CheckModelPolicy(void* domain, TriangulationKind flag) {
-            return ((ReturnCode)(NativeMethods.CheckModelPolicy(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
+        public static unsafe ReturnCode TriangulateDomainDBNForBK(void* domain, TriangulationKind flag) {
+            return ((ReturnCode)(NativeMethods.TriangulateDomainDBNForBK(((NativeRecord2112*)(domain)), ((NativeTriangulationKind)(flag)))));
         }
         public static unsafe long GetModelLastIndex(void* domain) {
             return NativeMethods.GetModelLastIndex(((NativeRecord2112*)(domain)));
         }
-        public static unsafe ReturnCode SetModelStateAt(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.SetModelStateAt(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode MoveDomainDBNWindow(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.MoveDomainDBNWindow(((NativeRecord2112*)(domain)), index)));
         }
-        public static unsafe ReturnCode GetModelStateDefault(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelStateDefault(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode InitializeDomainDBNWindow(void* domain) {
+            return ((ReturnCode)(NativeMethods.InitializeDomainDBNWindow(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode GetModelStateByIndex(void* domain, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetModelStateByIndex(((NativeRecord2112*)(domain)), index)));
+        public static unsafe ReturnCode ComputeDomainDBNPredictions(void* domain, ulong index) {
+            return ((ReturnCode)(NativeMethods.ComputeDomainDBNPredictions(((NativeRecord2112*)(domain)), index)));
         }
         public static unsafe double GetNodeStateRatio(void* node, ulong first, ulong second) {
             return NativeMethods.GetNodeStateRatio(((NativeRecord576*)(node)), first, second);
@@ -1353,21 +1353,21 @@ namespace BayesNet.Interop {
             return ((void*)(group));
         }
         /// <summary>
-        /// Follows the same pattern as InsertModelProperty, but targets a group. The value is
+        /// Follows the same pattern as SaveDomainAsKB, but targets a group. The value is
         /// always converted, and it is forwarded only when useValue is true.
         /// </summary>
-        public static unsafe ReturnCode AddGroupProperty(void* group, string name, string value, bool useValue) {
+        public static unsafe ReturnCode SaveClassCollectionAsKB(void* group, string name, string value, bool useValue) {
             bool expected = true;
             sbyte* nativeName = NativeMethods.ToNativeString(name);
             sbyte* nativeValue = NativeMethods.ToNativeString(value);
             NativeErrorCode result;
             if ((useValue == expected)) {
-                result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, nativeValue);
+                result = NativeMethods.SaveClassCollectionAsKB(((NativeRecord48A*)(group)), nativeName, nativeValue);
             }
             else {
                 // A null value pointer is sent when useValue is false. The converted value string
                 // is still freed below.
-                result = NativeMethods.AddGroupProperty(((NativeRecord48A*)(group)), nativeName, ((sbyte*)(0)));
+                result = NativeMethods.SaveClassCollectionAsKB(((NativeRecord48A*)(group)), nativeName, ((sbyte*)(0)));
             }
             NativeMethods.FreeNativeString(nativeValue);
             NativeMethods.FreeNativeString(nativeName);
@@ -1376,11 +1376,11 @@ namespace BayesNet.Interop {
         public static unsafe void* CreateDataSetHandle() {
             return NativeMethods.CreateDataSetHandle();
         }
-        public static unsafe ReturnCode GetDataSetOutcome(void* data_set) {
-            return ((ReturnCode)(NativeMethods.GetDataSetOutcome(((NativeBlock80*)(data_set)))));
+        public static unsafe ReturnCode DeleteDataSet(void* data_set) {
+            return ((ReturnCode)(NativeMethods.DeleteDataSet(((NativeBlock80*)(data_set)))));
         }
-        public static unsafe void SelectDataSetAt(void* ds, int index) {
-            NativeMethods.SelectDataSetAt(((NativeBlock80*)(ds)), index);
+        public static unsafe void SetDataSetKey(void* ds, int index) {
+            NativeMethods.SetDataSetKey(((NativeBlock80*)(ds)), index);
         }
         public static unsafe int GetDataSetCount(void* ds) {
             return NativeMethods.GetDataSetCount(((NativeBlock80*)(ds)));
@@ -1391,29 +1391,29 @@ namespace BayesNet.Interop {
         public static unsafe long GetDataSetRows(void* data_set) {
             return NativeMethods.GetDataSetRows(((NativeBlock80*)(data_set)));
         }
-        public static unsafe long GetDataSetColumns(void* data_set) {
-            return NativeMethods.GetDataSetColumns(((NativeBlock80*)(data_set)));
+        public static unsafe long NewDataSetRow(void* data_set) {
+            return NativeMethods.NewDataSetRow(((NativeBlock80*)(data_set)));
         }
         /// <summary>
         /// The column name is converted for the lookup and freed before the index is returned.
         /// </summary>
-        public static unsafe long GetDataSetColumnIndex(void* data_set, string name) {
+        public static unsafe long NewDataSetColumn(void* data_set, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            long result = NativeMethods.GetDataSetColumnIndex(((NativeBlock80*)(data_set)), nativeName);
+            long result = NativeMethods.NewDataSetColumn(((NativeBlock80*)(data_set)), nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return result;
         }
-        public static unsafe ReturnCode GetDataSetCellOutcome(void* data_set, ulong first, ulong second) {
-            return ((ReturnCode)(NativeMethods.GetDataSetCellOutcome(((NativeBlock80*)(data_set)), first, second)));
+        public static unsafe ReturnCode MoveDataSetColumn(void* data_set, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.MoveDataSetColumn(((NativeBlock80*)(data_set)), first, second)));
         }
-        public static unsafe ReturnCode GetDataSetRowOutcome(void* data_set, ulong first, ulong second) {
-            return ((ReturnCode)(NativeMethods.GetDataSetRowOutcome(((NativeBlock80*)(data_set)), first, second)));
+        public static unsafe ReturnCode MoveDataSetRow(void* data_set, ulong first, ulong second) {
+            return ((ReturnCode)(NativeMethods.MoveDataSetRow(((NativeBlock80*)(data_set)), first, second)));
         }
-        public static unsafe ReturnCode GetDataSetRowAt(void* data_set, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetDataSetRowAt(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode DeleteDataSetRow(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.DeleteDataSetRow(((NativeBlock80*)(data_set)), index)));
         }
-        public static unsafe ReturnCode GetDataSetColumnAt(void* data_set, ulong index) {
-            return ((ReturnCode)(NativeMethods.GetDataSetColumnAt(((NativeBlock80*)(data_set)), index)));
+        public static unsafe ReturnCode DeleteDataSetColumn(void* data_set, ulong index) {
+            return ((ReturnCode)(NativeMethods.DeleteDataSetColumn(((NativeBlock80*)(data_set)), index)));
         }
         /// <summary>
         /// The cell text is copied to native memory for the call and freed afterwards.
@@ -1461,9 +1461,9 @@ namespace BayesNet.Interop {
         /// <summary>
         /// The column name is freed once the engine has added the column.
         /// </summary>
-        public static unsafe ReturnCode AddDataSetColumn(void* data_set, ulong index, string name) {
+        public static unsafe ReturnCode SetDataSetColumnName(void* data_set, ulong index, string name) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.AddDataSetColumn(((NativeBlock80*)(data_set)), index, nativeName);
+            NativeErrorCode result = NativeMethods.SetDataSetColumnName(((NativeBlock80*)(data_set)), index, nativeName);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
@@ -1515,23 +1515,23 @@ namespace BayesNet.Interop {
         public static unsafe void* GetModelColumnHandle(void* domain, void* data_set, ulong column) {
             return NativeMethods.GetModelColumnHandle(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), column);
         }
-        public static unsafe ReturnCode GetModelRowOutcome(void* domain, void* data_set, ulong first_row, ulong row_count) {
-            return ((ReturnCode)(NativeMethods.GetModelRowOutcome(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
+        public static unsafe ReturnCode AddDomainCases(void* domain, void* data_set, ulong first_row, ulong row_count) {
+            return ((ReturnCode)(NativeMethods.AddDomainCases(((NativeRecord2112*)(domain)), ((NativeBlock80*)(data_set)), first_row, row_count)));
         }
         /// <summary>
         /// The name is converted for the call. The int value is passed by value.
         /// </summary>
-        public static unsafe ReturnCode AddDataSetValue(void* data_set, string name, int value) {
+        public static unsafe ReturnCode SaveDataSetAsCsv(void* data_set, string name, int value) {
             sbyte* nativeName = NativeMethods.ToNativeString(name);
-            NativeErrorCode result = NativeMethods.AddDataSetValue(((NativeBlock80*)(data_set)), nativeName, value);
+            NativeErrorCode result = NativeMethods.SaveDataSetAsCsv(((NativeBlock80*)(data_set)), nativeName, value);
             NativeMethods.FreeNativeString(nativeName);
             return ((ReturnCode)(result));
         }
-        public static unsafe ReturnCode GetModelDataOutcome(void* domain) {
-            return ((ReturnCode)(NativeMethods.GetModelDataOutcome(((NativeRecord2112*)(domain)))));
+        public static unsafe ReturnCode AdaptDomainClassTablesUsingFractionalUpdate(void* domain) {
+            return ((ReturnCode)(NativeMethods.AdaptDomainClassTablesUsingFractionalUpdate(((NativeRecord2112*)(domain)))));
         }
-        public static unsafe ReturnCode SetModelDataScore(void* domain, double value) {
-            return ((ReturnCode)(NativeMethods.SetModelDataScore(((NativeRecord2112*)(domain)), value)));
+        public static unsafe ReturnCode AdaptDomainClassTablesUsingOnlineEM(void* domain, double value) {
+            return ((ReturnCode)(NativeMethods.AdaptDomainClassTablesUsingOnlineEM(((NativeRecord2112*)(domain)), value)));
         }
         /// <summary>
         /// The node list is converted for the call and released with free right after it.
@@ -1583,16 +1583,16 @@ namespace BayesNet.Interop {
             System.GC.KeepAlive(cb);
             return result;
         }
-        public static unsafe void* ParseProperty(string expression, void* cluster, NotifyCallback cb) {
+        public static unsafe void* ParseExpressionForModel(string expression, void* cluster, NotifyCallback cb) {
             sbyte* nativeText = NativeMethods.ToNativeString(expression);
-            NativeRecord24C* result = NativeMethods.ParseProperty(nativeText, ((NativeRecord64*)(cluster)), cb);
+            NativeRecord24C* result = NativeMethods.ParseExpressionForModel(nativeText, ((NativeRecord64*)(cluster)), cb);
             NativeMethods.FreeNativeString(nativeText);
             System.GC.KeepAlive(cb);
             return result;
         }
-        public static unsafe ReturnCode ParseGroupClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
+        public static unsafe ReturnCode ParseClassCollectionClasses(void* group, string fileName, NotifyCallback cb, LogCallback insertClass) {
             sbyte* nativeName = NativeMethods.ToNativeString(fileName);
-            NativeErrorCode result = NativeMethods.ParseGroupClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
+            NativeErrorCode result = NativeMethods.ParseClassCollectionClasses(((NativeRecord48A*)(group)), nativeName, cb, insertClass);
             NativeMethods.FreeNativeString(nativeName);
             System.GC.KeepAlive(cb);
             System.GC.KeepAlive(insertClass);
