@@ -14,7 +14,7 @@ namespace HAPI
         /// <summary>
         /// Default message comes from the shared table.
         /// </summary>
-        internal ExceptionUsage() : base(Callbacks.Constants.TokenKind.Value1)
+        internal ExceptionUsage() : base(Callbacks.Constants.ErrorCode.Usage)
         {}
 
         internal ExceptionUsage(string message) : base(message)

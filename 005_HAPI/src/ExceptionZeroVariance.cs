@@ -11,7 +11,7 @@ namespace HAPI
     Guid("5f346014-a1d4-c144-e5e8-4d7b51853e48")]
     public class ExceptionZeroVariance : ExceptionIxsazo
     {
-        internal ExceptionZeroVariance() : base(Callbacks.Constants.TokenKind.Value23)
+        internal ExceptionZeroVariance() : base(Callbacks.Constants.ErrorCode.ZeroVariance)
         {}
 
         /// <summary>

@@ -11,8 +11,8 @@ namespace HAPI
     public class FunctionNode : Node
     {
         internal FunctionNode(NetworkModel belongsTo)
-            : base(belongsTo, Callbacks.Constants.ModeKind.Value5, Callbacks.Constants.ResultKind.ValueMinus1A,
-                   Callbacks.Constants.StatusCode.Value30)
+            : base(belongsTo, Callbacks.Constants.NodeCategory.Function, Callbacks.Constants.NodeKind.Other,
+                   Callbacks.Constants.NodeSubtype.Labelled)
         {}
 
         internal unsafe FunctionNode(void* nodePtr) : base(nodePtr)
@@ -55,7 +55,7 @@ namespace HAPI
         /// </summary>
         public unsafe double GetSampledValue()
         {
-            double value = BayesNet.Interop.NativeBridge.GetNodeVarianceValue(GetNativeHandle());
+            double value = BayesNet.Interop.NativeBridge.GetNodeSampledValue(GetNativeHandle());
             ExceptionIxsazo.ThrowException();
             return value;
         }

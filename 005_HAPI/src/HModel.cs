@@ -45,7 +45,7 @@ namespace HAPI
 		{
 			this.Handle=new Callbacks.ObjectHandle(this, nativeObject);
          // Registration must come after the handle is assigned, because GetHandle reads it.
-         BayesNet.Interop.NativeBridge.SelectClusterAt(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
+         BayesNet.Interop.NativeBridge.SetModelKey(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -67,14 +67,14 @@ namespace HAPI
 	      ExceptionIxsazo.ThrowArgumentIsNull(argumentIsNull);
          // The model nodes are passed as native handles in their list order, and that order must
          // match the order in which the parents were defined.
-         void * nativeModel; nativeModel=BayesNet.Interop.NativeBridge.FindClusterByNodes(belongsTo.GetNativeHandle(),modelNodes.GetNodeHandles());
+         void * nativeModel; nativeModel=BayesNet.Interop.NativeBridge.CreateNodeModel(belongsTo.GetNativeHandle(),modelNodes.GetNodeHandles());
 	      // A null result means the native engine refused the model, for example because of wrong
 	      // model nodes, and it is reported before any wrapper state is set.
 	      ExceptionIxsazo.ThrowIfNull(nativeModel);
 			this.Handle=new Callbacks.ObjectHandle(this, nativeModel);
          // Registers the new wrapper so FromHandle finds it instead of making a second wrapper for
          // the same native model.
-         BayesNet.Interop.NativeBridge.SelectClusterAt(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
+         BayesNet.Interop.NativeBridge.SetModelKey(GetHandle(),Callbacks.HandleRegistry.Register(Handle));
 		}
 
 		/// <summary> 
@@ -84,7 +84,7 @@ namespace HAPI
 		{
          // The native status result is turned into an exception. After a successful delete,
          // further calls fail the liveness check.
-         ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.GetClusterOutcome(this.GetHandle()));
+         ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.DeleteNodeModel(this.GetHandle()));
 		}
 
 		/// <summary> 
@@ -110,7 +110,7 @@ namespace HAPI
          HModel model;
          int index;
          model=null;
-         index=BayesNet.Interop.NativeBridge.GetClusterCount(nativeModel);
+         index=BayesNet.Interop.NativeBridge.GetModelKey(nativeModel);
          // An index of -1 means no wrapper is registered yet; otherwise the registered wrapper is
          // reused.
          if(index==-1)model=new HModel(nativeModel);
@@ -141,7 +141,7 @@ namespace HAPI
 		{
          // The count is pruned to the native type before the call, and a non-success status
          // becomes an exception.
-         ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.GetClusterItemOutcome(GetHandle(),IntegerConverter.prune(count)));
+         ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetModelNumberOfSamplesPerInterval(GetHandle(),IntegerConverter.prune(count)));
 		}
 
 		/// <summary> 
@@ -187,10 +187,10 @@ namespace HAPI
          // If the native set fails, the native expression built above is released so it is not
          // leaked, and the exception is rethrown.
          try{
-            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetClusterProperty(GetHandle(),IntegerConverter.prune(index),nativeExpression));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetModelExpression(GetHandle(),IntegerConverter.prune(index),nativeExpression));
          }
          catch(ExceptionIxsazo exception){
-            BayesNet.Interop.NativeBridge.GetPropertyOutcome(nativeExpression);
+            BayesNet.Interop.NativeBridge.DeleteExpression(nativeExpression);
             throw exception;
          }
 		}

@@ -21,14 +21,14 @@ namespace HAPI
 
             unsafe
             {
-                void* result = BayesNet.Interop.NativeBridge.GetTableIntersection(home.GetNativeHandle(), instanceOf.GetNativeHandle());
+                void* result = BayesNet.Interop.NativeBridge.CreateInstanceNode(home.GetNativeHandle(), instanceOf.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
                 // The handle must be created before GetNativeHandle is used on the next line, since
                 // that method reads it.
                 Handle = new Callbacks.ObjectHandle(this, result);
                 // Registers the wrapper index with the native node so later lookups return this
                 // same object.
-                BayesNet.Interop.NativeBridge.SelectNodeStateAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+                BayesNet.Interop.NativeBridge.SetNodeKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -54,7 +54,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                void* result = BayesNet.Interop.NativeBridge.EvaluateNodeWithInput(GetNativeHandle(), formalInput.GetNativeHandle());
+                void* result = BayesNet.Interop.NativeBridge.GetInstanceNodeInput(GetNativeHandle(), formalInput.GetNativeHandle());
                 ExceptionIxsazo.ThrowIfNull(result);
                 return Node.FromNativeHandle(result);
             }
@@ -101,7 +101,7 @@ namespace HAPI
 
             unsafe
             {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.AddNodeWithEvidence(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetInstanceNodeInput(GetNativeHandle(), formalInput.GetNativeHandle(), actualInput.GetNativeHandle()));
             }
         }
 
@@ -111,7 +111,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!newClass.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetTableEvidence(GetNativeHandle(), newClass.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SubstituteInstanceNodeClass(GetNativeHandle(), newClass.GetNativeHandle()));
             }
         }
 
@@ -124,7 +124,7 @@ namespace HAPI
             ExceptionIxsazo.ThrowArgumentNotAlive(!formalInput.IsAlive());
             unsafe
             {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeEvidence(GetNativeHandle(), formalInput.GetNativeHandle()));
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.UnsetInstanceNodeInput(GetNativeHandle(), formalInput.GetNativeHandle()));
             }
         }
     } //End of class definition

@@ -11,11 +11,11 @@ namespace HAPI
     public class IntervalDCNode : DiscreteChanceNode, NumericDiscreteNode
     {
         internal IntervalDCNode(NetworkModel belongsTo)
-            : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+            : base(belongsTo, Callbacks.Constants.NodeSubtype.Interval)
         {}
 
         internal IntervalDCNode(DiscreteNode node)
-            : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+            : base(node.Handle, Callbacks.Constants.NodeSubtype.Interval)
         {}
 
         internal unsafe IntervalDCNode(void* nodePtr) : base(nodePtr)
@@ -44,7 +44,7 @@ namespace HAPI
 
         public unsafe void SetStateValue(Int64 s, double v)
         {
-            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateNumericValue(GetNativeHandle(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>

@@ -11,11 +11,11 @@ namespace HAPI
     public class IntervalDFNode : DiscreteFunctionNode, NumericDiscreteNode
     {
         internal IntervalDFNode(NetworkModel belongsTo)
-            : base(belongsTo, Callbacks.Constants.StatusCode.Value33)
+            : base(belongsTo, Callbacks.Constants.NodeSubtype.Interval)
         {}
 
         internal IntervalDFNode(DiscreteFunctionNode node)
-            : base(node.Handle, Callbacks.Constants.StatusCode.Value33)
+            : base(node.Handle, Callbacks.Constants.NodeSubtype.Interval)
         {}
 
         internal unsafe IntervalDFNode(void* nodePtr) : base(nodePtr)
@@ -43,7 +43,7 @@ namespace HAPI
 
         public unsafe void SetStateValue(Int64 s, double v)
         {
-            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(), IntegerConverter.prune(s), v));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateNumericValue(GetNativeHandle(), IntegerConverter.prune(s), v));
         }
 
         /// <summary>

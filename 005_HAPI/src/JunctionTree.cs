@@ -41,7 +41,7 @@ namespace HAPI
             {
                 ExceptionIxsazo.ThrowIfNull(jtPtr);
                 Handle = new Callbacks.ObjectHandle(this, jtPtr);
-                BayesNet.Interop.NativeBridge.SelectSampleAt(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
+                BayesNet.Interop.NativeBridge.SetJunctionTreeKey(GetNativeHandle(), Callbacks.HandleRegistry.Register(Handle));
             }
         }
 
@@ -63,7 +63,7 @@ namespace HAPI
             JunctionTree oldObject = null;
             unsafe
             {
-                objectIndex = BayesNet.Interop.NativeBridge.GetSampleCount(jtPtr);
+                objectIndex = BayesNet.Interop.NativeBridge.GetJunctionTreeKey(jtPtr);
             }
             // An index of -1 means no wrapper is registered yet, so a new one is created and
             // registered.
@@ -84,7 +84,7 @@ namespace HAPI
             unsafe
             {
                 // CheckBoolean turns the engine's status into a bool, raising any reported error.
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleSize(GetNativeHandle()));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeCgEvidenceIsPropagated(GetNativeHandle()));
             }
         }
 
@@ -92,7 +92,7 @@ namespace HAPI
         {
             unsafe
             {
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndexOf(GetNativeHandle(), Domain.toC(equilibrium)));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEquilibriumIs(GetNativeHandle(), Domain.toC(equilibrium)));
             }
         }
 
@@ -100,7 +100,7 @@ namespace HAPI
         {
             unsafe
             {
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleTotal(GetNativeHandle()));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEvidenceIsPropagated(GetNativeHandle()));
             }
         }
 
@@ -108,7 +108,7 @@ namespace HAPI
         {
             unsafe
             {
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleKindCount(GetNativeHandle(), Domain.toC(mode)));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEvidenceModeIs(GetNativeHandle(), Domain.toC(mode)));
             }
         }
 
@@ -116,7 +116,7 @@ namespace HAPI
         {
             unsafe
             {
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleDimension(GetNativeHandle()));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeEvidenceToPropagate(GetNativeHandle()));
             }
         }
 
@@ -142,7 +142,7 @@ namespace HAPI
         {
             unsafe
             {
-                return Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetSampleNextHandle(GetNativeHandle()));
+                return Clique.FromNativeHandle(BayesNet.Interop.NativeBridge.GetJunctionTreeRoot(GetNativeHandle()));
             }
         }
 
@@ -150,7 +150,7 @@ namespace HAPI
         {
             unsafe
             {
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleIndex(GetNativeHandle()));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeLikelihoodIsPropagated(GetNativeHandle()));
             }
         }
 
@@ -161,7 +161,7 @@ namespace HAPI
         {
             unsafe
             {
-                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetSampleKindOf(GetNativeHandle(), Domain.toC(equilibrium),
+                ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.PropagateJunctionTree(GetNativeHandle(), Domain.toC(equilibrium),
                                                                         Domain.toC(evidenceMode)));
             }
         }
@@ -170,7 +170,7 @@ namespace HAPI
         {
             unsafe
             {
-                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.GetSampleOrder(GetNativeHandle()));
+                return ExceptionIxsazo.CheckBoolean(BayesNet.Interop.NativeBridge.JunctionTreeTablesToPropagate(GetNativeHandle()));
             }
         }
 

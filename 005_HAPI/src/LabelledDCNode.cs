@@ -11,11 +11,11 @@ namespace HAPI
     public class LabelledDCNode : DiscreteChanceNode
     {
         internal LabelledDCNode(NetworkModel belongsTo)
-            : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+            : base(belongsTo, Callbacks.Constants.NodeSubtype.Labelled)
         {}
 
         internal LabelledDCNode(DiscreteNode node)
-            : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+            : base(node.Handle, Callbacks.Constants.NodeSubtype.Labelled)
         {}
 
         internal unsafe LabelledDCNode(void* nodePtr) : base(nodePtr)
@@ -28,7 +28,7 @@ namespace HAPI
         public unsafe void ReorderStates(string[] order)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(order);
-            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.ReorderNodeStates(GetNativeHandle(), order));
         }
     } //End of class definition
 } //End of namespace definition

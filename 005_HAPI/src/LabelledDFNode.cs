@@ -11,11 +11,11 @@ namespace HAPI
     public class LabelledDFNode : DiscreteFunctionNode
     {
         internal LabelledDFNode(NetworkModel belongsTo)
-            : base(belongsTo, Callbacks.Constants.StatusCode.Value30)
+            : base(belongsTo, Callbacks.Constants.NodeSubtype.Labelled)
         {}
 
         internal LabelledDFNode(DiscreteFunctionNode node)
-            : base(node.Handle, Callbacks.Constants.StatusCode.Value30)
+            : base(node.Handle, Callbacks.Constants.NodeSubtype.Labelled)
         {}
 
         internal unsafe LabelledDFNode(void* nodePtr) : base(nodePtr)
@@ -27,7 +27,7 @@ namespace HAPI
         public unsafe void ReorderStates(string[] order)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(order);
-            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStates(GetNativeHandle(), order));
+            ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.ReorderNodeStates(GetNativeHandle(), order));
         }
     } //End of class definition
 } //End of namespace definition

@@ -43,7 +43,7 @@ namespace HAPI
 		/// </summary>
 		internal override unsafe void * CreateHandle()
 		{
-			void * nativeExpression=BayesNet.Interop.NativeBridge.GetNodeLastChild(BoundNode.GetNativeHandle());
+			void * nativeExpression=BayesNet.Interop.NativeBridge.CreateNodeExpression(BoundNode.GetNativeHandle());
 			// A null native result is raised as an exception instead of being passed up.
 			ExceptionIxsazo.ThrowIfNull(nativeExpression);
          return nativeExpression;

@@ -15,7 +15,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="belongsTo">The network that the new instance will belong to.</param>
-		internal NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.StatusCode.Value32)
+		internal NumberedDCNode(NetworkModel belongsTo) : base(belongsTo, Callbacks.Constants.NodeSubtype.Numbered)
 		{
 		}
 		
@@ -26,7 +26,7 @@ namespace HAPI
         /// <p>Before a junction tree can be compiled, all numbered discrete chance nodes must be associated with a discretization interval. This is done via the DiscretizationIntervalNode.SetDiscreteNode() method.</p>
         /// </summary>
         /// <param name="node">The node to copy.</param>
-		internal NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.StatusCode.Value32)
+		internal NumberedDCNode(DiscreteNode node) : base(node.Handle, Callbacks.Constants.NodeSubtype.Numbered)
 		{
 		}
 		
@@ -79,7 +79,7 @@ namespace HAPI
 		public unsafe void SetStateValue( long  s,  double  v)
 		{
 			// A non-success native status becomes an exception.
-			ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateScore(GetNativeHandle(),IntegerConverter.prune(s),v));
+			ExceptionIxsazo.ThrowException(BayesNet.Interop.NativeBridge.SetNodeStateNumericValue(GetNativeHandle(),IntegerConverter.prune(s),v));
 		}
 
 		/// <summary> 

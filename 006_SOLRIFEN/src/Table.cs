@@ -58,7 +58,7 @@ namespace SOLRIFEN
             Handle = new NativeHandle(this, pointer);
             // Registers this wrapper with the native object so a later FromPointer call for the
             // same pointer returns this instance instead of creating a second wrapper.
-            NativeBindings.SelectMatrixRowAt(GetNativePointer(), HandleRegistry.Register(Handle));
+            NativeBindings.SetTableKey(GetNativePointer(), HandleRegistry.Register(Handle));
         }
 
         //
@@ -70,7 +70,7 @@ namespace SOLRIFEN
             // A null pointer is rejected before the registry lookup.
             ExceptionIxsazo.ThrowIfNull(pointer);
             Table table = null;
-            int key = NativeBindings.GetMatrixRowCount(pointer);
+            int key = NativeBindings.GetTableKey(pointer);
             // -1 means no wrapper is registered for this pointer yet, so a new one is built; any
             // other value is a registry key for the existing wrapper.
             bool registered = !(key == -1);
@@ -96,7 +96,7 @@ namespace SOLRIFEN
          */
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBindings.GetMatrixStateOutcome(GetNativePointer()));
+            ExceptionIxsazo.ThrowException(NativeBindings.DeleteTable(GetNativePointer()));
         }
 
         /**
@@ -199,7 +199,7 @@ namespace SOLRIFEN
          */
         public unsafe NodeList GetNodes()
         {
-            return new NodeList(NativeBindings.GetMatrixNextRow(GetNativePointer()));
+            return new NodeList(NativeBindings.GetTableNodes(GetNativePointer()));
         }
 
         /**
@@ -226,7 +226,7 @@ namespace SOLRIFEN
         public unsafe void ReorderNodes(NodeList nodes)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            ExceptionIxsazo.ThrowException(NativeBindings.FindMatrixByNodes(GetNativePointer(), nodes.GetNodeHandles()));
+            ExceptionIxsazo.ThrowException(NativeBindings.ReorderTableNodes(GetNativePointer(), nodes.GetNodeHandles()));
         }
 
         /**
@@ -255,7 +255,7 @@ namespace SOLRIFEN
             data[position] = value;
             // The data is written through the raw pointer, so this call follows every write to let
             // the native side register the change.
-            NativeBindings.ClearMatrix(GetNativePointer());
+            NativeBindings.NotifyTableChanged(GetNativePointer());
         }
 
         /** Set all items. Sets all items of this table to the same value.
@@ -274,7 +274,7 @@ namespace SOLRIFEN
                 data[i] = value;
             }
             // This runs once after the whole fill rather than once for each item.
-            NativeBindings.ClearMatrix(GetNativePointer());
+            NativeBindings.NotifyTableChanged(GetNativePointer());
         }
 
         /**
@@ -349,7 +349,7 @@ namespace SOLRIFEN
             // The engine writes the configuration into this stack buffer, and it is copied back
             // into the caller's array only after the error check.
             ulong* c = stackalloc ulong[configuration.Length];
-            ExceptionIxsazo.ThrowException(NativeBindings.GetMatrixRowOutcome(GetNativePointer(), c, d));
+            ExceptionIxsazo.ThrowException(NativeBindings.GetTableConfiguration(GetNativePointer(), c, d));
             // The whole array is overwritten, including entries past the dimension count.
             for (a = 0; a < configuration.Length; a = a + 1)
             {

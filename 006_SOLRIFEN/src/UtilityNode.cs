@@ -59,7 +59,7 @@ namespace SOLRIFEN
         {
             // Builds the table with zero entries for every parent configuration; a table of the
             // wrong size is rebuilt.
-            ExceptionIxsazo.ThrowException(NativeBindings.GetNodeDefaultOutcome(GetNativeHandle()));
+            ExceptionIxsazo.ThrowException(NativeBindings.GenerateNodeTable(GetNativeHandle()));
         }
 
         /**
@@ -69,7 +69,7 @@ namespace SOLRIFEN
         public unsafe double GetExpectedUtility()
         {
             // The second argument is always 0 here.
-            double expectedUtility = NativeBindings.GetNodeOutcomeScore(GetNativeHandle(), 0ul);
+            double expectedUtility = NativeBindings.GetNodeExpectedUtility(GetNativeHandle(), 0ul);
             // The engine returns a negative value to signal failure, so any negative result is
             // treated as an error and raises an exception; this applies to all the utility getters
             // below.
@@ -85,7 +85,7 @@ namespace SOLRIFEN
         {
             // A variance is never negative, so a negative result here can only be the engine's
             // failure signal.
-            double varianceOfUtility = NativeBindings.GetNodeMinScore(GetNativeHandle());
+            double varianceOfUtility = NativeBindings.GetNodeVarianceOfUtility(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(varianceOfUtility);
             return varianceOfUtility;
         }
@@ -96,7 +96,7 @@ namespace SOLRIFEN
          */
         public unsafe double GetMinUtility()
         {
-            double minUtility = NativeBindings.GetNodeMaxScore(GetNativeHandle());
+            double minUtility = NativeBindings.GetNodeMinUtility(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(minUtility);
             return minUtility;
         }
@@ -107,7 +107,7 @@ namespace SOLRIFEN
          */
         public unsafe double GetMaxUtility()
         {
-            double maxUtility = NativeBindings.GetNodeMeanScore(GetNativeHandle());
+            double maxUtility = NativeBindings.GetNodeMaxUtility(GetNativeHandle());
             ExceptionIxsazo.ThrowIfUnderZero(maxUtility);
             return maxUtility;
         }

@@ -10,7 +10,7 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="belongsTo">The network to which the node is added.</param>
         public BooleanDFNode(NetworkModel belongsTo)
-            : base(belongsTo, Callbacks.Constants.StatusCode.Value31)
+            : base(belongsTo, Callbacks.Constants.NodeSubtype.Boolean)
         {
         }
 
@@ -19,7 +19,7 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="node">The node to convert.</param>
         public BooleanDFNode(DiscreteFunctionNode node)
-            : base(node.handle, Callbacks.Constants.StatusCode.Value31)
+            : base(node.handle, Callbacks.Constants.NodeSubtype.Boolean)
         {
         }
 

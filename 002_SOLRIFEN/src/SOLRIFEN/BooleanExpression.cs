@@ -41,7 +41,7 @@ namespace SOLRIFEN
         {
             // The native layer takes the boolean as an int, so true maps to 1 and false to 0.
             int v = value == false ? 0 : 1;
-            void* expression = NativeBridge.AllocateBuffer(v);
+            void* expression = NativeBridge.CreateBooleanExpression(v);
             // If the native layer fails to allocate the expression it returns null, which is
             // turned into an exception here.
             ExceptionIxsazo.ThrowIfNull((expression));

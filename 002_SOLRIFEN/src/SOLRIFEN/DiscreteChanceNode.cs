@@ -22,8 +22,8 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteChanceNode(NetworkModel model, Callbacks.Constants.StatusCode type)
-            : base(model, Callbacks.Constants.ModeKind.Value7, type)
+        internal DiscreteChanceNode(NetworkModel model, Callbacks.Constants.NodeSubtype type)
+            : base(model, Callbacks.Constants.NodeCategory.Chance, type)
         {
         }
 
@@ -42,8 +42,8 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.
         /// </param>
         /// <param name="type">The type of the node.</param>
-        internal DiscreteChanceNode(Callbacks.ObjectHandle id, Callbacks.Constants.StatusCode type)
-            : base(id, Callbacks.Constants.ModeKind.Value7, type)
+        internal DiscreteChanceNode(Callbacks.ObjectHandle id, Callbacks.Constants.NodeSubtype type)
+            : base(id, Callbacks.Constants.NodeCategory.Chance, type)
         {
         }
 
@@ -60,7 +60,7 @@ namespace SOLRIFEN
             // CheckBoolean raises the pending native error when one is reported, so false means
             // only that the node has no experience table.
             return ExceptionIxsazo.CheckBoolean(
-            (    NativeBridge.GetNodeIndexInOwner(GetSelf()))); 
+            (    NativeBridge.NodeHasExperienceTable(GetSelf()))); 
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace SOLRIFEN
         public unsafe void ComputeSensitivityData(ulong state)
         {
             // Computes the data inside the native layer; nothing is returned here.
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeValueOutcome(
+            ExceptionIxsazo.ThrowException(NativeBridge.ComputeNodeSensitivityData(
                 GetSelf(), IntegerConverter.prune(state)));
         }
 

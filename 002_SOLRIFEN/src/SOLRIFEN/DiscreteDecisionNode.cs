@@ -26,8 +26,8 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteDecisionNode(NetworkModel model, Callbacks.Constants.StatusCode type)
-            : base(model, Callbacks.Constants.ModeKind.Value8, type)
+        internal DiscreteDecisionNode(NetworkModel model, Callbacks.Constants.NodeSubtype type)
+            : base(model, Callbacks.Constants.NodeCategory.Decision, type)
         {
         }
 
@@ -46,8 +46,8 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.
         /// </param>
         /// <param name="type">The type of the node.</param>
-        internal DiscreteDecisionNode(Callbacks.ObjectHandle id, Callbacks.Constants.StatusCode type)
-            : base(id, Callbacks.Constants.ModeKind.Value8, type)
+        internal DiscreteDecisionNode(Callbacks.ObjectHandle id, Callbacks.Constants.NodeSubtype type)
+            : base(id, Callbacks.Constants.NodeCategory.Decision, type)
         {
         }
 

@@ -22,8 +22,8 @@ namespace SOLRIFEN
         /// </summary>
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteFunctionNode(NetworkModel model, Callbacks.Constants.StatusCode type)
-            : base(model, Callbacks.Constants.ModeKind.Value5, type)
+        internal DiscreteFunctionNode(NetworkModel model, Callbacks.Constants.NodeSubtype type)
+            : base(model, Callbacks.Constants.NodeCategory.Function, type)
         {
         }
 
@@ -42,8 +42,8 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.
         /// </param>
         /// <param name="type">The type of the node.</param>
-        internal DiscreteFunctionNode(Callbacks.ObjectHandle id, Callbacks.Constants.StatusCode type)
-            : base(id, Callbacks.Constants.ModeKind.Value5, type)
+        internal DiscreteFunctionNode(Callbacks.ObjectHandle id, Callbacks.Constants.NodeSubtype type)
+            : base(id, Callbacks.Constants.NodeCategory.Function, type)
         {
         }
     }

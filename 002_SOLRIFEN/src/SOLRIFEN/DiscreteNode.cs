@@ -23,8 +23,8 @@ namespace SOLRIFEN
         /// <param name="model">The network to which the node is added.</param>
         /// <param name="category">The category of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal DiscreteNode(NetworkModel model, Callbacks.Constants.ModeKind category, Callbacks.Constants.StatusCode type)
-            : base(model, category, Callbacks.Constants.ResultKind.Value0, type)
+        internal DiscreteNode(NetworkModel model, Callbacks.Constants.NodeCategory category, Callbacks.Constants.NodeSubtype type)
+            : base(model, category, Callbacks.Constants.NodeKind.Discrete, type)
         {
         }
 
@@ -44,7 +44,7 @@ namespace SOLRIFEN
         /// <param name="id">The handle of the node used for the construction of the node.</param>
         /// <param name="category">The category of the node.</param>
         /// <param name="type">The type of the node.</param>
-        internal unsafe DiscreteNode(Callbacks.ObjectHandle id, Callbacks.Constants.ModeKind category, Callbacks.Constants.StatusCode type)
+        internal unsafe DiscreteNode(Callbacks.ObjectHandle id, Callbacks.Constants.NodeCategory category, Callbacks.Constants.NodeSubtype type)
             : base(id)
         {
             // This call fails if the handle is not alive, before the native conversion runs.
@@ -52,7 +52,7 @@ namespace SOLRIFEN
             // Changes category and type in place on the native node. The handle was taken over in
             // the base constructor.
             ExceptionIxsazo.ThrowException(
-                               NativeBridge.AddNodeOfKind(GetSelf(), category, type));
+                               NativeBridge.SetNodeSubtype(GetSelf(), category, type));
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace SOLRIFEN
             // Every state index is passed through prune before the native call, as are all other
             // index arguments in this class.
             ExceptionIxsazo.ThrowException(
-                               NativeBridge.SetNodeStateWeight((GetSelf()),
+                               NativeBridge.EnterNodeFinding((GetSelf()),
                                                         IntegerConverter.prune(state),
                                                         finding));
         }
@@ -110,7 +110,7 @@ namespace SOLRIFEN
         {
             // A negative count is the native error signal; it is rejected before the cast to
             // ulong, where it would become a very large number.
-            long count = NativeBridge.GetNodeSize((GetSelf()));
+            long count = NativeBridge.GetNodeNumberOfStates((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(count);
             return IntegerConverter.prune((ulong)count);
         }
@@ -137,7 +137,7 @@ namespace SOLRIFEN
         /// cref="ExceptionUnknown">if there is a problem retrieving the state.</exception></returns>
         public unsafe ulong GetSampledState()
         {
-            long sampled = NativeBridge.GetNodeOrderKey((GetSelf()));
+            long sampled = NativeBridge.GetNodeSampledState((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(sampled);
             // The cast is done only after the sign check, so a value such as -1 can never turn
             // into a huge state index.
@@ -157,7 +157,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(label);
             // A negative index means no state has the label, or another error occurred;
             // ThrowIfUnderZero turns it into an exception.
-            long stateIndex = NativeBridge.GetNodeIdByName((GetSelf()), label);
+            long stateIndex = NativeBridge.GetNodeStateIndex((GetSelf()), label);
             ExceptionIxsazo.ThrowIfUnderZero(stateIndex);
             return stateIndex;
         }
@@ -184,7 +184,7 @@ namespace SOLRIFEN
         public unsafe void RetractFindings()
         {
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.GetNodeNextOutcome((GetSelf())));
+                                NativeBridge.RetractNodeFindings((GetSelf())));
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace SOLRIFEN
         public unsafe void SelectState(ulong state)
         {
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.SetNodeOutcomeAt((GetSelf()),
+                                NativeBridge.SelectNodeState((GetSelf()),
                                         IntegerConverter.prune(state)));
         }
 
@@ -210,7 +210,7 @@ namespace SOLRIFEN
         public unsafe void SetNumberOfStates(ulong newNumber)
         {
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.GetNodeOutcomeAt(GetSelf(), 
+                                NativeBridge.SetNodeNumberOfStates(GetSelf(), 
                                     IntegerConverter.prune(newNumber)));
         }
 
@@ -229,7 +229,7 @@ namespace SOLRIFEN
             // rejected by the native layer.
             ExceptionIxsazo.ThrowArgumentIsNull(newLabel);
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.FindNodeOutcomeByName((GetSelf()),
+                                NativeBridge.SetNodeStateLabel((GetSelf()),
                                         IntegerConverter.prune(state), newLabel));
         }
 
@@ -242,7 +242,7 @@ namespace SOLRIFEN
         /// <returns>The belief.</returns>
         public unsafe float GetBelief(ulong state)
         {
-            float stateBelief = NativeBridge.GetNodeStateValue((GetSelf()), 
+            float stateBelief = NativeBridge.GetNodeBelief((GetSelf()), 
                 IntegerConverter.prune(state));
             ExceptionIxsazo.ThrowIfUnderZero(stateBelief);
             return stateBelief;
@@ -257,7 +257,7 @@ namespace SOLRIFEN
         /// <returns>The expected utility.</returns>
         public unsafe float GetExpectedUtility(ulong state)
         {
-            float utility = NativeBridge.GetNodeOutcomeScore(
+            float utility = NativeBridge.GetNodeExpectedUtility(
                 GetSelf(), IntegerConverter.prune(state));
             // A negative expected utility is treated as an error here, the same as a negative
             // belief.
@@ -271,7 +271,7 @@ namespace SOLRIFEN
         /// <returns>The entropy.</returns>
         public unsafe double GetEntropy()
         {
-            double computedEntropy = NativeBridge.GetNodeTotalScore((GetSelf()));
+            double computedEntropy = NativeBridge.GetNodeEntropy((GetSelf()));
             ExceptionIxsazo.ThrowIfUnderZero(computedEntropy);
             return computedEntropy;
         }
@@ -289,7 +289,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
-            double information = NativeBridge.GetNodeDistance((GetSelf()), 
+            double information = NativeBridge.GetNodesMutualInformation((GetSelf()), 
                         node.GetSelf());
             ExceptionIxsazo.ThrowIfUnderZero(information);
             return information;
@@ -302,7 +302,7 @@ namespace SOLRIFEN
         /// </exception>
         public unsafe void GenerateTable()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeDefaultOutcome(GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.GenerateNodeTable(GetSelf()));
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace SOLRIFEN
             // alive.
             ExceptionIxsazo.ThrowArgumentIsNull(Y);
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.GetNodePairOutcome((GetSelf()), 
+                                NativeBridge.ComputeNodeExplanationData((GetSelf()), 
                                         IntegerConverter.prune(x), Y.GetSelf(),
                                         IntegerConverter.prune(y),
                                         IntegerConverter.prune(maxSubsetSize)));
@@ -341,7 +341,7 @@ namespace SOLRIFEN
             // Passing a null node and state 0 asks the native layer for explanation data for
             // evidence only.
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.GetNodePairOutcome((GetSelf()), 
+                                NativeBridge.ComputeNodeExplanationData((GetSelf()), 
                                         IntegerConverter.prune(state),
                                         null, 0ul,
                                         IntegerConverter.prune(maxSubsetSize)));
@@ -374,7 +374,7 @@ namespace SOLRIFEN
         public unsafe void SetCaseState(ulong c, ulong state)
         {
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.SetNodeOutcomeRange((GetSelf()), 
+                                NativeBridge.SetNodeCaseState((GetSelf()), 
                                         IntegerConverter.prune(c), IntegerConverter.prune(state)));
         }
 
@@ -386,7 +386,7 @@ namespace SOLRIFEN
         public unsafe void UnsetCase(ulong c)
         {
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.GetNodeOutcomeOf((GetSelf()), 
+                                NativeBridge.UnsetNodeCase((GetSelf()), 
                                         IntegerConverter.prune(c)));
         }
 
@@ -399,7 +399,7 @@ namespace SOLRIFEN
         public unsafe bool CaseIsSet(ulong c)
         {
             return ExceptionIxsazo.CheckBoolean(
-                    NativeBridge.GetStateIndex(GetSelf(), 
+                    NativeBridge.NodeCaseIsSet(GetSelf(), 
                         IntegerConverter.prune(c)));
         }
 

@@ -134,7 +134,7 @@ namespace SOLRIFEN
         /// <param name="category">The category of the new node.</param>
         /// <param name="kind">The kind of the new node.</param>
         /// <param name="type">The type of the new node.</param>
-        internal unsafe Node(NetworkModel model, Callbacks.Constants.ModeKind category, Callbacks.Constants.ResultKind kind, Callbacks.Constants.StatusCode type)
+        internal unsafe Node(NetworkModel model, Callbacks.Constants.NodeCategory category, Callbacks.Constants.NodeKind kind, Callbacks.Constants.NodeSubtype type)
         {
             // The model is checked for null and liveness before creation, so the native layer
             // never receives a missing or dead model.
@@ -161,7 +161,7 @@ namespace SOLRIFEN
                 node.handle = new Callbacks.ObjectHandle(node, self);
                 // Storing the handle's registration in the native node is what lets GetNodeOfSelf
                 // later return this same managed object.
-                NativeBridge.SelectNodeStateAt(node.GetSelf(),
+                NativeBridge.SetNodeKey(node.GetSelf(),
                     Callbacks.HandleRegistry.Register(node.handle));
             }
         }
@@ -193,7 +193,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void Delete()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcome(GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.DeleteNode(GetSelf()));
         }
 
         /// <summary>
@@ -202,8 +202,8 @@ namespace SOLRIFEN
         /// </summary>
         internal static unsafe Node GetNodeOfSelf(void* self)
         {
-            Callbacks.Constants.StatusCode type;
-            Callbacks.Constants.ResultKind kind;
+            Callbacks.Constants.NodeSubtype type;
+            Callbacks.Constants.NodeKind kind;
             // A null pointer here means the preceding native call failed, so the pending native
             // error is raised.
             if ((nuint)self == 0)
@@ -217,7 +217,7 @@ namespace SOLRIFEN
 
             // An index of -1 means no managed wrapper is registered yet; any other value finds the
             // wrapper created earlier.
-            index = NativeBridge.GetNodeStateCount(self);
+            index = NativeBridge.GetNodeKey(self);
             if (index != -1)
             {
                 // Returning the registered object keeps one managed wrapper per native node, so
@@ -228,30 +228,30 @@ namespace SOLRIFEN
 
             // Dispatch is on category, then kind, then type. Each combination not listed below
             // raises an error instead of producing a wrong subclass.
-            Callbacks.Constants.ModeKind category;
-            if ((category = NativeBridge.GetNodeCategory(self)) == Callbacks.Constants.ModeKind.Value5)
+            Callbacks.Constants.NodeCategory category;
+            if ((category = NativeBridge.GetNodeCategory(self)) == Callbacks.Constants.NodeCategory.Function)
             {
                 // In the function category, one kind maps to the plain FunctionNode; the discrete
                 // kind continues on to the state type.
-                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.ResultKind.ValueMinus1A)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.NodeKind.Other)
                 {
                     newNode = new FunctionNode(self);
                 }
-                else if (kind == Callbacks.Constants.ResultKind.Value0)
+                else if (kind == Callbacks.Constants.NodeKind.Discrete)
                 {
-                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.NodeSubtype.Labelled)
                     {
                         newNode = new LabelledDFNode(self);
                     }
-                    else if (type == Callbacks.Constants.StatusCode.Value31)
+                    else if (type == Callbacks.Constants.NodeSubtype.Boolean)
                     {
                         newNode = new BooleanDFNode(self);
                     }
-                    else if (type == Callbacks.Constants.StatusCode.Value32)
+                    else if (type == Callbacks.Constants.NodeSubtype.Numbered)
                     {
                         newNode = new NumberedDFNode(self);
                     }
-                    else if (type == Callbacks.Constants.StatusCode.Value33)
+                    else if (type == Callbacks.Constants.NodeSubtype.Interval)
                     {
                         newNode = new IntervalDFNode(self);
                     }
@@ -267,27 +267,27 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == Callbacks.Constants.ModeKind.Value6)
+            else if (category == Callbacks.Constants.NodeCategory.Instance)
             {
                 newNode = new InstanceNode(self);
             }
-            else if (category == Callbacks.Constants.ModeKind.Value7)
+            else if (category == Callbacks.Constants.NodeCategory.Chance)
             {
-                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.ResultKind.Value0)
+                if ((kind = NativeBridge.GetNodeKind(self)) == Callbacks.Constants.NodeKind.Discrete)
                 {
-                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
+                    if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.NodeSubtype.Labelled)
                     {
                         newNode = new LabelledDCNode(self);
                     }
-                    else if (type == Callbacks.Constants.StatusCode.Value31)
+                    else if (type == Callbacks.Constants.NodeSubtype.Boolean)
                     {
                         newNode = new BooleanDCNode(self);
                     }
-                    else if (type == Callbacks.Constants.StatusCode.Value32)
+                    else if (type == Callbacks.Constants.NodeSubtype.Numbered)
                     {
                         newNode = new NumberedDCNode(self);
                     }
-                    else if (type == Callbacks.Constants.StatusCode.Value33)
+                    else if (type == Callbacks.Constants.NodeSubtype.Interval)
                     {
                         newNode = new IntervalDCNode(self);
                     }
@@ -297,7 +297,7 @@ namespace SOLRIFEN
                         throw new ExceptionError();
                     }
                 }
-                else if (kind == Callbacks.Constants.ResultKind.Value1)
+                else if (kind == Callbacks.Constants.NodeKind.Continuous)
                 {
                     newNode = new ContinuousChanceNode(self);
                 }
@@ -308,29 +308,29 @@ namespace SOLRIFEN
                 }
 
             }
-            else if (category == Callbacks.Constants.ModeKind.Value8)
+            else if (category == Callbacks.Constants.NodeCategory.Decision)
             {
                 // Decision nodes exist only in the discrete kind, so any other kind is treated as
                 // an error.
-                if ((kind = NativeBridge.GetNodeKind(self)) != Callbacks.Constants.ResultKind.Value0)
+                if ((kind = NativeBridge.GetNodeKind(self)) != Callbacks.Constants.NodeKind.Discrete)
                 {
                     ExceptionIxsazo.ThrowException();
                     throw new ExceptionError();
                 }
 
-                if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.StatusCode.Value30)
+                if ((type = NativeBridge.GetNodeSubtype(self)) == Callbacks.Constants.NodeSubtype.Labelled)
                 {
                     newNode = new LabelledDDNode(self);
                 }
-                else if (type == Callbacks.Constants.StatusCode.Value31)  
+                else if (type == Callbacks.Constants.NodeSubtype.Boolean)  
                 {
                     newNode = new BooleanDDNode(self);
                 }
-                else if (type == Callbacks.Constants.StatusCode.Value32)  
+                else if (type == Callbacks.Constants.NodeSubtype.Numbered)  
                 {
                     newNode = new NumberedDDNode(self);
                 }
-                else if (type == Callbacks.Constants.StatusCode.Value33)  
+                else if (type == Callbacks.Constants.NodeSubtype.Interval)  
                 {
                     newNode = new IntervalDDNode(self);
                 }
@@ -340,7 +340,7 @@ namespace SOLRIFEN
                     throw new ExceptionError();
                 }
             }
-            else if (category == Callbacks.Constants.ModeKind.Value9)
+            else if (category == Callbacks.Constants.NodeCategory.Utility)
             {
                 newNode = new UtilityNode(self);
             }
@@ -364,7 +364,7 @@ namespace SOLRIFEN
         {
             // A null name is passed straight to the native layer; its result code decides whether
             // an exception is raised.
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeOutcomeByName(GetSelf(), name));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetNodeName(GetSelf(), name));
         }
 
         /// <summary>
@@ -400,7 +400,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentNotAlive(!newParent.IsAlive());
             // The native layer rejects nodes from different models and edges that would form a
             // cycle; those failures surface through its result code.
-            ExceptionIxsazo.ThrowException(NativeBridge.AddParentNode((GetSelf()), newParent.GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddNodeParent((GetSelf()), newParent.GetSelf()));
         }
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void AddToInputs()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeParents((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddNodeToInputs((GetSelf())));
         }
 
         /// <summary>
@@ -418,7 +418,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void AddToOutputs()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeChildrenOutcome((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.AddNodeToOutputs((GetSelf())));
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace SOLRIFEN
             // MemberwiseClone would share the original's handle, so Attach replaces it with a new
             // handle for the native copy.
             Node thisClone = (Node)MemberwiseClone();
-            void* cloneSelf = NativeBridge.GetNodeNextSibling((GetSelf()));
+            void* cloneSelf = NativeBridge.CloneNode((GetSelf()));
             // If the native clone fails and returns null, Attach throws before the clone can be
             // returned.
             Attach(thisClone, cloneSelf);
@@ -451,7 +451,7 @@ namespace SOLRIFEN
         ///          entered in the node.</returns>
         public unsafe bool EvidenceIsEntered()
         {
-            return ExceptionIxsazo.CheckBoolean((NativeBridge.GetNodeParentCount((GetSelf()))));
+            return ExceptionIxsazo.CheckBoolean((NativeBridge.NodeEvidenceIsEntered((GetSelf()))));
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace SOLRIFEN
         ///          been propagated to the node. </returns>
         public unsafe bool EvidenceIsPropagated()
         {
-            return ExceptionIxsazo.CheckBoolean(NativeBridge.GetNodeChildCount((GetSelf())));
+            return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsPropagated((GetSelf())));
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace SOLRIFEN
         public unsafe bool EvidenceToPropagate()
         {
             return ExceptionIxsazo.CheckBoolean(
-                    (NativeBridge.GetNodeDimension((GetSelf()))));
+                    (NativeBridge.NodeEvidenceToPropagate((GetSelf()))));
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace SOLRIFEN
         public unsafe List<Attribute> GetAttributes()
         {
             System.Collections.Generic.List<Attribute> attributes;
-            void* list = NativeBridge.GetNodeDefinition(GetSelf());
+            void* list = NativeBridge.GetNodeFirstAttribute(GetSelf());
             attributes = Attribute.GetList(list);
             return attributes;
         }
@@ -533,7 +533,7 @@ namespace SOLRIFEN
         ///         node.</returns>
         public unsafe NodeList GetChildren()
         {
-            return new NodeList(NativeBridge.GetNodeAttributeHandle(GetSelf()));
+            return new NodeList(NativeBridge.GetNodeChildList(GetSelf()));
         }
 
         /// <summary>
@@ -553,8 +553,8 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             NetworkModel.Constraint constraint;
-            Callbacks.Constants.LevelKind apiConstraint;
-            apiConstraint = NativeBridge.CompareNodes((GetSelf()), node.GetSelf());
+            Callbacks.Constants.EdgeConstraint apiConstraint;
+            apiConstraint = NativeBridge.GetNodeEdgeConstraint((GetSelf()), node.GetSelf());
             // The constraint is returned by value, not as a status code, so the native error state
             // must be checked separately before the cast.
             ExceptionIxsazo.ThrowException();
@@ -583,7 +583,7 @@ namespace SOLRIFEN
             { /* Node is the master in a class. */
                 home = (NetworkModel)
                         Callbacks.HandleRegistry.Lookup
-                        (NativeBridge.GetModelCount(homeSelf)).GetOwner();
+                        (NativeBridge.GetDomainKey(homeSelf)).GetOwner();
             }
             else
             {
@@ -592,7 +592,7 @@ namespace SOLRIFEN
                 {   /* Node is a translated node. */
                     home = (NetworkModel)
                             Callbacks.HandleRegistry.Lookup
-                            (NativeBridge.GetModelCount(homeSelf)).GetOwner();
+                            (NativeBridge.GetDomainKey(homeSelf)).GetOwner();
                 }
                 else
                 {   /* Failure? Shouldn't happen. */
@@ -623,7 +623,7 @@ namespace SOLRIFEN
             if ((nuint)classSelf != 0)
             {
                 homeClass = (Class)Callbacks.HandleRegistry.Lookup(
-                        NativeBridge.GetModelCount(classSelf)).GetOwner();
+                        NativeBridge.GetDomainKey(classSelf)).GetOwner();
             }
             else
             {
@@ -647,7 +647,7 @@ namespace SOLRIFEN
             void* domainSelf = NativeBridge.GetNodeLinkHandle(GetSelf());
             if ((nuint)domainSelf != 0)
             {
-                homeDomain = (Domain)Callbacks.HandleRegistry.Lookup(NativeBridge.GetModelCount(domainSelf)).GetOwner();
+                homeDomain = (Domain)Callbacks.HandleRegistry.Lookup(NativeBridge.GetDomainKey(domainSelf)).GetOwner();
             }
             else
             {
@@ -667,7 +667,7 @@ namespace SOLRIFEN
         public unsafe Node GetInstance()
         {
             return GetNodeOfSelf(
-                    NativeBridge.GetNodeBeliefHandle(GetSelf()));
+                    NativeBridge.GetNodeInstance(GetSelf()));
         }
 
         /// <summary>
@@ -681,7 +681,7 @@ namespace SOLRIFEN
         public unsafe JunctionTree GetJunctionTree()
         {
             return JunctionTree.FromNativeHandle(
-                    NativeBridge.GetNodeTableHandle(GetSelf()));
+                    NativeBridge.GetNodeJunctionTree(GetSelf()));
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace SOLRIFEN
         ///          node.</returns>
         public unsafe NodeList GetParents()
         {
-            return new NodeList(NativeBridge.GetNodeEvidenceHandle(GetSelf()));
+            return new NodeList(NativeBridge.GetNodeParentList(GetSelf()));
         }
 
         /// <summary>
@@ -749,7 +749,7 @@ namespace SOLRIFEN
             // Point is a value type, so this argument check cannot catch a missing position.
             ExceptionIxsazo.ThrowArgumentIsNull(position);
             ExceptionIxsazo.ThrowException(
-            NativeBridge.FindNodeByIndexPair((GetSelf()), position.X, position.Y));
+            NativeBridge.SetNodePosition((GetSelf()), position.X, position.Y));
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace SOLRIFEN
         ///          if there is a problem with retrieving the set of sources.</returns>
         public unsafe NodeList GetSource()
         {
-            return new NodeList(NativeBridge.GetNodeValueHandle(GetSelf()));
+            return new NodeList(NativeBridge.GetNodeSource(GetSelf()));
         }
 
         /// <summary>
@@ -794,7 +794,7 @@ namespace SOLRIFEN
         public unsafe bool LikelihoodIsEntered()
         {
             return ExceptionIxsazo.CheckBoolean(
-                    NativeBridge.GetNodeValueCount(GetSelf()));
+                    NativeBridge.NodeLikelihoodIsEntered(GetSelf()));
         }
 
         /// <summary>
@@ -807,7 +807,7 @@ namespace SOLRIFEN
         public unsafe bool LikelihoodIsPropagated()
         {
             return ExceptionIxsazo.CheckBoolean(
-                    NativeBridge.GetNodeStateTotal((GetSelf())));
+                    NativeBridge.NodeLikelihoodIsPropagated((GetSelf())));
         }
 
         /// <summary>
@@ -817,7 +817,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void RemoveFromInputs()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeParentOutcome((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.RemoveNodeFromInputs((GetSelf())));
         }
 
         /// <summary>
@@ -827,7 +827,7 @@ namespace SOLRIFEN
         /// </summary>
         public unsafe void RemoveFromOutputs()
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.GetNodeChildOutcome((GetSelf())));
+            ExceptionIxsazo.ThrowException(NativeBridge.RemoveNodeFromOutputs((GetSelf())));
         }
 
         /// <summary>
@@ -845,7 +845,7 @@ namespace SOLRIFEN
         {
             ExceptionIxsazo.ThrowArgumentIsNull(parent);
             ExceptionIxsazo.ThrowArgumentNotAlive(!parent.IsAlive());
-            ExceptionIxsazo.ThrowException(NativeBridge.SetNodeDependency((GetSelf()), parent.GetSelf()));
+            ExceptionIxsazo.ThrowException(NativeBridge.RemoveNodeParent((GetSelf()), parent.GetSelf()));
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.AddNodeDependency((GetSelf()),
+                                NativeBridge.ReverseNodeEdge((GetSelf()),
                                         node.GetSelf()));
         }
         /// <summary>
@@ -880,7 +880,7 @@ namespace SOLRIFEN
         {
             // The key is checked for null before the native call.
             ExceptionIxsazo.ThrowArgumentIsNull(key == null);
-            ExceptionIxsazo.ThrowException((NativeBridge.LookupNodeStateByName((GetSelf()), key, value)));
+            ExceptionIxsazo.ThrowException((NativeBridge.SetNodeAttribute((GetSelf()), key, value)));
         }
         /// <summary>
         /// Sets attributes according to the attributes in the specified list. Every attribute of
@@ -905,7 +905,7 @@ namespace SOLRIFEN
             foreach (Attribute attribute in attributes)
             {
             ExceptionIxsazo.ThrowException(
-                    NativeBridge.LookupNodeStateByName((GetSelf()), attribute.GetKey(),
+                    NativeBridge.SetNodeAttribute((GetSelf()), attribute.GetKey(),
                             attribute.GetValue()));
             }
         }
@@ -927,9 +927,9 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(node);
             ExceptionIxsazo.ThrowArgumentNotAlive(!node.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.AddNodeRelation((GetSelf()),
+                                NativeBridge.SetNodeEdgeConstraint((GetSelf()),
                                         node.GetSelf(),
-                                            (Callbacks.Constants.LevelKind)constraint));
+                                            (Callbacks.Constants.EdgeConstraint)constraint));
         }
 
         /// <summary>
@@ -942,7 +942,7 @@ namespace SOLRIFEN
         ///          if there is a problem with setting the label.</param>
         public unsafe void SetLabel(String label)
         {
-            ExceptionIxsazo.ThrowException(NativeBridge.FindNodeByName((GetSelf()), label));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetNodeLabel((GetSelf()), label));
         }
 
         /// <summary>
@@ -966,7 +966,7 @@ namespace SOLRIFEN
             ExceptionIxsazo.ThrowArgumentIsNull(oldParent == null || newParent == null);
             ExceptionIxsazo.ThrowArgumentNotAlive(!oldParent.IsAlive() || !newParent.IsAlive());
             ExceptionIxsazo.ThrowException(
-                                NativeBridge.ConnectNodesWithin((GetSelf()),
+                                NativeBridge.SwitchNodeParent((GetSelf()),
                                         oldParent.GetSelf(), 
                                             newParent.GetSelf()));
         }
@@ -1012,7 +1012,7 @@ namespace SOLRIFEN
         {
             // The native call returns null on failure, and GetNodeOfSelf turns that into an
             // exception.
-            return GetNodeOfSelf(NativeBridge.GetNodeBackHandle(GetSelf()));
+            return GetNodeOfSelf(NativeBridge.CreateNodeTemporalClone(GetSelf()));
         }
 
         /// <summary>
