@@ -98,7 +98,7 @@ namespace HAPI
         public unsafe void SetNodeSize(ExceptionState.IPoint size)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(size);
-            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNodeSize(GetNativeHandle(), IntegerConverter.prune((long)size.X), IntegerConverter.prune((long)size.Y)));
+            ExceptionIxsazo.ThrowException(NativeBridge.SetDomainNodeSize(GetNativeHandle(), IntegerConverter.prune(size.X), IntegerConverter.prune(size.Y)));
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ namespace HAPI {
 			// The model must be non-null and alive before the native node is created inside it.
 			ExceptionIxsazo.ThrowArgumentIsNull (m);
 			ExceptionIxsazo.ThrowArgumentNotAlive (! m.IsAlive ());
-			void* hPtr = NativeBridge.CreateNodeOfKind ((void*) m.GetNativeHandle (), 
+			void* hPtr = NativeBridge.CreateNodeOfKind (m.GetNativeHandle (), 
 				c,
 				k,
 				sk,
@@ -110,7 +110,7 @@ namespace HAPI {
 			node.Handle = new Callbacks.ObjectHandle (node, hNode);
 			// Stores the registry key on the native node so FromNativeHandle can later find this
 			// same wrapper instead of building a second one.
-			NativeBridge.SetNodeKey ((void*) node.GetNativeHandle (), Callbacks.HandleRegistry.Register (node.Handle));
+			NativeBridge.SetNodeKey (node.GetNativeHandle (), Callbacks.HandleRegistry.Register (node.Handle));
 		}
 
 		//Constructor only available to MyClass

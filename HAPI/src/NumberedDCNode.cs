@@ -18,7 +18,7 @@ namespace HAPI {
 
     public unsafe long GetStateIndex(double value) {
       // A negative index means no state matched the value or a native error occurred.
-      long index = (long)RT.GetNodeStateForScore(GetNativeHandle(), value);
+      long index = RT.GetNodeStateForScore(GetNativeHandle(), value);
       ExceptionIxsazo.ThrowIfUnderZero(index);
       return index;
     }
