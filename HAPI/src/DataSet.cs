@@ -224,8 +224,7 @@ namespace HAPI
 		{
 			// CheckString converts the native text and raises on failure, so a bad row or column
 			// index does not come back as an empty value.
-			String result = ExceptionIxsazo.CheckString(NativeBridge.GetDataSetCellText(GetNativeHandle(), IntegerConverter.prune(row), IntegerConverter.prune(column)));
-			return result;
+			return ExceptionIxsazo.CheckString(NativeBridge.GetDataSetCellText(GetNativeHandle(), IntegerConverter.prune(row), IntegerConverter.prune(column)));
 		}
 		/// <summary>
 		/// Return the name of column <paramref name="column" />.
@@ -238,8 +237,7 @@ namespace HAPI
 		/// </returns>
 		public unsafe String GetColumnName(long column)
 		{
-			String result = ExceptionIxsazo.CheckString(NativeBridge.GetDataSetColumnLabel(GetNativeHandle(), IntegerConverter.prune(column)));
-			return result;
+			return ExceptionIxsazo.CheckString(NativeBridge.GetDataSetColumnLabel(GetNativeHandle(), IntegerConverter.prune(column)));
 		}
 		/// <summary>
 		/// Set the name of column <paramref name="column" /> to <paramref name="name" />.
@@ -300,8 +298,7 @@ namespace HAPI
 		{
 			// CheckStringAndFree is used here and not CheckString, because this native text is a
 			// new buffer that must be released after it is copied.
-			String result = ExceptionIxsazo.CheckStringAndFree(NativeBridge.DataSetToCsvString(GetNativeHandle(), delimiter));
-			return result;
+			return ExceptionIxsazo.CheckStringAndFree(NativeBridge.DataSetToCsvString(GetNativeHandle(), delimiter));
 		}
 	}
 }

@@ -33,8 +33,7 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe bool HasExperienceTable () {
 			// CheckBoolean turns the native integer flag into a bool or raises the native error.
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasExperienceTable (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasExperienceTable (GetNativeHandle ()));
 		}
 		
 		// GetExperienceTable
@@ -42,22 +41,19 @@ namespace HAPI {
 		public unsafe Table GetExperienceTable () {
 			// Table.GetOrWrap is used here and for the fading table, so every accessor goes
 			// through the same lookup.
-			Table table = Table.GetOrWrap (NativeBridge.GetTableHeaderHandle (GetNativeHandle ()));
-			return table;
+			return Table.GetOrWrap (NativeBridge.GetTableHeaderHandle (GetNativeHandle ()));
 		}
 
 		// HasFadingTable
 		// =====================================================================
 		public unsafe bool HasFadingTable () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasFadingTable (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeHasFadingTable (GetNativeHandle ()));
 		}
 		
 		// GetFadingTable
 		// =====================================================================
 		public unsafe Table GetFadingTable () {
-			Table table = Table.GetOrWrap (NativeBridge.GetTableFooterHandle (GetNativeHandle ()));
-			return table;
+			return Table.GetOrWrap (NativeBridge.GetTableFooterHandle (GetNativeHandle ()));
 		}
 
 		public unsafe void ComputeSensitivityData (long state) {

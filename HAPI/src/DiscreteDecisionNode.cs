@@ -30,15 +30,13 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe NodeList GetRequisiteParents () {
 			// The native list pointer is wrapped in a new NodeList on every call.
-			NodeList parents = new NodeList (NativeBridge.GetNodeSummaryHandle (GetNativeHandle ()));
-			return parents;
+			return new NodeList (NativeBridge.GetNodeSummaryHandle (GetNativeHandle ()));
 		}
 		
 		// GetRequisiteAncestors
 		// =====================================================================
 		public unsafe NodeList GetRequisiteAncestors () {
-			NodeList ancestors = new NodeList (NativeBridge.GetNodeNextHandle (GetNativeHandle ()));
-			return ancestors;
+			return new NodeList (NativeBridge.GetNodeNextHandle (GetNativeHandle ()));
 		}
 		// </methods>
 	}

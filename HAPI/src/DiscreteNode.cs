@@ -92,8 +92,7 @@ namespace HAPI {
 		// =====================================================================
 		public unsafe System.String GetStateLabel (long state) {
 			// CheckString turns a null native string into the pending native error.
-			System.String label = ExceptionIxsazo.CheckString(NativeBridge.GetNodeStateLabel (GetNativeHandle (), IntegerConverter.prune (state)));
-			return label;
+			return ExceptionIxsazo.CheckString(NativeBridge.GetNodeStateLabel (GetNativeHandle (), IntegerConverter.prune (state)));
 		}
 		
 		// RetractFindings
@@ -216,8 +215,7 @@ namespace HAPI {
 		}
 		
 		public unsafe bool CaseIsSet(long c) {
-			bool result = ExceptionIxsazo.CheckBoolean (NativeBridge.NodeCaseIsSet (GetNativeHandle (), IntegerConverter.prune (c)));
-			return result;
+			return ExceptionIxsazo.CheckBoolean (NativeBridge.NodeCaseIsSet (GetNativeHandle (), IntegerConverter.prune (c)));
 		}
 
 		public unsafe long GetCaseState(long c) {

@@ -342,8 +342,7 @@ namespace HAPI
 
         public unsafe JunctionTreeList GetJunctionTrees()
         {
-            JunctionTreeList result = new JunctionTreeList(NativeBridge.GetDomainFirstJunctionTree(GetNativeHandle()));
-            return result;
+            return new JunctionTreeList(NativeBridge.GetDomainFirstJunctionTree(GetNativeHandle()));
         }
 
         public unsafe double GetLogLikelihood()
@@ -374,8 +373,7 @@ namespace HAPI
         public unsafe Table GetMarginal(NodeList nodes)
         {
             ExceptionIxsazo.ThrowArgumentIsNull(nodes);
-            Table result = Table.GetOrWrap(NativeBridge.FindModelMatrix(GetNativeHandle(), nodes.GetNodeHandles()));
-            return result;
+            return Table.GetOrWrap(NativeBridge.FindModelMatrix(GetNativeHandle(), nodes.GetNodeHandles()));
         }
 
         public unsafe long GetMaxNumberOfEMIterations()

@@ -262,8 +262,7 @@ namespace HAPI {
 		// GetName
 		// =====================================================================
 		public unsafe System.String GetName () {
-			System.String result = ExceptionIxsazo.CheckString(NativeBridge.GetNodeName (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckString(NativeBridge.GetNodeName (GetNativeHandle ()));
 		}
 
 		// AddParent
@@ -300,30 +299,26 @@ namespace HAPI {
 		// EvidenceIsEntered
 		// =====================================================================
 		public unsafe bool EvidenceIsEntered () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsEntered (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsEntered (GetNativeHandle ()));
 		}
 		
 		// EvidenceIsPropagated
 		// =====================================================================
 		public unsafe bool EvidenceIsPropagated () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsPropagated (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceIsPropagated (GetNativeHandle ()));
 		}
 
 		// EvidenceToPropagate
 		// =====================================================================
 		public unsafe bool EvidenceToPropagate () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceToPropagate (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeEvidenceToPropagate (GetNativeHandle ()));
 		}
 		
 		// GetAttribute
 		// =====================================================================
 		public unsafe System.String GetAttribute (System.String key) {
 			ExceptionIxsazo.ThrowArgumentIsNull (key);
-			System.String result = ExceptionIxsazo.CheckString(NativeBridge.GetNodePropertyValue (GetNativeHandle (), key));
-			return result;
+			return ExceptionIxsazo.CheckString(NativeBridge.GetNodePropertyValue (GetNativeHandle (), key));
 		}
 		
 		// GetAttributes
@@ -338,8 +333,7 @@ namespace HAPI {
 		// GetChildren
 		// =====================================================================
 		public unsafe NodeList GetChildren () {
-			NodeList childrenList = new NodeList (NativeBridge.GetNodeChildList (GetNativeHandle ()));
-			return childrenList;
+			return new NodeList (NativeBridge.GetNodeChildList (GetNativeHandle ()));
 		}
 		
 		// GetEdgeConstraint
@@ -396,22 +390,19 @@ namespace HAPI {
 		// GetInstance
 		// =====================================================================
 		public unsafe Node GetInstance () {
-			Node node = FromNativeHandle (NativeBridge.GetNodeInstance (GetNativeHandle ()));
-			return node;
+			return FromNativeHandle (NativeBridge.GetNodeInstance (GetNativeHandle ()));
 		}
 
 		// GetJunctionTree
 		// =====================================================================
 		public unsafe JunctionTree GetJunctionTree () {
-			JunctionTree jt = JunctionTree.FromNativeHandle (NativeBridge.GetNodeJunctionTree(GetNativeHandle ()));
-			return jt;
+			return JunctionTree.FromNativeHandle (NativeBridge.GetNodeJunctionTree(GetNativeHandle ()));
 		}
 
 		// GetLabel
 		// =====================================================================
 		public unsafe System.String GetLabel () {
-			System.String result = ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckString(NativeBridge.GetNodeDescription (GetNativeHandle ()));
 		}
 		
 		// GetMaster
@@ -429,8 +420,7 @@ namespace HAPI {
 		// GetParents
 		// =====================================================================
 		public unsafe NodeList GetParents () {
-			NodeList parents = new NodeList (NativeBridge.GetNodeParentList (GetNativeHandle ()));
-			return parents;
+			return new NodeList (NativeBridge.GetNodeParentList (GetNativeHandle ()));
 		}
 		
 		// SetPosition
@@ -451,8 +441,7 @@ namespace HAPI {
 		// GetUserDataManaged.
 		// =====================================================================
 		public System.Object GetUserData () {
-			System.Object result = Handle.GetUserData();
-			return result;
+			return Handle.GetUserData();
 		}
 		
 		// SetUserDataManaged.
@@ -466,22 +455,19 @@ namespace HAPI {
 		// GetSource
 		// =====================================================================
 		public unsafe NodeList GetSource () {
-			NodeList source = new NodeList (NativeBridge.GetNodeSource (GetNativeHandle ()));
-			return source;
+			return new NodeList (NativeBridge.GetNodeSource (GetNativeHandle ()));
 		}
 
 		// LikelihoodIsEntered
 		// =====================================================================
 		public unsafe bool LikelihoodIsEntered () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeLikelihoodIsEntered (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeLikelihoodIsEntered (GetNativeHandle ()));
 		}
 		
 		// LikelihoodIsPropagated
 		// =====================================================================
 		public unsafe bool LikelihoodIsPropagated () {
-			bool result = ExceptionIxsazo.CheckBoolean(NativeBridge.NodeLikelihoodIsPropagated (GetNativeHandle ()));
-			return result;
+			return ExceptionIxsazo.CheckBoolean(NativeBridge.NodeLikelihoodIsPropagated (GetNativeHandle ()));
 		}
 		// RemoveFromInputs
 		// =====================================================================
@@ -566,23 +552,19 @@ namespace HAPI {
 		}
 
 		public unsafe Table GetTable() {
-			Table result = Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetNativeHandle()));
-			return result;
+			return Table.GetOrWrap(NativeBridge.GetNodeOwnerHandle(GetNativeHandle()));
 		}
 
 		public unsafe Node CreateTemporalClone() {
-			Node node = FromNativeHandle(NativeBridge.CreateNodeTemporalClone(GetNativeHandle()));
-			return node;
+			return FromNativeHandle(NativeBridge.CreateNodeTemporalClone(GetNativeHandle()));
 		}
 
 		public unsafe Node GetTemporalClone() {
-			Node node = FromNativeHandle(NativeBridge.GetNodeFrontHandle(GetNativeHandle()));
-			return node;
+			return FromNativeHandle(NativeBridge.GetNodeFrontHandle(GetNativeHandle()));
 		}
 
 		public unsafe Node GetTemporalMaster() {
-			Node node = FromNativeHandle(NativeBridge.GetNodeLinkedHandle(GetNativeHandle()));
-			return node;
+			return FromNativeHandle(NativeBridge.GetNodeLinkedHandle(GetNativeHandle()));
 		}
 		// </methods>
 	}
