@@ -26,8 +26,7 @@ namespace HAPI {
     /// </summary>
     public static Callbacks.NotifyCallback GetParseErrorCallback(ParseListener parseListener) 
     {
-      ParseErrorForwarder i = new ParseErrorForwarder(parseListener);
-      return new Callbacks.NotifyCallback(i.ParseError);
+      return new Callbacks.NotifyCallback(new ParseErrorForwarder(parseListener).ParseError);
     }
   }
 }
